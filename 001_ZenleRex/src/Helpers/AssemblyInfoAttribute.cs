@@ -1,0 +1,9 @@
+using System;
+
+namespace Helpers
+{
+public class AssemblyInfoAttribute: Attribute
+{
+public AssemblyInfoAttribute(String str){}
+}
+}

@@ -1,0 +1,30 @@
+namespace ZenleRex.Graphics
+{
+	/// <summary>
+	/// The values run from 0 to 5 in the order listed, so inserting a member shifts every later
+	/// value.
+	/// </summary>
+	public enum FieldType
+	{
+		InputOnly=0,
+		OutputOnly=(InputOnly+1),
+		NotSupported=(OutputOnly+1),
+		DontCare=(NotSupported+1),
+		Computed=(DontCare+1),
+		Linked=(Computed+1)
+
+	}
+
+	#region TaxFormLanguage
+	/// <summary>
+	/// BOTH is 2.
+	/// </summary>
+	public enum TaxFormLanguage
+	{
+		ENGLISH=0,
+		FRENCH=(ENGLISH+1),
+		BOTH = (FRENCH+1)
+	};
+	#endregion
+
+}

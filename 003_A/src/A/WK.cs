@@ -1,0 +1,10 @@
+namespace A
+{
+	internal sealed class WK
+	{
+		/// <summary>
+		/// Sealed, so protected adds nothing; A is assembly-wide and null until assigned.
+		/// </summary>
+		protected internal static WK A;
+	}
+}

@@ -1,0 +1,425 @@
+namespace ZenleRex
+{
+	using System;
+	using System.Drawing;
+	using System.ComponentModel;
+	using System.Windows.Forms;
+	using Crownwood.Magic.Controls;
+	
+	using ZenleRex.TaxEngine;
+	using ZenleRex.TaxFormGraphics;
+	using ZenleRex.GraphicsPrint;
+
+	public partial class NetfileWizard : System.Windows.Forms.Form, NetfileProgress
+	{
+		//
+		// Form Event Handlers
+		//
+
+		private void esBeforePage1(object sender, EventArgs e)
+		{
+			// Navigation buttons are hidden while the file is generated.
+			c6c689f49c410cec78096cc56e4a1b78c.ShowBackButton = WizardControl.Status.No;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowCancelButton = WizardControl.Status.No;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowFinishButton = WizardControl.Status.No;
+
+			cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.refileWaitTimeMsg);
+			cbc9646d6851600110b9523eb8d7bc377.Step = 10;
+			cbc9646d6851600110b9523eb8d7bc377.Maximum = 100;
+			cbc9646d6851600110b9523eb8d7bc377.Minimum = 0;
+			cbc9646d6851600110b9523eb8d7bc377.PerformStep();
+			try
+			{
+				((TaxFormProcessor)c758c5fea0d80069e657e338bad2cb592).GenNetFile(c7a8ca7e39f6ceef09d0345899994d024.Text,this);
+				// The path is kept here because page5_Print prints it on the reminder sheet.
+				c9e6c288fef227cbcd6b34eb8c6f266a1.Text = c7a8ca7e39f6ceef09d0345899994d024.Text;
+				// Notifications stay off while post-processing runs. They are switched back on
+				// both here and in the catch block, so a throw never leaves them disabled.
+				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
+				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				// Clearing this flag stops the page-exit handlers from running PostProcessNetfile
+				// a second time. Those handlers post-process only while it is still true.
+				c6451314095530c7fe54b021a882fb91f = false;
+				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+			}
+			catch(Exception exc)
+			{
+				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+				DialogResult res =
+					MessageBox.Show(this,
+						TaxEngineNLS.ErrorMessage1(MSGID.CouldNotCreateNetfile,exc.Message),
+						TaxEngineNLS.Message(MSGID.NetFileErrTitle),
+						MessageBoxButtons.OK,
+						MessageBoxIcon.Hand);
+				// On failure the wizard jumps to page cdca9d9200709079789df98c729079e33 and arms
+				// the redirect. The page change already in progress then lands there too.
+				c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(cdca9d9200709079789df98c729079e33);
+				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				cebeaff91b6fa08f3896fdc4bd817174a = true;
+				return;
+			}
+			// This fills the bar to Maximum once generation succeeds. The bar starts at 10 of 100
+			// with Step 10, so nine more steps are needed; PerformStep stops at Maximum, so the
+			// loop ends.
+			while ( cbc9646d6851600110b9523eb8d7bc377.Value != cbc9646d6851600110b9523eb8d7bc377.Maximum )
+				cbc9646d6851600110b9523eb8d7bc377.PerformStep();
+			if(ZenleRex.taxFormLanguage == TaxFormLanguage.Spanish)
+				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Span);
+			else
+				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
+
+			c7ae5f7c77e9b9e08b731223be47116cc.Text = c3600714679274178e92cb544f7fd8186.GetData("NF_State","SSN_Cod").ToString();
+			string phoneNum = c3600714679274178e92cb544f7fd8186.GetData("NF_State","Phone_Num").ToString();
+			// Phone_Num is split 4+2+2 and must hold at least 8 characters, or Substring throws.
+			cbb2368e313c8cd90b826febd86d84d73.Text = phoneNum.Substring(0,4);
+			ca5868ff701f2469ba18b1402828b3f46.Text = phoneNum.Substring(4,2);
+			c1e66e777948cbd9fe15292607af10bdb.Text = phoneNum.Substring(6,2);
+		}
+
+		private void esBeforePage2(object sender, EventArgs e)
+		{
+			c6c689f49c410cec78096cc56e4a1b78c.ShowFinishButton = WizardControl.Status.Yes;
+		}
+
+		private void esAfterPage3(object sender, EventArgs e)
+		{
+			c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c8a1c389011dc9c609d353d742a058c3a);
+			cebeaff91b6fa08f3896fdc4bd817174a = true;
+		}
+
+		private void esAfterPage4(object sender, EventArgs e)
+		{
+			if (c6451314095530c7fe54b021a882fb91f)
+			{
+				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
+				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				c6451314095530c7fe54b021a882fb91f = false;
+				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+			}
+			this.Hide();
+		}
+
+		private void esBeforePage(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			// When the redirect flag is set, this page change is cancelled and the wizard goes to
+			// page index c06dcd58b13a82fc40a2a25fd1152c120 instead. Both flags are cleared right
+			// after, so a redirect applies to one transition only.
+			if (cebeaff91b6fa08f3896fdc4bd817174a)
+			{
+				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				e.Cancel = true;
+			}
+			cebeaff91b6fa08f3896fdc4bd817174a = false;
+			cbf57c7f46ff959515c83bed913eeb020 = false;
+			// Arriving on page c94136d540f5e229ce14ec41b5bf644a1 re-checks the prompts, because
+			// Next may have been left disabled.
+			if (c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
+				EnableFinish();
+		}
+		
+		private void esBeforeSteppingBack(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			// Back navigation is rerouted by the recorded index. It skips any page whose list is
+			// empty and falls back to c905b546677e422546a5a451dc0a08bad. Each branch cancels the
+			// wizard's own back step.
+			if (cbef4bc94c0b2a4705c4e85716b9992f6 == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f))
+			{
+				if (c0a3d1dc83d0496d6a7ba001c241edb27.Count > 0)
+				{
+					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+					EnableFinish();
+				}
+				else
+				{
+					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+				}
+				e.Cancel = true;
+			}
+			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb))
+			{
+				if (c05355c406b2116fc8e615c980221f22e.Count > 0)
+				{
+					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
+				}
+				else if (c0a3d1dc83d0496d6a7ba001c241edb27.Count > 0)
+				{
+					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+					EnableFinish();
+				}
+				else
+				{
+					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+				}
+				e.Cancel = true;
+			}
+			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
+			{
+				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+				e.Cancel = true;
+			}
+			// A pending forced return overrides the back target chosen above. Both flags are reset
+			// at the end, so neither carries into the next navigation.
+			if (cbf57c7f46ff959515c83bed913eeb020)
+			{
+				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				e.Cancel = true;
+			}
+			cbf57c7f46ff959515c83bed913eeb020 = false;
+			cebeaff91b6fa08f3896fdc4bd817174a = false;
+		}
+
+		private void esAfterPage2(object sender, EventArgs e)
+		{
+			if (c6451314095530c7fe54b021a882fb91f)
+			{
+				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
+				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				c6451314095530c7fe54b021a882fb91f = false;
+				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+			}
+			this.Hide();
+		}
+
+		private void esOn2(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			if (c6451314095530c7fe54b021a882fb91f)
+			{
+				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
+				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				c6451314095530c7fe54b021a882fb91f = false;
+				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+			}
+		}
+
+		private void esBeforePage0(object sender, EventArgs e)
+		{
+		}
+
+		private void esBeforePage4(object sender, EventArgs e)
+		{
+			c6c689f49c410cec78096cc56e4a1b78c.ShowBackButton = WizardControl.Status.No;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowCancelButton = WizardControl.Status.No;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowNextButton = WizardControl.Status.No;
+		}
+
+		private void esAfterPage1(object sender, EventArgs e)
+		{
+			c6c689f49c410cec78096cc56e4a1b78c.ShowFinishButton = WizardControl.Status.Yes;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowBackButton = WizardControl.Status.No;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowCancelButton = WizardControl.Status.No;
+			c6c689f49c410cec78096cc56e4a1b78c.ShowNextButton = WizardControl.Status.No;
+		}
+
+		private void esCancel(object sender, EventArgs e)
+		{
+			DialogResult = DialogResult.Yes;
+			this.Hide();
+		}
+
+		private void esBrowse(object sender, EventArgs e)
+		{
+			cf42de4466a33c6643c59295eec43d533.FileName = this.c7a8ca7e39f6ceef09d0345899994d024.Text;
+			cf42de4466a33c6643c59295eec43d533.Filter = TaxEngineNLS.Message(MSGID.NetFileBrowseFilter);
+			if(ZenleRex.taxFormLanguage == TaxFormLanguage.Spanish)
+				cf42de4466a33c6643c59295eec43d533.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleSpan);
+			else
+				cf42de4466a33c6643c59295eec43d533.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleOl);
+			cf42de4466a33c6643c59295eec43d533.CheckPathExists = true;
+			cf42de4466a33c6643c59295eec43d533.ValidateNames = true;
+			DialogResult result = cf42de4466a33c6643c59295eec43d533.ShowDialog(this);
+			if (result == DialogResult.OK)
+			{
+				String file = cf42de4466a33c6643c59295eec43d533.FileName;
+				if (file != null && file.Length > 0)
+				{
+					c7a8ca7e39f6ceef09d0345899994d024.Text = file;
+					// The chosen folder is remembered. This relies on the path containing a
+					// backslash; with none, LastIndexOf gives -1 and Substring throws.
+					ApplicationStorage.NetFileSaveDir = file.Substring(0,file.LastIndexOf(@"\"));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Next is enabled only when every NetfilePromptInt on the panel returns true from
+		/// CanContinue. Other controls are ignored, and a panel with no prompts enables Next.
+		/// </summary>
+		private void EnableFinish()
+		{
+			foreach(Control ctrl in cd114ad16d8f2b5a0ddfcce755aeddea0.Controls)
+			{
+				NetfilePromptInt p = ctrl as NetfilePromptInt;
+				if(p != null)
+				{
+					if(p.CanContinue() == false)
+					{
+						c6c689f49c410cec78096cc56e4a1b78c.NextButton.Enabled = false;
+						return;
+					}
+				}
+			}
+			c6c689f49c410cec78096cc56e4a1b78c.NextButton.Enabled = true;
+		}
+
+		private void ProcessCheckedChanged(object sender)
+		{
+			EnableFinish();
+		}
+
+		private void esBeforePage3(object sender, System.EventArgs e)
+		{
+			// With no list, the panel keeps whatever controls it already had.
+			if (c0a3d1dc83d0496d6a7ba001c241edb27 == null)
+			{
+				return;
+			}
+			// The panel is cleared before rebuilding so that re-entering this page does not stack
+			// duplicate prompts.
+			cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Clear();
+			this.c6c689f49c410cec78096cc56e4a1b78c.NextButton.Enabled = false;
+
+			NetfilePromptCtrl.ProcessCheckedEventHandler eh = new NetfilePromptCtrl.ProcessCheckedEventHandler(ProcessCheckedChanged);
+			// Prompts are stacked top to bottom at the running nextY. For example, two 40-pixel
+			// controls land at y 0 and y 40.
+			int nextY = 0;
+			int offSetX = 8;
+			foreach (Object o in c0a3d1dc83d0496d6a7ba001c241edb27)
+			{
+				NetfilePrompt np = o as NetfilePrompt;
+				if (np == null)
+				{
+					continue;
+				}
+				// Entries with NetfilePromptInfoId get an MB40 control that reports through
+				// ProcessMB40Set. All other entries are bound to their TabName, ColName and Val.
+				// Both kinds re-run EnableFinish when they change.
+				switch (np.InfoId)
+				{
+					case (NetfilePrompt.NetfilePromptInfoId):
+					{
+						NetfileMB40PromptCtrl ctrl = new NetfileMB40PromptCtrl( c3600714679274178e92cb544f7fd8186 );
+						ctrl.LabelText = np.Prompt;
+						ctrl.Location = new Point(offSetX,nextY);
+						ctrl.ProcessMB40Set += new NetfileMB40PromptCtrl.ProcessMB40SetEventHandler(ProcessCheckedChanged);
+						cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Add(ctrl);
+						nextY += ctrl.Height;
+						break;
+					}
+					default:
+					{
+						NetfilePromptCtrl ctrl = new NetfilePromptCtrl(c3600714679274178e92cb544f7fd8186,np.TabName,np.ColName,np.Val);
+						ctrl.LabelText = np.Prompt;
+						ctrl.Location = new Point(offSetX,nextY);
+						ctrl.ProcessChecked += eh;
+						cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Add(ctrl);
+						nextY += ctrl.Height;
+						break;
+					}
+				}
+			}
+			EnableFinish();
+		}
+
+		private void esAfterPage0(object sender, EventArgs e)
+		{
+			// The back target becomes page c94136d540f5e229ce14ec41b5bf644a1. The next page is
+			// c271858990431fd5ff894e67b8694933f when c05355c406b2116fc8e615c980221f22e has items,
+			// otherwise c83b8f2d2ecb591398bbeb8acc4f70ffb. esBeforePage applies that choice
+			// through the redirect flag.
+			cbef4bc94c0b2a4705c4e85716b9992f6 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+			if (c05355c406b2116fc8e615c980221f22e.Count > 0)
+			{
+				c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
+				cebeaff91b6fa08f3896fdc4bd817174a = true;
+				return;
+			}
+			c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb);
+			cebeaff91b6fa08f3896fdc4bd817174a = true;
+		}
+
+		private void Link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			if(ZenleRex.taxFormLanguage == TaxFormLanguage.Spanish)
+				Help.ShowHelp(this,@".\REFILE_GUIDE_23829.pdf");
+			else
+				Help.ShowHelp(this,@".\REFILE_GUIDE_23825.pdf");
+		}
+
+		/// <summary>
+		/// Each line moves down by lineHeight (20) and gaps by twice that. Lines start at offsets
+		/// 0, 40, 60, 80, 100, 120, 140, 180 and 220.
+		/// </summary>
+		private void page5_Print(System.Drawing.Graphics g, PointF origin)
+		{
+			PointF loc = origin;
+			float lineHeight = 20.00F;
+			float totalOffset = 0.00F;
+			Font f = new Font(new FontFamily("MS Sans Serif"), 9, 
+				FontStyle.Regular, GraphicsUnit.Point);
+			SolidBrush b = new SolidBrush(System.Drawing.Color.Black);
+
+			//header information line 1
+			g.DrawString(
+
+				"Run Date: " +  System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString(),
+				f,b,loc);
+			totalOffset += lineHeight * 2;
+			loc = new PointF(origin.X,origin.Y + totalOffset);
+
+			//header information line 2
+			g.DrawString("Please mark your calendar.", f, b, loc);
+
+			//header information line 3
+			string Num = c3600714679274178e92cb544f7fd8186.GetData("NF_State","SSN_Cod").ToString();
+			string phNum = c3600714679274178e92cb544f7fd8186.GetData("NF_State","Phone_Num").ToString();
+
+			totalOffset += lineHeight;
+			loc = new PointF(origin.X+10.00f, origin.Y + totalOffset);
+
+			//string providing ssn
+			g.DrawString("Customer SSN: " + Num.Substring(0,3) + "-" + 
+				Num.Substring(3,3) + "-" + Num.Substring(6,3),
+				f, b,loc);
+		
+			totalOffset += lineHeight;
+			loc = new PointF(origin.X+10.00f, origin.Y + totalOffset);
+
+			//phone number string
+			g.DrawString("Customer Phone: " + phNum.Substring(0,4) + "-" + 
+				phNum.Substring(4,2) + "-" + phNum.Substring(6,2),
+				f, b,loc);
+		
+			totalOffset += lineHeight;
+			loc = new PointF(origin.X+10.00f, origin.Y + totalOffset);
+
+			g.DrawString("Create and Print Files",
+				f, b,loc);
+
+			totalOffset += lineHeight;
+			loc = new PointF(origin.X+10.00f, origin.Y + totalOffset);
+
+			g.DrawString("Wait 30 minutes, transmit your return file.", f, b, loc);
+	
+			totalOffset += lineHeight;
+			loc = new PointF(origin.X+30.00f, origin.Y + totalOffset);
+
+			//string providing save location
+			g.DrawString(this.c9e6c288fef227cbcd6b34eb8c6f266a1.Text, f, b, loc);
+			totalOffset += lineHeight*2.0f;
+			loc = new PointF(origin.X, origin.Y + totalOffset);
+
+			g.DrawString("…After you transmit the data, wait 30 minutes then " +
+				"call to check the status of your file.", f, b, loc);
+
+			totalOffset += lineHeight*2.0f;
+			loc = new PointF(origin.X, origin.Y + totalOffset);
+
+
+			// Only the final line uses this larger bold, underlined font.
+			f = new Font(new FontFamily("MS Sans Serif"), 10, 
+				FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point);
+
+			g.DrawString("Customer Support: 555.010.0000", f, b, loc);
+		}
+	}
+}

@@ -1,0 +1,248 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using System.Collections.Specialized;
+using System.Windows.Forms;
+using ZenleRex.TaxEngine;
+namespace ZenleRex
+{
+	public partial class ZenleRex : Form
+	{
+        private void formToolPrint_Click(object sender, System.EventArgs e)
+        {
+            PrintWizard wiz = new PrintWizard(taxEngineManager, taxprocessor, forms, provforms, isLite);
+            DialogResult result = wiz.ShowDialog();
+        }
+
+        private void formToolNetfile_Click(object sender, System.EventArgs e)
+        {
+            // Eligibility is checked before validation, and validation before warnings. Only the
+            // first non-empty list is shown, and the later checks are not run.
+            StringCollection eligibleNetfileErrors = taxprocessor.EligibleForNetfile();
+
+            if (eligibleNetfileErrors.Count > 0)
+            {
+                // Shown modeless, and the handler returns at once.
+                NetFileErrors errordialog = new NetFileErrors(eligibleNetfileErrors, (int)ErrorType.Eligibility);
+                errordialog.Show();
+                return;
+            }
+
+            StringCollection validateNetfileErrors = taxprocessor.ValidateForNetfile();
+
+            if (validateNetfileErrors.Count > 0)
+            {
+                NetFileErrors errordialog = new NetFileErrors(validateNetfileErrors, (int)ErrorType.Must_Fix);
+                errordialog.Show();
+                return;
+            }
+
+            StringCollection netfileWarnings = taxprocessor.GetNetfileWarnings();
+            if (netfileWarnings.Count > 0)
+            {
+                NetFileErrors errordialog = new NetFileErrors(netfileWarnings, (int)ErrorType.Warning);
+                // Warnings are modal so the user can back out. Any result other than Cancel goes
+                // on to the message.
+                if (errordialog.ShowDialog() == DialogResult.Cancel)
+                    return;
+            }
+
+            MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MSG0032_whatNetfileFiles),
+                SR("TTLinformation"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
+        }
+
+        private void formToolNovell_Click(object sender, System.EventArgs e)
+        {
+            // Shareware stops here, before the wizard is created.
+            if (isShareware)
+            {
+                if (taxFormLanguage == TaxFormLanguage.English)
+                    MessageBox.Show(this, SR("TNovellnotenglish"), SR("TNovellnotenglishCaption"),
+                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                else
+                    MessageBox.Show(this, SR("TNovellnotfrench"), SR("TNovellnotfrenchCaption"),
+                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+
+            }
+
+            NetfileWizard wiz = new NetfileWizard( taxEngineManager, taxprocessor);
+            DialogResult result = wiz.ShowDialog();
+
+            if (result != DialogResult.Cancel)
+            {
+                // Yes opens the file creation form. Any other result except Cancel only disposes
+                // the wizard.
+                if (result == DialogResult.Yes)
+                {
+                    GotoForm(this, SR("TTLNOASFormsToolsNetfileNFTFileCreation"));                  
+                }
+                else
+                {
+                    wiz.Dispose();  // must call manually cause show dialog does not dispose
+                }
+            }
+            return;
+        }
+
+		/// <summary>
+		/// Returns true only when the value is unchanged or is one of the listed respellings. For
+		/// example, "Nunavut" to "Northwest Territories" passes, while "Québec" to "Ontario" or any
+		/// unlisted old value fails.
+		/// </summary>
+		private bool changeFormXMLName(String oldprov, String newprov)
+		{
+			if (oldprov.Equals(newprov))
+				return true;
+
+			switch(oldprov)
+			{
+                case "Québec":
+					return newprov.Equals("Quebec");
+					
+				case "Newfoundland and Labrador":
+					return newprov.Equals("Newfoundland & Labrador");
+
+				case "Prince Edward Island":
+					return newprov.Equals("PEI");
+					
+				case "Nunavut":
+					return newprov.Equals("Northwest Territories");
+
+				default:
+					return false;
+			}
+		}
+
+		
+		private void formSinToolButton_Click(object sender, System.EventArgs e)
+		{			
+			// Captured before the wizard so it can be compared with the value the wizard leaves
+			// behind.
+			String sSin1 = taxEngineManager.GetData("T1", "SIN").ToString();
+			int orignum = Convert.ToInt32(taxEngineManager.GetData("T1", "2023"));
+
+			bool currentMarried = taxEngineManager.IsMaried;
+
+			TaxWizard wiz = new TaxWizard(taxEngineManager, false);
+			DialogResult resulta = wiz.ShowDialog(this);
+
+            int sSinNum = Convert.ToInt32(taxEngineManager.GetData("T1", "2023"));
+
+            // Only a changed number marks the SIN as changed and updates the explorer entry.
+            if (orignum != sSinNum)
+            {
+                taxprocessor.SinChanged = true;
+                explorer.UpdateCurrentReturnSin(sSinNum);
+            }
+
+			// Only the change from married to not married clears the spouse fields. Becoming
+			// married clears nothing here.
+			if (currentMarried == true)
+			{
+				if (taxEngineManager.IsMaried == false)
+				{
+                    // changed from married to not married
+                    taxEngineManager.SetData("T1", "S20", 0.0);
+                    taxEngineManager.SetData("T1", "S24", 0.0);
+                    taxEngineManager.SetData("T1", "S26", 0.0);
+                    taxEngineManager.SetData("T1", "S4", "");
+                    taxEngineManager.SetData("T1", "5010_1", "");
+                    taxEngineManager.SetData("T1", "5011_1", "");
+				}
+			}
+			if (wiz.RequiresRefresh)
+			{
+				taxEngineManager.RefreshTable("T1");
+
+                // don't allow modification of the filing province
+                if (!changeFormXMLName(sSin1, taxEngineManager.GetData("T1", "SIN").ToString()))
+                {
+                    MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MSG0029_nochangetofilingstatewhenlinked),
+                        SR("TTLinformation"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    taxprocessor.IsActive = false;
+                    // The spouse branch below assigns a processor for the spouse return before
+                    // anything is called on it.
+                    taxprocessor = null;   // force delete
+
+                    // must do self and spouse here or messes up files if new marital status
+                    if (taxEngineManager.IsLinkedReturns)
+                    {
+                        int spouseid = taxEngineManager.SpouseReturnId;
+                        int spousesinnum = Convert.ToInt32(taxEngineManager.GetData(spouseid, "T1", "2023"));
+                        taxEngineManager.Activate(spousesinnum);
+                        taxprocessor = loadForms(true, spouseid);
+                        // Notification stays off only while input fields are cleared and the form
+                        // list is trimmed, and is turned back on before the explorer and form list
+                        // are updated.
+                        taxEngineManager.DisableNotification = true;
+                        taxprocessor.ClearInputFields();
+                        // remove the provincial form when the province has no forms of its own
+                        string provSymbol = taxprocessor.ProvSymbol;
+                        // Only BC, AB and YT keep the "Provincial Info" form.
+                        if (!provSymbol.Equals("BC") && !provSymbol.Equals("AB") && !provSymbol.Equals("YT"))
+                        {
+                            forms.RemoveForm("Provincial Info");
+                        }
+                        taxEngineManager.DisableNotification = false;
+                        explorer.UpdateReturn(spousesinnum, taxprocessor);
+                        UpdateFormList(this, spousesinnum, taxprocessor);
+                        taxprocessor.IsActive = false;
+                        
+                        // need to reset other return to current after all done
+                        double orignumber = taxEngineManager.GetValue("T1", "1");
+                        // Uses the number read after the wizard, so a renumbered return is
+                        // reactivated under its new number.
+                        int ireturn = taxEngineManager.Activate(sSinNum);
+                        taxEngineManager.SetData("T1", "S20", orignumber);
+                    }
+                    UpdateCurrentReturnData();      // force reload of data
+                    return;
+                }
+                else
+				    taxEngineManager.RefreshTable("T1-_Update");
+
+			}
+		}
+
+        // must make sure current return is visible to for UpdateFormList to work
+        private void UpdateCurrentReturnData()
+        {
+            updateCurrentReturn(true);
+            taxEngineManager.DisableNotification = true; // this should prevent any changes unless realy needed, ie, resvserve or on
+            taxprocessor.ClearInputFields();
+            // remove the provincial form when the province has no forms of its own
+            string provSymbol = taxprocessor.ProvSymbol;
+            if (!provSymbol.Equals("BC") && !provSymbol.Equals("AB") && !provSymbol.Equals("YT"))
+            {
+                forms.RemoveForm("Provincial Info");
+            }
+            taxEngineManager.DisableNotification = false;
+            int sinnumber = Convert.ToInt32(taxEngineManager.GetData("T1", "2023"));
+            explorer.UpdateCurrentReturn(sinnumber, taxprocessor);
+            UpdateFormList(this, sinnumber, taxprocessor);
+
+        }
+
+	    private void formClearPassword_Click(object sender, System.EventArgs e)
+	    {
+	        GetNewPassword dlg = new GetNewPassword();
+	        DialogResult result = dlg.ShowDialog(this);
+
+	        // Clearing takes precedence over any entered text. An empty password without clearing
+	        // leaves the current password in place.
+	        if (dlg.ClearPassword)
+            { 
+                taxEngineManager.Password = ""; 
+	        }
+            else
+            {
+                if (dlg.Password.Length > 0)
+                {
+                    taxEngineManager.Password = dlg.Password;
+                }          
+            }
+	    }
+
+    }
+}

@@ -1,0 +1,558 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Crownwood.Magic.Docking;
+using Crownwood.Magic.Controls;
+using Crownwood.Magic.Menus;
+
+using C1.Win.C1Tab;
+using ZenleRex.TaxEngine;
+using ZenleRex.Graphics;
+using ZenleRex.Properties;
+
+namespace ZenleRex
+{
+	public partial class ZenleRex: System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Routes a form id to the place that edits it: a tab of the first tab group, a button on
+		/// the client page, or a modal dialog. Any id without a case goes to ShowForm. Some cases
+		/// need sender to be a TaxFormWinFormComponent and do nothing when it is not.
+		/// </summary>
+		public void GotoForm(object sender, string toForm)
+		{
+			// The "as" cast gives null if the first item in the root sequence is not a
+			// TabGroupLeaf. Only the first four cases below use it.
+			TabGroupLeaf first = this.tabbedGroups.RootSequence[0] as TabGroupLeaf;
+
+			switch (toForm)
+			{
+				case TaxEngine.Constants.FORM_T1:
+					tabControlLeader.SelectedTab = tabPageOntario;
+					first.TabPages[0].Selected = true;
+					break;
+				case TaxEngine.Constants.FORM_UTILITIES:
+					tabControlLeader.SelectedTab = tabPageOntario;
+					first.TabPages[1].Selected = true;
+					break;
+				case TaxEngine.Constants.FORM_TUITIONCALCFED:
+					tabControlLeader.SelectedTab = tabPageOntario;
+					first.TabPages[2].Selected = true;
+					break;
+				case TaxEngine.Constants.FORM_TUITIONCALCPROV:
+					tabControlLeader.SelectedTab = tabPageOntario;
+					first.TabPages[3].Selected = true;
+					break;
+
+				case TaxEngine.Constants.FORM_NAMEADDRESS:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					// Each client-page form is tied to a button by its position in
+					// panelClientInfo.Controls. Reordering or inserting controls in that panel
+					// changes which form these cases open.
+					dynamicButtonClick(panelClientInfo.Controls[0], null);
+					break;
+				case TaxEngine.Constants.FORM_RETURNINFO:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[1], null);
+					break;
+				case TaxEngine.Constants.FORM_ADDITIONALINFO:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[2], null);
+					break;
+				case TaxEngine.Constants.FORM_T1_ICON:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[3], null);
+					break;
+				case TaxEngine.Constants.FORM_TRAVELINFO:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[4], null);
+					break;
+				case TaxEngine.Constants.FORM_TRAVELRATES:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[5], null);
+					break;
+				case TaxEngine.Constants.FORM_T776:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[6], null);
+					break;
+				case TaxEngine.Constants.FORM_RENTALINFO:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[7], null);
+					break;
+				case TaxEngine.Constants.FORM_FAMILYLAWFORM:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[8], null);
+					break;
+				case TaxEngine.Constants.FORM_RCCFORM:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[9], null);
+					break;
+				case TaxEngine.Constants.FORM_STATUSINDIANINFO:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[10], null);
+					break;
+				case TaxEngine.Constants.FORM_CA_PAYMENT:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[11], null);
+					break;
+				case TaxEngine.Constants.FORM_COMMUNICATION:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[12], null);
+					break;
+				case TaxEngine.Constants.FORM_CALLFORMS:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = false;
+					dynamicButtonClick(panelClientInfo.Controls[13], null);
+					break;
+				// Clicks the same first button as FORM_NAMEADDRESS. The only difference is that
+				// btnT1 is checked before the click.
+				case TaxEngine.Constants.FORM_LINKED:
+					tabControlLeader.SelectedTab = tabPageClients;
+					btnT1.Checked = true;
+					dynamicButtonClick(panelClientInfo.Controls[0], null);
+					break;
+
+				case TaxEngine.Constants.FORM_LINE104:
+					T1Line104 line104 = new T1Line104(tPtaxFormProcessor);
+					line104.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_LINE130:
+					T1Line130 line130 = new T1Line130(tPtaxFormProcessor);
+					DialogResult dr130 = line130.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_LINE115:
+					T1Line115 line115 = new T1Line115(tPtaxFormProcessor);
+					DialogResult dr115 = line115.ShowDialog(this);
+					break;
+
+				case TaxEngine.Constants.FORM_LINE121:
+					if ((tPtaxFormProcessor.IsChecked(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.COLUMN_EIBENEFITS)) && !(tPtaxFormProcessor.IsLinkedReturns))
+					{
+						T1Line6802 line6802 = new T1Line6802(tPtaxFormProcessor);
+						line6802.ShowDialog(this);
+					}
+					else
+					{
+						if (tPtaxFormProcessor.IsLinkedReturns)
+						{
+							FormHelp fServ = new FormHelp(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.FORM_LINE121);
+							DialogResult result2 = fServ.ShowDialog(this);
+						}
+						else ShowForm(TaxEngine.Constants.FORM_ADULTBENEFITS);
+					}
+					break;
+				case TaxEngine.Constants.FORM_LINE207:
+					T1Line207 line207 = new T1Line207(tPtaxFormProcessor);
+					DialogResult dr207 = line207.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_LINE256:
+					T1Line256 line256 = new T1Line256(tPtaxFormProcessor);
+					DialogResult dr256 = line256.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_LINE330:
+					MedicalExpenses medic = new MedicalExpenses(tPtaxFormProcessor);
+					medic.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_LINE252:
+					T1AdditionalInputManager.Show_Line252(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_LINE380:
+					DependantsInfo deps = new DependantsInfo(tPtaxFormProcessor);
+					DialogResult r = deps.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_LINE229:
+					T1Line229 line229 = new T1Line229(tPtaxFormProcessor);
+					// A FormName of FORM_NONE, or a cancelled dialog, opens nothing further.
+					if (line229.ShowDialog() == DialogResult.OK && !line229.FormName.Equals(TaxEngine.Constants.FORM_NONE))
+						ShowForm(line229.FormName);
+					break;
+				case TaxEngine.Constants.FORM_CHAPTER4NLS:
+					T776Forms T776Form = new T776Forms(tPtaxFormProcessor);
+					if (T776Form.ShowDialog() == DialogResult.OK)
+					{
+						// FORM_CALLFORMS opens the fourteenth client-panel button in place.
+						// FORM_NONE means nothing was chosen and opens nothing.
+						if (T776Form.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
+						{
+							tabControlLeader.SelectedTab = tabPageClients;
+							btnT1.Checked = false;
+							dynamicButtonClick(panelClientInfo.Controls[13], null);
+						}
+						else
+							if (!T776Form.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
+							ShowForm(T776Form.SelectedForm);
+					}
+					break;
+
+				case TaxEngine.Constants.FORM_FARMFORMS:
+					FarmForms frmForm = new FarmForms(tPtaxFormProcessor);
+					if (frmForm.ShowDialog() == DialogResult.OK)
+					{
+						if (frmForm.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
+						{
+							tabControlLeader.SelectedTab = tabPageClients;
+							btnT1.Checked = false;
+							dynamicButtonClick(panelClientInfo.Controls[13], null);
+						}
+						// Unlike the T776 case, this is not an else. A FORM_CALLFORMS choice first
+						// opens the client button and then also reaches ShowForm.
+						if (!frmForm.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
+							ShowForm(frmForm.SelectedForm);
+					}
+
+					break;
+				case TaxEngine.Constants.FORM_FORMST2125:
+					BusinessForms mBusinessForm = new BusinessForms(tPtaxFormProcessor, 0);
+					if (mBusinessForm.ShowDialog() == DialogResult.OK)
+					{
+						if (mBusinessForm.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
+						{
+							tabControlLeader.SelectedTab = tabPageClients;
+							btnT1.Checked = false;
+							dynamicButtonClick(panelClientInfo.Controls[13], null);
+						}
+						if (!mBusinessForm.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
+							ShowForm(mBusinessForm.SelectedForm);
+					}
+					break;
+				case TaxEngine.Constants.FORM_FORMST2042:
+					BusinessForms mBusinessForm2 = new BusinessForms(tPtaxFormProcessor, 6);
+					if (mBusinessForm2.ShowDialog() == DialogResult.OK)
+					{
+						if (mBusinessForm2.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
+						{
+							tabControlLeader.SelectedTab = tabPageClients;
+							btnT1.Checked = false;
+							dynamicButtonClick(panelClientInfo.Controls[13], null);
+						}
+						if (!mBusinessForm2.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
+							ShowForm(mBusinessForm2.SelectedForm);
+					}
+					break;
+				case TaxEngine.Constants.FORM_FORMST2016:
+					BusinessForms mBusinessForm3 = new BusinessForms(tPtaxFormProcessor, 12);
+					if (mBusinessForm3.ShowDialog() == DialogResult.OK)
+					{
+						if (mBusinessForm3.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
+						{
+							tabControlLeader.SelectedTab = tabPageClients;
+							btnT1.Checked = false;
+							dynamicButtonClick(panelClientInfo.Controls[13], null);
+						}
+						if (!mBusinessForm3.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
+							ShowForm(mBusinessForm3.SelectedForm);
+					}
+					break;
+				case TaxEngine.Constants.FORM_FORMST2036:
+					BusinessForms mBusinessForm4 = new BusinessForms(tPtaxFormProcessor, 18);
+					if (mBusinessForm4.ShowDialog() == DialogResult.OK)
+					{
+						if (mBusinessForm4.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
+						{
+							tabControlLeader.SelectedTab = tabPageClients;
+							btnT1.Checked = false;
+							dynamicButtonClick(panelClientInfo.Controls[13], null);
+						}
+						if (!mBusinessForm4.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
+							ShowForm(mBusinessForm4.SelectedForm);
+					}
+					break;
+				case TaxEngine.Constants.FORM_ADULTDEPENDINFO:
+					DependantPicker adultPicker = new DependantPicker(tPtaxFormProcessor);
+					if (adultPicker.ShowDialog() != DialogResult.OK)
+						break;
+
+					// SelectedIndex is the row in the general-info table whose details are copied.
+					// A negative value means no dependant was chosen.
+					int idIntex = adultPicker.SelectedIndex;
+
+					if (idIntex < 0) break;
+
+					TaxFormWinFormComponent sender1 = sender as TaxFormWinFormComponent;
+
+					if (sender1 == null)
+						break;
+
+					// The sender's table decides which credit table receives the dependant. Any
+					// other table is left untouched.
+					switch (sender1.TableName)
+					{
+						case TaxEngine.Constants.TABLE_T1FEDERALCREDIT:
+							string columnName = sender1.ColumnName;
+							int id = 0;
+							string headval = "";
+							// Assumes a column name of at least four characters. The first four
+							// characters are the slot prefix and the last character is the slot
+							// number. For example, "ABCDFNAME3" gives prefix "ABCD" and id 3, so
+							// the target columns are "ABCDFNAME3" and "ABCDLNAME3".
+							headval = columnName.Substring(0, 4);
+							columnName = columnName.Substring(columnName.Length - 1, 1);
+							// A last character that is not a digit leaves id at 0 instead of
+							// failing.
+							try
+							{
+								if (columnName.Length == 1)
+									id = Convert.ToInt32(columnName);
+							}
+							catch (Exception) { }
+							// A slot with no number is accepted only for the
+							// COLUMN_4100DEPCAPFNAME prefix. For it, the target column names get
+							// no suffix, so that constant has to match the four-character prefix.
+							if (id <= 0 && !headval.Equals(TaxEngine.Constants.COLUMN_4100DEPCAPFNAME))
+								break;
+							string end = "";
+							// The first and last name are written in one transaction so they
+							// commit together. The table is refreshed only after the commit.
+							tPtaxFormProcessor.StartTransaction();
+							if (id > 0)
+								end = Convert.ToString(id);
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+								headval + "FNAME" + end,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+								headval + "LNAME" + end,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
+							tPtaxFormProcessor.CommitTransaction();
+							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
+							break;
+						case TaxEngine.Constants.TABLE_DISABILITYAMOUNT:
+							tPtaxFormProcessor.StartTransaction();
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+								TaxEngine.Constants.COLUMN_4117FNAME,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+								TaxEngine.Constants.COLUMN_4117LNAME,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+								TaxEngine.Constants.COLUMN_4117SIN,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+								TaxEngine.Constants.COLUMN_4117RELATIONSHIP,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_ROLEDECEASED, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+								TaxEngine.Constants.COLUMN_4117DATEONSHEET,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_DATEOFFILING, idIntex));
+							tPtaxFormProcessor.CommitTransaction();
+							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_DISABILITYAMOUNT);
+							break;
+						case TaxEngine.Constants.TABLE_CREDITS:
+							tPtaxFormProcessor.StartTransaction();
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+							TaxEngine.Constants.COLUMN_4199FNAME,
+							0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+								TaxEngine.Constants.COLUMN_4199LNAME,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+								TaxEngine.Constants.COLUMN_4199SIN,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+								TaxEngine.Constants.COLUMN_4199RELATIONSHIP,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_ROLEDECEASED, idIntex));
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+								TaxEngine.Constants.COLUMN_4199DATEONSHEET,
+								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_DATEOFFILING, idIntex));
+							tPtaxFormProcessor.CommitTransaction();
+							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_CREDITS);
+							break;
+						default:
+							break;
+					}
+					break;
+				case TaxEngine.Constants.FORM_FURTHERINFO:
+					TaxFormWinFormComponent cc12Component = sender as TaxFormWinFormComponent;
+					if (cc12Component != null && cc12Component.TableName.Equals(TaxEngine.Constants.TABLE_T1FEDERALCREDIT))
+					{
+						string columnName = cc12Component.ColumnName;
+						string head = columnName.Substring(0, 4);
+
+						// Clears the names for the same slot that ADULTDEPENDINFO fills. The
+						// unnumbered COLUMN_4100DEPCAPFNAME slot gets no suffix, and every other
+						// slot takes the last character of the column name as-is.
+						if (head.Equals(TaxEngine.Constants.COLUMN_4100DEPCAPFNAME))
+							columnName = "";
+						else
+						{
+							columnName = columnName.Substring(columnName.Length - 1, 1);
+						}
+						try
+						{
+							tPtaxFormProcessor.StartTransaction();
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+								head + "FNAME" + columnName,
+								0, "");
+
+							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+								head + "LNAME" + columnName,
+								0, "");
+
+							tPtaxFormProcessor.CommitTransaction();
+							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
+						}
+						catch (Exception)
+						{
+							// Commits even after a failure so that no transaction is left open.
+							// The refresh is skipped in that case.
+							tPtaxFormProcessor.CommitTransaction();
+						}
+					}
+					break;
+				case TaxEngine.Constants.FORM_LINE135:
+					T1AdditionalInputManager.Show_T778EarnedIncome(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_LINE232:
+					T1AdditionalInputManager.Show_Line232(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_LINE251:
+					T1AdditionalInputManager.Show_Line251(tPtaxFormProcessor);
+					break;
+                case TaxEngine.Constants.FORM_LINE129:
+                    T1AdditionalInputManager.Show_Line129(tPtaxFormProcessor);
+                    break;
+				case TaxEngine.Constants.FORM_DONATIONS:
+					CharitableDonations donation = new CharitableDonations(tPtaxFormProcessor);
+					DialogResult dn = donation.ShowDialog();
+					break;
+				case TaxEngine.Constants.FORM_FOREIGNINC:
+					T1AdditionalInputManager.Show_ForeignInc(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_LOGGINGINC:
+					// The logging income input opens only for AB or BC. For other provinces this
+					// request does nothing.
+					if (mTaxFormProcessor.ProvSymbol.Equals(TaxEngine.Constants.PROV_AB) || mTaxFormProcessor.ProvSymbol.Equals(TaxEngine.Constants.PROV_BC))
+						T1AdditionalInputManager.Show_LoggingInc(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_FISHINC:
+					T1AdditionalInputManager.Show_FishInc(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_PRIORCAPITALGAINS:
+					T1AdditionalInputManager.Show_PiorCapitalGains(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_BUSINESSINC:
+					TaxFormWinFormComponent bus = sender as TaxFormWinFormComponent;
+					// Returning here has the same effect as break, since nothing follows the
+					// switch.
+					if (bus == null) return;
+					T1AdditionalInputManager.Show_BusInc(tPtaxFormProcessor, bus.Row);
+					break;
+				case TaxEngine.Constants.FORM_LINE212:
+					T1AdditionalInputManager.Show_Line212(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_T1OTHERINC:
+					T1AdditionalInputManager.Show_Line249(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_T936LINE11:
+					T1AdditionalInputManager.Show_T936Line11(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_T936LINE12:
+					T1AdditionalInputManager.Show_T936Line12(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_NLINS:
+					NlInsert nlI = new NlInsert(tPtaxFormProcessor);
+					DialogResult nlD = nlI.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_PAYINFO:
+					// isRSA is false when the adult-benefits answer is still the select
+					// placeholder or No. The spouse check runs only when isRSA is true and the
+					// member extra-contributions answer is No.
+					bool isRSA = true;
+					string st = tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_MEMBERADULTBENEFITS).ToString();
+					if (st.Equals(TaxEngine.Constants.PAYMENTS_SELECT) ||  st.Equals(TaxEngine.Constants.PAYMENTS_NO))
+						isRSA = false;
+
+					st = tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_RRSP_RPP, TaxEngine.Constants.COLUMN_MEMBEREXTRACONTRIBUTIONS).ToString();
+					if (st.Equals(TaxEngine.Constants.PAYMENTS_NO))
+					{
+						if (isRSA)
+						{
+							T1AdditionalInputManager.Show_SpouceInc(tPtaxFormProcessor);
+							// Reopens the spouse dialog after an error message until the spouse
+							// has no INS account or the spouse extra-contributions answer is No.
+							// Cancelling the dialog without changing those answers brings it back
+							// again, so there is no other way out of the loop.
+							while (ToBool(tPtaxFormProcessor.GetValue(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEHASINSACCOUNT)) && !tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEEXTRACONTRIBUTIONS).ToString().Equals(TaxEngine.Constants.PAYMENTS_NO))
+							{
+								DialogResult r1 = MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MBID_SPOUSETF70), TaxEngine.Constants.MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+								T1AdditionalInputManager.Show_SpouceInc(tPtaxFormProcessor);
+							}
+						}
+					}
+					// When isRSA is false, the federal credit table is not refreshed.
+					if (!isRSA) return;
+
+					tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
+					break;
+				case TaxEngine.Constants.FORM_TUITIONTRANFSER:
+					TuitionTranfser f776 = new TuitionTranfser(tPtaxFormProcessor.GetValue(TaxEngine.Constants.TABLE_T2202A, TaxEngine.Constants.COLUMN_MONTHS),
+															   mTaxFormProcessor.Line5860,
+															   mTaxFormProcessor.Line5860Max);
+					// Cancel leaves both the federal and the provincial amounts unchanged.
+					if (f776.ShowDialog() != DialogResult.OK)
+						break;
+					// On OK, the federal amount goes back into the T2202A months column and the
+					// provincial amount into Line5860.
+					tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T2202A, TaxEngine.Constants.COLUMN_MONTHS, f776.FederalAmount);
+					mTaxFormProcessor.Line5860 = f776.ProvincialAmount;
+					break;
+				case TaxEngine.Constants.FORM_MBL6130INFO:
+					MBL6130Info mbL6130 = new MBL6130Info(tPtaxFormProcessor);
+					DialogResult mbl = mbL6130.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_NETFILE5347:
+					T1AdditionalInputManager.Show_Netfile5347(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_HELP:
+					TaxFormWinFormComponent sss = sender as TaxFormWinFormComponent;
+					if (sss == null) break;
+					// The help text is chosen by the table and column of the component that raised
+					// the request.
+					FormHelp f1 = new FormHelp(sss.TableName, sss.ColumnName);
+					f1.ShowDialog(this);
+					break;
+				case TaxEngine.Constants.FORM_FS10_LINE1:
+					T1AdditionalInputManager.Show_FS10Line1(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_FS10_LINE3:
+					T1AdditionalInputManager.Show_FS10Line3(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_FS10_LINE9:
+					T1AdditionalInputManager.Show_FS10Line9(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_FS10_LINE379:
+					T1AdditionalInputManager.Show_FS10Line379(tPtaxFormProcessor);
+					break;
+				case TaxEngine.Constants.FORM_LINE364:
+					T1AdditionalInputManager.Show_Line364(tPtaxFormProcessor);
+					break;
+				// Any form id without its own case is handed to ShowForm unchanged.
+				default:
+					ShowForm(toForm);
+					break;
+			}
+		}
+	}
+}

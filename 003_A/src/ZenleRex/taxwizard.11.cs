@@ -1,0 +1,324 @@
+namespace ZenleRex {
+    using System;
+    using System.Drawing;
+    using System.Collections.Specialized;
+    using System.Windows.Forms;
+    using PrintEngine;
+    using System.Data;
+    using System.IO;
+    using ZenleRex.TaxEngine;
+    using Crownwood.Magic.Controls;
+    using TaxFormGraphics;
+    using Microsoft.Win32;
+
+    public partial class TaxWizard : System.Windows.Forms.Form {
+
+        #region Event Handlers
+
+        private void btSpouse_CheckedChanged(object sender, System.EventArgs e) {
+
+            // Only selections 0 and 1 keep spouse data. Any other index, including -1 (nothing
+            // selected), wipes the spouse fields on the main return and skips the rest.
+            if (cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 0 &&
+                cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 1) {
+
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Related", 0, "N");
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "NetAllow", 0, 0d);
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseNewName", 0, "");
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Init", 0, "");
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseSIN", 0, 0);
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseBirthDate", 0, "");
+                return;
+            }
+            int id = c3600714679274178e92cb544f7fd8186.SpouseReturnId;
+            // Once caa48621ca4b6dc9120b8666729274586 is set in OnDependants, no spouse return is
+            // created here, so id stays whatever SpouseReturnId holds, even -1.
+            if (!caa48621ca4b6dc9120b8666729274586) {
+                if (id == -1) {
+                    id = c3600714679274178e92cb544f7fd8186.NewSpouseReturn();
+                    graySpouseTable( id);
+                } else {
+                    id = c3600714679274178e92cb544f7fd8186.SpouseReturnId;
+                }
+            } else {
+                id = c3600714679274178e92cb544f7fd8186.SpouseReturnId;
+            }
+            
+            if (c96f33f224bd2d23ed24e5262e7e27024.Text.Length != 0) {
+                // An invalid name is only reported as a message and is still stored below.
+                if(!IsValidName(c96f33f224bd2d23ed24e5262e7e27024.Text))
+                    c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, c96f33f224bd2d23ed24e5262e7e27024.Text);
+            }
+            c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseNewName", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
+            c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "RNAME", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
+
+            if (cf6e0b96eb60a3afdab4a69266f1f8faa.Text.Length != 0) {
+                if(!IsValidName(cf6e0b96eb60a3afdab4a69266f1f8faa.Text))
+                    c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
+            }
+            c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Init", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
+            c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "RINIT", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
+            if (c2873a74518ec040fcb7ee23012786836.Text.Length != 0 ||
+                c7d92a326a81d5bb7c6ee964f0f60d442.Text.Length != 0 ||
+                c63bf498de6b7f9df19e2cc5672e70edd.Text.Length != 0) {
+                String str = c2873a74518ec040fcb7ee23012786836.Text +
+                    c7d92a326a81d5bb7c6ee964f0f60d442.Text +
+                    c63bf498de6b7f9df19e2cc5672e70edd.Text;
+                int sin = Convert.ToInt32(str);
+                int tsin = Convert.ToInt32(c3600714679274178e92cb544f7fd8186.GetData("TaxPayer", "SpouseSIN"));
+                // A SIN equal to the one already saved for the spouse skips the existence check,
+                // so re-entering the same number is not reported as a duplicate.
+                if (tsin != sin && c3600714679274178e92cb544f7fd8186.SinExists(sin)) {
+                    c3600714679274178e92cb544f7fd8186.ReportError(TaxEngineSeverity.Message, MSGID.SinExists);
+                    c2873a74518ec040fcb7ee23012786836.Text = c7d92a326a81d5bb7c6ee964f0f60d442.Text = c63bf498de6b7f9df19e2cc5672e70edd.Text = "";
+                    c2873a74518ec040fcb7ee23012786836.Focus();
+                } else if (str.Length != 9) {
+                    c3600714679274178e92cb544f7fd8186.ReportError(TaxEngineSeverity.Message, MSGID.InvldSIN);                    
+                    c2873a74518ec040fcb7ee23012786836.Focus();
+                } else {
+                    c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseSIN", 0,sin);
+                    c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "spouseSIN", 0, sin);
+                }
+            } else {
+                // With all three SIN boxes empty, only the main return is reset to 0 and the
+                // spouse return keeps its value.
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseSIN", 0, 0);
+            }
+
+            // Birth date is stored as YYYYMMDD. The year box must hold exactly 4 characters, and
+            // month and day come from 0-based combo indexes, so 1 is added and values under 10 get
+            // a leading zero. For example, year "1970", month index 2 and day index 8 give
+            // "19700309".
+            if (cdb32f76a73538c7b92726136c6b45c38.Text.Length == 4 &&
+                cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex != -1 &&
+                c20a7012df227260db9dc2968021a7182.SelectedIndex != -1) {
+                String t = cdb32f76a73538c7b92726136c6b45c38.Text +
+                    (cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex < 9 ? "0" : "") +
+                    Convert.ToString(cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex + 1) +
+                    (c20a7012df227260db9dc2968021a7182.SelectedIndex < 9 ? "0" : "") +
+                    Convert.ToString(c20a7012df227260db9dc2968021a7182.SelectedIndex + 1);
+                // The date is written and SpouseInfo and DepInfo are refreshed only when it
+                // differs from the stored value, and only then is
+                // c040e704b5740c79b62a9cb4d73a2c481 set.
+                if (!t.Equals(c3600714679274178e92cb544f7fd8186.GetData("TaxPayer", "SpouseBirthDate").ToString())) {
+                    c040e704b5740c79b62a9cb4d73a2c481 = true;
+                    c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseBirthDate", 0, t);
+                    c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "FDN", 0, t);
+                    c3600714679274178e92cb544f7fd8186.RefreshTable("SpouseInfo");
+                    c3600714679274178e92cb544f7fd8186.RefreshTable("DepInfo");
+                }
+            }
+            
+            // Status is "J" when the box is checked, otherwise "M". It is set on every pass
+            // through this handler with selection 0 or 1.
+            if (ce51fa70ae8b2f07d41c7d9f20eb0cab1.Checked)
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Status", 0, "J");
+            else
+                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Status", 0, "M");
+            c3600714679274178e92cb544f7fd8186.RefreshTable("2DepCode");           
+
+        }
+
+        private void txtBirthMonth_Leave(object sender, System.EventArgs e) {
+            c192347f107108217956fbe0d740fd0e6.EnableNextButton = WizardControl.Status.No;
+        }
+
+        /// <summary>
+        /// Next is enabled again, and the spouse return activated, only while
+        /// cae02215f9027065acd449f8b9501e79b is set.
+        /// </summary>
+        private void BtSpouseChecked(object sender, System.EventArgs e) {
+            if (cae02215f9027065acd449f8b9501e79b) {
+                c192347f107108217956fbe0d740fd0e6.EnableNextButton = WizardControl.Status.Yes;
+                c3600714679274178e92cb544f7fd8186.ActivateSpouseReturn();
+            }
+
+        }
+
+        private void WizardPage4_SelectionChanged(object sender, EventArgs e) {
+            c192347f107108217956fbe0d740fd0e6.EnableBackButton = WizardControl.Status.No;
+            c192347f107108217956fbe0d740fd0e6.EnableFinishButton = WizardControl.Status.No;
+        }
+
+
+        /// <summary>
+        /// This runs once: it clears the flag that gates it, and sets
+        /// caa48621ca4b6dc9120b8666729274586 so later changes reuse the existing spouse return.
+        /// RNAME and RINIT are written to the spouse return by id, so it is activated before they
+        /// are read.
+        /// </summary>
+        private void OnDependants(object sender, EventArgs e) {
+            if (cae02215f9027065acd449f8b9501e79b) {
+                c3600714679274178e92cb544f7fd8186.ActivateSpouseReturn();
+                PopulateRelInfo(c3600714679274178e92cb544f7fd8186.GetString("TaxPayer", "RNAME"),
+                    c3600714679274178e92cb544f7fd8186.GetString("TaxPayer", "RINIT"));
+                caa48621ca4b6dc9120b8666729274586 = true;
+                cae02215f9027065acd449f8b9501e79b = false;
+                cfb34534b54476b881fad8d1cad5c1af2.Enabled = false;
+                c22956accce9180833f9cb378aebf9d89.Enabled = false;
+            }
+        }
+
+        private void button1_Click(object sender, System.EventArgs e) {
+            SetRelatedValues();
+
+        }
+
+        private void button2_Click(object sender, System.EventArgs e) {
+            StringCollection returns = c3600714679274178e92cb544f7fd8186.Year2005Returns;
+            if (returns.Count != 0) {
+                string entry = returns[0];
+                // Only the text after the first '|' is used as the path. The directory is
+                // everything before the last backslash and the file name is what follows. For
+                // example, "x|C:\Tax\a.tax" gives "C:\Tax" and "a.tax".
+                string path = entry.Substring(entry.IndexOf("|") + 1);
+                c761e68a09db9fdaf841511d6d623cec3.InitialDirectory = path.Substring(0, path.LastIndexOf("\\"));
+                c761e68a09db9fdaf841511d6d623cec3.FileName = path.Substring(path.LastIndexOf("\\") + 1);
+            }
+            if (c761e68a09db9fdaf841511d6d623cec3.ShowDialog() == DialogResult.OK) {
+                try {
+                    string fileName = c761e68a09db9fdaf841511d6d623cec3.FileName;
+                    if (!File.Exists(fileName)) {
+                        c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.FileNotExist, fileName);
+                        return;
+                    }
+                    string password = "";
+                    // An unprotected file is opened with an empty password. Cancelling the
+                    // password dialog ends the import without a message.
+                    if (c3600714679274178e92cb544f7fd8186.PasswordProtected(fileName)) {
+                        GetPassword dlg = new GetPassword();
+                        if (dlg.ShowDialog(this) == DialogResult.Cancel) {
+                            return;
+                        }
+                        password = dlg.Password;
+                    }
+                    c3600714679274178e92cb544f7fd8186.InitFrom2005Return(c761e68a09db9fdaf841511d6d623cec3.FileName, password);
+                }
+                catch (Exception ex) {
+                    // Any failure during import is reported as an unknown file format, with the
+                    // exception text.
+                    c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.UnknownFileFmt, ex.Message);
+                }
+            }
+        }
+
+        private void OnResetAllProvinces(object sender, EventArgs e) {
+            c41469484a02a0869a78599dbcf586a35.SelectedIndex = -1;
+            cda59f11f0b601db6b295ec5ff99e6263.SelectedIndex = -1;
+            cf1676c6112c6c029b2390c1fe1e2fe21.SelectedIndex = -1;
+            ceb2f4f1b0e6baf3934106a57c602f1c1.SelectedIndex = -1;
+            c1f6fa914948b9cbd6ced9530d31614a2.SelectedIndex = -1;
+            c829067813036e1ad6edf1abc24823150.SelectedIndex = -1;
+        }
+
+        private void OnPage1Selected(Crownwood.Magic.Controls.TabPage page, Crownwood.Magic.Controls.TabPage.Property prop, object value) {
+        }
+
+        /// <summary>
+        /// The Tag is "Partner" for the same six provinces that OnSpouseExtraInfo handles, and
+        /// "Spouse" otherwise.
+        /// </summary>
+        private void OnExtraInfo(object sender, EventArgs e) {
+            c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Clear();
+            c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Add(new FedExtraInfo(c3600714679274178e92cb544f7fd8186));
+            c7243e7b8ab5e610eb469fa06c5e14457.Tag = "Spouse";
+            switch (c3600714679274178e92cb544f7fd8186.ProvSymbol) {
+                case "ON":
+                case "NB":
+                case "NL":
+                case "NS":
+                case "PE":
+                case "MB":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Tag = "Partner";
+                    break;
+                default:
+                    break;
+
+            }            
+                
+
+        }
+
+        private void OnSpouseExtraInfo(object sender, EventArgs e) {
+            c7243e7b8ab5e610eb469fa06c5e14457.Controls.Clear();
+            // For provinces not listed, the page is left empty.
+            switch (c3600714679274178e92cb544f7fd8186.ProvSymbol) {
+                case "ON":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new OnExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    break;
+                case "NB":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NBExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    break;
+                case "NL":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NLExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    break;
+                case "NS":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NSExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    break;
+                case "PE":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new PEExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    break;
+                case "MB":
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new MBExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    break;
+                default:
+                    break;
+            } 
+        }
+
+        private void OnMedicalExpenses(object sender, EventArgs e) {
+            cd6648915a7c2a453c141fd308601d897.Controls.Clear();
+            // A new control replaces the old one on each visit. It is kept in a field so that
+            // OnLeaveDependants commits the current one.
+            c9f45c4726a38eb125b9b5b75d807ac41 = new MedicalExpensesCtl(c3600714679274178e92cb544f7fd8186);
+            c9f45c4726a38eb125b9b5b75d807ac41.Location = new Point(0,0);
+            cd6648915a7c2a453c141fd308601d897.Controls.Add(c9f45c4726a38eb125b9b5b75d807ac41);
+        }
+
+        private void OnLeaveDependants(object sender, EventArgs e) {
+            // This stays null until the medical expenses page has been shown.
+            if (c9f45c4726a38eb125b9b5b75d807ac41 != null) {
+                c9f45c4726a38eb125b9b5b75d807ac41.commit();
+            }
+        }
+
+        /// <summary>
+        /// Checking cd725098d1bc5327dbb6c75f778457a5a clears the other two boxes. The four handlers
+        /// below keep that exclusion whichever box changes.
+        /// </summary>
+        private void quebecCheck_CheckedChanged_1(object sender, EventArgs e) {
+            if (cd725098d1bc5327dbb6c75f778457a5a.Checked ) {
+                c5304afe03bb8efebfd1b125367cb58b6.Checked = false;
+                cc397df17d0d854c2524a8a0d2a610399.Checked = false;
+            }
+        }
+
+        private void Qc79Check_CheckedChanged(object sender, EventArgs e) {
+            if (cd725098d1bc5327dbb6c75f778457a5a.Checked) {
+                c5304afe03bb8efebfd1b125367cb58b6.Checked = false;
+                cc397df17d0d854c2524a8a0d2a610399.Checked = false;
+            }
+        }
+
+        private void Bc79check_CheckedChanged(object sender, EventArgs e) {
+            if (cd725098d1bc5327dbb6c75f778457a5a.Checked) {
+                if (c5304afe03bb8efebfd1b125367cb58b6.Checked || cc397df17d0d854c2524a8a0d2a610399.Checked) {
+                    c5304afe03bb8efebfd1b125367cb58b6.Checked = false;
+                    cc397df17d0d854c2524a8a0d2a610399.Checked = false;            
+                }
+            }
+        }
+
+        private void Qc79Check_CheckedChanged_1(object sender, EventArgs e) {
+            if (cd725098d1bc5327dbb6c75f778457a5a.Checked) {
+                if (c5304afe03bb8efebfd1b125367cb58b6.Checked || cc397df17d0d854c2524a8a0d2a610399.Checked) {
+                    c5304afe03bb8efebfd1b125367cb58b6.Checked = false;
+                    cc397df17d0d854c2524a8a0d2a610399.Checked = false;
+                }
+            }
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,925 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace com.evnodor.studio.main
+{
+	/// <summary>
+	/// Navigator control. A tree on the left has return types under Nodes[0] and open clients under
+	/// Nodes[1]. The right side shows the selected node's page, the tax form list and two buttons.
+	/// Clients, the current client and all events except TaxFormsAdded are static, so every
+	/// instance shares them.
+	/// </summary>
+	public sealed class EE : System.Windows.Forms.UserControl
+	{
+		#region Form fields
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.TreeView treeView;
+		private System.Windows.Forms.ImageList imageList;
+		private System.Windows.Forms.Panel detailPanel;
+		private System.Windows.Forms.SplitContainer splitContainer;
+		private com.evnodor.studio.main.GF taxForms;
+
+		private com.evnodor.studio.main.XD selectAllButton;
+		private com.evnodor.studio.main.XD addSelectionButton;
+
+		/// <summary>
+		/// Keyed by the client's O. A second client with the same O is shown in the tree but not
+		/// stored here.
+		/// </summary>
+		public static Hashtable Clients = new Hashtable();
+		private static CN currentClient = null;
+
+		#endregion Form fields
+
+		#region Constructors
+
+		public EE()
+		{
+			InitializeComponents();
+		}
+
+		#endregion Constructors
+
+		#region Form functions
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponents()
+		{
+			components = new System.ComponentModel.Container();
+
+			// Position matters. Other methods reach these nodes as Nodes[0] (return types) and
+			// Nodes[1] (clients) by index, not by name.
+			TreeNode treeNode24 = new System.Windows.Forms.TreeNode("Analysis");
+			TreeNode treeNode25 = new System.Windows.Forms.TreeNode("Client Files", 1, 1);
+
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EE));
+
+			this.treeView = new System.Windows.Forms.TreeView();
+			this.imageList = new System.Windows.Forms.ImageList(this.components);
+			this.detailPanel = new System.Windows.Forms.Panel();
+			this.splitContainer = new System.Windows.Forms.SplitContainer();
+			this.selectAllButton = new com.evnodor.studio.main.XD();
+			this.addSelectionButton = new com.evnodor.studio.main.XD();
+			this.taxForms = new com.evnodor.studio.main.GF();
+
+			splitContainer.Panel1.SuspendLayout();
+			splitContainer.Panel2.SuspendLayout();
+			splitContainer.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// treeView
+			// 
+			this.treeView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.treeView.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.treeView.ImageIndex = 0;
+			this.treeView.ImageList = this.imageList;
+			this.treeView.Location = new System.Drawing.Point(0, 0);
+			this.treeView.Name = "treeView";
+
+			treeNode24.Name = "node0";
+			treeNode24.SelectedImageIndex = 0;
+			treeNode24.Text = "Analysis";
+			treeNode25.ImageIndex = 1;
+			treeNode25.Name = "clientFiles";
+			treeNode25.SelectedImageIndex = 1;
+			treeNode25.Text = "Client Files";
+
+			this.treeView.Nodes.AddRange(new TreeNode[]
+			{
+				treeNode24,
+				treeNode25
+			});
+
+			this.treeView.SelectedImageIndex = 0;
+			this.treeView.Size = new System.Drawing.Size(200, 676);
+			this.treeView.TabIndex = 1;
+			this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(OnNodeSelected);
+
+			// 
+			// imageList
+			// 
+			this.imageList.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream"));
+			this.imageList.TransparentColor = System.Drawing.Color.Transparent;
+			// Index order is relied on elsewhere: 2 for return-type nodes, 3 for an inactive
+			// client, 4 for the highlighted client.
+			this.imageList.Images.SetKeyName(0, "main.gif");
+			this.imageList.Images.SetKeyName(1, "clientfiles.gif");
+			this.imageList.Images.SetKeyName(2, "taxforms.gif");
+			this.imageList.Images.SetKeyName(3, "taxdata.gif");
+			this.imageList.Images.SetKeyName(4, "taxdatachanged.gif");
+			// 
+			// detailPanel
+			// 
+			this.detailPanel.AutoScroll = true;
+			this.detailPanel.BackColor = System.Drawing.Color.LightGray;
+			this.detailPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.detailPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this.detailPanel.Location = new System.Drawing.Point(0, 0);
+			this.detailPanel.Name = "panel1";
+			this.detailPanel.Size = new System.Drawing.Size(850, 263);
+			this.detailPanel.TabIndex = 2;
+
+			// 
+			// splitContainer
+			// 
+			this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainer.IsSplitterFixed = true;
+			this.splitContainer.Location = new System.Drawing.Point(0, 0);
+			this.splitContainer.Name = "splitC";
+			//
+			// splitContainer.Panel1
+			// 
+			this.splitContainer.Panel1.Controls.Add(this.treeView);
+
+			// 
+			// splitContainer.Panel2
+			//
+			this.splitContainer.Panel2.AutoScroll = true;
+			this.splitContainer.Panel2.BackColor = System.Drawing.Color.LightGray;
+			this.splitContainer.Panel2.Controls.Add(this.addSelectionButton);
+			this.splitContainer.Panel2.Controls.Add(this.selectAllButton);
+			this.splitContainer.Panel2.Controls.Add(this.taxForms);
+			this.splitContainer.Panel2.Controls.Add(this.detailPanel);
+
+			this.splitContainer.Size = new System.Drawing.Size(1051, 676);
+			this.splitContainer.SplitterDistance = 200;
+			this.splitContainer.SplitterWidth = 1;
+			this.splitContainer.TabIndex = 4;
+
+			// 
+			// addSelectionButton
+			//
+			this.addSelectionButton.UB = System.Drawing.Color.FromArgb(0, 64, 64);
+			this.addSelectionButton.VB = System.Drawing.Color.Black;
+			this.addSelectionButton.KC = System.Drawing.Color.Red;
+			this.addSelectionButton.WB = System.Drawing.Color.White;
+			this.addSelectionButton.Location = new System.Drawing.Point(532, 414);
+			this.addSelectionButton.Name = "xD2";
+			this.addSelectionButton.Size = new System.Drawing.Size(96, 45);
+			this.addSelectionButton.TabIndex = 7;
+			this.addSelectionButton.Text = "Add Selection";
+			this.addSelectionButton.Click += new System.EventHandler(AddSelectedTaxForms);
+			//
+			// selectAllButton
+			//
+			this.selectAllButton.UB = System.Drawing.Color.FromArgb(0, 64, 64);
+			this.selectAllButton.VB = System.Drawing.Color.Black;
+			this.selectAllButton.KC = System.Drawing.Color.Red;
+			this.selectAllButton.WB = System.Drawing.Color.White;
+			this.selectAllButton.Location = new System.Drawing.Point(532, 342);
+			this.selectAllButton.Name = "xD1";
+			this.selectAllButton.Size = new System.Drawing.Size(96, 45);
+			this.selectAllButton.TabIndex = 6;
+			this.selectAllButton.Text = "Select ALL";
+			this.selectAllButton.Click += new System.EventHandler(SelectAllTaxForms);
+			//
+			// taxForms
+			//
+			this.taxForms.Location = new System.Drawing.Point(5, 269);
+			this.taxForms.Name = "taxForms";
+			this.taxForms.Size = new System.Drawing.Size(521, 390);
+			this.taxForms.TabIndex = 3;
+
+			// 
+			// userControl
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Controls.Add(this.splitContainer);
+			this.Name = "TaskNavigator";
+			this.Size = new System.Drawing.Size(1051, 676);
+
+			splitContainer.Panel1.ResumeLayout(false);
+			splitContainer.Panel2.ResumeLayout(false);
+			splitContainer.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		#endregion Form functions
+
+		#region Event stuff
+
+		public static event ZD ClientOpening;
+		public static event AE ClientClosing;
+		public static event BE ClientRefreshed;
+		public static event CE ClientChanged;
+		public event DE TaxFormsAdded;
+
+		/// <summary>
+		/// Only raises ClientOpening. Registering the client, adding its node and making it current
+		/// happen in subscribed AddClientNode handlers.
+		/// </summary>
+		public static void ActivateClient(CN c)
+		{
+			if (ClientOpening != null)
+			{
+				ClientOpening(c);
+			}
+		}
+
+		/// <summary>
+		/// ClientClosing runs while currentClient still refers to the closing client. S() and the
+		/// reset follow. Nothing happens when no client is current.
+		/// </summary>
+		public static void Close()
+		{
+			if (currentClient != null)
+			{
+				if (ClientClosing != null)
+				{
+					ClientClosing(currentClient);
+				}
+				currentClient.S();
+				currentClient = null;
+			}
+		}
+
+		public static CN Client
+		{
+			get { return currentClient; }
+			set
+			{
+				// Compared before assigning, so setting the same client raises nothing. Setting
+				// null raises ClientChanged(null), which SelectClientNode ignores.
+				bool cH = (currentClient != value);
+				currentClient = value;
+				if (cH)
+				{
+					if (ClientChanged != null)
+					{
+						ClientChanged(currentClient);
+					}
+				}
+			}
+		}
+
+		public static new void Refresh()
+		{
+			if (ClientRefreshed != null)
+			{
+				ClientRefreshed(currentClient);
+			}
+		}
+
+		/// <summary>
+		/// Unlike Close, S() is not called, and ClientClosing is raised even when c is not current.
+		/// </summary>
+		public static void Remove(CN c)
+		{
+			if (currentClient == c)
+			{
+				currentClient = null;
+			}
+			if (ClientClosing != null)
+			{
+				ClientClosing(c);
+			}
+		}
+
+		public delegate void AE(CN sender);
+
+		public enum YD
+		{
+			A,
+			B,
+			C
+		}
+
+		public delegate void BE(CN sender);
+		public delegate void CE(CN sender);
+
+		public delegate void DE(CN sender);
+
+		public delegate void ZD(CN sender);
+
+		/// <summary>
+		/// YD.A sets no flag on any return-type page. The buttons stay disabled until a client node
+		/// is selected.
+		/// </summary>
+		public void UpdateClients(YD yD)
+		{
+
+			selectAllButton.Enabled = false;
+			addSelectionButton.Enabled = false;
+
+			TreeNode tn = treeView.Nodes[0];
+			TreeNode tn4 = new TreeNode("Individual (1040)", 2, 2);
+
+			WC tt = new WC();
+
+			if (yD == YD.B)
+			{
+				tt.R = true;
+			}
+			else if (yD == YD.C)
+			{
+				tt.S = true;
+			}
+			tn4.Tag = tt;
+			tn.Nodes.Add(tn4);
+
+			TreeNode tn316 = new TreeNode("Individual (1041)", 2, 2);
+			AI tt16 = new AI();
+
+			if (yD == YD.B)
+			{
+				tt.R = true;
+			}
+			else if (yD == YD.C)
+			{
+				tt.S = true;
+			}
+			tn316.Tag = tt16;
+			int n16 = tn.Nodes.Add(tn316);
+
+			TreeNode tn7 = new TreeNode("Partnerships (1065)", 2, 2);
+
+			CG tt7 = new CG();
+			if (yD == YD.B)
+			{
+				tt7.U = true;
+			}
+			else if (yD == YD.C)
+			{
+				tt7.V = true;
+			}
+			tn7.Tag = tt7;
+			int n18 = tn.Nodes.Add(tn7);
+
+			TreeNode tn81 = new TreeNode("C-Corp (1120)", 2, 2);
+			ZC tt81 = new ZC();
+			tn81.Tag = tt81;
+			int n20 = tn.Nodes.Add(tn81);
+
+			TreeNode tn8 = new TreeNode("S-Corp (1120S)", 2, 2);
+			AD tt8 = new AD();
+
+			if (yD == YD.B)
+			{
+				tt8.T = true;
+			}
+			else if (yD == YD.C)
+			{
+				tt8.U = true;
+			}
+
+			tn8.Tag = tt8;
+			int n24 = tn.Nodes.Add(tn8);
+
+			TreeNode tn9 = treeView.Nodes[1];
+			// Hashtable enumeration order is not insertion order, so client nodes may not appear
+			// in the order they were opened.
+			foreach (Object o in Clients.Values)
+			{
+				CN cN = o as CN;
+				if (cN != null)
+				{
+					TreeNode tn5 = new TreeNode(cN.O, 3, 3);
+					tn5.Tag = cN;
+					int n28 = tn9.Nodes.Add(tn5);
+				}
+			}
+
+			treeView.ExpandAll();
+			treeView.SelectedNode = tn4;
+
+			// Subscribed only after the tree is filled, so these handlers find the client nodes in
+			// place.
+			ClientOpening += new ZD(AddClientNode);
+			ClientChanged += new CE(SelectClientNode);
+			ClientClosing += new AE(RemoveClientNode);
+
+		}
+
+		private void RemoveClientNode(CN c)
+		{
+			if (c == null)
+			{
+				return;
+			}
+
+			TreeNode tn = null;
+
+			foreach (TreeNode tn2 in this.treeView.Nodes[1].Nodes)
+			{
+				if ((tn2.Tag as CN) == c)
+				{
+					// Selection and buttons are cleared before the node is removed, so no handler
+					// is left pointing at a removed client.
+					treeView.SelectedNode = null;
+					selectAllButton.Enabled = false;
+					addSelectionButton.Enabled = false;
+					tn = tn2;
+					break;
+				}
+			}
+
+			if (tn != null)
+			{
+				treeView.Nodes[1].Nodes.Remove(tn);
+				taxForms.Y = null;
+			}
+		}
+
+		private void SelectClientNode(CN c)
+		{
+			if (c == null)
+			{
+				return;
+			}
+
+			TreeNode tn = treeView.SelectedNode;
+			if (tn == null)
+			{
+				return;
+			}
+
+			CN client = tn.Tag as CN;
+			if (client != null)
+			{
+				if (client == c)
+				{
+					return;
+				}
+
+				this.selectAllButton.Enabled = true;
+				this.addSelectionButton.Enabled = true;
+				foreach (TreeNode tn1 in this.treeView.Nodes[1].Nodes)
+				{
+					if ((tn1.Tag as CN) == c)
+					{
+						this.treeView.SelectedNode = tn1;
+						break;
+					}
+				}
+			}
+		}
+
+		private void AddClientNode(CN c)
+		{
+			CN cN = c;
+			if (cN == null)
+			{
+				return;
+			}
+			else
+			{
+				// Hashtable.Add throws on a duplicate key.
+				if (!Clients.ContainsKey(cN.O))
+				{
+					Clients.Add(cN.O, cN);
+				}
+				TreeNode tn = treeView.Nodes[1];
+
+				TreeNode tn1 = new TreeNode(cN.O, 3, 3);
+				tn1.Tag = cN;
+				// All client icons are reset to 3 first, so only the new node shows 4.
+				foreach (TreeNode tn2 in tn.Nodes)
+				{
+					tn2.ImageIndex = 3;
+					tn2.SelectedImageIndex = 3;
+				}
+				tn1.ImageIndex = 4;
+				tn1.SelectedImageIndex = 4;
+				tn.Nodes.Add(tn1);
+				// Assigned directly rather than through Client, so ClientChanged is not raised
+				// here.
+				currentClient = cN;
+				treeView.ExpandAll();
+
+				taxForms.Y = cN;
+				selectAllButton.Enabled = true;
+				addSelectionButton.Enabled = true;
+			}
+		}
+
+		private void OnNodeSelected(Object sender, TreeViewEventArgs e)
+		{
+			TreeNode tn = this.treeView.SelectedNode;
+
+			if (sender == null)
+			{
+				return;
+			}
+
+			CN client = tn.Tag as CN;
+			if (client != null)
+			{
+				QD p = new QD();
+				p.M(client);
+
+				detailPanel.Controls.Clear();
+				detailPanel.Controls.Add(p);
+
+				foreach (TreeNode tn2 in this.treeView.Nodes[1].Nodes)
+				{
+					tn2.ImageIndex = 3;
+					tn2.SelectedImageIndex = 3;
+				}
+
+				tn.ImageIndex = 4;
+				tn.SelectedImageIndex = 4;
+
+				// Raises ClientChanged when the client differs from the current one.
+				Client = client;
+
+				selectAllButton.Enabled = true;
+				addSelectionButton.Enabled = true;
+			}
+			else
+			{
+				// Return-type nodes carry their page as the tag. The same instance is shown again
+				// on each selection.
+				Control control = tn.Tag as System.Windows.Forms.Control;
+				if (control != null)
+				{
+					detailPanel.Controls.Clear();
+					detailPanel.Controls.Add(control);
+				}
+			}
+		}
+
+		private void SelectAllTaxForms (object sender, System.EventArgs e)
+		{
+			// TaxFormsAdded is raised only if the list had at least one form. An empty list raises
+			// nothing.
+			bool flag = false;
+
+			foreach (ZM zM in this.taxForms.FB)
+			{
+				ZM zM1 = zM;
+				EF.LB(Client, zM1);
+				flag = true;
+			}
+			if (flag)
+			{
+				if (this.TaxFormsAdded != null)
+				{
+					this.TaxFormsAdded(Client);
+				}
+			}
+		}
+
+		private void AddSelectedTaxForms (object sender, System.EventArgs e)
+		{
+			// Raises TaxFormsAdded even when nothing was added, unlike SelectAllTaxForms.
+			EF.MB(Client);
+			if (this.TaxFormsAdded != null)
+			{
+				this.TaxFormsAdded(Client);
+			}
+		}
+
+		#endregion Event stuff
+	}
+
+	/// <summary>
+	/// Shortcut Menu Creator dialog.
+	/// </summary>
+	public sealed class FE : System.Windows.Forms.Form
+	{
+		#region Form fields
+
+		private System.ComponentModel.IContainer components;
+		private VG buttonBar;
+		private VC variablesControl;
+
+		#endregion Form fields
+
+		#region Constructors
+
+		public FE()
+		{
+			InitializeComponent();
+		}
+
+		#endregion Constructors
+
+		#region Form functions
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+ 				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.buttonBar = new com.evnodor.studio.main.VG();
+			this.variablesControl = new com.evnodor.studio.main.VC();
+
+			this.SuspendLayout();
+			// 
+			// buttonBar
+			// 
+			this.buttonBar.BackColor = System.Drawing.Color.DeepSkyBlue;
+			this.buttonBar.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.buttonBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.buttonBar.Location = new System.Drawing.Point(0, 445);
+			this.buttonBar.Name = "xD";
+			this.buttonBar.Size = new System.Drawing.Size(519, 46);
+			this.buttonBar.TabIndex = 0;
+			this.buttonBar.L += new System.EventHandler(SMC_Close);
+			// 
+			// variablesControl
+			// 
+			this.variablesControl.Location = new System.Drawing.Point(13, 13);
+			this.variablesControl.Name = "variablesControl";
+			this.variablesControl.Size = new System.Drawing.Size(499, 424);
+			this.variablesControl.TabIndex = 1;
+			// 
+			// VariableBrowser
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(519, 491);
+			this.Controls.Add(this.variablesControl);
+			this.Controls.Add(this.buttonBar);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.Name = "VariableBrowser";
+			this.Text = "Shortcut Menu Creator";
+			this.ResumeLayout(false);
+		}
+
+		#endregion Form functions
+
+		#region Event stuff
+
+		private void SMC_Close(object sender, System.EventArgs e)
+		{
+			this.DialogResult = System.Windows.Forms.DialogResult.OK;
+			variablesControl.Y();
+			// Hide keeps the instance and its state for another ShowDialog.
+			this.Hide();
+		}
+		#endregion Event stuff
+	}
+
+	/// <summary>
+	/// Dialog choosing a count. st is the form name used in its captions.
+	/// </summary>
+	public sealed class GE : System.Windows.Forms.Form
+	{
+		#region Form fields
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.TrackBar TB;
+		private System.Windows.Forms.Panel P1;
+		private System.Windows.Forms.Panel P2;
+		private System.Windows.Forms.Button Button2;
+		private System.Windows.Forms.Button Button1;
+		private System.Windows.Forms.Label infoLaber;
+		private System.Windows.Forms.Label SLabel;
+		private System.Windows.Forms.Label SLabel2;
+		string st;
+
+		#endregion Form fields
+
+		#region Constructors
+
+		public GE(int count, string formName)
+		{
+			InitializeComponent();
+			// Must be within 2..20. TrackBar.Value throws ArgumentOutOfRangeException outside
+			// Minimum..Maximum.
+			this.TB.Value = count;
+			// Needed because the track bar starts at 2. With count 2 no ValueChanged fires, so the
+			// label would otherwise keep "###".
+			SLabel2.Text = System.Convert.ToString(count);
+			st = formName;
+		}
+
+		#endregion Constructors
+
+		#region Form functions
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.TB = new System.Windows.Forms.TrackBar();
+			this.P1 = new System.Windows.Forms.Panel();
+			this.P2 = new System.Windows.Forms.Panel();
+			this.Button2 = new System.Windows.Forms.Button();
+			this.Button1 = new System.Windows.Forms.Button();
+			this.infoLaber = new System.Windows.Forms.Label();
+			this.SLabel = new System.Windows.Forms.Label();
+			this.SLabel2 = new System.Windows.Forms.Label();
+
+			((System.ComponentModel.ISupportInitialize)(this.TB)).BeginInit();
+			this.P1.SuspendLayout();
+			this.P2.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// TB
+			// 
+			this.TB.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+			this.TB.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.TB.Location = new System.Drawing.Point(0, 0);
+			this.TB.Maximum = 20;
+			this.TB.Minimum = 2;
+			this.TB.Name = "TB";
+			this.TB.Size = new System.Drawing.Size(503, 46);
+			this.TB.TabIndex = 1;
+			this.TB.TickStyle = System.Windows.Forms.TickStyle.Both;
+			this.TB.Value = 2;
+			this.TB.ValueChanged += new System.EventHandler(OnValueChanged);
+			// 
+			// P1
+			// 
+			this.P1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.P1.Controls.Add(this.TB);
+			this.P1.Location = new System.Drawing.Point(12, 63);
+			this.P1.Name = "P1";
+			this.P1.Size = new System.Drawing.Size(505, 48);
+			this.P1.TabIndex = 4;
+			// 
+			// P2
+			// 
+			this.P2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.P2.Controls.Add(this.Button2);
+			this.P2.Controls.Add(this.Button1);
+			this.P2.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.P2.Location = new System.Drawing.Point(0, 148);
+			this.P2.Name = "P2";
+			this.P2.Size = new System.Drawing.Size(529, 54);
+			this.P2.TabIndex = 5;
+
+			this.P2.Paint += new System.Windows.Forms.PaintEventHandler(OnPBPaint);
+
+			// 
+			// Button2
+			// 
+			this.Button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.Button2.Location = new System.Drawing.Point(423, 19);
+			this.Button2.Name = "Button2";
+			this.Button2.Size = new System.Drawing.Size(75, 23);
+			this.Button2.TabIndex = 1;
+			this.Button2.Text = "&Cancel";
+			this.Button2.UseVisualStyleBackColor = true;
+			this.Button2.Click += new System.EventHandler(BtCl);
+			// 
+			// Button1
+			// 
+			this.Button1.Location = new System.Drawing.Point(28, 19);
+			this.Button1.Name = "Button1";
+			this.Button1.Size = new System.Drawing.Size(75, 23);
+			this.Button1.TabIndex = 0;
+			this.Button1.Text = "&Ok";
+			this.Button1.UseVisualStyleBackColor = true;
+			this.Button1.Click += new System.EventHandler(BtOk);
+			// 
+			// infoLaber
+			// 
+			this.infoLaber.AutoSize = true;
+			this.infoLaber.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+
+			this.infoLaber.Location = new System.Drawing.Point(12, 33);
+			this.infoLaber.Name = "infoLaber";
+
+			this.infoLaber.Size = new System.Drawing.Size(225, 16);
+			this.infoLaber.TabIndex = 6;
+
+			this.infoLaber.Text = "Select below the number of worksheets to ";
+			// 
+			// SLabel
+			// 
+			this.SLabel.AutoSize = true;
+			this.SLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+
+			this.SLabel.Location = new System.Drawing.Point(9, 114);
+			this.SLabel.Name = "SLabel";
+			this.SLabel.Size = new System.Drawing.Size(91, 16);
+			this.SLabel.TabIndex = 7;
+
+			this.SLabel.Text = "Select number:";
+			// 
+			// SLabel2
+			// 
+			this.SLabel2.AutoSize = true;
+			this.SLabel2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+
+			this.SLabel2.Location = new System.Drawing.Point(106, 114);
+			this.SLabel2.Name = "SLabel2";
+			this.SLabel2.Size = new System.Drawing.Size(20, 16);
+			this.SLabel2.TabIndex = 8;
+
+			this.SLabel2.Text = "###";
+			// 
+			// PanelForm
+			// 
+			this.AcceptButton = this.Button1;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.CancelButton = this.Button2;
+			this.ClientSize = new System.Drawing.Size(529, 202);
+			this.Controls.Add(this.SLabel2);
+			this.Controls.Add(this.SLabel);
+			this.Controls.Add(this.infoLaber);
+			this.Controls.Add(this.P2);
+			this.Controls.Add(this.P1);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.Name = "PanelForm";
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.Text = "Numbers of Worksheets";
+			this.TopMost = true;
+			this.Load += new System.EventHandler(PF_Load);
+			((System.ComponentModel.ISupportInitialize)(this.TB)).EndInit();
+			this.P1.ResumeLayout(false);
+			this.P1.PerformLayout();
+			this.P2.ResumeLayout(false);
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		#endregion Form functions
+
+		#region Event stuff
+
+		/// <summary>
+		/// Always within 2..20, the track bar's range.
+		/// </summary>
+		public int WorksheetsCount
+		{
+			get
+			{
+				return TB.Value;
+			}
+		}
+
+		void OnPBPaint(object sender, PaintEventArgs pe)
+		{
+			// Covers the whole of P2 in its own coordinates.
+			System.Drawing.Rectangle tR = new System.Drawing.Rectangle(0, 0, P2.Size.Width, P2.Size.Height);
+			com.evnodor.studio.main.IG.C(pe.Graphics, tR);
+		}
+
+		void BtOk(object sender, System.EventArgs e)
+		{
+			this.DialogResult = System.Windows.Forms.DialogResult.OK;
+			// On a modal dialog, setting DialogResult already ends ShowDialog.
+			this.Hide();
+		}
+
+		void BtCl(object sender, System.EventArgs e)
+		{
+			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.Hide();
+		}
+
+		void OnValueChanged(object sender, System.EventArgs e)
+		{
+			this.SLabel2.Text = System.Convert.ToString(TB.Value);
+		}
+
+		void PF_Load(object sender, System.EventArgs e)
+		{
+			if (HH.A)
+			{
+				Button2.Text = "Ok (F5)";
+				infoLaber.Text = "This Form's Worksheet(s) will be printed with its " + st;
+				SLabel.Text = "Select the number of forms to print:";
+				this.Text = "Numbers of Forms: " + st;
+			}
+			else
+			{
+				Button2.Text = "&Cancel";
+				infoLaber.Text = "This W-2 Form's Worksheet(s) will be printed with its " + st + " worksheet.:";
+				SLabel.Text = "Select number:";
+				this.Text = "Numbers of Forms: " + st + ". None w/e Worksheets";
+			}
+		}
+
+		#endregion Event stuff
+	}
+
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class CFD {
+		protected internal static CFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class DED {
+		protected internal static DED A;
+	}
+}

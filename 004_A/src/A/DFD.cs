@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class DFD {
+		protected internal static DFD A;
+	}
+}

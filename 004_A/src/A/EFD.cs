@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class EFD {
+		protected internal static EFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	public interface EXC {
+		void VH();
+	}
+}

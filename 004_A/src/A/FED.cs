@@ -1,0 +1,7 @@
+namespace A {
+	using System.Reflection.Emit;
+
+	internal sealed class FED {
+		protected internal static FED A;
+	}
+}

@@ -1,0 +1,3 @@
+namespace A {
+	public delegate void FXC(object sender);
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class GFD {
+		protected internal static GFD A;
+	}
+}

@@ -1,0 +1,3 @@
+namespace A {
+	public delegate void GXC(object sender, string form);
+}

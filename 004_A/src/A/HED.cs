@@ -1,0 +1,7 @@
+namespace A {
+	using System.Reflection.Emit;
+
+	internal sealed class HED {
+		protected internal static HED A;
+	}
+}

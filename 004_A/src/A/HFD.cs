@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class HFD {
+		protected internal static HFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class IFD {
+		protected internal static IFD A;
+	}
+}

@@ -1,0 +1,7 @@
+namespace A {
+	using System.Runtime;
+
+	internal sealed class IGD {
+		protected internal static IGD A;
+	}
+}

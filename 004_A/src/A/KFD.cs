@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class KFD {
+		internal static KFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class KGD {
+		protected internal static KGD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class LED {
+		protected internal static LED A;
+	}
+}

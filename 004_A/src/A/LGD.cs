@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class LGD {
+		protected internal static LGD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class MGD {
+		// Fields
+		protected internal static MGD A;
+	}
+}

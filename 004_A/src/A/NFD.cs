@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class NFD {
+		// Fields
+		protected internal static NFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class OED {
+		protected internal static OED A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class OFD {
+		protected internal static OFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class OGD {
+		protected internal static OGD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class PDD {
+		// Fields
+		protected internal static PDD A;
+	}
+}

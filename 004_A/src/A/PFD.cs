@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class PFD {
+		// Fields
+		protected internal static PFD A;
+	}
+}

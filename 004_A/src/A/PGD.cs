@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class PGD {
+		// Fields
+		protected internal static PGD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class QDD {
+		protected internal static QDD A;
+	}
+}

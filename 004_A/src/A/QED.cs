@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class QED {
+		// Fields
+		protected internal static QED A;
+	}
+}

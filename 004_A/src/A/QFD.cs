@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class QFD {
+		// Fields
+		protected internal static QFD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class RFD {
+		// Fields
+		protected internal static RFD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class SDD {
+		// Fields
+		protected internal static SDD A;
+	}
+}

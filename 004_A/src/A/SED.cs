@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class SED {
+		// Fields
+		protected internal static SED A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class SHD {
+		// Fields
+		protected internal static SHD A;
+	}
+}

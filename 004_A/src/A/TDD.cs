@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class TDD {
+		// Fields
+		protected internal static TDD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class TED {
+		// Fields
+		protected internal static TED A;
+	}
+}

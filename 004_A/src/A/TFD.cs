@@ -1,0 +1,8 @@
+namespace A {
+	using System.Security.Cryptography;
+
+	internal sealed class TFD {
+		// Fields
+		internal static TFD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class THD {
+		protected internal static THD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class UGD {
+		// Fields
+		protected internal static UGD A;
+	}
+}

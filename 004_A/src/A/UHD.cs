@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class UHD {
+		protected internal static UHD A;
+	}
+}

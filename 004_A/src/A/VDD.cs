@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class VDD {
+		protected internal static VDD A;
+	}
+}

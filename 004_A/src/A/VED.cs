@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class VED {
+		protected internal static VED A;
+	}
+}

@@ -1,0 +1,7 @@
+namespace A {
+	using System.Reflection.Emit;
+
+	internal sealed class VGD {
+		protected internal static VGD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class VHD {
+		// Fields
+		internal static VHD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class WDD {
+		protected internal static WDD A;
+	}
+}

@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class WGD {
+		protected internal static WGD A;
+	}
+}

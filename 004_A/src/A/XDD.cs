@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class XDD {
+		protected internal static XDD A;
+	}
+}

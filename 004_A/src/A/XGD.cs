@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class XGD {
+		protected internal static XGD A;
+	}
+}

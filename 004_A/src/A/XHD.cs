@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class XHD {
+		protected internal static XHD A;
+	}
+}

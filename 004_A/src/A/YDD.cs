@@ -1,0 +1,5 @@
+namespace A {
+	internal sealed class YDD {
+		protected internal static YDD A;
+	}
+}

@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class YGD {
+		// Fields
+		internal static YGD A;
+	}
+}

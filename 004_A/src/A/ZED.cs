@@ -1,0 +1,6 @@
+namespace A {
+	internal sealed class ZED {
+		// Fields
+		protected internal static ZED A;
+	}
+}

@@ -1,0 +1,13 @@
+namespace A
+{
+	public class ZJI : ZJ
+	{
+		public ZJI(DFI owner) : base(owner, 0, false)
+		{
+		}
+
+		protected override void UF(bool value)
+		{
+		}
+	}
+}
