@@ -26,11 +26,15 @@ namespace Helpers
 				System.IO.Stream stream =
 					Assembly.GetExecutingAssembly().GetManifestResourceStream(
 						s);
-				data = ResourceDecoder.ReadResourceBytes(stream);
+				if (stream != null)
+					data = ResourceDecoder.ReadResourceBytes(stream);
 			}
 		}
 		internal static string DecodeString(Int32 offset) {
 			Int32 length = 0;
+			// The string resource is not shipped: a stable key made from the offset stands in.
+			if (data == null)
+				return "S" + offset;
 			// The length prefix has three forms. A top bit of 0 means one byte holding 0-127. Top
 			// bits 10 mean two bytes with 14 bits. Top bits 11 mean four bytes with 30 bits. For
 			// example, 0x81 0x02 gives 258. The length counts UTF-16 bytes, so 258 bytes are 129
