@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using SeriousBit.Licensing;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

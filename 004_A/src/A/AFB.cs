@@ -3,7 +3,7 @@ namespace A {
 	using ZenleRex.TaxEngine;
 	using System.Collections.Specialized;
 	using System.Data;
-	using ZenleRex.TaxEngine.TaxDataRep;
+	using static ZenleRex.TaxEngine.TaxDataRep;
 
 	public sealed class AFB: MN {
 		private double exemptionTotal;

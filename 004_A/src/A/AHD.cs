@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using System.Xml;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 namespace A
 {
 	public sealed class AHD : SPC

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.Tools;
 
 

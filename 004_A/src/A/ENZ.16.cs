@@ -1,6 +1,6 @@
 using ZenleRex.Interfaces;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.TaxEngine.TaxQCDataRep;
 using ZenleRex.Utilities;
 using ZenleRex.Utilities.TaxEngineLibrary;

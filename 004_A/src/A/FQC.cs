@@ -2,7 +2,7 @@ using System;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.TaxDefinition;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

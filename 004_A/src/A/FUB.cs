@@ -1,6 +1,6 @@
 namespace A {
 using System;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 public sealed class FUB : GN {
 public FUB(ZUB A) : base(A) {
 }

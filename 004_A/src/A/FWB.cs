@@ -1,5 +1,5 @@
 using System;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System.Collections.Specialized;
 
 namespace A

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.Locale;
 using ZenleRex.TaxEngine.Locale.Cultures ;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 
 namespace A

@@ -2,7 +2,7 @@ using System;
 using ZenleRex.NativeDatabase;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine2010;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

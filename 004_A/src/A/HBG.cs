@@ -1,6 +1,6 @@
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System;
 using System.Collections.Specialized;
 using System.Data;

@@ -3,7 +3,7 @@ using System.Collections.Specialized;
 using System.Data;
 using System.IO;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 namespace A {
 	//  
 	// Form type: IHD - Agristability and Agri-Investment Program - Farming  

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

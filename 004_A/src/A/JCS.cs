@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 using System.Xml.Serialization;
 
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 using CRA = ZenleRex.TaxEngine.CRAXML;
 using MRQ = ZenleRex.TaxEngine.MRQXML;

@@ -1,6 +1,6 @@
 using System;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System.Collections.Specialized;
 
 namespace A

@@ -6,7 +6,7 @@ using System.Resources;
 using System.Collections.Generic;
 
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

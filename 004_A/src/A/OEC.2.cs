@@ -3,7 +3,7 @@ namespace A
     using System;
     using ZenleRex.TaxEngine;
     using System.Data;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
     using ZenleRex.TaxEngine.CRAXML;
     using System.Xml;
     using ZenleRex.TaxEngine.MRQXML;

@@ -6,7 +6,7 @@ namespace A
     using System.Collections.Specialized;
     using System.Xml.Serialization;
     using ZenleRex.TaxEngine;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
     using ZenleRex.TaxEngine.CRAXML;
     using ZenleRex.TaxEngine.MRQXML;
 

@@ -4,7 +4,7 @@ namespace A
     using ZenleRex.TaxEngine;
     using ZenleRex.TaxEngine.Commons.Attribute.Calculations;
     using ZenleRex.TaxEngine.ModCalculation;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
     using System;
     using System.Collections.Specialized;
 

@@ -5,7 +5,7 @@ using System.Xml.Schema;
 using ZenleRex.Common;
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A {
 	public class PCS : KYN {

@@ -2,7 +2,7 @@ namespace A
 {
     using System;
     using System.Collections.Specialized;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
 
     public sealed class PHC : DS
     {

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

@@ -5,7 +5,7 @@ using System.IO;
 
 using ZenleRex;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A {
 	/**

@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System;
 using System.Data;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

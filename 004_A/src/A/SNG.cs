@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using VGG = ZenleRex.TaxStrings.MsgBox.Buttons;
 using XGG = ZenleRex.TaxStrings.MsgBox.Prompt;
 using IGG = ZenleRex.TaxStrings.MsgBox.Index;

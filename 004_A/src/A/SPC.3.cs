@@ -7,7 +7,7 @@ namespace A
     using System.Reflection;
     using System.Xml;
     using System.Xml.Schema;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
     using CRAXML = ZenleRex.TaxEngine.CRAXML;
 
     public abstract partial class SPC : RPC

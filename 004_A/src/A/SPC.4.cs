@@ -3,7 +3,7 @@ namespace A
     using System;
     using System.Collections.Specialized;
     using System.Data;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
 
     public abstract partial class SPC : RPC
     {

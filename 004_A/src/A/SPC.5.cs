@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using TaxEngine;
 using ZenleRex;
 

@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using System.Text;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.TaxEngine.CRAXML;
 
 namespace A

@@ -6,7 +6,7 @@ using System.Text;
 using System.Linq;
 using Monitor = System.Threading.Monitor;
 using System.Xml.Serialization;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System.Collections.Generic;
 using ZenleRex.TaxEngine.CRAXML;
 using ZenleRex.TaxEngine.ContextObjects;

@@ -1,6 +1,6 @@
 using A;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System;
 using System.Collections;
 using System.Collections.Specialized;

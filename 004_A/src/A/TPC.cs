@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System.IO;
 
 namespace A

@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 using System;
 using System.IO;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System.Data.Common;
 public static class TUB {
 private static ZUB active;

@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 using System.Xml;
 using A;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using SeriousBit.Licensing;
 using ZPG = A.ZPG;
 

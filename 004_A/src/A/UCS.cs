@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.CRAXML;
 using ZenleRex.TaxEngine.MRQXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

@@ -6,7 +6,7 @@ using System.Collections.Specialized;
 using System.Data;
 using StructsX = ZenleRex.TaxEngine.StaticGlobals.StructsX;
 using System.Xml.XPath;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.TaxEngine.vb;
 using ZenleRex.TaxEngine.FormCIS;
 

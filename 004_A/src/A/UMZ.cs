@@ -3,7 +3,7 @@ namespace A
     using System;
     using System.Collections.Specialized;
     using System.Data;
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
 
     /// <summary>
     /// Provincial tax calculator for one return row (index V); fills the P428 row from figures

@@ -3,7 +3,7 @@ namespace A
 	using System;
 	using System.Data;
 	using ZenleRex.TaxEngine;
-	using ZenleRex.TaxEngine.TaxDataRep;
+	using static ZenleRex.TaxEngine.TaxDataRep;
 
 	public abstract partial class UPC : TPC
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ZenleRex.TaxEngine;
 using System.Data;
 using System.Data.SqlClient;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.Utilities;
 using System.Windows.Forms;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Specialized;
 using A;
 using ZenleRex.TaxEngine.MRQXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A
 {

@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.CRAXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 
 namespace ZenleRex.TaxEngine

@@ -4,7 +4,7 @@ using System.Data;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.TaxEngine.CRAXML;
 
 namespace ZenleRex.TaxEngine

@@ -1,6 +1,6 @@
 using System;
 
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace ZenleRex.TaxEngine.CalculationEngine
 {

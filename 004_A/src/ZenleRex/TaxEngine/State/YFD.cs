@@ -8,7 +8,7 @@ using ZenleRex.DataInterface;
 using ZenleRex.Utility;
 
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 using Resources;
 
