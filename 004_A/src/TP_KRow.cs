@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 
+namespace ZenleRex.TaxEngine {
 public partial class TaxQCDataRep : System.Data.DataSet
 {
     public partial class TP_KRow : DataRow
@@ -16,10 +17,10 @@ public partial class TaxQCDataRep : System.Data.DataSet
                 try
                 {
                     // The lookup uses the DataColumn object held by
-                    // cfaf6c03aec4a5e866482b8e2081e42cc, not a column name, so changing the
+                    // tableTP_K, not a column name, so changing the
                     // column's name or caption does not break it. An empty string comes back
                     // unchanged. Only DBNull, or any other non-string value, makes the cast throw.
-                    return ((string)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Jun2Column]));
+                    return ((string)(this[this.tableTP_K.Jun2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -37,7 +38,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
                 // the old value in place. Outside an open edit, an Unchanged row becomes Modified.
                 // The column must belong to this row's table, or the indexer throws
                 // ArgumentException.
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Jun2Column] = value;
+                this[this.tableTP_K.Jun2Column] = value;
             }
         }
 
@@ -51,7 +52,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((string)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Jul2Column]));
+                    return ((string)(this[this.tableTP_K.Jul2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -60,7 +61,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Jul2Column] = value;
+                this[this.tableTP_K.Jul2Column] = value;
             }
         }
 
@@ -70,7 +71,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((string)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Sep2Column]));
+                    return ((string)(this[this.tableTP_K.Sep2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -79,7 +80,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Sep2Column] = value;
+                this[this.tableTP_K.Sep2Column] = value;
             }
         }
 
@@ -89,7 +90,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((string)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Oct2Column]));
+                    return ((string)(this[this.tableTP_K.Oct2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -98,7 +99,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Oct2Column] = value;
+                this[this.tableTP_K.Oct2Column] = value;
             }
         }
 
@@ -108,7 +109,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((string)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Nov2Column]));
+                    return ((string)(this[this.tableTP_K.Nov2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -117,7 +118,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Nov2Column] = value;
+                this[this.tableTP_K.Nov2Column] = value;
             }
         }
 
@@ -131,7 +132,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((string)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Dec2Column]));
+                    return ((string)(this[this.tableTP_K.Dec2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -140,7 +141,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Dec2Column] = value;
+                this[this.tableTP_K.Dec2Column] = value;
             }
         }
 
@@ -159,7 +160,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
                     // Int16 or Decimal also throws InvalidCastException here and gets the same
                     // null-value message, so the column's DataType and this cast have to change
                     // together.
-                    return ((int)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line74Column]));
+                    return ((int)(this[this.tableTP_K.Line74Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -173,7 +174,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 // The int is boxed on the way in. The column's DataType decides what object is
                 // finally stored, and the getter above only works while that object is an Int32.
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line74Column] = value;
+                this[this.tableTP_K.Line74Column] = value;
             }
         }
 
@@ -183,7 +184,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((int)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line75Column]));
+                    return ((int)(this[this.tableTP_K.Line75Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -192,7 +193,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line75Column] = value;
+                this[this.tableTP_K.Line75Column] = value;
             }
         }
 
@@ -202,7 +203,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((int)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line76Column]));
+                    return ((int)(this[this.tableTP_K.Line76Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -211,7 +212,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line76Column] = value;
+                this[this.tableTP_K.Line76Column] = value;
             }
         }
 
@@ -231,7 +232,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
                     // arithmetic, because unboxing does no numeric conversion: (double)(object)5
                     // throws, while (double)5 gives 5.0. Any such failure reaches the catch below
                     // and is reported with the null-value message.
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77A1Column]));
+                    return ((double)(this[this.tableTP_K.Line77A1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -245,7 +246,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 // The double is stored as given. NaN and the infinities are not rejected by this
                 // setter, so any range check on an amount has to run before the assignment.
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77A1Column] = value;
+                this[this.tableTP_K.Line77A1Column] = value;
             }
         }
 
@@ -255,7 +256,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78A1Column]));
+                    return ((double)(this[this.tableTP_K.Line78A1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -264,7 +265,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78A1Column] = value;
+                this[this.tableTP_K.Line78A1Column] = value;
             }
         }
 
@@ -274,7 +275,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79A1Column]));
+                    return ((double)(this[this.tableTP_K.Line79A1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -283,7 +284,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79A1Column] = value;
+                this[this.tableTP_K.Line79A1Column] = value;
             }
         }
 
@@ -293,7 +294,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81A1Column]));
+                    return ((double)(this[this.tableTP_K.Line81A1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -302,7 +303,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81A1Column] = value;
+                this[this.tableTP_K.Line81A1Column] = value;
             }
         }
 
@@ -312,7 +313,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82A1Column]));
+                    return ((double)(this[this.tableTP_K.Line82A1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -321,7 +322,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82A1Column] = value;
+                this[this.tableTP_K.Line82A1Column] = value;
             }
         }
 
@@ -331,7 +332,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83A1Column]));
+                    return ((double)(this[this.tableTP_K.Line83A1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -340,7 +341,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83A1Column] = value;
+                this[this.tableTP_K.Line83A1Column] = value;
             }
         }
 
@@ -354,7 +355,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77B1Column]));
+                    return ((double)(this[this.tableTP_K.Line77B1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -363,7 +364,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77B1Column] = value;
+                this[this.tableTP_K.Line77B1Column] = value;
             }
         }
 
@@ -373,7 +374,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78B1Column]));
+                    return ((double)(this[this.tableTP_K.Line78B1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -382,7 +383,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78B1Column] = value;
+                this[this.tableTP_K.Line78B1Column] = value;
             }
         }
 
@@ -392,7 +393,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79B1Column]));
+                    return ((double)(this[this.tableTP_K.Line79B1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -401,7 +402,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79B1Column] = value;
+                this[this.tableTP_K.Line79B1Column] = value;
             }
         }
 
@@ -411,7 +412,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81B1Column]));
+                    return ((double)(this[this.tableTP_K.Line81B1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -420,7 +421,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81B1Column] = value;
+                this[this.tableTP_K.Line81B1Column] = value;
             }
         }
 
@@ -430,7 +431,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82B1Column]));
+                    return ((double)(this[this.tableTP_K.Line82B1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -439,7 +440,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82B1Column] = value;
+                this[this.tableTP_K.Line82B1Column] = value;
             }
         }
 
@@ -449,7 +450,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83B1Column]));
+                    return ((double)(this[this.tableTP_K.Line83B1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -458,7 +459,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83B1Column] = value;
+                this[this.tableTP_K.Line83B1Column] = value;
             }
         }
 
@@ -472,7 +473,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77A2Column]));
+                    return ((double)(this[this.tableTP_K.Line77A2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -481,7 +482,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77A2Column] = value;
+                this[this.tableTP_K.Line77A2Column] = value;
             }
         }
 
@@ -491,7 +492,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78A2Column]));
+                    return ((double)(this[this.tableTP_K.Line78A2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -500,7 +501,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78A2Column] = value;
+                this[this.tableTP_K.Line78A2Column] = value;
             }
         }
 
@@ -510,7 +511,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79A2Column]));
+                    return ((double)(this[this.tableTP_K.Line79A2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -519,7 +520,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79A2Column] = value;
+                this[this.tableTP_K.Line79A2Column] = value;
             }
         }
 
@@ -529,7 +530,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81A2Column]));
+                    return ((double)(this[this.tableTP_K.Line81A2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -538,7 +539,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81A2Column] = value;
+                this[this.tableTP_K.Line81A2Column] = value;
             }
         }
 
@@ -548,7 +549,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82A2Column]));
+                    return ((double)(this[this.tableTP_K.Line82A2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -557,7 +558,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82A2Column] = value;
+                this[this.tableTP_K.Line82A2Column] = value;
             }
         }
 
@@ -567,7 +568,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83A2Column]));
+                    return ((double)(this[this.tableTP_K.Line83A2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -576,7 +577,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83A2Column] = value;
+                this[this.tableTP_K.Line83A2Column] = value;
             }
         }
 
@@ -590,7 +591,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77B2Column]));
+                    return ((double)(this[this.tableTP_K.Line77B2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -599,7 +600,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line77B2Column] = value;
+                this[this.tableTP_K.Line77B2Column] = value;
             }
         }
 
@@ -609,7 +610,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78B2Column]));
+                    return ((double)(this[this.tableTP_K.Line78B2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -618,7 +619,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line78B2Column] = value;
+                this[this.tableTP_K.Line78B2Column] = value;
             }
         }
 
@@ -628,7 +629,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79B2Column]));
+                    return ((double)(this[this.tableTP_K.Line79B2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -637,7 +638,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line79B2Column] = value;
+                this[this.tableTP_K.Line79B2Column] = value;
             }
         }
 
@@ -647,7 +648,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81B2Column]));
+                    return ((double)(this[this.tableTP_K.Line81B2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -656,7 +657,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line81B2Column] = value;
+                this[this.tableTP_K.Line81B2Column] = value;
             }
         }
 
@@ -666,7 +667,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82B2Column]));
+                    return ((double)(this[this.tableTP_K.Line82B2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -675,7 +676,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line82B2Column] = value;
+                this[this.tableTP_K.Line82B2Column] = value;
             }
         }
 
@@ -685,7 +686,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83B2Column]));
+                    return ((double)(this[this.tableTP_K.Line83B2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -694,7 +695,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line83B2Column] = value;
+                this[this.tableTP_K.Line83B2Column] = value;
             }
         }
 
@@ -707,7 +708,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line84Column]));
+                    return ((double)(this[this.tableTP_K.Line84Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -716,7 +717,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line84Column] = value;
+                this[this.tableTP_K.Line84Column] = value;
             }
         }
 
@@ -726,7 +727,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line85Column]));
+                    return ((double)(this[this.tableTP_K.Line85Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -735,7 +736,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line85Column] = value;
+                this[this.tableTP_K.Line85Column] = value;
             }
         }
 
@@ -745,7 +746,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line86Column]));
+                    return ((double)(this[this.tableTP_K.Line86Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -754,7 +755,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line86Column] = value;
+                this[this.tableTP_K.Line86Column] = value;
             }
         }
 
@@ -764,7 +765,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87Column]));
+                    return ((double)(this[this.tableTP_K.Line87Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -773,7 +774,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87Column] = value;
+                this[this.tableTP_K.Line87Column] = value;
             }
         }
 
@@ -788,7 +789,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87_1Column]));
+                    return ((double)(this[this.tableTP_K.Line87_1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -797,7 +798,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87_1Column] = value;
+                this[this.tableTP_K.Line87_1Column] = value;
             }
         }
 
@@ -807,7 +808,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87_2Column]));
+                    return ((double)(this[this.tableTP_K.Line87_2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -816,7 +817,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87_2Column] = value;
+                this[this.tableTP_K.Line87_2Column] = value;
             }
         }
 
@@ -826,7 +827,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line88Column]));
+                    return ((double)(this[this.tableTP_K.Line88Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -835,7 +836,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line88Column] = value;
+                this[this.tableTP_K.Line88Column] = value;
             }
         }
 
@@ -845,7 +846,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line89Column]));
+                    return ((double)(this[this.tableTP_K.Line89Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -854,7 +855,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line89Column] = value;
+                this[this.tableTP_K.Line89Column] = value;
             }
         }
 
@@ -864,7 +865,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line90Column]));
+                    return ((double)(this[this.tableTP_K.Line90Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -873,7 +874,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line90Column] = value;
+                this[this.tableTP_K.Line90Column] = value;
             }
         }
 
@@ -883,7 +884,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line91Column]));
+                    return ((double)(this[this.tableTP_K.Line91Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -892,7 +893,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line91Column] = value;
+                this[this.tableTP_K.Line91Column] = value;
             }
         }
 
@@ -902,7 +903,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line92Column]));
+                    return ((double)(this[this.tableTP_K.Line92Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -911,7 +912,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line92Column] = value;
+                this[this.tableTP_K.Line92Column] = value;
             }
         }
 
@@ -921,7 +922,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line93Column]));
+                    return ((double)(this[this.tableTP_K.Line93Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -930,7 +931,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line93Column] = value;
+                this[this.tableTP_K.Line93Column] = value;
             }
         }
 
@@ -940,7 +941,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94Column]));
+                    return ((double)(this[this.tableTP_K.Line94Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -949,7 +950,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94Column] = value;
+                this[this.tableTP_K.Line94Column] = value;
             }
         }
 
@@ -963,7 +964,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_1Column]));
+                    return ((double)(this[this.tableTP_K.Line94_1Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -972,7 +973,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_1Column] = value;
+                this[this.tableTP_K.Line94_1Column] = value;
             }
         }
 
@@ -982,7 +983,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_2Column]));
+                    return ((double)(this[this.tableTP_K.Line94_2Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -991,7 +992,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_2Column] = value;
+                this[this.tableTP_K.Line94_2Column] = value;
             }
         }
 
@@ -1001,7 +1002,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line95Column]));
+                    return ((double)(this[this.tableTP_K.Line95Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -1010,7 +1011,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line95Column] = value;
+                this[this.tableTP_K.Line95Column] = value;
             }
         }
 
@@ -1020,7 +1021,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line96Column]));
+                    return ((double)(this[this.tableTP_K.Line96Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -1029,7 +1030,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line96Column] = value;
+                this[this.tableTP_K.Line96Column] = value;
             }
         }
 
@@ -1039,7 +1040,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line97Column]));
+                    return ((double)(this[this.tableTP_K.Line97Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -1048,7 +1049,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line97Column] = value;
+                this[this.tableTP_K.Line97Column] = value;
             }
         }
 
@@ -1058,7 +1059,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             {
                 try
                 {
-                    return ((double)(this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line98Column]));
+                    return ((double)(this[this.tableTP_K.Line98Column]));
                 }
                 catch (InvalidCastException e)
                 {
@@ -1067,7 +1068,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             }
             set
             {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line98Column] = value;
+                this[this.tableTP_K.Line98Column] = value;
             }
         }
 
@@ -1080,7 +1081,7 @@ public partial class TaxQCDataRep : System.Data.DataSet
             // IsNull reads the row's current version. On a deleted row it throws
             // DeletedRowInaccessibleException instead of returning a result, and the property
             // getters in this class do the same.
-            return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.SINColumn);
+            return this.IsNull(this.tableTP_K.SINColumn);
         }
 
         /// <summary>
@@ -1093,7 +1094,8 @@ public partial class TaxQCDataRep : System.Data.DataSet
             // missing rather than holding a null reference. The column must allow DBNull. If it
             // does not, NoNullAllowedException is thrown once the row is in its table and no edit
             // is open.
-            this[this.cfaf6c03aec4a5e866482b8e2081e42cc.SINColumn] = System.Convert.DBNull;
+            this[this.tableTP_K.SINColumn] = System.Convert.DBNull;
         }
     }
+}
 }

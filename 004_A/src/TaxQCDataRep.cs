@@ -4,15 +4,11 @@
 
     using System;
 
+namespace ZenleRex.TaxEngine {
     /// <summary>
     /// Represents a strongly typed in-memory cache of data.
     /// </summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class TaxQCDataRep : global::System.Data.DataSet {
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         public partial class TP_DDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             /// <summary>
             /// Builds one row from the full set of return values and appends it to the table,
@@ -458,3 +454,4 @@
 #endregion
 
 #pragma warning restore 1591
+}

@@ -1,4 +1,4 @@
-namespace RepTaxQC {
+namespace ZenleRex.TaxEngine {
     
     
     /// <summary>
@@ -10,115 +10,115 @@ namespace RepTaxQC {
         ///</summary>
         public partial class TP_KRow : global::System.Data.DataRow {
             public bool IsLine87_2Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87_2Column);
+                return this.IsNull(this.tableTP_K.Line87_2Column);
             }
             
             public void SetLine87_2Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line87_2Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line87_2Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine88Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line88Column);
+                return this.IsNull(this.tableTP_K.Line88Column);
             }
             
             public void SetLine88Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line88Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line88Column] = global::System.Convert.DBNull;
             }
 
             public bool IsLine89Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line89Column);
+                return this.IsNull(this.tableTP_K.Line89Column);
             }
             
             public void SetLine89Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line89Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line89Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine90Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line90Column);
+                return this.IsNull(this.tableTP_K.Line90Column);
             }
             
             public void SetLine90Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line90Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line90Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine91Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line91Column);
+                return this.IsNull(this.tableTP_K.Line91Column);
             }
             
             public void SetLine91Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line91Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line91Column] = global::System.Convert.DBNull;
             }
 
             public bool IsLine92Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line92Column);
+                return this.IsNull(this.tableTP_K.Line92Column);
             }
             
             public void SetLine92Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line92Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line92Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine93Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line93Column);
+                return this.IsNull(this.tableTP_K.Line93Column);
             }
 
             public void SetLine93Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line93Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line93Column] = global::System.Convert.DBNull;
             }
 
             public bool IsLine94Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94Column);
+                return this.IsNull(this.tableTP_K.Line94Column);
             }
 
             public void SetLine94Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line94Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine94_1Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_1Column);
+                return this.IsNull(this.tableTP_K.Line94_1Column);
             }
             
             public void SetLine94_1Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_1Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line94_1Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine94_2Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_2Column);
+                return this.IsNull(this.tableTP_K.Line94_2Column);
             }
             
             public void SetLine94_2Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line94_2Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line94_2Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine95Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line95Column);
+                return this.IsNull(this.tableTP_K.Line95Column);
             }
             
             public void SetLine95Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line95Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line95Column] = global::System.Convert.DBNull;
             }
 
             public bool IsLine96Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line96Column);
+                return this.IsNull(this.tableTP_K.Line96Column);
             }
 
             public void SetLine96Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line96Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line96Column] = global::System.Convert.DBNull;
             }
             
             public bool IsLine97Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line97Column);
+                return this.IsNull(this.tableTP_K.Line97Column);
             }
 
             public void SetLine97Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line97Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line97Column] = global::System.Convert.DBNull;
             }
 
             public bool IsLine98Null() {
-                return this.IsNull(this.cfaf6c03aec4a5e866482b8e2081e42cc.Line98Column);
+                return this.IsNull(this.tableTP_K.Line98Column);
             }
 
             public void SetLine98Null() {
-                this[this.cfaf6c03aec4a5e866482b8e2081e42cc.Line98Column] = global::System.Convert.DBNull;
+                this[this.tableTP_K.Line98Column] = global::System.Convert.DBNull;
             }
         }
         

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace TaxEngine {
+namespace ZenleRex.TaxEngine {
     
     
     /// <summary>
@@ -38,8 +38,8 @@ namespace TaxEngine {
             ///</summary>
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.cff5ff0d6b784666c0e513d0c4b28d003 != null)) {
-                    this.cff5ff0d6b784666c0e513d0c4b28d003(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
+                if ((this.TP_KRowChanged != null)) {
+                    this.TP_KRowChanged(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
                 }
             }
             
@@ -48,8 +48,8 @@ namespace TaxEngine {
             ///</summary>
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.c11a93752c5d819e1b342b2f75d06a781 != null)) {
-                    this.c11a93752c5d819e1b342b2f75d06a781(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
+                if ((this.TP_KRowChanging != null)) {
+                    this.TP_KRowChanging(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
                 }
             }
             
@@ -58,8 +58,8 @@ namespace TaxEngine {
             ///</summary>
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.c52cc783a32df522b8d52c2bda7235e7d != null)) {
-                    this.c52cc783a32df522b8d52c2bda7235e7d(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
+                if ((this.TP_KRowDeleted != null)) {
+                    this.TP_KRowDeleted(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
                 }
             }
             
@@ -68,8 +68,8 @@ namespace TaxEngine {
             ///</summary>
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.c60005583176b80ef7e4eddc430ccaf06 != null)) {
-                    this.c60005583176b80ef7e4eddc430ccaf06(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
+                if ((this.TP_KRowDeleting != null)) {
+                    this.TP_KRowDeleting(this, new TP_KRowChangeEvent(((TP_KRow)(e.Row)), e.Action));
                 }
             }
             
@@ -99,7 +99,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.SINColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -113,7 +113,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line36Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -127,7 +127,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line37Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -141,7 +141,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line40Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -155,7 +155,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line41Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -169,7 +169,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line42Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -183,7 +183,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line44Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -197,7 +197,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line46Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -211,7 +211,7 @@ namespace TaxEngine {
                         return ((double)(this[this.tableTP_K.Line48Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -225,7 +225,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line50Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -239,7 +239,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line51Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -253,7 +253,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line52Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -267,7 +267,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line53Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -281,7 +281,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line54Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -295,7 +295,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line55Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -309,7 +309,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line56Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -323,7 +323,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line57Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -337,7 +337,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line58Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -351,7 +351,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line59Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -365,7 +365,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Jan1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -379,7 +379,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Fev1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -393,7 +393,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Apr1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -407,7 +407,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Mar1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -421,7 +421,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Mai1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -435,7 +435,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Jun1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -449,7 +449,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Jul1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -463,7 +463,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Sep1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -477,7 +477,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Oct1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -491,7 +491,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Nov1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -505,7 +505,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Dec1Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -519,7 +519,7 @@ namespace TaxEngine {
                         return ((int)(this[this.tableTP_K.Line60Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -533,7 +533,7 @@ namespace TaxEngine {
                         return ((int)(this[this.tableTP_K.Line61Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -547,7 +547,7 @@ namespace TaxEngine {
                         return ((int)(this[this.tableTP_K.Line62Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -561,7 +561,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line64Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -575,7 +575,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line65Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -589,7 +589,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line66Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -603,7 +603,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line67Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -617,7 +617,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line68Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -631,7 +631,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line69Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -645,7 +645,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line70Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -659,7 +659,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line71Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -673,7 +673,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line72Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -687,7 +687,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Line73Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -701,7 +701,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Jan2Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -715,7 +715,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Fev2Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -729,7 +729,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Apr2Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -743,7 +743,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Mar2Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {
@@ -757,7 +757,7 @@ namespace TaxEngine {
                         return ((string)(this[this.tableTP_K.Mai2Column]));
                     }
                     catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(global::TaxEngine.A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
+                        throw new global::System.Data.StrongTypingException(global::A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(110148), e);
                     }
                 }
                 set {

@@ -1,4 +1,4 @@
-namespace TaxEngine {
+namespace ZenleRex.TaxEngine {
     using System;
     
     

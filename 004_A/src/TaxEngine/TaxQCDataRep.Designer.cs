@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace TaxEngine {
+namespace ZenleRex.TaxEngine {
     
     
     /// <summary>

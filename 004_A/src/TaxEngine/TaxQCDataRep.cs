@@ -1,4 +1,4 @@
-namespace TaxEngine {
+namespace ZenleRex.TaxEngine {
   using System;
 
 
@@ -7,10 +7,6 @@ namespace TaxEngine {
   /// <summary>
 ///Represents a strongly typed in-memory cache of data.
 ///</summary>
-[global::System.Serializable()]
-[global::System.ComponentModel.DesignerCategoryAttribute("code")]
-[global::System.ComponentModel.ToolboxItem(true)]
-[global::System.Diagnostics.DebuggerStepThrough()]
 public partial class TaxQCDataRep : global::System.Data.DataSet {
     [global::System.Diagnostics.DebuggerStepThrough()]
     public partial class TP_DRow : global::System.Data.DataRow {

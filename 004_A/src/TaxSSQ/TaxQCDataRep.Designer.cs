@@ -1,4 +1,4 @@
-namespace TaxSSQ {
+namespace ZenleRex.TaxEngine {
     using System;
     
     
@@ -35,8 +35,8 @@ namespace TaxSSQ {
             ///</summary>
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.cf1e087b35529b0aaae6dd1298f994d88 != null)) {
-                    this.cf1e087b35529b0aaae6dd1298f994d88(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
+                if ((this.TP_DRowChanged != null)) {
+                    this.TP_DRowChanged(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
                 }
             }
             
@@ -45,8 +45,8 @@ namespace TaxSSQ {
             ///</summary>
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.cf88f64830f18b6ed4cecc8294b28f9c8 != null)) {
-                    this.cf88f64830f18b6ed4cecc8294b28f9c8(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
+                if ((this.TP_DRowChanging != null)) {
+                    this.TP_DRowChanging(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
                 }
             }
             
@@ -55,8 +55,8 @@ namespace TaxSSQ {
             ///</summary>
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.cc950684d4731ba175be2f898bc59f41a != null)) {
-                    this.cc950684d4731ba175be2f898bc59f41a(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
+                if ((this.TP_DRowDeleted != null)) {
+                    this.TP_DRowDeleted(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
                 }
             }
             
@@ -65,8 +65,8 @@ namespace TaxSSQ {
             ///</summary>
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.c2b1b46208c0b7949fee670c6e17de2c7 != null)) {
-                    this.c2b1b46208c0b7949fee670c6e17de2c7(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
+                if ((this.TP_DRowDeleting != null)) {
+                    this.TP_DRowDeleting(this, new TP_DRowChangeEvent(((TP_DRow)(e.Row)), e.Action));
                 }
             }
             
@@ -81,10 +81,8 @@ namespace TaxSSQ {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        [global::System.Diagnostics.DebuggerStepThrough()]
         public partial class TP_DRow : global::System.Data.DataRow {
 
-            private TP_DDataTable tableTP_D;
 
             internal TP_DRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
@@ -94,672 +92,672 @@ namespace TaxSSQ {
             public string SIN {
                 get {
                     try {
-                        return ((string)(this[this.tableTP_D.c1ab5a58ffdc7c396194a7fe621666806]));
+                        return ((string)(this[this.tableTP_D.SINColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c1ab5a58ffdc7c396194a7fe621666806] = value;
+                    this[this.tableTP_D.SINColumn] = value;
                 }
             }
             
             public string qst {
                 get {
                     try {
-                        return ((string)(this[this.tableTP_D.c65c1c3ce8ba9fffcd3713231a051e651]));
+                        return ((string)(this[this.tableTP_D.qstColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c65c1c3ce8ba9fffcd3713231a051e651] = value;
+                    this[this.tableTP_D.qstColumn] = value;
                 }
             }
             
             public double IncOutCa {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c3ee329e51e153c3f61fbe30a894ce0af]));
+                        return ((double)(this[this.tableTP_D.IncOutCaColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c3ee329e51e153c3f61fbe30a894ce0af] = value;
+                    this[this.tableTP_D.IncOutCaColumn] = value;
                 }
             }
             
             public string MartChangeDt {
                 get {
                     try {
-                        return ((string)(this[this.tableTP_D.cb0c79dff2c1e3a16d50a7d78fc954ba0]));
+                        return ((string)(this[this.tableTP_D.MartChangeDtColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cb0c79dff2c1e3a16d50a7d78fc954ba0] = value;
+                    this[this.tableTP_D.MartChangeDtColumn] = value;
                 }
             }
             
             public double SpNetInc {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c4e896a7a42be223608c46dbfeca549a7]));
+                        return ((double)(this[this.tableTP_D.SpNetIncColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c4e896a7a42be223608c46dbfeca549a7] = value;
+                    this[this.tableTP_D.SpNetIncColumn] = value;
                 }
             }
             
             public string SpDOD {
                 get {
                     try {
-                        return ((string)(this[this.tableTP_D.c7058b682d4443e944429c59b6f95f0e0]));
+                        return ((string)(this[this.tableTP_D.SpDODColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c7058b682d4443e944429c59b6f95f0e0] = value;
+                    this[this.tableTP_D.SpDODColumn] = value;
                 }
             }
 
             public double Line98 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cedf93a8999a7df6485895bc34f7a833f]));
+                        return ((double)(this[this.tableTP_D.Line98Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cedf93a8999a7df6485895bc34f7a833f] = value;
+                    this[this.tableTP_D.Line98Column] = value;
                 }
             }
             
             public double Line100 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cd87137624fd6e2e679f68c933439895d]));
+                        return ((double)(this[this.tableTP_D.Line100Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cd87137624fd6e2e679f68c933439895d] = value;
+                    this[this.tableTP_D.Line100Column] = value;
                 }
             }
             
             public string Line94 {
                 get {
                     try {
-                        return ((string)(this[this.tableTP_D.c564449bef4ff8d80d07ac7d78afb3fbc]));
+                        return ((string)(this[this.tableTP_D.Line94Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c564449bef4ff8d80d07ac7d78afb3fbc] = value;
+                    this[this.tableTP_D.Line94Column] = value;
                 }
             }
             
             public double Line101 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cca765050b0bea61e28615ab802a65af1]));
+                        return ((double)(this[this.tableTP_D.Line101Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cca765050b0bea61e28615ab802a65af1] = value;
+                    this[this.tableTP_D.Line101Column] = value;
                 }
             }
             
             public double Line105 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cc167b914accd42246e615c34efbaf9b6]));
+                        return ((double)(this[this.tableTP_D.Line105Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cc167b914accd42246e615c34efbaf9b6] = value;
+                    this[this.tableTP_D.Line105Column] = value;
                 }
             }
             
             public int Line106 {
                 get {
                     try {
-                        return ((int)(this[this.tableTP_D.c13ade798253ed695c375004ed3c0abab]));
+                        return ((int)(this[this.tableTP_D.Line106Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c13ade798253ed695c375004ed3c0abab] = value;
+                    this[this.tableTP_D.Line106Column] = value;
                 }
             }
             
             public double Line107 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c358af031ed984c53ede3b0e5f62574c3]));
+                        return ((double)(this[this.tableTP_D.Line107Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c358af031ed984c53ede3b0e5f62574c3] = value;
+                    this[this.tableTP_D.Line107Column] = value;
                 }
             }
             
             public double Line111 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ce3ae7bc301af316b4586aadbb02eaed4]));
+                        return ((double)(this[this.tableTP_D.Line111Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ce3ae7bc301af316b4586aadbb02eaed4] = value;
+                    this[this.tableTP_D.Line111Column] = value;
                 }
             }
             
             public double Line114 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c50382976120a2fd8d3684606a46cdc81]));
+                        return ((double)(this[this.tableTP_D.Line114Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c50382976120a2fd8d3684606a46cdc81] = value;
+                    this[this.tableTP_D.Line114Column] = value;
                 }
             }
             
             public double Line119 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c8b395d33fd4ed0985d34e31a76f256b0]));
+                        return ((double)(this[this.tableTP_D.Line119Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c8b395d33fd4ed0985d34e31a76f256b0] = value;
+                    this[this.tableTP_D.Line119Column] = value;
                 }
             }
             
             public double Line122 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ceaff7a127777c2f8984fd59d54fb24f7]));
+                        return ((double)(this[this.tableTP_D.Line122Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ceaff7a127777c2f8984fd59d54fb24f7] = value;
+                    this[this.tableTP_D.Line122Column] = value;
                 }
             }
             
             public double Line128 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c5aba7bef623c36a0e550935558b2742d]));
+                        return ((double)(this[this.tableTP_D.Line128Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c5aba7bef623c36a0e550935558b2742d] = value;
+                    this[this.tableTP_D.Line128Column] = value;
                 }
             }
             
             public double Line130 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c1e70bc943c6910340a2c9b287ac4b362]));
+                        return ((double)(this[this.tableTP_D.Line130Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c1e70bc943c6910340a2c9b287ac4b362] = value;
+                    this[this.tableTP_D.Line130Column] = value;
                 }
             }
             
             public double Line168 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c36826cb3770a941b469110e7bd699a8d]));
+                        return ((double)(this[this.tableTP_D.Line168Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c36826cb3770a941b469110e7bd699a8d] = value;
+                    this[this.tableTP_D.Line168Column] = value;
                 }
             }
             
             public double Line136 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c57a0ea808cbc4d9ece0a91a4fec865b0]));
+                        return ((double)(this[this.tableTP_D.Line136Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c57a0ea808cbc4d9ece0a91a4fec865b0] = value;
+                    this[this.tableTP_D.Line136Column] = value;
                 }
             }
             
             public double Line139 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c75f21f9281df6278e93f25b653098d7d]));
+                        return ((double)(this[this.tableTP_D.Line139Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c75f21f9281df6278e93f25b653098d7d] = value;
+                    this[this.tableTP_D.Line139Column] = value;
                 }
             }
             
             public double Line142 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c37bb38e43b3e3f99b61727cc0921551b]));
+                        return ((double)(this[this.tableTP_D.Line142Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c37bb38e43b3e3f99b61727cc0921551b] = value;
+                    this[this.tableTP_D.Line142Column] = value;
                 }
             }
             
             public double Line147 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ca4759cc051df10257ba98a4c6f46daad]));
+                        return ((double)(this[this.tableTP_D.Line147Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ca4759cc051df10257ba98a4c6f46daad] = value;
+                    this[this.tableTP_D.Line147Column] = value;
                 }
             }
             
             public double Line148 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c6193cfe30812e2aad64af411e309fa7d]));
+                        return ((double)(this[this.tableTP_D.Line148Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c6193cfe30812e2aad64af411e309fa7d] = value;
+                    this[this.tableTP_D.Line148Column] = value;
                 }
             }
             
             public double Line154 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ca3e384b7c1905619b0b0290bfe43718b]));
+                        return ((double)(this[this.tableTP_D.Line154Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ca3e384b7c1905619b0b0290bfe43718b] = value;
+                    this[this.tableTP_D.Line154Column] = value;
                 }
             }
             
             public double Line164 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c238f5577a6196e2414d8565199ac9140]));
+                        return ((double)(this[this.tableTP_D.Line164Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c238f5577a6196e2414d8565199ac9140] = value;
+                    this[this.tableTP_D.Line164Column] = value;
                 }
             }
             
             public double Line199 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c40b01cfbb53ee215bc26433a6bdfcefc]));
+                        return ((double)(this[this.tableTP_D.Line199Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c40b01cfbb53ee215bc26433a6bdfcefc] = value;
+                    this[this.tableTP_D.Line199Column] = value;
                 }
             }
             
             public double Line205 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c13802c407ab24d350173bdc64a6693b5]));
+                        return ((double)(this[this.tableTP_D.Line205Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c13802c407ab24d350173bdc64a6693b5] = value;
+                    this[this.tableTP_D.Line205Column] = value;
                 }
             }
             
             public int Line206 {
                 get {
                     try {
-                        return ((int)(this[this.tableTP_D.c67cdccdacbe5277cb1eca2ddbd62dc28]));
+                        return ((int)(this[this.tableTP_D.Line206Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c67cdccdacbe5277cb1eca2ddbd62dc28] = value;
+                    this[this.tableTP_D.Line206Column] = value;
                 }
             }
             
             public double Line207 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ce69b10868ad78b139a3f30fbd1eaae85]));
+                        return ((double)(this[this.tableTP_D.Line207Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ce69b10868ad78b139a3f30fbd1eaae85] = value;
+                    this[this.tableTP_D.Line207Column] = value;
                 }
             }
             
             public double Line212 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c3d1fc2d887fe396488d70b0f3b7eb394]));
+                        return ((double)(this[this.tableTP_D.Line212Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c3d1fc2d887fe396488d70b0f3b7eb394] = value;
+                    this[this.tableTP_D.Line212Column] = value;
                 }
             }
             
             public double Line214 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cf3d47931381edbd15987be0e5e276429]));
+                        return ((double)(this[this.tableTP_D.Line214Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cf3d47931381edbd15987be0e5e276429] = value;
+                    this[this.tableTP_D.Line214Column] = value;
                 }
             }
             
             public int Line224 {
                 get {
                     try {
-                        return ((int)(this[this.tableTP_D.c98213349ebbd0ea6b8cf1898e709a93e]));
+                        return ((int)(this[this.tableTP_D.Line224Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c98213349ebbd0ea6b8cf1898e709a93e] = value;
+                    this[this.tableTP_D.Line224Column] = value;
                 }
             }
             
             public double Line225 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c1429d75b063229710ce5a5928d77221f]));
+                        return ((double)(this[this.tableTP_D.Line225Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c1429d75b063229710ce5a5928d77221f] = value;
+                    this[this.tableTP_D.Line225Column] = value;
                 }
             }
             
             public double Line228 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ca221a9425ede3f93979c331652abb4cd]));
+                        return ((double)(this[this.tableTP_D.Line228Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ca221a9425ede3f93979c331652abb4cd] = value;
+                    this[this.tableTP_D.Line228Column] = value;
                 }
             }
             
             public double Line231 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cacd950e0f656c5e5e7750dde4024e313]));
+                        return ((double)(this[this.tableTP_D.Line231Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cacd950e0f656c5e5e7750dde4024e313] = value;
+                    this[this.tableTP_D.Line231Column] = value;
                 }
             }
             
             public double Line233 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cb709ccb4676fdf07a09d63d59ef12b94]));
+                        return ((double)(this[this.tableTP_D.Line233Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cb709ccb4676fdf07a09d63d59ef12b94] = value;
+                    this[this.tableTP_D.Line233Column] = value;
                 }
             }
             
             public double Line234 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c38c4b4ed5bfa8f657e6094be0c75a944]));
+                        return ((double)(this[this.tableTP_D.Line234Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c38c4b4ed5bfa8f657e6094be0c75a944] = value;
+                    this[this.tableTP_D.Line234Column] = value;
                 }
             }
             
             public double Line236 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ca359720aa8fc341fcf8d754e23d21c9c]));
+                        return ((double)(this[this.tableTP_D.Line236Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ca359720aa8fc341fcf8d754e23d21c9c] = value;
+                    this[this.tableTP_D.Line236Column] = value;
                 }
             }
             
             public double Line241 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c343ba3f4597568662f5dbda594a2afe4]));
+                        return ((double)(this[this.tableTP_D.Line241Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c343ba3f4597568662f5dbda594a2afe4] = value;
+                    this[this.tableTP_D.Line241Column] = value;
                 }
             }
             
             public int Line249 {
                 get {
                     try {
-                        return ((int)(this[this.tableTP_D.c3102725a2d4c5f417ca6036f4fe722e4]));
+                        return ((int)(this[this.tableTP_D.Line249Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c3102725a2d4c5f417ca6036f4fe722e4] = value;
+                    this[this.tableTP_D.Line249Column] = value;
                 }
             }
             
             public double Line250 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c180728676fd6ba254b745a0edac394ef]));
+                        return ((double)(this[this.tableTP_D.Line250Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c180728676fd6ba254b745a0edac394ef] = value;
+                    this[this.tableTP_D.Line250Column] = value;
                 }
             }
             
             public double Line252 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.caf26e2d0346b76f095f313c92f501a59]));
+                        return ((double)(this[this.tableTP_D.Line252Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.caf26e2d0346b76f095f313c92f501a59] = value;
+                    this[this.tableTP_D.Line252Column] = value;
                 }
             }
             
             public double Line254 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.cfeda85bf709bcc53fff82fd2f88c5824]));
+                        return ((double)(this[this.tableTP_D.Line254Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.cfeda85bf709bcc53fff82fd2f88c5824] = value;
+                    this[this.tableTP_D.Line254Column] = value;
                 }
             }
             
             public double Line256 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.ca939bf7ca58761bafb1339bab6cc90dd]));
+                        return ((double)(this[this.tableTP_D.Line256Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.ca939bf7ca58761bafb1339bab6cc90dd] = value;
+                    this[this.tableTP_D.Line256Column] = value;
                 }
             }
             
             public double Line260 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c1862cf9ce98bb575bc50a4f9f54108ab]));
+                        return ((double)(this[this.tableTP_D.Line260Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c1862cf9ce98bb575bc50a4f9f54108ab] = value;
+                    this[this.tableTP_D.Line260Column] = value;
                 }
             }
             
             public double Line275 {
                 get {
                     try {
-                        return ((double)(this[this.tableTP_D.c3e95a7f11c3a64d8e42188cbf2d525e9]));
+                        return ((double)(this[this.tableTP_D.Line275Column]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Cast_TP_ExceptionText", e);
                     }
                 }
                 set {
-                    this[this.tableTP_D.c3e95a7f11c3a64d8e42188cbf2d525e9] = value;
+                    this[this.tableTP_D.Line275Column] = value;
                 }
             }
         }

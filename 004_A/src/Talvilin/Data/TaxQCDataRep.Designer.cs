@@ -1,759 +1,759 @@
 #pragma warning disable 1591
 
-namespace Talvilin.Data {
+namespace ZenleRex.TaxEngine {
     
     
     public partial class TaxQCDataRep : global::System.Data.DataSet {
         
         public partial class TP_DDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
-            internal global::System.Data.DataColumn Field001Column {
+            internal global::System.Data.DataColumn SINColumn {
                 get {
-                    return this.columnField001;
+                    return this.columnSIN;
                 }
             }
             
-            internal global::System.Data.DataColumn Field002Column {
+            internal global::System.Data.DataColumn qstColumn {
                 get {
-                    return this.columnField002;
+                    return this.columnqst;
                 }
             }
 
-            internal global::System.Data.DataColumn Field003Column {
+            internal global::System.Data.DataColumn IncOutCaColumn {
                 get {
-                    return this.columnField003;
+                    return this.columnIncOutCa;
                 }
             }
 
-            internal global::System.Data.DataColumn Field004Column {
+            internal global::System.Data.DataColumn MartChangeDtColumn {
                 get {
-                    return this.columnField004;
+                    return this.columnMartChangeDt;
                 }
             }
 
-            internal global::System.Data.DataColumn Field005Column {
+            internal global::System.Data.DataColumn SpNetIncColumn {
                 get {
-                    return this.columnField005;
-                }
-            }
-            
-            internal global::System.Data.DataColumn Field006Column {
-                get {
-                    return this.columnField006;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field007Column {
-                get {
-                    return this.columnField007;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field008Column {
-                get {
-                    return this.columnField008;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field009Column {
-                get {
-                    return this.columnField009;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field010Column {
-                get {
-                    return this.columnField010;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field011Column {
-                get {
-                    return this.columnField011;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field012Column {
-                get {
-                    return this.columnField012;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field013Column {
-                get {
-                    return this.columnField013;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field014Column {
-                get {
-                    return this.columnField014;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field015Column {
-                get {
-                    return this.columnField015;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field016Column {
-                get {
-                    return this.columnField016;
+                    return this.columnSpNetInc;
                 }
             }
             
-            internal global::System.Data.DataColumn Field017Column {
+            internal global::System.Data.DataColumn SpDODColumn {
                 get {
-                    return this.columnField017;
+                    return this.columnSpDOD;
                 }
             }
 
-            internal global::System.Data.DataColumn Field018Column {
+            internal global::System.Data.DataColumn Line98Column {
                 get {
-                    return this.columnField018;
+                    return this.columnLine98;
                 }
             }
 
-            internal global::System.Data.DataColumn Field019Column {
+            internal global::System.Data.DataColumn Line100Column {
                 get {
-                    return this.columnField019;
+                    return this.columnLine100;
                 }
             }
 
-            internal global::System.Data.DataColumn Field020Column {
+            internal global::System.Data.DataColumn Line94Column {
                 get {
-                    return this.columnField020;
+                    return this.columnLine94;
                 }
             }
 
-            internal global::System.Data.DataColumn Field021Column {
+            internal global::System.Data.DataColumn Line101Column {
                 get {
-                    return this.columnField021;
+                    return this.columnLine101;
                 }
             }
 
-            internal global::System.Data.DataColumn Field022Column {
+            internal global::System.Data.DataColumn Line105Column {
                 get {
-                    return this.columnField022;
+                    return this.columnLine105;
                 }
             }
 
-            internal global::System.Data.DataColumn Field023Column {
+            internal global::System.Data.DataColumn Line106Column {
                 get {
-                    return this.columnField023;
+                    return this.columnLine106;
                 }
             }
 
-            internal global::System.Data.DataColumn Field024Column {
+            internal global::System.Data.DataColumn Line107Column {
                 get {
-                    return this.columnField024;
-                }
-            }
-            
-            internal global::System.Data.DataColumn Field025Column {
-                get {
-                    return this.columnField025;
+                    return this.columnLine107;
                 }
             }
 
-            internal global::System.Data.DataColumn Field026Column {
+            internal global::System.Data.DataColumn Line111Column {
                 get {
-                    return this.columnField026;
+                    return this.columnLine111;
                 }
             }
 
-            internal global::System.Data.DataColumn Field027Column {
+            internal global::System.Data.DataColumn Line114Column {
                 get {
-                    return this.columnField027;
+                    return this.columnLine114;
                 }
             }
 
-            internal global::System.Data.DataColumn Field028Column {
+            internal global::System.Data.DataColumn Line119Column {
                 get {
-                    return this.columnField028;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field029Column {
-                get {
-                    return this.columnField029;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field030Column {
-                get {
-                    return this.columnField030;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field031Column {
-                get {
-                    return this.columnField031;
+                    return this.columnLine119;
                 }
             }
             
-            internal global::System.Data.DataColumn Field032Column {
+            internal global::System.Data.DataColumn Line122Column {
                 get {
-                    return this.columnField032;
+                    return this.columnLine122;
                 }
             }
 
-            internal global::System.Data.DataColumn Field033Column {
+            internal global::System.Data.DataColumn Line128Column {
                 get {
-                    return this.columnField033;
+                    return this.columnLine128;
                 }
             }
 
-            internal global::System.Data.DataColumn Field034Column {
+            internal global::System.Data.DataColumn Line130Column {
                 get {
-                    return this.columnField034;
+                    return this.columnLine130;
                 }
             }
 
-            internal global::System.Data.DataColumn Field035Column {
+            internal global::System.Data.DataColumn Line168Column {
                 get {
-                    return this.columnField035;
+                    return this.columnLine168;
                 }
             }
 
-            internal global::System.Data.DataColumn Field036Column {
+            internal global::System.Data.DataColumn Line136Column {
                 get {
-                    return this.columnField036;
+                    return this.columnLine136;
                 }
             }
 
-            internal global::System.Data.DataColumn Field037Column {
+            internal global::System.Data.DataColumn Line139Column {
                 get {
-                    return this.columnField037;
+                    return this.columnLine139;
                 }
             }
 
-            internal global::System.Data.DataColumn Field038Column {
+            internal global::System.Data.DataColumn Line142Column {
                 get {
-                    return this.columnField038;
+                    return this.columnLine142;
                 }
             }
 
-            internal global::System.Data.DataColumn Field039Column {
+            internal global::System.Data.DataColumn Line147Column {
                 get {
-                    return this.columnField039;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field040Column {
-                get {
-                    return this.columnField040;
+                    return this.columnLine147;
                 }
             }
             
-            internal global::System.Data.DataColumn Field041Column {
+            internal global::System.Data.DataColumn Line148Column {
                 get {
-                    return this.columnField041;
+                    return this.columnLine148;
                 }
             }
 
-            internal global::System.Data.DataColumn Field042Column {
+            internal global::System.Data.DataColumn Line154Column {
                 get {
-                    return this.columnField042;
+                    return this.columnLine154;
                 }
             }
 
-            internal global::System.Data.DataColumn Field043Column {
+            internal global::System.Data.DataColumn Line164Column {
                 get {
-                    return this.columnField043;
+                    return this.columnLine164;
                 }
             }
 
-            internal global::System.Data.DataColumn Field044Column {
+            internal global::System.Data.DataColumn Line199Column {
                 get {
-                    return this.columnField044;
+                    return this.columnLine199;
                 }
             }
 
-            internal global::System.Data.DataColumn Field045Column {
+            internal global::System.Data.DataColumn Line205Column {
                 get {
-                    return this.columnField045;
+                    return this.columnLine205;
                 }
             }
 
-            internal global::System.Data.DataColumn Field046Column {
+            internal global::System.Data.DataColumn Line206Column {
                 get {
-                    return this.columnField046;
-                }
-            }
-            
-            internal global::System.Data.DataColumn Field047Column {
-                get {
-                    return this.columnField047;
+                    return this.columnLine206;
                 }
             }
 
-            internal global::System.Data.DataColumn Field048Column {
+            internal global::System.Data.DataColumn Line207Column {
                 get {
-                    return this.columnField048;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field049Column {
-                get {
-                    return this.columnField049;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field050Column {
-                get {
-                    return this.columnField050;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field051Column {
-                get {
-                    return this.columnField051;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field052Column {
-                get {
-                    return this.columnField052;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field053Column {
-                get {
-                    return this.columnField053;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field054Column {
-                get {
-                    return this.columnField054;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field055Column {
-                get {
-                    return this.columnField055;
+                    return this.columnLine207;
                 }
             }
             
-            internal global::System.Data.DataColumn Field056Column {
+            internal global::System.Data.DataColumn Line212Column {
                 get {
-                    return this.columnField056;
+                    return this.columnLine212;
                 }
             }
 
-            internal global::System.Data.DataColumn Field057Column {
+            internal global::System.Data.DataColumn Line214Column {
                 get {
-                    return this.columnField057;
+                    return this.columnLine214;
                 }
             }
 
-            internal global::System.Data.DataColumn Field058Column {
+            internal global::System.Data.DataColumn Line224Column {
                 get {
-                    return this.columnField058;
+                    return this.columnLine224;
                 }
             }
 
-            internal global::System.Data.DataColumn Field059Column {
+            internal global::System.Data.DataColumn Line225Column {
                 get {
-                    return this.columnField059;
+                    return this.columnLine225;
                 }
             }
 
-            internal global::System.Data.DataColumn Field060Column {
+            internal global::System.Data.DataColumn Line228Column {
                 get {
-                    return this.columnField060;
+                    return this.columnLine228;
                 }
             }
 
-            internal global::System.Data.DataColumn Field061Column {
+            internal global::System.Data.DataColumn Line231Column {
                 get {
-                    return this.columnField061;
+                    return this.columnLine231;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line233Column {
+                get {
+                    return this.columnLine233;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line234Column {
+                get {
+                    return this.columnLine234;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line236Column {
+                get {
+                    return this.columnLine236;
                 }
             }
             
-            internal global::System.Data.DataColumn Field062Column {
+            internal global::System.Data.DataColumn Line241Column {
                 get {
-                    return this.columnField062;
+                    return this.columnLine241;
                 }
             }
 
-            internal global::System.Data.DataColumn Field063Column {
+            internal global::System.Data.DataColumn Line249Column {
                 get {
-                    return this.columnField063;
+                    return this.columnLine249;
                 }
             }
 
-            internal global::System.Data.DataColumn Field064Column {
+            internal global::System.Data.DataColumn Line250Column {
                 get {
-                    return this.columnField064;
+                    return this.columnLine250;
                 }
             }
 
-            internal global::System.Data.DataColumn Field065Column {
+            internal global::System.Data.DataColumn Line252Column {
                 get {
-                    return this.columnField065;
+                    return this.columnLine252;
                 }
             }
 
-            internal global::System.Data.DataColumn Field066Column {
+            internal global::System.Data.DataColumn Line254Column {
                 get {
-                    return this.columnField066;
+                    return this.columnLine254;
                 }
             }
 
-            internal global::System.Data.DataColumn Field067Column {
+            internal global::System.Data.DataColumn Line256Column {
                 get {
-                    return this.columnField067;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field068Column {
-                get {
-                    return this.columnField068;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field069Column {
-                get {
-                    return this.columnField069;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field070Column {
-                get {
-                    return this.columnField070;
+                    return this.columnLine256;
                 }
             }
             
-            internal global::System.Data.DataColumn Field071Column {
+            internal global::System.Data.DataColumn Line260Column {
                 get {
-                    return this.columnField071;
+                    return this.columnLine260;
                 }
             }
 
-            internal global::System.Data.DataColumn Field072Column {
+            internal global::System.Data.DataColumn Line275Column {
                 get {
-                    return this.columnField072;
+                    return this.columnLine275;
                 }
             }
 
-            internal global::System.Data.DataColumn Field073Column {
+            internal global::System.Data.DataColumn Line276Column {
                 get {
-                    return this.columnField073;
+                    return this.columnLine276;
                 }
             }
 
-            internal global::System.Data.DataColumn Field074Column {
+            internal global::System.Data.DataColumn Line277Column {
                 get {
-                    return this.columnField074;
+                    return this.columnLine277;
                 }
             }
 
-            internal global::System.Data.DataColumn Field075Column {
+            internal global::System.Data.DataColumn Line279Column {
                 get {
-                    return this.columnField075;
+                    return this.columnLine279;
                 }
             }
 
-            internal global::System.Data.DataColumn Field076Column {
+            internal global::System.Data.DataColumn Line287Column {
                 get {
-                    return this.columnField076;
+                    return this.columnLine287;
                 }
             }
 
-            internal global::System.Data.DataColumn Field077Column {
+            internal global::System.Data.DataColumn Line289Column {
                 get {
-                    return this.columnField077;
+                    return this.columnLine289;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line290Column {
+                get {
+                    return this.columnLine290;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line292Column {
+                get {
+                    return this.columnLine292;
                 }
             }
             
-            internal global::System.Data.DataColumn Field078Column {
+            internal global::System.Data.DataColumn Line293Column {
                 get {
-                    return this.columnField078;
+                    return this.columnLine293;
                 }
             }
 
-            internal global::System.Data.DataColumn Field079Column {
+            internal global::System.Data.DataColumn Line295Column {
                 get {
-                    return this.columnField079;
+                    return this.columnLine295;
                 }
             }
 
-            internal global::System.Data.DataColumn Field080Column {
+            internal global::System.Data.DataColumn Line297Column {
                 get {
-                    return this.columnField080;
+                    return this.columnLine297;
                 }
             }
 
-            internal global::System.Data.DataColumn Field081Column {
+            internal global::System.Data.DataColumn Line298Column {
                 get {
-                    return this.columnField081;
+                    return this.columnLine298;
                 }
             }
 
-            internal global::System.Data.DataColumn Field082Column {
+            internal global::System.Data.DataColumn Line299Column {
                 get {
-                    return this.columnField082;
+                    return this.columnLine299;
                 }
             }
 
-            internal global::System.Data.DataColumn Field083Column {
+            internal global::System.Data.DataColumn Line350Column {
                 get {
-                    return this.columnField083;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field084Column {
-                get {
-                    return this.columnField084;
+                    return this.columnLine350;
                 }
             }
             
-            internal global::System.Data.DataColumn Field085Column {
+            internal global::System.Data.DataColumn Line351Column {
                 get {
-                    return this.columnField085;
+                    return this.columnLine351;
                 }
             }
 
-            internal global::System.Data.DataColumn Field086Column {
+            internal global::System.Data.DataColumn Line352Column {
                 get {
-                    return this.columnField086;
+                    return this.columnLine352;
                 }
             }
 
-            internal global::System.Data.DataColumn Field087Column {
+            internal global::System.Data.DataColumn Line354Column {
                 get {
-                    return this.columnField087;
+                    return this.columnLine354;
                 }
             }
 
-            internal global::System.Data.DataColumn Field088Column {
+            internal global::System.Data.DataColumn Line355Column {
                 get {
-                    return this.columnField088;
+                    return this.columnLine355;
                 }
             }
 
-            internal global::System.Data.DataColumn Field089Column {
+            internal global::System.Data.DataColumn Line356Column {
                 get {
-                    return this.columnField089;
+                    return this.columnLine356;
                 }
             }
 
-            internal global::System.Data.DataColumn Field090Column {
+            internal global::System.Data.DataColumn Line357Column {
                 get {
-                    return this.columnField090;
+                    return this.columnLine357;
                 }
             }
 
-            internal global::System.Data.DataColumn Field091Column {
+            internal global::System.Data.DataColumn Line358Column {
                 get {
-                    return this.columnField091;
+                    return this.columnLine358;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line359Column {
+                get {
+                    return this.columnLine359;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line361Column {
+                get {
+                    return this.columnLine361;
                 }
             }
             
-            internal global::System.Data.DataColumn Field092Column {
+            internal global::System.Data.DataColumn Line367Column {
                 get {
-                    return this.columnField092;
+                    return this.columnLine367;
                 }
             }
 
-            internal global::System.Data.DataColumn Field093Column {
+            internal global::System.Data.DataColumn Line373Column {
                 get {
-                    return this.columnField093;
+                    return this.columnLine373;
                 }
             }
 
-            internal global::System.Data.DataColumn Field094Column {
+            internal global::System.Data.DataColumn Line376Column {
                 get {
-                    return this.columnField094;
+                    return this.columnLine376;
                 }
             }
 
-            internal global::System.Data.DataColumn Field095Column {
+            internal global::System.Data.DataColumn Line378Column {
                 get {
-                    return this.columnField095;
+                    return this.columnLine378;
                 }
             }
 
-            internal global::System.Data.DataColumn Field096Column {
+            internal global::System.Data.DataColumn Line381Column {
                 get {
-                    return this.columnField096;
+                    return this.columnLine381;
                 }
             }
 
-            internal global::System.Data.DataColumn Field097Column {
+            internal global::System.Data.DataColumn Line384Column {
                 get {
-                    return this.columnField097;
+                    return this.columnLine384;
                 }
             }
 
-            internal global::System.Data.DataColumn Field098Column {
+            internal global::System.Data.DataColumn Line385Column {
                 get {
-                    return this.columnField098;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field099Column {
-                get {
-                    return this.columnField099;
+                    return this.columnLine385;
                 }
             }
             
-            internal global::System.Data.DataColumn Field100Column {
+            internal global::System.Data.DataColumn Line386Column {
                 get {
-                    return this.columnField100;
+                    return this.columnLine386;
                 }
             }
 
-            internal global::System.Data.DataColumn Field101Column {
+            internal global::System.Data.DataColumn Line389Column {
                 get {
-                    return this.columnField101;
+                    return this.columnLine389;
                 }
             }
 
-            internal global::System.Data.DataColumn Field102Column {
+            internal global::System.Data.DataColumn Line395Column {
                 get {
-                    return this.columnField102;
+                    return this.columnLine395;
                 }
             }
 
-            internal global::System.Data.DataColumn Field103Column {
+            internal global::System.Data.DataColumn Line396Column {
                 get {
-                    return this.columnField103;
+                    return this.columnLine396;
                 }
             }
 
-            internal global::System.Data.DataColumn Field104Column {
+            internal global::System.Data.DataColumn Line399Column {
                 get {
-                    return this.columnField104;
+                    return this.columnLine399;
                 }
             }
 
-            internal global::System.Data.DataColumn Field105Column {
+            internal global::System.Data.DataColumn Line401Column {
                 get {
-                    return this.columnField105;
+                    return this.columnLine401;
                 }
             }
 
-            internal global::System.Data.DataColumn Field106Column {
+            internal global::System.Data.DataColumn Line403Column {
                 get {
-                    return this.columnField106;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field107Column {
-                get {
-                    return this.columnField107;
-                }
-            }
-
-            internal global::System.Data.DataColumn Field108Column {
-                get {
-                    return this.columnField108;
+                    return this.columnLine403;
                 }
             }
             
-            internal global::System.Data.DataColumn Field109Column {
+            internal global::System.Data.DataColumn Line404Column {
                 get {
-                    return this.columnField109;
+                    return this.columnLine404;
                 }
             }
 
-            internal global::System.Data.DataColumn Field110Column {
+            internal global::System.Data.DataColumn Line406Column {
                 get {
-                    return this.columnField110;
+                    return this.columnLine406;
                 }
             }
 
-            internal global::System.Data.DataColumn Field111Column {
+            internal global::System.Data.DataColumn Line413Column {
                 get {
-                    return this.columnField111;
+                    return this.columnLine413;
                 }
             }
 
-            internal global::System.Data.DataColumn Field112Column {
+            internal global::System.Data.DataColumn Line414Column {
                 get {
-                    return this.columnField112;
+                    return this.columnLine414;
                 }
             }
 
-            internal global::System.Data.DataColumn Field113Column {
+            internal global::System.Data.DataColumn Line415Column {
                 get {
-                    return this.columnField113;
+                    return this.columnLine415;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line422Column {
+                get {
+                    return this.columnLine422;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line424Column {
+                get {
+                    return this.columnLine424;
                 }
             }
             
-            internal global::System.Data.DataColumn Field114Column {
+            internal global::System.Data.DataColumn Line425Column {
                 get {
-                    return this.columnField114;
+                    return this.columnLine425;
                 }
             }
 
-            internal global::System.Data.DataColumn Field115Column {
+            internal global::System.Data.DataColumn Line430Column {
                 get {
-                    return this.columnField115;
+                    return this.columnLine430;
                 }
             }
 
-            internal global::System.Data.DataColumn Field116Column {
+            internal global::System.Data.DataColumn Line431Column {
                 get {
-                    return this.columnField116;
+                    return this.columnLine431;
                 }
             }
 
-            internal global::System.Data.DataColumn Field117Column {
+            internal global::System.Data.DataColumn Line432Column {
                 get {
-                    return this.columnField117;
+                    return this.columnLine432;
                 }
             }
 
-            internal global::System.Data.DataColumn Field118Column {
+            internal global::System.Data.DataColumn Line437Column {
                 get {
-                    return this.columnField118;
+                    return this.columnLine437;
                 }
             }
 
-            internal global::System.Data.DataColumn Field119Column {
+            internal global::System.Data.DataColumn Line438Column {
                 get {
-                    return this.columnField119;
+                    return this.columnLine438;
                 }
             }
 
-            internal global::System.Data.DataColumn Field120Column {
+            internal global::System.Data.DataColumn Line441Column {
                 get {
-                    return this.columnField120;
+                    return this.columnLine441;
                 }
             }
 
-            internal global::System.Data.DataColumn Field121Column {
+            internal global::System.Data.DataColumn Line442Column {
                 get {
-                    return this.columnField121;
+                    return this.columnLine442;
                 }
             }
             
-            internal global::System.Data.DataColumn Field122Column {
+            internal global::System.Data.DataColumn Line443Column {
                 get {
-                    return this.columnField122;
+                    return this.columnLine443;
                 }
             }
 
-            internal global::System.Data.DataColumn Field123Column {
+            internal global::System.Data.DataColumn Line444Column {
                 get {
-                    return this.columnField123;
+                    return this.columnLine444;
                 }
             }
 
-            internal global::System.Data.DataColumn Field124Column {
+            internal global::System.Data.DataColumn Line445Column {
                 get {
-                    return this.columnField124;
+                    return this.columnLine445;
                 }
             }
 
-            internal global::System.Data.DataColumn Field125Column {
+            internal global::System.Data.DataColumn Line446Column {
                 get {
-                    return this.columnField125;
+                    return this.columnLine446;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line447Column {
+                get {
+                    return this.columnLine447;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line449Column {
+                get {
+                    return this.columnLine449;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line450Column {
+                get {
+                    return this.columnLine450;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line451Column {
+                get {
+                    return this.columnLine451;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line452Column {
+                get {
+                    return this.columnLine452;
+                }
+            }
+            
+            internal global::System.Data.DataColumn Line453Column {
+                get {
+                    return this.columnLine453;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line454Column {
+                get {
+                    return this.columnLine454;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line455Column {
+                get {
+                    return this.columnLine455;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line456Column {
+                get {
+                    return this.columnLine456;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line459Column {
+                get {
+                    return this.columnLine459;
+                }
+            }
+            
+            internal global::System.Data.DataColumn Line460Column {
+                get {
+                    return this.columnLine460;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line462Column {
+                get {
+                    return this.columnLine462;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line461Column {
+                get {
+                    return this.columnLine461;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line465Column {
+                get {
+                    return this.columnLine465;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line470Column {
+                get {
+                    return this.columnLine470;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line474Column {
+                get {
+                    return this.columnLine474;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line476Column {
+                get {
+                    return this.columnLine476;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line478Column {
+                get {
+                    return this.columnLine478;
+                }
+            }
+            
+            internal global::System.Data.DataColumn Line480Column {
+                get {
+                    return this.columnLine480;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line475Column {
+                get {
+                    return this.columnLine475;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line477Column {
+                get {
+                    return this.columnLine477;
+                }
+            }
+
+            internal global::System.Data.DataColumn Line479Column {
+                get {
+                    return this.columnLine479;
                 }
             }
 

@@ -1,0 +1,14 @@
+namespace ZenleRex.TaxEngine
+{
+	/// <summary>
+	/// Hidden-string lookup of the engine (its table is not shipped): gives a stable key made
+	/// from the number, never text.
+	/// </summary>
+	public static class StringTable
+	{
+		public static string Get(int n)
+		{
+			return "S" + n;
+		}
+	}
+}

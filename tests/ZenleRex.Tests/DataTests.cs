@@ -1,0 +1,28 @@
+using System.IO;
+using Xunit;
+using ZenleRex.TaxEngine;
+
+namespace ZenleRex.Tests
+{
+  public class DataTests
+  {
+    [Fact]
+    public void QuebecReturnRowKeepsItsValuesThroughXml()
+    {
+      var data = new TaxQCDataRep();
+      var row = data.TP_D.NewTP_DRow();
+      row.SIN = "046454286";
+      row.Line98 = 1250.5;
+      data.TP_D.AddTP_DRow(row);
+
+      var ms = new MemoryStream();
+      data.WriteXml(ms);
+      ms.Position = 0;
+      var back = new TaxQCDataRep();
+      back.ReadXml(ms);
+
+      Assert.Equal("046454286", back.TP_D[0].SIN);
+      Assert.Equal(1250.5, back.TP_D[0].Line98);
+    }
+  }
+}
