@@ -1,9 +1,8 @@
-// Stand-in for Crownwood.Magic.Collections: the typed lists behind TabPages, WizardPages,
-// MenuCommands and Contents. Each tells its owner when it changes.
+// Stand-in for Crownwood.Magic.Collections: the typed lists behind MenuCommands and Contents, and
+// the base of TabPageCollection and WizardPageCollection. Each tells its owner when it changes.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
 using Crownwood.Magic.Menus;
 
@@ -26,6 +25,12 @@ namespace Crownwood.Magic.Collections
             OnChanged();
         }
 
+        public new T Add(T item)
+        {
+            base.Add(item);
+            return item;
+        }
+
         public void AddRange(T[] items)
         {
             foreach (T item in items)
@@ -43,10 +48,6 @@ namespace Crownwood.Magic.Collections
                 Changed(this, EventArgs.Empty);
         }
     }
-
-    public class TabPageCollection : NotifyCollection<TabPage> { }
-
-    public class WizardPageCollection : NotifyCollection<WizardPage> { }
 
     public class MenuCommandCollection : NotifyCollection<MenuCommand> { }
 

@@ -6,11 +6,16 @@ using Crownwood.Magic.Collections;
 
 namespace Crownwood.Magic.Controls
 {
+    public class TabPageCollection : NotifyCollection<TabPage> { }
+
     public class TabPage : Panel
     {
         internal readonly ToolStripButton Button = new ToolStripButton();
         internal TabControl Owner;
         int imageIndex = -1;
+        Control control;
+
+        public enum Property { Title, Control, ImageIndex, Selected }
 
         public TabPage()
         {
@@ -20,8 +25,24 @@ namespace Crownwood.Magic.Controls
         public TabPage(string title, Control control) : this()
         {
             Title = title;
-            control.Dock = DockStyle.Fill;
-            Controls.Add(control);
+            Control = control;
+        }
+
+        /// <summary>The control that fills the page.</summary>
+        public Control Control
+        {
+            get { return control; }
+            set
+            {
+                if (control != null)
+                    Controls.Remove(control);
+                control = value;
+                if (value != null)
+                {
+                    value.Dock = DockStyle.Fill;
+                    Controls.Add(value);
+                }
+            }
         }
 
         public string Title

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Crownwood.Magic.Collections;
 
 namespace Crownwood.Magic.Controls
 {
@@ -25,6 +24,8 @@ namespace Crownwood.Magic.Controls
         public override Control GroupControl { get { return tabControl; } }
 
         public TabPageCollection TabPages { get { return tabControl.TabPages; } }
+
+        public int Count { get { return TabPages.Count; } }
     }
 
     public class TabGroupSequence : TabGroupBase

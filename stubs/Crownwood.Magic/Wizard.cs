@@ -9,6 +9,8 @@ using Crownwood.Magic.Collections;
 
 namespace Crownwood.Magic.Controls
 {
+    public class WizardPageCollection : NotifyCollection<WizardPage> { }
+
     public class WizardPage : TabPage
     {
         public string SubTitle { get; set; }

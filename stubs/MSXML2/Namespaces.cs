@@ -1,3 +1,0 @@
-// Stand-in for the COM libraries MSXML2 and mshtml, which have no COM here.
-namespace MSXML2 { }
-namespace mshtml { }
