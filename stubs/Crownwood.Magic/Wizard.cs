@@ -75,7 +75,11 @@ namespace Crownwood.Magic.Controls
             BackButton.Click += delegate { Step(BackClick, -1); };
             FinishButton.Click += delegate { if (FinishClick != null) FinishClick(this, EventArgs.Empty); };
             CancelButton.Click += delegate { if (CancelClick != null) CancelClick(this, EventArgs.Empty); };
-            WizardPages.Changed += delegate { pages.TabPages.Replace(WizardPages); };
+            WizardPages.Changed += delegate
+            {
+                pages.TabPages.Replace(WizardPages);
+                UpdateState();
+            };
             pages.SelectionChanged += delegate { OnPageChanged(); };
         }
 
