@@ -1,7 +1,7 @@
 // Stand-in for Crownwood.Magic.Common (the library's shared enums): only the values the program names.
 namespace Crownwood.Magic.Common
 {
-    public enum VisualStyle { IDE, Plain }
+    public enum VisualStyle { IDE }
 
-    public enum Direction { Vertical, Horizontal }
+    public enum Direction { Horizontal }
 }

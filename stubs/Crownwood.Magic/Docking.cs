@@ -8,7 +8,7 @@ using Crownwood.Magic.Common;
 
 namespace Crownwood.Magic.Docking
 {
-    public enum State { Floating, DockTop, DockBottom, DockLeft, DockRight }
+    public enum State { DockLeft }
 
     public class Content
     {
@@ -92,14 +92,8 @@ namespace Crownwood.Magic.Docking
             if (!Contents.Contains(content))
                 Contents.Add(content);
             WindowContent window = new WindowContent(content, CaptionFont, ActiveTextColor);
-            switch (state)
-            {
-                case State.DockTop: window.Dock = DockStyle.Top; window.Height = content.DisplaySize.Height; break;
-                case State.DockBottom: window.Dock = DockStyle.Bottom; window.Height = content.DisplaySize.Height; break;
-                case State.DockRight: window.Dock = DockStyle.Right; window.Width = content.DisplaySize.Width; break;
-                case State.DockLeft: window.Dock = DockStyle.Left; window.Width = content.DisplaySize.Width; break;
-                default: window.Location = content.DisplayLocation; window.Size = content.DisplaySize; break;
-            }
+            window.Dock = DockStyle.Left;
+            window.Width = content.DisplaySize.Width;
             host.Controls.Add(window);
             // WinForms docks the controls from the back of the z-order forward: in front of the
             // outer control and behind the inner one, the panel takes its side after the outer

@@ -9,7 +9,7 @@ using Crownwood.Magic.Common;
 
 namespace Crownwood.Magic.Menus
 {
-    public enum Animation { Yes, No, System }
+    public enum Animation { System }
 
     public class MenuCommand : Component
     {
