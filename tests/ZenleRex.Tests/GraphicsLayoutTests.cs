@@ -2,6 +2,7 @@ using System.Drawing;
 using System.IO;
 using Xunit;
 using ZenleRex.Graphics;
+using ZenleRex.TaxEngine;
 
 namespace ZenleRex.Tests
 {
@@ -22,6 +23,31 @@ namespace ZenleRex.Tests
       Assert.Equal("RED", back.FormColor);
       Assert.True(back.Within(new Point(10, 20), new Point(60, 80)));
       Assert.False(back.Within(new Point(11, 20), new Point(60, 80)));
+    }
+
+    [Fact]
+    public void SavedLayoutLoadsBackWithItsFieldsBoundToTheEngine()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "FirstName", "Ann");
+
+      var layout = new TaxComponentCollection("", true, 850, 1100);
+      layout.Add(new TaxFormRectangle(new Point(10, 20), new Point(60, 80)));
+      layout.Add(new TaxFormText(new Point(100, 100), new Point(200, 114), "name") { TableName = "USERINFO", ColumnName = "FirstName" });
+      // SaveToFile puts an XML copy in a Specimen folder beside the file, found by a backslash.
+      string dir = Path.Combine(Path.GetTempPath(), "zr-layout-" + System.Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(Path.Combine(dir, "Specimen"));
+      string file = dir + "\\form.xml";
+      layout.SaveToFile(file);
+
+      var back = TaxComponentCollection.LoadList(file, null, engine, 0);
+      Assert.Equal(2, back.Count);
+      Assert.Equal(850, back.WorldWidth);
+      Assert.True(back.IsFed);
+      var text = Assert.IsType<TaxFormText>(back[1]);
+      Assert.Equal("FirstName", text.ColumnName);
+      Assert.Equal("Ann", text.GetValue());
     }
   }
 }

@@ -148,12 +148,11 @@ namespace ZenleRex.Graphics
     }
 
     /// <summary>
-    /// Relies on each subclass returning its full type name from ToString; a class with an unlisted
-    /// name throws here.
+    /// Maps the component's full type name to its id; a class with an unlisted name throws here.
     /// </summary>
     public byte GetId()
     {
-      string typeStr = ToString();
+      string typeStr = GetType().ToString();
       switch (typeStr)
       {
         // TaxFormLine maps to the id 14, not to TaxFormLineOldId.
@@ -179,7 +178,7 @@ namespace ZenleRex.Graphics
           return (TaxFormCheckBoxNoPrintId);
         case "ZenleRex.Graphics.TaxFormDate":
           return (TaxFormDateId);
-        case "ZenleRex.Graphics.TaxFormSin":
+        case "ZenleRex.Graphics.TaxFormSIN":
           return (TaxFormSinId);
         case "ZenleRex.Graphics.TaxFormRotatedLabel":
           return (TaxFormRotatedLabelId);

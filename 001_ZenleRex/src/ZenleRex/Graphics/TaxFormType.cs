@@ -11,7 +11,10 @@ namespace ZenleRex.Graphics
 		NotSupported=(OutputOnly+1),
 		DontCare=(NotSupported+1),
 		Computed=(DontCare+1),
-		Linked=(Computed+1)
+		Linked=(Computed+1),
+		// The user-entered field, under the names the input line and text components use.
+		User=InputOnly,
+		Text=InputOnly
 
 	}
 

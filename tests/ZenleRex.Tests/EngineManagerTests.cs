@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using Xunit;
+using ZenleRex.TaxEngine;
+
+namespace ZenleRex.Tests
+{
+  public class EngineManagerTests
+  {
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "zr-engine-" + Guid.NewGuid().ToString("N"));
+
+    public EngineManagerTests()
+    {
+      Directory.CreateDirectory(dir);
+      ApplicationStorage.KeyName = @"\ZenleRexTests";
+    }
+
+    [Fact]
+    public void NewReturnSavedToAFileLoadsBackWithItsValues()
+    {
+      // As the program's window creates it.
+      var engine = new TaxEngineManager();
+      int refreshes = 0;
+      engine.ProcessEndProcessing += s => refreshes++;
+      engine.NewReturn();
+      engine.SetData("USERINFO", "FirstName", "Ann");
+      engine.SetData("T4", "Amount", 0, 1000.0);
+      engine.SetData("T4", "Amount", 2, "$250.50");
+      engine.AddProvForm("ON428");
+      Assert.Equal(3, refreshes);
+      Assert.False(engine.DataSaved);
+
+      string file = Path.Combine(dir, "ann.tax");
+      engine.Save(file);
+      Assert.True(engine.DataSaved);
+
+      var reopened = new TaxEngineManager();
+      reopened.Load(file, "");
+      Assert.Equal("Ann", reopened.GetString("USERINFO", "FirstName"));
+      Assert.Equal(250.5, reopened.GetValue("T4", "Amount", 2));
+      Assert.Equal(1250.5, reopened.GetMultiValue("T4", "Amount"));
+      Assert.Equal(new[] { "ON428" }, reopened.GetProvForms().Cast());
+      Assert.Contains("ann|" + file, reopened.RecentReturns.Cast());
+    }
+
+    [Fact]
+    public void WrongPasswordIsRefusedOnLoad()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "SIN", "046454286");
+      engine.Password = "secret";
+      string file = Path.Combine(dir, "locked.tax");
+      engine.Save(file);
+
+      var other = new TaxEngineManager();
+      Assert.True(other.PasswordProtected(file));
+      var ex = Assert.Throws<ArgumentException>(() => other.Load(file, "wrong"));
+      Assert.Equal("File is password protected", ex.Message);
+      Assert.Equal(0, other.NumberOfReturns());
+      other.Load(file, "secret");
+      Assert.Equal("046454286", other.GetString("USERINFO", "SIN"));
+    }
+
+    [Fact]
+    public void ChangesInATransactionAreAnnouncedOnceAtCommit()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      int refreshes = 0;
+      engine.ProcessEndProcessing += s => refreshes++;
+      engine.StartTransaction();
+      engine.SetData("T1", "L101", 10.0);
+      engine.SetData("T1", "L101", "");
+      Assert.Equal(0, refreshes);
+      engine.CommitTransaction();
+      Assert.Equal(1, refreshes);
+      Assert.Equal(0.0, engine.GetData("T1", "L101"));
+    }
+
+    [Fact]
+    public void ReportedErrorReachesTheProgramsHandler()
+    {
+      var engine = new TaxEngineManager();
+      TaxEngineSeverity seen = TaxEngineSeverity.general;
+      string text = null;
+      engine.ProcessError += (s, en, fr, sev) => { text = en; seen = sev; };
+      engine.ReportError(TaxEngineSeverity.Error, TaxEngineNLS.SIN_NOT_VALID);
+      Assert.Equal(TaxEngineSeverity.Error, seen);
+      Assert.Equal(TaxEngineNLS.ErrorMessage(MSGID.InvldSIN), text);
+    }
+  }
+
+  static class StringCollectionExtensions
+  {
+    public static string[] Cast(this System.Collections.Specialized.StringCollection c)
+    {
+      var a = new string[c.Count];
+      c.CopyTo(a, 0);
+      return a;
+    }
+  }
+}
