@@ -101,3 +101,27 @@ namespace ZenleRex.Tests
     }
   }
 }
+
+namespace ZenleRex.Tests
+{
+  public class SchemaVersionTests
+  {
+    class Db : DbDriverInterface
+    {
+      public int MajorVersion { get; set; }
+      public int MinorVersion { get; set; }
+      public string ProductType { get; set; }
+    }
+
+    [Fact]
+    public void DatabaseOfAnotherSchemaOrEditionIsRefused()
+    {
+      var edition = (ProductVersionType)0;
+      SchemaVersion.VersionCheck(new Db { MajorVersion = 14, MinorVersion = 0, ProductType = "1.0 - 5-0" }, edition);
+      SchemaVersion.VersionCheck(new Db { MajorVersion = 14, MinorVersion = 0, ProductType = "1.0 - 5-9" }, edition);
+      var old = Assert.Throws<Exception>(() => SchemaVersion.VersionCheck(new Db { MajorVersion = 13, MinorVersion = 0, ProductType = "1.0 - 5-0" }, edition));
+      Assert.Contains("13.0 (2022)", old.Message);
+      Assert.Throws<Exception>(() => SchemaVersion.VersionCheck(new Db { MajorVersion = 14, MinorVersion = 0, ProductType = "1.0 - 5-3" }, edition));
+    }
+  }
+}

@@ -259,7 +259,7 @@ namespace ZenleRex.TaxEngine
             {
                 // With a password-protected file, a wrong password leaves the file unreadable and
                 // SQLite reports it as not a database, so that code is shown as a password error.
-                if (ex.ErrorCode == SQLiteErrorCode.NotADb)
+                if (ex.ResultCode == SQLiteErrorCode.NotADb)
                 {
                     throw new Exception("Incorrect Password!");
                 }
@@ -737,7 +737,7 @@ namespace ZenleRex.TaxEngine
                 // A constraint violation means a key-value row for this key already exists. The
                 // caller gets tryUpdate = true and is expected to fall back to UpdateRow(string,
                 // DataRow). Rows inserted for earlier columns in this call stay in the table.
-                if (ex.ErrorCode == SQLiteErrorCode.Constraint) //1=GENERIC 11=CORRUPT 8=READONLY 19=CONSTRAINT
+                if (ex.ResultCode == SQLiteErrorCode.Constraint) //1=GENERIC 11=CORRUPT 8=READONLY 19=CONSTRAINT
                 {
                     tryUpdate = true;
                     return;
