@@ -63,6 +63,32 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void SpouseReturnIsSavedInTheSameFileAndLoadsBackLinked()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "SIN", "046454286");
+      int spouse = engine.NewSpouseReturn();
+      engine.SetData(spouse, "USERINFO", "SIN", "193456787");
+      engine.ActivateSpouseReturn();
+      Assert.True(engine.SinExists(46454286));
+      engine.ActivateSpouseReturn();
+      string file = Path.Combine(dir, "couple.tax");
+      engine.Save(file);
+
+      var reopened = new TaxEngineManager();
+      int unlinked = 0;
+      reopened.RefreshLinkedReturns += s => unlinked++;
+      reopened.Load(file, "");
+      Assert.True(reopened.IsLinkedReturns);
+      Assert.Equal("193456787", reopened.GetData(reopened.SpouseReturnId, "USERINFO", "SIN"));
+      reopened.UnlinkReturns();
+      Assert.False(reopened.IsLinkedReturns);
+      Assert.Equal(1, unlinked);
+      Assert.Equal(2, reopened.NumberOfReturns());
+    }
+
+    [Fact]
     public void ChangesInATransactionAreAnnouncedOnceAtCommit()
     {
       var engine = new TaxEngineManager();

@@ -189,6 +189,36 @@ namespace ZenleRex.TaxEngine
 			get { return Path.GetFileNameWithoutExtension(Current.FileName); }
 		}
 
+		/// <summary>
+		/// The file of the open return with the given name; "" when none has it.
+		/// </summary>
+		public string FileName(string returnName)
+		{
+			foreach (TaxReturn r in returns)
+				if (r.FileName.Length != 0 && Path.GetFileNameWithoutExtension(r.FileName) == returnName)
+					return r.FileName;
+			return "";
+		}
+
+		/// <summary>
+		/// True when another open return has this SIN in a column named SIN.
+		/// </summary>
+		public bool SinExists(int sin)
+		{
+			foreach (TaxReturn r in returns)
+			{
+				if (r == current)
+					continue;
+				foreach (DataTable table in r.Data.Tables)
+				{
+					DataColumn column = table.Columns["SIN"];
+					if (column != null && table.Rows.Count != 0 && ToDouble(table.Rows[0][column]) == sin)
+						return true;
+				}
+			}
+			return false;
+		}
+
 		public string Password
 		{
 			get { return Current.Password; }
@@ -216,6 +246,24 @@ namespace ZenleRex.TaxEngine
 		public TaxEngineManager SpouseEngineMgr
 		{
 			get { return IsLinkedReturns ? new TaxEngineManager(returns, current.Spouse) : null; }
+		}
+
+		/// <summary>
+		/// Opens a new, empty return linked to the active one as its spouse's; the active return
+		/// stays active. Returns the spouse return's id.
+		/// </summary>
+		public int NewSpouseReturn()
+		{
+			TaxReturn spouse = AddReturn(NewData());
+			spouse.Saved = false;
+			Link(Current, spouse);
+			return spouse.Id;
+		}
+
+		public void ActivateSpouseReturn()
+		{
+			if (IsLinkedReturns)
+				current = current.Spouse;
 		}
 
 		private static void Link(TaxReturn primary, TaxReturn spouse)
