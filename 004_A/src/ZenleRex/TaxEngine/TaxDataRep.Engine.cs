@@ -26,6 +26,20 @@ namespace ZenleRex.TaxEngine
             get { return this.tableF17906; }
         }
 
+        private FilingsTabDataTable tableFilingsTab;
+
+        public FilingsTabDataTable FilingsTab
+        {
+            get { return this.tableFilingsTab; }
+        }
+
+        private FilingsValuesDataTable tableFilingsValues;
+
+        public FilingsValuesDataTable FilingsValues
+        {
+            get { return this.tableFilingsValues; }
+        }
+
         private ForeignAddressDataTable tableForeignAddress;
 
         public ForeignAddressDataTable ForeignAddress
@@ -136,6 +150,13 @@ namespace ZenleRex.TaxEngine
         public RL1DataTable RL1
         {
             get { return this.tableRL1; }
+        }
+
+        private SequenceNumbDataTable tableSequenceNumb;
+
+        public SequenceNumbDataTable SequenceNumb
+        {
+            get { return this.tableSequenceNumb; }
         }
 
         private T1032DataTable tableT1032;
@@ -725,6 +746,138 @@ namespace ZenleRex.TaxEngine
                 : base(rb)
             {
                 this.tableF17906 = ((F17906DataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class FilingsTabDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public FilingsTabDataTable()
+            {
+                this.TableName = "FilingsTab";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public FilingsTabRow this[int index]
+            {
+                get { return ((FilingsTabRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public FilingsTabRow NewFilingsTabRow()
+            {
+                return ((FilingsTabRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new FilingsTabDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new FilingsTabRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(FilingsTabRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class FilingsTabRow : DataRow
+        {
+            private FilingsTabDataTable tableFilingsTab;
+
+            internal FilingsTabRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableFilingsTab = ((FilingsTabDataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class FilingsValuesDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public FilingsValuesDataTable()
+            {
+                this.TableName = "FilingsValues";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public FilingsValuesRow this[int index]
+            {
+                get { return ((FilingsValuesRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public FilingsValuesRow NewFilingsValuesRow()
+            {
+                return ((FilingsValuesRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new FilingsValuesDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new FilingsValuesRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(FilingsValuesRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class FilingsValuesRow : DataRow
+        {
+            private FilingsValuesDataTable tableFilingsValues;
+
+            internal FilingsValuesRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableFilingsValues = ((FilingsValuesDataTable)(this.Table));
             }
         }
 
@@ -4663,6 +4816,72 @@ namespace ZenleRex.TaxEngine
             public bool IsLineR2Null()
             {
                 return this.IsNull(this.tableRL1.LineR2Column);
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class SequenceNumbDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public SequenceNumbDataTable()
+            {
+                this.TableName = "SequenceNumb";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public SequenceNumbRow this[int index]
+            {
+                get { return ((SequenceNumbRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public SequenceNumbRow NewSequenceNumbRow()
+            {
+                return ((SequenceNumbRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new SequenceNumbDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new SequenceNumbRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(SequenceNumbRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class SequenceNumbRow : DataRow
+        {
+            private SequenceNumbDataTable tableSequenceNumb;
+
+            internal SequenceNumbRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableSequenceNumb = ((SequenceNumbDataTable)(this.Table));
             }
         }
 

@@ -17,7 +17,6 @@ namespace ZenleRex.TaxEngine
 	public abstract partial class TaxFormProcessor : NetfileEfileHandlerInterface
     {
         #region Abstract/Virtual Class Methods
-        public abstract string ProcessForm();
         public virtual string ProcessForm(string tabName, string colName)
         {
             return ProcessForm();
