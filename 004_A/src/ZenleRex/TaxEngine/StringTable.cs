@@ -4,9 +4,9 @@ namespace ZenleRex.TaxEngine
 	/// Hidden-string lookup of the engine (its table is not shipped): gives a stable key made
 	/// from the number, never text.
 	/// </summary>
-	public static class StringTable
+	internal static class StringTable
 	{
-		public static string Get(int n)
+		internal static string Get(int n)
 		{
 			return "S" + n;
 		}
