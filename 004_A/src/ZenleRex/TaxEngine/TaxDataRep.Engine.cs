@@ -688,11 +688,17 @@ namespace ZenleRex.TaxEngine
         ///</summary>
         public partial class F17906DataTable : DataTable, System.Collections.IEnumerable
         {
+            private DataColumn columnField;
 
             public F17906DataTable()
             {
                 this.TableName = "F17906";
                 this.InitClass();
+            }
+
+            public DataColumn FieldColumn
+            {
+                get { return this.columnField; }
             }
 
             public int Count
@@ -732,6 +738,8 @@ namespace ZenleRex.TaxEngine
 
             private void InitClass()
             {
+                this.columnField = new DataColumn("Field", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnField);
             }
         }
 
@@ -746,6 +754,16 @@ namespace ZenleRex.TaxEngine
                 : base(rb)
             {
                 this.tableF17906 = ((F17906DataTable)(this.Table));
+            }
+
+            public string Field
+            {
+                get
+                {
+                    if (this.IsNull(this.tableF17906.FieldColumn)) return string.Empty;
+                    return ((string)(this[this.tableF17906.FieldColumn]));
+                }
+                set { this[this.tableF17906.FieldColumn] = value; }
             }
         }
 
@@ -990,12 +1008,129 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnGSTB;
             private DataColumn columnGSTB1;
             private DataColumn columnGSTB2;
+            private DataColumn columnGSTC1;
+            private DataColumn columnGSTC10;
+            private DataColumn columnGSTC11;
+            private DataColumn columnGSTC12;
+            private DataColumn columnGSTC13;
+            private DataColumn columnGSTC14;
+            private DataColumn columnGSTC15;
+            private DataColumn columnGSTC16;
+            private DataColumn columnGSTC17;
+            private DataColumn columnGSTC18;
+            private DataColumn columnGSTC19;
+            private DataColumn columnGSTC2;
+            private DataColumn columnGSTC3;
+            private DataColumn columnGSTC4;
+            private DataColumn columnGSTC5;
+            private DataColumn columnGSTC6;
+            private DataColumn columnGSTC7;
+            private DataColumn columnGSTC8;
+            private DataColumn columnGSTC9;
+            private DataColumn columnGSTE1;
+            private DataColumn columnGSTE10;
+            private DataColumn columnGSTE11;
+            private DataColumn columnGSTE12;
+            private DataColumn columnGSTE13;
+            private DataColumn columnGSTE14;
+            private DataColumn columnGSTE15;
+            private DataColumn columnGSTE16;
+            private DataColumn columnGSTE17;
+            private DataColumn columnGSTE18;
+            private DataColumn columnGSTE19;
+            private DataColumn columnGSTE2;
+            private DataColumn columnGSTE3;
+            private DataColumn columnGSTE4;
+            private DataColumn columnGSTE5;
+            private DataColumn columnGSTE6;
+            private DataColumn columnGSTE7;
+            private DataColumn columnGSTE8;
+            private DataColumn columnGSTE9;
+            private DataColumn columnGSTF1;
+            private DataColumn columnGSTF10;
+            private DataColumn columnGSTF11;
+            private DataColumn columnGSTF12;
+            private DataColumn columnGSTF13;
+            private DataColumn columnGSTF14;
+            private DataColumn columnGSTF15;
+            private DataColumn columnGSTF16;
+            private DataColumn columnGSTF17;
+            private DataColumn columnGSTF18;
+            private DataColumn columnGSTF19;
+            private DataColumn columnGSTF2;
+            private DataColumn columnGSTF3;
+            private DataColumn columnGSTF4;
+            private DataColumn columnGSTF5;
+            private DataColumn columnGSTF6;
+            private DataColumn columnGSTF7;
+            private DataColumn columnGSTF8;
+            private DataColumn columnGSTF9;
             private DataColumn columnHSTB;
             private DataColumn columnHSTC;
+            private DataColumn columnHSTC1;
+            private DataColumn columnHSTC10;
+            private DataColumn columnHSTC11;
+            private DataColumn columnHSTC12;
+            private DataColumn columnHSTC13;
+            private DataColumn columnHSTC14;
+            private DataColumn columnHSTC15;
+            private DataColumn columnHSTC16;
+            private DataColumn columnHSTC17;
+            private DataColumn columnHSTC18;
+            private DataColumn columnHSTC19;
+            private DataColumn columnHSTC2;
+            private DataColumn columnHSTC20;
+            private DataColumn columnHSTC3;
+            private DataColumn columnHSTC4;
+            private DataColumn columnHSTC5;
+            private DataColumn columnHSTC6;
+            private DataColumn columnHSTC7;
+            private DataColumn columnHSTC8;
+            private DataColumn columnHSTC9;
             private DataColumn columnHSTD;
             private DataColumn columnHSTD1;
             private DataColumn columnHSTD2;
             private DataColumn columnHSTE;
+            private DataColumn columnHSTE1;
+            private DataColumn columnHSTE10;
+            private DataColumn columnHSTE11;
+            private DataColumn columnHSTE12;
+            private DataColumn columnHSTE13;
+            private DataColumn columnHSTE14;
+            private DataColumn columnHSTE15;
+            private DataColumn columnHSTE16;
+            private DataColumn columnHSTE17;
+            private DataColumn columnHSTE18;
+            private DataColumn columnHSTE19;
+            private DataColumn columnHSTE2;
+            private DataColumn columnHSTE20;
+            private DataColumn columnHSTE3;
+            private DataColumn columnHSTE4;
+            private DataColumn columnHSTE5;
+            private DataColumn columnHSTE6;
+            private DataColumn columnHSTE7;
+            private DataColumn columnHSTE8;
+            private DataColumn columnHSTE9;
+            private DataColumn columnHSTF1;
+            private DataColumn columnHSTF10;
+            private DataColumn columnHSTF11;
+            private DataColumn columnHSTF12;
+            private DataColumn columnHSTF13;
+            private DataColumn columnHSTF14;
+            private DataColumn columnHSTF15;
+            private DataColumn columnHSTF16;
+            private DataColumn columnHSTF17;
+            private DataColumn columnHSTF18;
+            private DataColumn columnHSTF19;
+            private DataColumn columnHSTF2;
+            private DataColumn columnHSTF20;
+            private DataColumn columnHSTF3;
+            private DataColumn columnHSTF4;
+            private DataColumn columnHSTF5;
+            private DataColumn columnHSTF6;
+            private DataColumn columnHSTF7;
+            private DataColumn columnHSTF8;
+            private DataColumn columnHSTF9;
             private DataColumn columnL6486;
             private DataColumn columnLine1;
             private DataColumn columnLine10;
@@ -1211,6 +1346,291 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnGSTB2; }
             }
 
+            public DataColumn GSTC1Column
+            {
+                get { return this.columnGSTC1; }
+            }
+
+            public DataColumn GSTC10Column
+            {
+                get { return this.columnGSTC10; }
+            }
+
+            public DataColumn GSTC11Column
+            {
+                get { return this.columnGSTC11; }
+            }
+
+            public DataColumn GSTC12Column
+            {
+                get { return this.columnGSTC12; }
+            }
+
+            public DataColumn GSTC13Column
+            {
+                get { return this.columnGSTC13; }
+            }
+
+            public DataColumn GSTC14Column
+            {
+                get { return this.columnGSTC14; }
+            }
+
+            public DataColumn GSTC15Column
+            {
+                get { return this.columnGSTC15; }
+            }
+
+            public DataColumn GSTC16Column
+            {
+                get { return this.columnGSTC16; }
+            }
+
+            public DataColumn GSTC17Column
+            {
+                get { return this.columnGSTC17; }
+            }
+
+            public DataColumn GSTC18Column
+            {
+                get { return this.columnGSTC18; }
+            }
+
+            public DataColumn GSTC19Column
+            {
+                get { return this.columnGSTC19; }
+            }
+
+            public DataColumn GSTC2Column
+            {
+                get { return this.columnGSTC2; }
+            }
+
+            public DataColumn GSTC3Column
+            {
+                get { return this.columnGSTC3; }
+            }
+
+            public DataColumn GSTC4Column
+            {
+                get { return this.columnGSTC4; }
+            }
+
+            public DataColumn GSTC5Column
+            {
+                get { return this.columnGSTC5; }
+            }
+
+            public DataColumn GSTC6Column
+            {
+                get { return this.columnGSTC6; }
+            }
+
+            public DataColumn GSTC7Column
+            {
+                get { return this.columnGSTC7; }
+            }
+
+            public DataColumn GSTC8Column
+            {
+                get { return this.columnGSTC8; }
+            }
+
+            public DataColumn GSTC9Column
+            {
+                get { return this.columnGSTC9; }
+            }
+
+            public DataColumn GSTE1Column
+            {
+                get { return this.columnGSTE1; }
+            }
+
+            public DataColumn GSTE10Column
+            {
+                get { return this.columnGSTE10; }
+            }
+
+            public DataColumn GSTE11Column
+            {
+                get { return this.columnGSTE11; }
+            }
+
+            public DataColumn GSTE12Column
+            {
+                get { return this.columnGSTE12; }
+            }
+
+            public DataColumn GSTE13Column
+            {
+                get { return this.columnGSTE13; }
+            }
+
+            public DataColumn GSTE14Column
+            {
+                get { return this.columnGSTE14; }
+            }
+
+            public DataColumn GSTE15Column
+            {
+                get { return this.columnGSTE15; }
+            }
+
+            public DataColumn GSTE16Column
+            {
+                get { return this.columnGSTE16; }
+            }
+
+            public DataColumn GSTE17Column
+            {
+                get { return this.columnGSTE17; }
+            }
+
+            public DataColumn GSTE18Column
+            {
+                get { return this.columnGSTE18; }
+            }
+
+            public DataColumn GSTE19Column
+            {
+                get { return this.columnGSTE19; }
+            }
+
+            public DataColumn GSTE2Column
+            {
+                get { return this.columnGSTE2; }
+            }
+
+            public DataColumn GSTE3Column
+            {
+                get { return this.columnGSTE3; }
+            }
+
+            public DataColumn GSTE4Column
+            {
+                get { return this.columnGSTE4; }
+            }
+
+            public DataColumn GSTE5Column
+            {
+                get { return this.columnGSTE5; }
+            }
+
+            public DataColumn GSTE6Column
+            {
+                get { return this.columnGSTE6; }
+            }
+
+            public DataColumn GSTE7Column
+            {
+                get { return this.columnGSTE7; }
+            }
+
+            public DataColumn GSTE8Column
+            {
+                get { return this.columnGSTE8; }
+            }
+
+            public DataColumn GSTE9Column
+            {
+                get { return this.columnGSTE9; }
+            }
+
+            public DataColumn GSTF1Column
+            {
+                get { return this.columnGSTF1; }
+            }
+
+            public DataColumn GSTF10Column
+            {
+                get { return this.columnGSTF10; }
+            }
+
+            public DataColumn GSTF11Column
+            {
+                get { return this.columnGSTF11; }
+            }
+
+            public DataColumn GSTF12Column
+            {
+                get { return this.columnGSTF12; }
+            }
+
+            public DataColumn GSTF13Column
+            {
+                get { return this.columnGSTF13; }
+            }
+
+            public DataColumn GSTF14Column
+            {
+                get { return this.columnGSTF14; }
+            }
+
+            public DataColumn GSTF15Column
+            {
+                get { return this.columnGSTF15; }
+            }
+
+            public DataColumn GSTF16Column
+            {
+                get { return this.columnGSTF16; }
+            }
+
+            public DataColumn GSTF17Column
+            {
+                get { return this.columnGSTF17; }
+            }
+
+            public DataColumn GSTF18Column
+            {
+                get { return this.columnGSTF18; }
+            }
+
+            public DataColumn GSTF19Column
+            {
+                get { return this.columnGSTF19; }
+            }
+
+            public DataColumn GSTF2Column
+            {
+                get { return this.columnGSTF2; }
+            }
+
+            public DataColumn GSTF3Column
+            {
+                get { return this.columnGSTF3; }
+            }
+
+            public DataColumn GSTF4Column
+            {
+                get { return this.columnGSTF4; }
+            }
+
+            public DataColumn GSTF5Column
+            {
+                get { return this.columnGSTF5; }
+            }
+
+            public DataColumn GSTF6Column
+            {
+                get { return this.columnGSTF6; }
+            }
+
+            public DataColumn GSTF7Column
+            {
+                get { return this.columnGSTF7; }
+            }
+
+            public DataColumn GSTF8Column
+            {
+                get { return this.columnGSTF8; }
+            }
+
+            public DataColumn GSTF9Column
+            {
+                get { return this.columnGSTF9; }
+            }
+
             public DataColumn HSTBColumn
             {
                 get { return this.columnHSTB; }
@@ -1219,6 +1639,106 @@ namespace ZenleRex.TaxEngine
             public DataColumn HSTCColumn
             {
                 get { return this.columnHSTC; }
+            }
+
+            public DataColumn HSTC1Column
+            {
+                get { return this.columnHSTC1; }
+            }
+
+            public DataColumn HSTC10Column
+            {
+                get { return this.columnHSTC10; }
+            }
+
+            public DataColumn HSTC11Column
+            {
+                get { return this.columnHSTC11; }
+            }
+
+            public DataColumn HSTC12Column
+            {
+                get { return this.columnHSTC12; }
+            }
+
+            public DataColumn HSTC13Column
+            {
+                get { return this.columnHSTC13; }
+            }
+
+            public DataColumn HSTC14Column
+            {
+                get { return this.columnHSTC14; }
+            }
+
+            public DataColumn HSTC15Column
+            {
+                get { return this.columnHSTC15; }
+            }
+
+            public DataColumn HSTC16Column
+            {
+                get { return this.columnHSTC16; }
+            }
+
+            public DataColumn HSTC17Column
+            {
+                get { return this.columnHSTC17; }
+            }
+
+            public DataColumn HSTC18Column
+            {
+                get { return this.columnHSTC18; }
+            }
+
+            public DataColumn HSTC19Column
+            {
+                get { return this.columnHSTC19; }
+            }
+
+            public DataColumn HSTC2Column
+            {
+                get { return this.columnHSTC2; }
+            }
+
+            public DataColumn HSTC20Column
+            {
+                get { return this.columnHSTC20; }
+            }
+
+            public DataColumn HSTC3Column
+            {
+                get { return this.columnHSTC3; }
+            }
+
+            public DataColumn HSTC4Column
+            {
+                get { return this.columnHSTC4; }
+            }
+
+            public DataColumn HSTC5Column
+            {
+                get { return this.columnHSTC5; }
+            }
+
+            public DataColumn HSTC6Column
+            {
+                get { return this.columnHSTC6; }
+            }
+
+            public DataColumn HSTC7Column
+            {
+                get { return this.columnHSTC7; }
+            }
+
+            public DataColumn HSTC8Column
+            {
+                get { return this.columnHSTC8; }
+            }
+
+            public DataColumn HSTC9Column
+            {
+                get { return this.columnHSTC9; }
             }
 
             public DataColumn HSTDColumn
@@ -1239,6 +1759,206 @@ namespace ZenleRex.TaxEngine
             public DataColumn HSTEColumn
             {
                 get { return this.columnHSTE; }
+            }
+
+            public DataColumn HSTE1Column
+            {
+                get { return this.columnHSTE1; }
+            }
+
+            public DataColumn HSTE10Column
+            {
+                get { return this.columnHSTE10; }
+            }
+
+            public DataColumn HSTE11Column
+            {
+                get { return this.columnHSTE11; }
+            }
+
+            public DataColumn HSTE12Column
+            {
+                get { return this.columnHSTE12; }
+            }
+
+            public DataColumn HSTE13Column
+            {
+                get { return this.columnHSTE13; }
+            }
+
+            public DataColumn HSTE14Column
+            {
+                get { return this.columnHSTE14; }
+            }
+
+            public DataColumn HSTE15Column
+            {
+                get { return this.columnHSTE15; }
+            }
+
+            public DataColumn HSTE16Column
+            {
+                get { return this.columnHSTE16; }
+            }
+
+            public DataColumn HSTE17Column
+            {
+                get { return this.columnHSTE17; }
+            }
+
+            public DataColumn HSTE18Column
+            {
+                get { return this.columnHSTE18; }
+            }
+
+            public DataColumn HSTE19Column
+            {
+                get { return this.columnHSTE19; }
+            }
+
+            public DataColumn HSTE2Column
+            {
+                get { return this.columnHSTE2; }
+            }
+
+            public DataColumn HSTE20Column
+            {
+                get { return this.columnHSTE20; }
+            }
+
+            public DataColumn HSTE3Column
+            {
+                get { return this.columnHSTE3; }
+            }
+
+            public DataColumn HSTE4Column
+            {
+                get { return this.columnHSTE4; }
+            }
+
+            public DataColumn HSTE5Column
+            {
+                get { return this.columnHSTE5; }
+            }
+
+            public DataColumn HSTE6Column
+            {
+                get { return this.columnHSTE6; }
+            }
+
+            public DataColumn HSTE7Column
+            {
+                get { return this.columnHSTE7; }
+            }
+
+            public DataColumn HSTE8Column
+            {
+                get { return this.columnHSTE8; }
+            }
+
+            public DataColumn HSTE9Column
+            {
+                get { return this.columnHSTE9; }
+            }
+
+            public DataColumn HSTF1Column
+            {
+                get { return this.columnHSTF1; }
+            }
+
+            public DataColumn HSTF10Column
+            {
+                get { return this.columnHSTF10; }
+            }
+
+            public DataColumn HSTF11Column
+            {
+                get { return this.columnHSTF11; }
+            }
+
+            public DataColumn HSTF12Column
+            {
+                get { return this.columnHSTF12; }
+            }
+
+            public DataColumn HSTF13Column
+            {
+                get { return this.columnHSTF13; }
+            }
+
+            public DataColumn HSTF14Column
+            {
+                get { return this.columnHSTF14; }
+            }
+
+            public DataColumn HSTF15Column
+            {
+                get { return this.columnHSTF15; }
+            }
+
+            public DataColumn HSTF16Column
+            {
+                get { return this.columnHSTF16; }
+            }
+
+            public DataColumn HSTF17Column
+            {
+                get { return this.columnHSTF17; }
+            }
+
+            public DataColumn HSTF18Column
+            {
+                get { return this.columnHSTF18; }
+            }
+
+            public DataColumn HSTF19Column
+            {
+                get { return this.columnHSTF19; }
+            }
+
+            public DataColumn HSTF2Column
+            {
+                get { return this.columnHSTF2; }
+            }
+
+            public DataColumn HSTF20Column
+            {
+                get { return this.columnHSTF20; }
+            }
+
+            public DataColumn HSTF3Column
+            {
+                get { return this.columnHSTF3; }
+            }
+
+            public DataColumn HSTF4Column
+            {
+                get { return this.columnHSTF4; }
+            }
+
+            public DataColumn HSTF5Column
+            {
+                get { return this.columnHSTF5; }
+            }
+
+            public DataColumn HSTF6Column
+            {
+                get { return this.columnHSTF6; }
+            }
+
+            public DataColumn HSTF7Column
+            {
+                get { return this.columnHSTF7; }
+            }
+
+            public DataColumn HSTF8Column
+            {
+                get { return this.columnHSTF8; }
+            }
+
+            public DataColumn HSTF9Column
+            {
+                get { return this.columnHSTF9; }
             }
 
             public DataColumn L6486Column
@@ -1481,12 +2201,243 @@ namespace ZenleRex.TaxEngine
                 this.columnGSTB2 = new DataColumn("GSTB2", typeof(double), null, MappingType.Element);
                 this.columnGSTB2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnGSTB2);
+                this.columnGSTC1 = new DataColumn("GSTC1", typeof(double), null, MappingType.Element);
+                this.columnGSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC1);
+                this.columnGSTC10 = new DataColumn("GSTC10", typeof(double), null, MappingType.Element);
+                this.columnGSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC10);
+                this.columnGSTC11 = new DataColumn("GSTC11", typeof(double), null, MappingType.Element);
+                this.columnGSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC11);
+                this.columnGSTC12 = new DataColumn("GSTC12", typeof(double), null, MappingType.Element);
+                this.columnGSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC12);
+                this.columnGSTC13 = new DataColumn("GSTC13", typeof(double), null, MappingType.Element);
+                this.columnGSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC13);
+                this.columnGSTC14 = new DataColumn("GSTC14", typeof(double), null, MappingType.Element);
+                this.columnGSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC14);
+                this.columnGSTC15 = new DataColumn("GSTC15", typeof(double), null, MappingType.Element);
+                this.columnGSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC15);
+                this.columnGSTC16 = new DataColumn("GSTC16", typeof(double), null, MappingType.Element);
+                this.columnGSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC16);
+                this.columnGSTC17 = new DataColumn("GSTC17", typeof(double), null, MappingType.Element);
+                this.columnGSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC17);
+                this.columnGSTC18 = new DataColumn("GSTC18", typeof(double), null, MappingType.Element);
+                this.columnGSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC18);
+                this.columnGSTC19 = new DataColumn("GSTC19", typeof(double), null, MappingType.Element);
+                this.columnGSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC19);
+                this.columnGSTC2 = new DataColumn("GSTC2", typeof(double), null, MappingType.Element);
+                this.columnGSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC2);
+                this.columnGSTC3 = new DataColumn("GSTC3", typeof(double), null, MappingType.Element);
+                this.columnGSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC3);
+                this.columnGSTC4 = new DataColumn("GSTC4", typeof(double), null, MappingType.Element);
+                this.columnGSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC4);
+                this.columnGSTC5 = new DataColumn("GSTC5", typeof(double), null, MappingType.Element);
+                this.columnGSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC5);
+                this.columnGSTC6 = new DataColumn("GSTC6", typeof(double), null, MappingType.Element);
+                this.columnGSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC6);
+                this.columnGSTC7 = new DataColumn("GSTC7", typeof(double), null, MappingType.Element);
+                this.columnGSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC7);
+                this.columnGSTC8 = new DataColumn("GSTC8", typeof(double), null, MappingType.Element);
+                this.columnGSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC8);
+                this.columnGSTC9 = new DataColumn("GSTC9", typeof(double), null, MappingType.Element);
+                this.columnGSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC9);
+                this.columnGSTE1 = new DataColumn("GSTE1", typeof(double), null, MappingType.Element);
+                this.columnGSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE1);
+                this.columnGSTE10 = new DataColumn("GSTE10", typeof(double), null, MappingType.Element);
+                this.columnGSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE10);
+                this.columnGSTE11 = new DataColumn("GSTE11", typeof(double), null, MappingType.Element);
+                this.columnGSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE11);
+                this.columnGSTE12 = new DataColumn("GSTE12", typeof(double), null, MappingType.Element);
+                this.columnGSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE12);
+                this.columnGSTE13 = new DataColumn("GSTE13", typeof(double), null, MappingType.Element);
+                this.columnGSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE13);
+                this.columnGSTE14 = new DataColumn("GSTE14", typeof(double), null, MappingType.Element);
+                this.columnGSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE14);
+                this.columnGSTE15 = new DataColumn("GSTE15", typeof(double), null, MappingType.Element);
+                this.columnGSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE15);
+                this.columnGSTE16 = new DataColumn("GSTE16", typeof(double), null, MappingType.Element);
+                this.columnGSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE16);
+                this.columnGSTE17 = new DataColumn("GSTE17", typeof(double), null, MappingType.Element);
+                this.columnGSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE17);
+                this.columnGSTE18 = new DataColumn("GSTE18", typeof(double), null, MappingType.Element);
+                this.columnGSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE18);
+                this.columnGSTE19 = new DataColumn("GSTE19", typeof(double), null, MappingType.Element);
+                this.columnGSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE19);
+                this.columnGSTE2 = new DataColumn("GSTE2", typeof(double), null, MappingType.Element);
+                this.columnGSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE2);
+                this.columnGSTE3 = new DataColumn("GSTE3", typeof(double), null, MappingType.Element);
+                this.columnGSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE3);
+                this.columnGSTE4 = new DataColumn("GSTE4", typeof(double), null, MappingType.Element);
+                this.columnGSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE4);
+                this.columnGSTE5 = new DataColumn("GSTE5", typeof(double), null, MappingType.Element);
+                this.columnGSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE5);
+                this.columnGSTE6 = new DataColumn("GSTE6", typeof(double), null, MappingType.Element);
+                this.columnGSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE6);
+                this.columnGSTE7 = new DataColumn("GSTE7", typeof(double), null, MappingType.Element);
+                this.columnGSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE7);
+                this.columnGSTE8 = new DataColumn("GSTE8", typeof(double), null, MappingType.Element);
+                this.columnGSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE8);
+                this.columnGSTE9 = new DataColumn("GSTE9", typeof(double), null, MappingType.Element);
+                this.columnGSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE9);
+                this.columnGSTF1 = new DataColumn("GSTF1", typeof(double), null, MappingType.Element);
+                this.columnGSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF1);
+                this.columnGSTF10 = new DataColumn("GSTF10", typeof(double), null, MappingType.Element);
+                this.columnGSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF10);
+                this.columnGSTF11 = new DataColumn("GSTF11", typeof(double), null, MappingType.Element);
+                this.columnGSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF11);
+                this.columnGSTF12 = new DataColumn("GSTF12", typeof(double), null, MappingType.Element);
+                this.columnGSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF12);
+                this.columnGSTF13 = new DataColumn("GSTF13", typeof(double), null, MappingType.Element);
+                this.columnGSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF13);
+                this.columnGSTF14 = new DataColumn("GSTF14", typeof(double), null, MappingType.Element);
+                this.columnGSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF14);
+                this.columnGSTF15 = new DataColumn("GSTF15", typeof(double), null, MappingType.Element);
+                this.columnGSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF15);
+                this.columnGSTF16 = new DataColumn("GSTF16", typeof(double), null, MappingType.Element);
+                this.columnGSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF16);
+                this.columnGSTF17 = new DataColumn("GSTF17", typeof(double), null, MappingType.Element);
+                this.columnGSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF17);
+                this.columnGSTF18 = new DataColumn("GSTF18", typeof(double), null, MappingType.Element);
+                this.columnGSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF18);
+                this.columnGSTF19 = new DataColumn("GSTF19", typeof(double), null, MappingType.Element);
+                this.columnGSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF19);
+                this.columnGSTF2 = new DataColumn("GSTF2", typeof(double), null, MappingType.Element);
+                this.columnGSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF2);
+                this.columnGSTF3 = new DataColumn("GSTF3", typeof(double), null, MappingType.Element);
+                this.columnGSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF3);
+                this.columnGSTF4 = new DataColumn("GSTF4", typeof(double), null, MappingType.Element);
+                this.columnGSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF4);
+                this.columnGSTF5 = new DataColumn("GSTF5", typeof(double), null, MappingType.Element);
+                this.columnGSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF5);
+                this.columnGSTF6 = new DataColumn("GSTF6", typeof(double), null, MappingType.Element);
+                this.columnGSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF6);
+                this.columnGSTF7 = new DataColumn("GSTF7", typeof(double), null, MappingType.Element);
+                this.columnGSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF7);
+                this.columnGSTF8 = new DataColumn("GSTF8", typeof(double), null, MappingType.Element);
+                this.columnGSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF8);
+                this.columnGSTF9 = new DataColumn("GSTF9", typeof(double), null, MappingType.Element);
+                this.columnGSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF9);
                 this.columnHSTB = new DataColumn("HSTB", typeof(double), null, MappingType.Element);
                 this.columnHSTB.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTB);
                 this.columnHSTC = new DataColumn("HSTC", typeof(double), null, MappingType.Element);
                 this.columnHSTC.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTC);
+                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
+                this.columnHSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC1);
+                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
+                this.columnHSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC10);
+                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
+                this.columnHSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC11);
+                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
+                this.columnHSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC12);
+                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
+                this.columnHSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC13);
+                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
+                this.columnHSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC14);
+                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
+                this.columnHSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC15);
+                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
+                this.columnHSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC16);
+                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
+                this.columnHSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC17);
+                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
+                this.columnHSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC18);
+                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
+                this.columnHSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC19);
+                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
+                this.columnHSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC2);
+                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
+                this.columnHSTC20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC20);
+                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
+                this.columnHSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC3);
+                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
+                this.columnHSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC4);
+                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
+                this.columnHSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC5);
+                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
+                this.columnHSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC6);
+                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
+                this.columnHSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC7);
+                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
+                this.columnHSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC8);
+                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
+                this.columnHSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC9);
                 this.columnHSTD = new DataColumn("HSTD", typeof(double), null, MappingType.Element);
                 this.columnHSTD.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTD);
@@ -1499,6 +2450,126 @@ namespace ZenleRex.TaxEngine
                 this.columnHSTE = new DataColumn("HSTE", typeof(double), null, MappingType.Element);
                 this.columnHSTE.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTE);
+                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
+                this.columnHSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE1);
+                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
+                this.columnHSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE10);
+                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
+                this.columnHSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE11);
+                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
+                this.columnHSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE12);
+                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
+                this.columnHSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE13);
+                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
+                this.columnHSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE14);
+                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
+                this.columnHSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE15);
+                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
+                this.columnHSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE16);
+                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
+                this.columnHSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE17);
+                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
+                this.columnHSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE18);
+                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
+                this.columnHSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE19);
+                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
+                this.columnHSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE2);
+                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
+                this.columnHSTE20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE20);
+                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
+                this.columnHSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE3);
+                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
+                this.columnHSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE4);
+                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
+                this.columnHSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE5);
+                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
+                this.columnHSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE6);
+                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
+                this.columnHSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE7);
+                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
+                this.columnHSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE8);
+                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
+                this.columnHSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE9);
+                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
+                this.columnHSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF1);
+                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
+                this.columnHSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF10);
+                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
+                this.columnHSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF11);
+                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
+                this.columnHSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF12);
+                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
+                this.columnHSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF13);
+                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
+                this.columnHSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF14);
+                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
+                this.columnHSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF15);
+                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
+                this.columnHSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF16);
+                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
+                this.columnHSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF17);
+                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
+                this.columnHSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF18);
+                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
+                this.columnHSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF19);
+                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
+                this.columnHSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF2);
+                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
+                this.columnHSTF20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF20);
+                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
+                this.columnHSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF3);
+                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
+                this.columnHSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF4);
+                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
+                this.columnHSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF5);
+                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
+                this.columnHSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF6);
+                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
+                this.columnHSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF7);
+                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
+                this.columnHSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF8);
+                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
+                this.columnHSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF9);
                 this.columnL6486 = new DataColumn("L6486", typeof(double), null, MappingType.Element);
                 this.columnL6486.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL6486);
@@ -2170,6 +3241,918 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableGST370.GSTB2Column] = value; }
             }
 
+            public double GSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC1Column] = value; }
+            }
+
+            public double GSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC10Column] = value; }
+            }
+
+            public double GSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC11Column] = value; }
+            }
+
+            public double GSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC12Column] = value; }
+            }
+
+            public double GSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC13Column] = value; }
+            }
+
+            public double GSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC14Column] = value; }
+            }
+
+            public double GSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC15Column] = value; }
+            }
+
+            public double GSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC16Column] = value; }
+            }
+
+            public double GSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC17Column] = value; }
+            }
+
+            public double GSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC18Column] = value; }
+            }
+
+            public double GSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC19Column] = value; }
+            }
+
+            public double GSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC2Column] = value; }
+            }
+
+            public double GSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC3Column] = value; }
+            }
+
+            public double GSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC4Column] = value; }
+            }
+
+            public double GSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC5Column] = value; }
+            }
+
+            public double GSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC6Column] = value; }
+            }
+
+            public double GSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC7Column] = value; }
+            }
+
+            public double GSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC8Column] = value; }
+            }
+
+            public double GSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC9Column] = value; }
+            }
+
+            public double GSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE1Column] = value; }
+            }
+
+            public double GSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE10Column] = value; }
+            }
+
+            public double GSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE11Column] = value; }
+            }
+
+            public double GSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE12Column] = value; }
+            }
+
+            public double GSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE13Column] = value; }
+            }
+
+            public double GSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE14Column] = value; }
+            }
+
+            public double GSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE15Column] = value; }
+            }
+
+            public double GSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE16Column] = value; }
+            }
+
+            public double GSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE17Column] = value; }
+            }
+
+            public double GSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE18Column] = value; }
+            }
+
+            public double GSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE19Column] = value; }
+            }
+
+            public double GSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE2Column] = value; }
+            }
+
+            public double GSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE3Column] = value; }
+            }
+
+            public double GSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE4Column] = value; }
+            }
+
+            public double GSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE5Column] = value; }
+            }
+
+            public double GSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE6Column] = value; }
+            }
+
+            public double GSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE7Column] = value; }
+            }
+
+            public double GSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE8Column] = value; }
+            }
+
+            public double GSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE9Column] = value; }
+            }
+
+            public double GSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF1Column] = value; }
+            }
+
+            public double GSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF10Column] = value; }
+            }
+
+            public double GSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF11Column] = value; }
+            }
+
+            public double GSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF12Column] = value; }
+            }
+
+            public double GSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF13Column] = value; }
+            }
+
+            public double GSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF14Column] = value; }
+            }
+
+            public double GSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF15Column] = value; }
+            }
+
+            public double GSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF16Column] = value; }
+            }
+
+            public double GSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF17Column] = value; }
+            }
+
+            public double GSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF18Column] = value; }
+            }
+
+            public double GSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF19Column] = value; }
+            }
+
+            public double GSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF2Column] = value; }
+            }
+
+            public double GSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF3Column] = value; }
+            }
+
+            public double GSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF4Column] = value; }
+            }
+
+            public double GSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF5Column] = value; }
+            }
+
+            public double GSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF6Column] = value; }
+            }
+
+            public double GSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF7Column] = value; }
+            }
+
+            public double GSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF8Column] = value; }
+            }
+
+            public double GSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF9Column] = value; }
+            }
+
             public double HSTB
             {
                 get
@@ -2200,6 +4183,326 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableGST370.HSTCColumn] = value; }
+            }
+
+            public double HSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC1Column] = value; }
+            }
+
+            public double HSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC10Column] = value; }
+            }
+
+            public double HSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC11Column] = value; }
+            }
+
+            public double HSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC12Column] = value; }
+            }
+
+            public double HSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC13Column] = value; }
+            }
+
+            public double HSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC14Column] = value; }
+            }
+
+            public double HSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC15Column] = value; }
+            }
+
+            public double HSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC16Column] = value; }
+            }
+
+            public double HSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC17Column] = value; }
+            }
+
+            public double HSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC18Column] = value; }
+            }
+
+            public double HSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC19Column] = value; }
+            }
+
+            public double HSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC2Column] = value; }
+            }
+
+            public double HSTC20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC20Column] = value; }
+            }
+
+            public double HSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC3Column] = value; }
+            }
+
+            public double HSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC4Column] = value; }
+            }
+
+            public double HSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC5Column] = value; }
+            }
+
+            public double HSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC6Column] = value; }
+            }
+
+            public double HSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC7Column] = value; }
+            }
+
+            public double HSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC8Column] = value; }
+            }
+
+            public double HSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC9Column] = value; }
             }
 
             public double HSTD
@@ -2264,6 +4567,646 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableGST370.HSTEColumn] = value; }
+            }
+
+            public double HSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE1Column] = value; }
+            }
+
+            public double HSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE10Column] = value; }
+            }
+
+            public double HSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE11Column] = value; }
+            }
+
+            public double HSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE12Column] = value; }
+            }
+
+            public double HSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE13Column] = value; }
+            }
+
+            public double HSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE14Column] = value; }
+            }
+
+            public double HSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE15Column] = value; }
+            }
+
+            public double HSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE16Column] = value; }
+            }
+
+            public double HSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE17Column] = value; }
+            }
+
+            public double HSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE18Column] = value; }
+            }
+
+            public double HSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE19Column] = value; }
+            }
+
+            public double HSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE2Column] = value; }
+            }
+
+            public double HSTE20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE20Column] = value; }
+            }
+
+            public double HSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE3Column] = value; }
+            }
+
+            public double HSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE4Column] = value; }
+            }
+
+            public double HSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE5Column] = value; }
+            }
+
+            public double HSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE6Column] = value; }
+            }
+
+            public double HSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE7Column] = value; }
+            }
+
+            public double HSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE8Column] = value; }
+            }
+
+            public double HSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE9Column] = value; }
+            }
+
+            public double HSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF1Column] = value; }
+            }
+
+            public double HSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF10Column] = value; }
+            }
+
+            public double HSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF11Column] = value; }
+            }
+
+            public double HSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF12Column] = value; }
+            }
+
+            public double HSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF13Column] = value; }
+            }
+
+            public double HSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF14Column] = value; }
+            }
+
+            public double HSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF15Column] = value; }
+            }
+
+            public double HSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF16Column] = value; }
+            }
+
+            public double HSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF17Column] = value; }
+            }
+
+            public double HSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF18Column] = value; }
+            }
+
+            public double HSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF19Column] = value; }
+            }
+
+            public double HSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF2Column] = value; }
+            }
+
+            public double HSTF20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF20Column] = value; }
+            }
+
+            public double HSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF3Column] = value; }
+            }
+
+            public double HSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF4Column] = value; }
+            }
+
+            public double HSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF5Column] = value; }
+            }
+
+            public double HSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF6Column] = value; }
+            }
+
+            public double HSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF7Column] = value; }
+            }
+
+            public double HSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF8Column] = value; }
+            }
+
+            public double HSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF9Column] = value; }
             }
 
             public double L6486
@@ -2622,6 +5565,66 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnCCA_1;
             private DataColumn columnCCA_2;
+            private DataColumn columnHSTC1;
+            private DataColumn columnHSTC10;
+            private DataColumn columnHSTC11;
+            private DataColumn columnHSTC12;
+            private DataColumn columnHSTC13;
+            private DataColumn columnHSTC14;
+            private DataColumn columnHSTC15;
+            private DataColumn columnHSTC16;
+            private DataColumn columnHSTC17;
+            private DataColumn columnHSTC18;
+            private DataColumn columnHSTC19;
+            private DataColumn columnHSTC2;
+            private DataColumn columnHSTC20;
+            private DataColumn columnHSTC3;
+            private DataColumn columnHSTC4;
+            private DataColumn columnHSTC5;
+            private DataColumn columnHSTC6;
+            private DataColumn columnHSTC7;
+            private DataColumn columnHSTC8;
+            private DataColumn columnHSTC9;
+            private DataColumn columnHSTE1;
+            private DataColumn columnHSTE10;
+            private DataColumn columnHSTE11;
+            private DataColumn columnHSTE12;
+            private DataColumn columnHSTE13;
+            private DataColumn columnHSTE14;
+            private DataColumn columnHSTE15;
+            private DataColumn columnHSTE16;
+            private DataColumn columnHSTE17;
+            private DataColumn columnHSTE18;
+            private DataColumn columnHSTE19;
+            private DataColumn columnHSTE2;
+            private DataColumn columnHSTE20;
+            private DataColumn columnHSTE3;
+            private DataColumn columnHSTE4;
+            private DataColumn columnHSTE5;
+            private DataColumn columnHSTE6;
+            private DataColumn columnHSTE7;
+            private DataColumn columnHSTE8;
+            private DataColumn columnHSTE9;
+            private DataColumn columnHSTF1;
+            private DataColumn columnHSTF10;
+            private DataColumn columnHSTF11;
+            private DataColumn columnHSTF12;
+            private DataColumn columnHSTF13;
+            private DataColumn columnHSTF14;
+            private DataColumn columnHSTF15;
+            private DataColumn columnHSTF16;
+            private DataColumn columnHSTF17;
+            private DataColumn columnHSTF18;
+            private DataColumn columnHSTF19;
+            private DataColumn columnHSTF2;
+            private DataColumn columnHSTF20;
+            private DataColumn columnHSTF3;
+            private DataColumn columnHSTF4;
+            private DataColumn columnHSTF5;
+            private DataColumn columnHSTF6;
+            private DataColumn columnHSTF7;
+            private DataColumn columnHSTF8;
+            private DataColumn columnHSTF9;
 
             public HST370_13DataTable()
             {
@@ -2637,6 +5640,306 @@ namespace ZenleRex.TaxEngine
             public DataColumn CCA_2Column
             {
                 get { return this.columnCCA_2; }
+            }
+
+            public DataColumn HSTC1Column
+            {
+                get { return this.columnHSTC1; }
+            }
+
+            public DataColumn HSTC10Column
+            {
+                get { return this.columnHSTC10; }
+            }
+
+            public DataColumn HSTC11Column
+            {
+                get { return this.columnHSTC11; }
+            }
+
+            public DataColumn HSTC12Column
+            {
+                get { return this.columnHSTC12; }
+            }
+
+            public DataColumn HSTC13Column
+            {
+                get { return this.columnHSTC13; }
+            }
+
+            public DataColumn HSTC14Column
+            {
+                get { return this.columnHSTC14; }
+            }
+
+            public DataColumn HSTC15Column
+            {
+                get { return this.columnHSTC15; }
+            }
+
+            public DataColumn HSTC16Column
+            {
+                get { return this.columnHSTC16; }
+            }
+
+            public DataColumn HSTC17Column
+            {
+                get { return this.columnHSTC17; }
+            }
+
+            public DataColumn HSTC18Column
+            {
+                get { return this.columnHSTC18; }
+            }
+
+            public DataColumn HSTC19Column
+            {
+                get { return this.columnHSTC19; }
+            }
+
+            public DataColumn HSTC2Column
+            {
+                get { return this.columnHSTC2; }
+            }
+
+            public DataColumn HSTC20Column
+            {
+                get { return this.columnHSTC20; }
+            }
+
+            public DataColumn HSTC3Column
+            {
+                get { return this.columnHSTC3; }
+            }
+
+            public DataColumn HSTC4Column
+            {
+                get { return this.columnHSTC4; }
+            }
+
+            public DataColumn HSTC5Column
+            {
+                get { return this.columnHSTC5; }
+            }
+
+            public DataColumn HSTC6Column
+            {
+                get { return this.columnHSTC6; }
+            }
+
+            public DataColumn HSTC7Column
+            {
+                get { return this.columnHSTC7; }
+            }
+
+            public DataColumn HSTC8Column
+            {
+                get { return this.columnHSTC8; }
+            }
+
+            public DataColumn HSTC9Column
+            {
+                get { return this.columnHSTC9; }
+            }
+
+            public DataColumn HSTE1Column
+            {
+                get { return this.columnHSTE1; }
+            }
+
+            public DataColumn HSTE10Column
+            {
+                get { return this.columnHSTE10; }
+            }
+
+            public DataColumn HSTE11Column
+            {
+                get { return this.columnHSTE11; }
+            }
+
+            public DataColumn HSTE12Column
+            {
+                get { return this.columnHSTE12; }
+            }
+
+            public DataColumn HSTE13Column
+            {
+                get { return this.columnHSTE13; }
+            }
+
+            public DataColumn HSTE14Column
+            {
+                get { return this.columnHSTE14; }
+            }
+
+            public DataColumn HSTE15Column
+            {
+                get { return this.columnHSTE15; }
+            }
+
+            public DataColumn HSTE16Column
+            {
+                get { return this.columnHSTE16; }
+            }
+
+            public DataColumn HSTE17Column
+            {
+                get { return this.columnHSTE17; }
+            }
+
+            public DataColumn HSTE18Column
+            {
+                get { return this.columnHSTE18; }
+            }
+
+            public DataColumn HSTE19Column
+            {
+                get { return this.columnHSTE19; }
+            }
+
+            public DataColumn HSTE2Column
+            {
+                get { return this.columnHSTE2; }
+            }
+
+            public DataColumn HSTE20Column
+            {
+                get { return this.columnHSTE20; }
+            }
+
+            public DataColumn HSTE3Column
+            {
+                get { return this.columnHSTE3; }
+            }
+
+            public DataColumn HSTE4Column
+            {
+                get { return this.columnHSTE4; }
+            }
+
+            public DataColumn HSTE5Column
+            {
+                get { return this.columnHSTE5; }
+            }
+
+            public DataColumn HSTE6Column
+            {
+                get { return this.columnHSTE6; }
+            }
+
+            public DataColumn HSTE7Column
+            {
+                get { return this.columnHSTE7; }
+            }
+
+            public DataColumn HSTE8Column
+            {
+                get { return this.columnHSTE8; }
+            }
+
+            public DataColumn HSTE9Column
+            {
+                get { return this.columnHSTE9; }
+            }
+
+            public DataColumn HSTF1Column
+            {
+                get { return this.columnHSTF1; }
+            }
+
+            public DataColumn HSTF10Column
+            {
+                get { return this.columnHSTF10; }
+            }
+
+            public DataColumn HSTF11Column
+            {
+                get { return this.columnHSTF11; }
+            }
+
+            public DataColumn HSTF12Column
+            {
+                get { return this.columnHSTF12; }
+            }
+
+            public DataColumn HSTF13Column
+            {
+                get { return this.columnHSTF13; }
+            }
+
+            public DataColumn HSTF14Column
+            {
+                get { return this.columnHSTF14; }
+            }
+
+            public DataColumn HSTF15Column
+            {
+                get { return this.columnHSTF15; }
+            }
+
+            public DataColumn HSTF16Column
+            {
+                get { return this.columnHSTF16; }
+            }
+
+            public DataColumn HSTF17Column
+            {
+                get { return this.columnHSTF17; }
+            }
+
+            public DataColumn HSTF18Column
+            {
+                get { return this.columnHSTF18; }
+            }
+
+            public DataColumn HSTF19Column
+            {
+                get { return this.columnHSTF19; }
+            }
+
+            public DataColumn HSTF2Column
+            {
+                get { return this.columnHSTF2; }
+            }
+
+            public DataColumn HSTF20Column
+            {
+                get { return this.columnHSTF20; }
+            }
+
+            public DataColumn HSTF3Column
+            {
+                get { return this.columnHSTF3; }
+            }
+
+            public DataColumn HSTF4Column
+            {
+                get { return this.columnHSTF4; }
+            }
+
+            public DataColumn HSTF5Column
+            {
+                get { return this.columnHSTF5; }
+            }
+
+            public DataColumn HSTF6Column
+            {
+                get { return this.columnHSTF6; }
+            }
+
+            public DataColumn HSTF7Column
+            {
+                get { return this.columnHSTF7; }
+            }
+
+            public DataColumn HSTF8Column
+            {
+                get { return this.columnHSTF8; }
+            }
+
+            public DataColumn HSTF9Column
+            {
+                get { return this.columnHSTF9; }
             }
 
             public int Count
@@ -2682,6 +5985,186 @@ namespace ZenleRex.TaxEngine
                 this.columnCCA_2 = new DataColumn("CCA_2", typeof(double), null, MappingType.Element);
                 this.columnCCA_2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnCCA_2);
+                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
+                this.columnHSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC1);
+                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
+                this.columnHSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC10);
+                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
+                this.columnHSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC11);
+                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
+                this.columnHSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC12);
+                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
+                this.columnHSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC13);
+                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
+                this.columnHSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC14);
+                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
+                this.columnHSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC15);
+                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
+                this.columnHSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC16);
+                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
+                this.columnHSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC17);
+                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
+                this.columnHSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC18);
+                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
+                this.columnHSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC19);
+                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
+                this.columnHSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC2);
+                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
+                this.columnHSTC20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC20);
+                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
+                this.columnHSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC3);
+                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
+                this.columnHSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC4);
+                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
+                this.columnHSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC5);
+                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
+                this.columnHSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC6);
+                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
+                this.columnHSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC7);
+                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
+                this.columnHSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC8);
+                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
+                this.columnHSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC9);
+                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
+                this.columnHSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE1);
+                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
+                this.columnHSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE10);
+                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
+                this.columnHSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE11);
+                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
+                this.columnHSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE12);
+                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
+                this.columnHSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE13);
+                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
+                this.columnHSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE14);
+                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
+                this.columnHSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE15);
+                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
+                this.columnHSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE16);
+                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
+                this.columnHSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE17);
+                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
+                this.columnHSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE18);
+                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
+                this.columnHSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE19);
+                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
+                this.columnHSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE2);
+                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
+                this.columnHSTE20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE20);
+                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
+                this.columnHSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE3);
+                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
+                this.columnHSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE4);
+                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
+                this.columnHSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE5);
+                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
+                this.columnHSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE6);
+                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
+                this.columnHSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE7);
+                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
+                this.columnHSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE8);
+                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
+                this.columnHSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE9);
+                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
+                this.columnHSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF1);
+                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
+                this.columnHSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF10);
+                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
+                this.columnHSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF11);
+                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
+                this.columnHSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF12);
+                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
+                this.columnHSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF13);
+                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
+                this.columnHSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF14);
+                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
+                this.columnHSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF15);
+                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
+                this.columnHSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF16);
+                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
+                this.columnHSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF17);
+                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
+                this.columnHSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF18);
+                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
+                this.columnHSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF19);
+                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
+                this.columnHSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF2);
+                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
+                this.columnHSTF20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF20);
+                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
+                this.columnHSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF3);
+                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
+                this.columnHSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF4);
+                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
+                this.columnHSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF5);
+                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
+                this.columnHSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF6);
+                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
+                this.columnHSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF7);
+                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
+                this.columnHSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF8);
+                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
+                this.columnHSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF9);
             }
         }
 
@@ -2729,6 +6212,966 @@ namespace ZenleRex.TaxEngine
                 }
                 set { this[this.tableHST370_13.CCA_2Column] = value; }
             }
+
+            public double HSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC1Column] = value; }
+            }
+
+            public double HSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC10Column] = value; }
+            }
+
+            public double HSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC11Column] = value; }
+            }
+
+            public double HSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC12Column] = value; }
+            }
+
+            public double HSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC13Column] = value; }
+            }
+
+            public double HSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC14Column] = value; }
+            }
+
+            public double HSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC15Column] = value; }
+            }
+
+            public double HSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC16Column] = value; }
+            }
+
+            public double HSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC17Column] = value; }
+            }
+
+            public double HSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC18Column] = value; }
+            }
+
+            public double HSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC19Column] = value; }
+            }
+
+            public double HSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC2Column] = value; }
+            }
+
+            public double HSTC20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC20Column] = value; }
+            }
+
+            public double HSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC3Column] = value; }
+            }
+
+            public double HSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC4Column] = value; }
+            }
+
+            public double HSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC5Column] = value; }
+            }
+
+            public double HSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC6Column] = value; }
+            }
+
+            public double HSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC7Column] = value; }
+            }
+
+            public double HSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC8Column] = value; }
+            }
+
+            public double HSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC9Column] = value; }
+            }
+
+            public double HSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE1Column] = value; }
+            }
+
+            public double HSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE10Column] = value; }
+            }
+
+            public double HSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE11Column] = value; }
+            }
+
+            public double HSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE12Column] = value; }
+            }
+
+            public double HSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE13Column] = value; }
+            }
+
+            public double HSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE14Column] = value; }
+            }
+
+            public double HSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE15Column] = value; }
+            }
+
+            public double HSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE16Column] = value; }
+            }
+
+            public double HSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE17Column] = value; }
+            }
+
+            public double HSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE18Column] = value; }
+            }
+
+            public double HSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE19Column] = value; }
+            }
+
+            public double HSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE2Column] = value; }
+            }
+
+            public double HSTE20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE20Column] = value; }
+            }
+
+            public double HSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE3Column] = value; }
+            }
+
+            public double HSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE4Column] = value; }
+            }
+
+            public double HSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE5Column] = value; }
+            }
+
+            public double HSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE6Column] = value; }
+            }
+
+            public double HSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE7Column] = value; }
+            }
+
+            public double HSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE8Column] = value; }
+            }
+
+            public double HSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE9Column] = value; }
+            }
+
+            public double HSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF1Column] = value; }
+            }
+
+            public double HSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF10Column] = value; }
+            }
+
+            public double HSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF11Column] = value; }
+            }
+
+            public double HSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF12Column] = value; }
+            }
+
+            public double HSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF13Column] = value; }
+            }
+
+            public double HSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF14Column] = value; }
+            }
+
+            public double HSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF15Column] = value; }
+            }
+
+            public double HSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF16Column] = value; }
+            }
+
+            public double HSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF17Column] = value; }
+            }
+
+            public double HSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF18Column] = value; }
+            }
+
+            public double HSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF19Column] = value; }
+            }
+
+            public double HSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF2Column] = value; }
+            }
+
+            public double HSTF20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF20Column] = value; }
+            }
+
+            public double HSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF3Column] = value; }
+            }
+
+            public double HSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF4Column] = value; }
+            }
+
+            public double HSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF5Column] = value; }
+            }
+
+            public double HSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF6Column] = value; }
+            }
+
+            public double HSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF7Column] = value; }
+            }
+
+            public double HSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF8Column] = value; }
+            }
+
+            public double HSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF9Column] = value; }
+            }
         }
 
         /// <summary>
@@ -2738,6 +7181,66 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnCCA_1;
             private DataColumn columnCCA_2;
+            private DataColumn columnHSTC1;
+            private DataColumn columnHSTC10;
+            private DataColumn columnHSTC11;
+            private DataColumn columnHSTC12;
+            private DataColumn columnHSTC13;
+            private DataColumn columnHSTC14;
+            private DataColumn columnHSTC15;
+            private DataColumn columnHSTC16;
+            private DataColumn columnHSTC17;
+            private DataColumn columnHSTC18;
+            private DataColumn columnHSTC19;
+            private DataColumn columnHSTC2;
+            private DataColumn columnHSTC20;
+            private DataColumn columnHSTC3;
+            private DataColumn columnHSTC4;
+            private DataColumn columnHSTC5;
+            private DataColumn columnHSTC6;
+            private DataColumn columnHSTC7;
+            private DataColumn columnHSTC8;
+            private DataColumn columnHSTC9;
+            private DataColumn columnHSTE1;
+            private DataColumn columnHSTE10;
+            private DataColumn columnHSTE11;
+            private DataColumn columnHSTE12;
+            private DataColumn columnHSTE13;
+            private DataColumn columnHSTE14;
+            private DataColumn columnHSTE15;
+            private DataColumn columnHSTE16;
+            private DataColumn columnHSTE17;
+            private DataColumn columnHSTE18;
+            private DataColumn columnHSTE19;
+            private DataColumn columnHSTE2;
+            private DataColumn columnHSTE20;
+            private DataColumn columnHSTE3;
+            private DataColumn columnHSTE4;
+            private DataColumn columnHSTE5;
+            private DataColumn columnHSTE6;
+            private DataColumn columnHSTE7;
+            private DataColumn columnHSTE8;
+            private DataColumn columnHSTE9;
+            private DataColumn columnHSTF1;
+            private DataColumn columnHSTF10;
+            private DataColumn columnHSTF11;
+            private DataColumn columnHSTF12;
+            private DataColumn columnHSTF13;
+            private DataColumn columnHSTF14;
+            private DataColumn columnHSTF15;
+            private DataColumn columnHSTF16;
+            private DataColumn columnHSTF17;
+            private DataColumn columnHSTF18;
+            private DataColumn columnHSTF19;
+            private DataColumn columnHSTF2;
+            private DataColumn columnHSTF20;
+            private DataColumn columnHSTF3;
+            private DataColumn columnHSTF4;
+            private DataColumn columnHSTF5;
+            private DataColumn columnHSTF6;
+            private DataColumn columnHSTF7;
+            private DataColumn columnHSTF8;
+            private DataColumn columnHSTF9;
 
             public HST370_14DataTable()
             {
@@ -2753,6 +7256,306 @@ namespace ZenleRex.TaxEngine
             public DataColumn CCA_2Column
             {
                 get { return this.columnCCA_2; }
+            }
+
+            public DataColumn HSTC1Column
+            {
+                get { return this.columnHSTC1; }
+            }
+
+            public DataColumn HSTC10Column
+            {
+                get { return this.columnHSTC10; }
+            }
+
+            public DataColumn HSTC11Column
+            {
+                get { return this.columnHSTC11; }
+            }
+
+            public DataColumn HSTC12Column
+            {
+                get { return this.columnHSTC12; }
+            }
+
+            public DataColumn HSTC13Column
+            {
+                get { return this.columnHSTC13; }
+            }
+
+            public DataColumn HSTC14Column
+            {
+                get { return this.columnHSTC14; }
+            }
+
+            public DataColumn HSTC15Column
+            {
+                get { return this.columnHSTC15; }
+            }
+
+            public DataColumn HSTC16Column
+            {
+                get { return this.columnHSTC16; }
+            }
+
+            public DataColumn HSTC17Column
+            {
+                get { return this.columnHSTC17; }
+            }
+
+            public DataColumn HSTC18Column
+            {
+                get { return this.columnHSTC18; }
+            }
+
+            public DataColumn HSTC19Column
+            {
+                get { return this.columnHSTC19; }
+            }
+
+            public DataColumn HSTC2Column
+            {
+                get { return this.columnHSTC2; }
+            }
+
+            public DataColumn HSTC20Column
+            {
+                get { return this.columnHSTC20; }
+            }
+
+            public DataColumn HSTC3Column
+            {
+                get { return this.columnHSTC3; }
+            }
+
+            public DataColumn HSTC4Column
+            {
+                get { return this.columnHSTC4; }
+            }
+
+            public DataColumn HSTC5Column
+            {
+                get { return this.columnHSTC5; }
+            }
+
+            public DataColumn HSTC6Column
+            {
+                get { return this.columnHSTC6; }
+            }
+
+            public DataColumn HSTC7Column
+            {
+                get { return this.columnHSTC7; }
+            }
+
+            public DataColumn HSTC8Column
+            {
+                get { return this.columnHSTC8; }
+            }
+
+            public DataColumn HSTC9Column
+            {
+                get { return this.columnHSTC9; }
+            }
+
+            public DataColumn HSTE1Column
+            {
+                get { return this.columnHSTE1; }
+            }
+
+            public DataColumn HSTE10Column
+            {
+                get { return this.columnHSTE10; }
+            }
+
+            public DataColumn HSTE11Column
+            {
+                get { return this.columnHSTE11; }
+            }
+
+            public DataColumn HSTE12Column
+            {
+                get { return this.columnHSTE12; }
+            }
+
+            public DataColumn HSTE13Column
+            {
+                get { return this.columnHSTE13; }
+            }
+
+            public DataColumn HSTE14Column
+            {
+                get { return this.columnHSTE14; }
+            }
+
+            public DataColumn HSTE15Column
+            {
+                get { return this.columnHSTE15; }
+            }
+
+            public DataColumn HSTE16Column
+            {
+                get { return this.columnHSTE16; }
+            }
+
+            public DataColumn HSTE17Column
+            {
+                get { return this.columnHSTE17; }
+            }
+
+            public DataColumn HSTE18Column
+            {
+                get { return this.columnHSTE18; }
+            }
+
+            public DataColumn HSTE19Column
+            {
+                get { return this.columnHSTE19; }
+            }
+
+            public DataColumn HSTE2Column
+            {
+                get { return this.columnHSTE2; }
+            }
+
+            public DataColumn HSTE20Column
+            {
+                get { return this.columnHSTE20; }
+            }
+
+            public DataColumn HSTE3Column
+            {
+                get { return this.columnHSTE3; }
+            }
+
+            public DataColumn HSTE4Column
+            {
+                get { return this.columnHSTE4; }
+            }
+
+            public DataColumn HSTE5Column
+            {
+                get { return this.columnHSTE5; }
+            }
+
+            public DataColumn HSTE6Column
+            {
+                get { return this.columnHSTE6; }
+            }
+
+            public DataColumn HSTE7Column
+            {
+                get { return this.columnHSTE7; }
+            }
+
+            public DataColumn HSTE8Column
+            {
+                get { return this.columnHSTE8; }
+            }
+
+            public DataColumn HSTE9Column
+            {
+                get { return this.columnHSTE9; }
+            }
+
+            public DataColumn HSTF1Column
+            {
+                get { return this.columnHSTF1; }
+            }
+
+            public DataColumn HSTF10Column
+            {
+                get { return this.columnHSTF10; }
+            }
+
+            public DataColumn HSTF11Column
+            {
+                get { return this.columnHSTF11; }
+            }
+
+            public DataColumn HSTF12Column
+            {
+                get { return this.columnHSTF12; }
+            }
+
+            public DataColumn HSTF13Column
+            {
+                get { return this.columnHSTF13; }
+            }
+
+            public DataColumn HSTF14Column
+            {
+                get { return this.columnHSTF14; }
+            }
+
+            public DataColumn HSTF15Column
+            {
+                get { return this.columnHSTF15; }
+            }
+
+            public DataColumn HSTF16Column
+            {
+                get { return this.columnHSTF16; }
+            }
+
+            public DataColumn HSTF17Column
+            {
+                get { return this.columnHSTF17; }
+            }
+
+            public DataColumn HSTF18Column
+            {
+                get { return this.columnHSTF18; }
+            }
+
+            public DataColumn HSTF19Column
+            {
+                get { return this.columnHSTF19; }
+            }
+
+            public DataColumn HSTF2Column
+            {
+                get { return this.columnHSTF2; }
+            }
+
+            public DataColumn HSTF20Column
+            {
+                get { return this.columnHSTF20; }
+            }
+
+            public DataColumn HSTF3Column
+            {
+                get { return this.columnHSTF3; }
+            }
+
+            public DataColumn HSTF4Column
+            {
+                get { return this.columnHSTF4; }
+            }
+
+            public DataColumn HSTF5Column
+            {
+                get { return this.columnHSTF5; }
+            }
+
+            public DataColumn HSTF6Column
+            {
+                get { return this.columnHSTF6; }
+            }
+
+            public DataColumn HSTF7Column
+            {
+                get { return this.columnHSTF7; }
+            }
+
+            public DataColumn HSTF8Column
+            {
+                get { return this.columnHSTF8; }
+            }
+
+            public DataColumn HSTF9Column
+            {
+                get { return this.columnHSTF9; }
             }
 
             public int Count
@@ -2798,6 +7601,186 @@ namespace ZenleRex.TaxEngine
                 this.columnCCA_2 = new DataColumn("CCA_2", typeof(double), null, MappingType.Element);
                 this.columnCCA_2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnCCA_2);
+                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
+                this.columnHSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC1);
+                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
+                this.columnHSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC10);
+                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
+                this.columnHSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC11);
+                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
+                this.columnHSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC12);
+                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
+                this.columnHSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC13);
+                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
+                this.columnHSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC14);
+                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
+                this.columnHSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC15);
+                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
+                this.columnHSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC16);
+                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
+                this.columnHSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC17);
+                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
+                this.columnHSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC18);
+                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
+                this.columnHSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC19);
+                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
+                this.columnHSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC2);
+                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
+                this.columnHSTC20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC20);
+                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
+                this.columnHSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC3);
+                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
+                this.columnHSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC4);
+                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
+                this.columnHSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC5);
+                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
+                this.columnHSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC6);
+                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
+                this.columnHSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC7);
+                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
+                this.columnHSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC8);
+                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
+                this.columnHSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC9);
+                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
+                this.columnHSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE1);
+                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
+                this.columnHSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE10);
+                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
+                this.columnHSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE11);
+                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
+                this.columnHSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE12);
+                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
+                this.columnHSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE13);
+                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
+                this.columnHSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE14);
+                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
+                this.columnHSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE15);
+                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
+                this.columnHSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE16);
+                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
+                this.columnHSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE17);
+                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
+                this.columnHSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE18);
+                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
+                this.columnHSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE19);
+                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
+                this.columnHSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE2);
+                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
+                this.columnHSTE20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE20);
+                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
+                this.columnHSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE3);
+                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
+                this.columnHSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE4);
+                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
+                this.columnHSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE5);
+                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
+                this.columnHSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE6);
+                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
+                this.columnHSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE7);
+                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
+                this.columnHSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE8);
+                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
+                this.columnHSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE9);
+                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
+                this.columnHSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF1);
+                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
+                this.columnHSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF10);
+                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
+                this.columnHSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF11);
+                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
+                this.columnHSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF12);
+                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
+                this.columnHSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF13);
+                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
+                this.columnHSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF14);
+                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
+                this.columnHSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF15);
+                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
+                this.columnHSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF16);
+                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
+                this.columnHSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF17);
+                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
+                this.columnHSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF18);
+                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
+                this.columnHSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF19);
+                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
+                this.columnHSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF2);
+                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
+                this.columnHSTF20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF20);
+                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
+                this.columnHSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF3);
+                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
+                this.columnHSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF4);
+                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
+                this.columnHSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF5);
+                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
+                this.columnHSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF6);
+                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
+                this.columnHSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF7);
+                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
+                this.columnHSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF8);
+                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
+                this.columnHSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF9);
             }
         }
 
@@ -2844,6 +7827,966 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableHST370_14.CCA_2Column] = value; }
+            }
+
+            public double HSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC1Column] = value; }
+            }
+
+            public double HSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC10Column] = value; }
+            }
+
+            public double HSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC11Column] = value; }
+            }
+
+            public double HSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC12Column] = value; }
+            }
+
+            public double HSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC13Column] = value; }
+            }
+
+            public double HSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC14Column] = value; }
+            }
+
+            public double HSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC15Column] = value; }
+            }
+
+            public double HSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC16Column] = value; }
+            }
+
+            public double HSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC17Column] = value; }
+            }
+
+            public double HSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC18Column] = value; }
+            }
+
+            public double HSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC19Column] = value; }
+            }
+
+            public double HSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC2Column] = value; }
+            }
+
+            public double HSTC20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC20Column] = value; }
+            }
+
+            public double HSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC3Column] = value; }
+            }
+
+            public double HSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC4Column] = value; }
+            }
+
+            public double HSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC5Column] = value; }
+            }
+
+            public double HSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC6Column] = value; }
+            }
+
+            public double HSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC7Column] = value; }
+            }
+
+            public double HSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC8Column] = value; }
+            }
+
+            public double HSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC9Column] = value; }
+            }
+
+            public double HSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE1Column] = value; }
+            }
+
+            public double HSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE10Column] = value; }
+            }
+
+            public double HSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE11Column] = value; }
+            }
+
+            public double HSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE12Column] = value; }
+            }
+
+            public double HSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE13Column] = value; }
+            }
+
+            public double HSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE14Column] = value; }
+            }
+
+            public double HSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE15Column] = value; }
+            }
+
+            public double HSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE16Column] = value; }
+            }
+
+            public double HSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE17Column] = value; }
+            }
+
+            public double HSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE18Column] = value; }
+            }
+
+            public double HSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE19Column] = value; }
+            }
+
+            public double HSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE2Column] = value; }
+            }
+
+            public double HSTE20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE20Column] = value; }
+            }
+
+            public double HSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE3Column] = value; }
+            }
+
+            public double HSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE4Column] = value; }
+            }
+
+            public double HSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE5Column] = value; }
+            }
+
+            public double HSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE6Column] = value; }
+            }
+
+            public double HSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE7Column] = value; }
+            }
+
+            public double HSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE8Column] = value; }
+            }
+
+            public double HSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE9Column] = value; }
+            }
+
+            public double HSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF1Column] = value; }
+            }
+
+            public double HSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF10Column] = value; }
+            }
+
+            public double HSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF11Column] = value; }
+            }
+
+            public double HSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF12Column] = value; }
+            }
+
+            public double HSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF13Column] = value; }
+            }
+
+            public double HSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF14Column] = value; }
+            }
+
+            public double HSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF15Column] = value; }
+            }
+
+            public double HSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF16Column] = value; }
+            }
+
+            public double HSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF17Column] = value; }
+            }
+
+            public double HSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF18Column] = value; }
+            }
+
+            public double HSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF19Column] = value; }
+            }
+
+            public double HSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF2Column] = value; }
+            }
+
+            public double HSTF20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF20Column] = value; }
+            }
+
+            public double HSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF3Column] = value; }
+            }
+
+            public double HSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF4Column] = value; }
+            }
+
+            public double HSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF5Column] = value; }
+            }
+
+            public double HSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF6Column] = value; }
+            }
+
+            public double HSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF7Column] = value; }
+            }
+
+            public double HSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF8Column] = value; }
+            }
+
+            public double HSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF9Column] = value; }
             }
         }
 
@@ -3182,8 +9125,7 @@ namespace ZenleRex.TaxEngine
                 this.columnL6326 = new DataColumn("L6326", typeof(double), null, MappingType.Element);
                 this.columnL6326.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL6326);
-                this.columnL6327 = new DataColumn("L6327", typeof(double), null, MappingType.Element);
-                this.columnL6327.DefaultValue = ((double)(0D));
+                this.columnL6327 = new DataColumn("L6327", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnL6327);
                 this.columnL8001 = new DataColumn("L8001", typeof(double), null, MappingType.Element);
                 this.columnL8001.DefaultValue = ((double)(0D));
@@ -3652,18 +9594,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableNETFILE.L6326Column] = value; }
             }
 
-            public double L6327
+            public string L6327
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L6327Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableNETFILE.L6327Column)) return string.Empty;
+                    return ((string)(this[this.tableNETFILE.L6327Column]));
                 }
                 set { this[this.tableNETFILE.L6327Column] = value; }
             }
@@ -5405,8 +11341,7 @@ namespace ZenleRex.TaxEngine
                 this.columnL9954 = new DataColumn("L9954", typeof(double), null, MappingType.Element);
                 this.columnL9954.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL9954);
-                this.columnL9955 = new DataColumn("L9955", typeof(double), null, MappingType.Element);
-                this.columnL9955.DefaultValue = ((double)(0D));
+                this.columnL9955 = new DataColumn("L9955", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnL9955);
                 this.columnL9956 = new DataColumn("L9956", typeof(double), null, MappingType.Element);
                 this.columnL9956.DefaultValue = ((double)(0D));
@@ -5688,18 +11623,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableT2091.L9954Column] = value; }
             }
 
-            public double L9955
+            public string L9955
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L9955Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableT2091.L9955Column)) return string.Empty;
+                    return ((string)(this[this.tableT2091.L9955Column]));
                 }
                 set { this[this.tableT2091.L9955Column] = value; }
             }
@@ -6484,8 +12413,7 @@ namespace ZenleRex.TaxEngine
 
             private void InitClass()
             {
-                this.columnCapG = new DataColumn("CapG", typeof(double), null, MappingType.Element);
-                this.columnCapG.DefaultValue = ((double)(0D));
+                this.columnCapG = new DataColumn("CapG", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnCapG);
                 this.columnExRate = new DataColumn("ExRate", typeof(double), null, MappingType.Element);
                 this.columnExRate.DefaultValue = ((double)(0D));
@@ -6524,18 +12452,12 @@ namespace ZenleRex.TaxEngine
                 this.tableT5008 = ((T5008DataTable)(this.Table));
             }
 
-            public double CapG
+            public string CapG
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.CapGColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableT5008.CapGColumn)) return string.Empty;
+                    return ((string)(this[this.tableT5008.CapGColumn]));
                 }
                 set { this[this.tableT5008.CapGColumn] = value; }
             }
@@ -6783,8 +12705,7 @@ namespace ZenleRex.TaxEngine
                 this.columnLine22 = new DataColumn("Line22", typeof(double), null, MappingType.Element);
                 this.columnLine22.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnLine22);
-                this.columnLine3 = new DataColumn("Line3", typeof(double), null, MappingType.Element);
-                this.columnLine3.DefaultValue = ((double)(0D));
+                this.columnLine3 = new DataColumn("Line3", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnLine3);
                 this.columnLine35 = new DataColumn("Line35", typeof(double), null, MappingType.Element);
                 this.columnLine35.DefaultValue = ((double)(0D));
@@ -6878,18 +12799,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableT5013.Line22Column] = value; }
             }
 
-            public double Line3
+            public string Line3
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableT5013.Line3Column)) return string.Empty;
+                    return ((string)(this[this.tableT5013.Line3Column]));
                 }
                 set { this[this.tableT5013.Line3Column] = value; }
             }
@@ -8429,8 +14344,7 @@ namespace ZenleRex.TaxEngine
                 this.columnAC_9 = new DataColumn("AC_9", typeof(double), null, MappingType.Element);
                 this.columnAC_9.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnAC_9);
-                this.columnCapG = new DataColumn("CapG", typeof(double), null, MappingType.Element);
-                this.columnCapG.DefaultValue = ((double)(0D));
+                this.columnCapG = new DataColumn("CapG", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnCapG);
                 this.columnExRate = new DataColumn("ExRate", typeof(double), null, MappingType.Element);
                 this.columnExRate.DefaultValue = ((double)(0D));
@@ -8519,18 +14433,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableUserCapitalGain.AC_9Column] = value; }
             }
 
-            public double CapG
+            public string CapG
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.CapGColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableUserCapitalGain.CapGColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserCapitalGain.CapGColumn]));
                 }
                 set { this[this.tableUserCapitalGain.CapGColumn] = value; }
             }
@@ -9454,9 +15362,14 @@ namespace ZenleRex.TaxEngine
         public partial class UserInfoDataTable : DataTable, System.Collections.IEnumerable
         {
             private DataColumn columnAptNumb;
+            private DataColumn columnBankrupt;
             private DataColumn columnDateOfBirth;
+            private DataColumn columnDeceased;
             private DataColumn columnFirstName;
+            private DataColumn columnLastName;
+            private DataColumn columnMaritalStatus;
             private DataColumn columnPoBox;
+            private DataColumn columnProvince;
             private DataColumn columnRR;
             private DataColumn columnSIN;
             private DataColumn columnSpouseDOB;
@@ -9475,9 +15388,19 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnAptNumb; }
             }
 
+            public DataColumn BankruptColumn
+            {
+                get { return this.columnBankrupt; }
+            }
+
             public DataColumn DateOfBirthColumn
             {
                 get { return this.columnDateOfBirth; }
+            }
+
+            public DataColumn DeceasedColumn
+            {
+                get { return this.columnDeceased; }
             }
 
             public DataColumn FirstNameColumn
@@ -9485,9 +15408,24 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnFirstName; }
             }
 
+            public DataColumn LastNameColumn
+            {
+                get { return this.columnLastName; }
+            }
+
+            public DataColumn MaritalStatusColumn
+            {
+                get { return this.columnMaritalStatus; }
+            }
+
             public DataColumn PoBoxColumn
             {
                 get { return this.columnPoBox; }
+            }
+
+            public DataColumn ProvinceColumn
+            {
+                get { return this.columnProvince; }
             }
 
             public DataColumn RRColumn
@@ -9559,16 +15497,25 @@ namespace ZenleRex.TaxEngine
             {
                 this.columnAptNumb = new DataColumn("AptNumb", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnAptNumb);
+                this.columnBankrupt = new DataColumn("Bankrupt", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnBankrupt);
                 this.columnDateOfBirth = new DataColumn("DateOfBirth", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnDateOfBirth);
+                this.columnDeceased = new DataColumn("Deceased", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnDeceased);
                 this.columnFirstName = new DataColumn("FirstName", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnFirstName);
+                this.columnLastName = new DataColumn("LastName", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnLastName);
+                this.columnMaritalStatus = new DataColumn("MaritalStatus", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnMaritalStatus);
                 this.columnPoBox = new DataColumn("PoBox", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnPoBox);
+                this.columnProvince = new DataColumn("Province", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnProvince);
                 this.columnRR = new DataColumn("RR", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnRR);
-                this.columnSIN = new DataColumn("SIN", typeof(int), null, MappingType.Element);
-                this.columnSIN.DefaultValue = ((int)(0));
+                this.columnSIN = new DataColumn("SIN", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnSIN);
                 this.columnSpouseDOB = new DataColumn("SpouseDOB", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnSpouseDOB);
@@ -9610,6 +15557,16 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.AptNumbColumn);
             }
 
+            public string Bankrupt
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.BankruptColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.BankruptColumn]));
+                }
+                set { this[this.tableUserInfo.BankruptColumn] = value; }
+            }
+
             public string DateOfBirth
             {
                 get
@@ -9625,6 +15582,16 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.DateOfBirthColumn);
             }
 
+            public string Deceased
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.DeceasedColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.DeceasedColumn]));
+                }
+                set { this[this.tableUserInfo.DeceasedColumn] = value; }
+            }
+
             public string FirstName
             {
                 get
@@ -9633,6 +15600,26 @@ namespace ZenleRex.TaxEngine
                     return ((string)(this[this.tableUserInfo.FirstNameColumn]));
                 }
                 set { this[this.tableUserInfo.FirstNameColumn] = value; }
+            }
+
+            public string LastName
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.LastNameColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.LastNameColumn]));
+                }
+                set { this[this.tableUserInfo.LastNameColumn] = value; }
+            }
+
+            public string MaritalStatus
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.MaritalStatusColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.MaritalStatusColumn]));
+                }
+                set { this[this.tableUserInfo.MaritalStatusColumn] = value; }
             }
 
             public string PoBox
@@ -9650,6 +15637,16 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.PoBoxColumn);
             }
 
+            public string Province
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.ProvinceColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.ProvinceColumn]));
+                }
+                set { this[this.tableUserInfo.ProvinceColumn] = value; }
+            }
+
             public string RR
             {
                 get
@@ -9665,18 +15662,12 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.RRColumn);
             }
 
-            public int SIN
+            public string SIN
             {
                 get
                 {
-                    try
-                    {
-                        return ((int)(this[this.tableUserInfo.SINColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableUserInfo.SINColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.SINColumn]));
                 }
                 set { this[this.tableUserInfo.SINColumn] = value; }
             }
@@ -11053,8 +17044,7 @@ namespace ZenleRex.TaxEngine
                 this.columnL17905 = new DataColumn("L17905", typeof(double), null, MappingType.Element);
                 this.columnL17905.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL17905);
-                this.columnL17906 = new DataColumn("L17906", typeof(double), null, MappingType.Element);
-                this.columnL17906.DefaultValue = ((double)(0D));
+                this.columnL17906 = new DataColumn("L17906", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnL17906);
                 this.columnLine106 = new DataColumn("Line106", typeof(double), null, MappingType.Element);
                 this.columnLine106.DefaultValue = ((double)(0D));
@@ -11426,18 +17416,12 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserSchedule3.L17905Column);
             }
 
-            public double L17906
+            public string L17906
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.L17906Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableUserSchedule3.L17906Column)) return string.Empty;
+                    return ((string)(this[this.tableUserSchedule3.L17906Column]));
                 }
                 set { this[this.tableUserSchedule3.L17906Column] = value; }
             }

@@ -11,7 +11,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 
 namespace ZenleRex.TaxEngine {
-	public sealed class TaxEngine
+	public sealed partial class TaxEngine
 	{
 		[DllImport("Kernel32.dll")]
 		public static extern bool RtlZeroMemory(IntPtr Destination, int Length);

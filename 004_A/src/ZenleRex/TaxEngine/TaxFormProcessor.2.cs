@@ -384,19 +384,19 @@ namespace ZenleRex.TaxEngine
                 }
 
                 /******************* Populate the map *********************/
-                B = new int[dt.Rows.Count];
-                N = new int[dt.Rows.Count];
-                K = new int[dt.Rows.Count];
-                M = new bool[dt.Rows.Count];
-                // K holds each distinct support field once, in first-seen order, with -1 marking
-                // unused slots, and M holds one flag per K slot. B[c] is the line number of
-                // relation c and N[c] is the K slot of its support field. Relations (100→500),
-                // (101→500), (102→600) give K = {500, 600, -1}, B = {100, 101, 102} and N = {0, 0,
+                workIndexes = new int[dt.Rows.Count];
+                workOffsets = new int[dt.Rows.Count];
+                workCounts = new int[dt.Rows.Count];
+                workFlags = new bool[dt.Rows.Count];
+                // workCounts holds each distinct support field once, in first-seen order, with -1 marking
+                // unused slots, and workFlags holds one flag per workCounts slot. workIndexes[c] is the line number of
+                // relation c and workOffsets[c] is the workCounts slot of its support field. Relations (100→500),
+                // (101→500), (102→600) give workCounts = {500, 600, -1}, workIndexes = {100, 101, 102} and workOffsets = {0, 0,
                 // 1}.
-                for (int i = 0; i < K.Length; i++)
+                for (int i = 0; i < workCounts.Length; i++)
                 {
-                    this.K[i] = -1;
-                    this.M[i] = false;
+                    this.workCounts[i] = -1;
+                    this.workFlags[i] = false;
                 }
 
                 int c = 0;
@@ -405,21 +405,21 @@ namespace ZenleRex.TaxEngine
                     short j = 0;
                     int field = int.Parse(dr["line_number"].ToString());
                     int uField = int.Parse(dr["support_field"].ToString());
-                    // Stops at the matching support field or at the first free slot. K has one
+                    // Stops at the matching support field or at the first free slot. workCounts has one
                     // slot per relation, so a new support field always finds a free slot.
-                    for (; j < K.Length && this.K[j] != -1; j++)
+                    for (; j < workCounts.Length && this.workCounts[j] != -1; j++)
                     {
-                        if (this.K[j] == uField)
+                        if (this.workCounts[j] == uField)
                         {
                             break;
                         }
                     }
-                    if (this.K[j] == -1)
+                    if (this.workCounts[j] == -1)
                     {
-                        this.K[j] = uField;
+                        this.workCounts[j] = uField;
                     }
-                    this.B[c] = field;
-                    this.N[c] = j;
+                    this.workIndexes[c] = field;
+                    this.workOffsets[c] = j;
                     c++;
                 }
                 Netfile.ForPrt = "en";
@@ -432,9 +432,9 @@ namespace ZenleRex.TaxEngine
         /// </summary>
         protected void ResetSupportFieldSet()
         {
-            for (int i = 0; i < K.Length; i++)
+            for (int i = 0; i < workCounts.Length; i++)
             {
-                this.M[i] = false;
+                this.workFlags[i] = false;
             }
         }
         /// <summary>
@@ -513,10 +513,10 @@ namespace ZenleRex.TaxEngine
         /// </summary>
         private void ProcessUnique(int lineNum)
         {
-            for (int i = 0; i < B.Length; i++)
+            for (int i = 0; i < workIndexes.Length; i++)
             {
-                if (B[i] == lineNum)
-                    this.M[N[i]] = true;
+                if (workIndexes[i] == lineNum)
+                    this.workFlags[workOffsets[i]] = true;
             }
         }
         #endregion Support Fields
@@ -544,12 +544,12 @@ namespace ZenleRex.TaxEngine
         }
         protected bool GenIfSupportField(int field)
         {
-            for (int i = 0; i < K.Length
-                && K[i] != -1; i++)
+            for (int i = 0; i < workCounts.Length
+                && workCounts[i] != -1; i++)
             {
-                if (K[i] == field)
+                if (workCounts[i] == field)
                 {
-                    if (this.M[i] == true)
+                    if (this.workFlags[i] == true)
                     {
                         break;
                     }

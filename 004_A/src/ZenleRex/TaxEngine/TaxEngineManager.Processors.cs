@@ -1,0 +1,130 @@
+using System;
+using System.Collections;
+using System.Data;
+
+namespace ZenleRex.TaxEngine
+{
+	/// <summary>
+	/// The engine manager's side of the tax form processors: the return's typed data
+	/// (TaxDataRep) and the processors of its forms.
+	/// </summary>
+	public partial class TaxEngineManager
+	{
+		// The form processors the engine holds, by the form name GetProcessor is asked for.
+		private static readonly Hashtable ProcessorTypes = new Hashtable(StringComparer.OrdinalIgnoreCase);
+		private readonly Hashtable processors = new Hashtable(StringComparer.OrdinalIgnoreCase);
+
+		static TaxEngineManager()
+		{
+			ProcessorTypes["S3"] = typeof(TaxFormS3Processor);
+			ProcessorTypes["GST370"] = typeof(TaxFormGST370Processor);
+		}
+
+		partial void CreateData(ref DataSet data)
+		{
+			data = new TaxDataRep();
+		}
+
+		/// <summary>
+		/// The active return's data as its typed DataSet; each of its forms holds at least the
+		/// return's one row, which the processors read and write.
+		/// </summary>
+		public TaxDataRep DataCache
+		{
+			get
+			{
+				TaxDataRep rep = Current.Data as TaxDataRep;
+				if (rep != null)
+					foreach (DataTable table in rep.Tables)
+						if (table.Rows.Count == 0 && table is IEnumerable)
+							table.Rows.Add(table.NewRow());
+				return rep;
+			}
+		}
+
+		/// <summary>
+		/// The processor of form name (copy index) for the active return, made on first use;
+		/// null for a form the engine holds no processor for.
+		/// </summary>
+		public TaxFormProcessor GetProcessor(string name, int index)
+		{
+			Type type = ProcessorTypes[name] as Type;
+			if (type == null || DataCache == null)
+				return null;
+			string key = Current.Id + "|" + name + "|" + index;
+			TaxFormProcessor processor = processors[key] as TaxFormProcessor;
+			if (processor == null)
+			{
+				processor = (TaxFormProcessor)Activator.CreateInstance(type, this);
+				processors[key] = processor;
+			}
+			return processor;
+		}
+
+		/// <summary>
+		/// The other side of DisableNotification.
+		/// </summary>
+		public bool EnableInMemDbNotification
+		{
+			get { return !DisableNotification; }
+			set { DisableNotification = !value; }
+		}
+
+		/// <summary>
+		/// The column's total over the T3 slips.
+		/// </summary>
+		public double GetT3Value(string columnName)
+		{
+			return GetMultiValue("UserT3", columnName);
+		}
+
+		public double GetT3Value(DataColumn column)
+		{
+			return GetT3Value(column.ColumnName);
+		}
+
+		/// <summary>
+		/// The column's total over the T5 slips.
+		/// </summary>
+		public double GetT5Value(string columnName)
+		{
+			return GetMultiValue("UserT5", columnName);
+		}
+
+		public double GetT5Value(DataColumn column)
+		{
+			return GetT5Value(column.ColumnName);
+		}
+
+		/// <summary>
+		/// The T778 (child care) row of the person named, -1 when none.
+		/// </summary>
+		public int FindT778Index(string fname, string lname)
+		{
+			for (int i = 0; i < RowCount("T778"); i++)
+				if (GetString("T778", "FirstName", i) == fname && GetString("T778", "LastName", i) == lname)
+					return i;
+			return -1;
+		}
+
+		public double GetValue(DataTable table, string columnName, int row)
+		{
+			return GetValue(table.TableName, columnName, row);
+		}
+
+		public void SetData(DataTable table, DataColumn column, int row, object value)
+		{
+			SetData(table.TableName, column.ColumnName, row, value);
+		}
+
+		public bool IsBankrupt
+		{
+			get { return IsChecked("USERINFO", "Bankrupt"); }
+		}
+
+		public bool IsDeceased
+		{
+			get { return IsChecked("USERINFO", "Deceased"); }
+		}
+	}
+}

@@ -1,0 +1,73 @@
+namespace ZenleRex.TaxEngine
+{
+	// Names the tax form processors use for tables, columns and the processors of other forms
+	// (those processors were not shipped).
+
+	public sealed partial class TaxEngine
+	{
+		public const string NETFILE_DATA = "NETFILE";
+		public const string NETFILE_USERPOSTED = "UserPosted";
+		public const string NETFILE_USERRECEIVED = "UserReceived";
+	}
+
+	public static partial class TaxFormT1Processor
+	{
+		public const string IDX_PROVINCE = "Province";
+	}
+
+	public static partial class TaxFormT776Processor
+	{
+		public const string PROCESSOR_PNAME = "T776";
+		public const int T776COUNT = 5;
+	}
+
+	public static partial class TaxFormTP1Processor
+	{
+		public const string PROCESSOR_PNAME = "TP1";
+	}
+
+	public static partial class UserTaxForm
+	{
+		public const string FORMN_MBTAX = "MBTAX";
+		public const string FORMN_T2091 = "T2091";
+	}
+
+	public static partial class Browse
+	{
+		public static class UserInfo
+		{
+			public const string COL_LAST_NAME = "LastName";
+		}
+	}
+
+	public enum Platform
+	{
+		Windows,
+		Mac,
+		iOS,
+		Android
+	}
+
+	public static partial class TaxApplication
+	{
+		public static Platform CurrentPlatform = Platform.Windows;
+
+		/// <summary>
+		/// This edition netfiles (the program has the netfile wizard).
+		/// </summary>
+		public static bool IsProductVersionNetfile = true;
+	}
+
+	public static partial class TaxGlobalContants
+	{
+		/// <summary>
+		/// Suffix of the version text for a study edition; none here.
+		/// </summary>
+		public const string Study = "";
+
+		/// <summary>
+		/// Federal limit on adoption expenses (2023).
+		/// </summary>
+		public const double AdoptionExpFedMax = 18210;
+	}
+}

@@ -1,0 +1,25 @@
+using Xunit;
+using ZenleRex.TaxEngine;
+
+namespace ZenleRex.Tests
+{
+  public class ProcessorTests
+  {
+    [Fact]
+    public void Gst370RebateIsWorkedOutFromTheExpensesAndGoesToLine457()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("GST370", "GSTC1", 1050.0);
+      engine.SetData("GST370", "GSTE1", 0.0);
+      engine.SetData("GST370", "A1", 101.0);
+
+      Assert.Equal("OK", engine.GetProcessor("GST370", 0).ProcessForm());
+
+      Assert.Equal(1050.0, engine.GetValue("GST370", "Line1"));
+      Assert.Equal(50.0, engine.GetValue("GST370", "Line4"), 6);
+      Assert.Equal(1.0, engine.GetValue("GST370", "F5"));
+      Assert.Equal(51.0, engine.GetValue("UserTaxResult", "Line457"), 6);
+    }
+  }
+}
