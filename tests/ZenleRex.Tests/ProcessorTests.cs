@@ -21,5 +21,25 @@ namespace ZenleRex.Tests
       Assert.Equal(1.0, engine.GetValue("GST370", "F5"));
       Assert.Equal(51.0, engine.GetValue("UserTaxResult", "Line457"), 6);
     }
+
+    [Fact]
+    public void NetfileOfAReturnIsWrittenAsXmlWithItsAmounts()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "SIN", "046454286");
+      engine.SetData("UserIncome", "Line101", 52000.0);
+      string file = System.IO.Path.GetTempFileName();
+
+      var processor = engine.GetProcessor("GST370", 0);
+      Assert.Empty(processor.ValidateForNetfile());
+      processor.GenNetFile(file, null);
+      processor.PostProcessNetfile();
+
+      var xml = new System.Xml.XmlDocument();
+      xml.Load(file);
+      Assert.Equal("52000.00", xml.SelectSingleNode("/Netfile/UserIncome/Line101").InnerText);
+      Assert.NotEqual("", engine.GetString(TaxEngine.TaxEngine.NETFILE_DATA, TaxEngine.TaxEngine.NETFILE_USERPOSTED));
+    }
   }
 }

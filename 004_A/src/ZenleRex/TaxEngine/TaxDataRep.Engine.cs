@@ -236,6 +236,20 @@ namespace ZenleRex.TaxEngine
             get { return this.tableTL2; }
         }
 
+        private USER5013DataTable tableUSER5013;
+
+        public USER5013DataTable USER5013
+        {
+            get { return this.tableUSER5013; }
+        }
+
+        private USERRETURNINFODataTable tableUSERRETURNINFO;
+
+        public USERRETURNINFODataTable USERRETURNINFO
+        {
+            get { return this.tableUSERRETURNINFO; }
+        }
+
         private UserCapitalGainDataTable tableUserCapitalGain;
 
         public UserCapitalGainDataTable UserCapitalGain
@@ -381,6 +395,20 @@ namespace ZenleRex.TaxEngine
         public UserTaxableIncomeDataTable UserTaxableIncome
         {
             get { return this.tableUserTaxableIncome; }
+        }
+
+        private actvtableDataTable tableactvtable;
+
+        public actvtableDataTable actvtable
+        {
+            get { return this.tableactvtable; }
+        }
+
+        private t5013_infoDataTable tablet5013_info;
+
+        public t5013_infoDataTable t5013_info
+        {
+            get { return this.tablet5013_info; }
         }
 
         /// <summary>
@@ -14196,6 +14224,156 @@ namespace ZenleRex.TaxEngine
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
+        public partial class USER5013DataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public USER5013DataTable()
+            {
+                this.TableName = "USER5013";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public USER5013Row this[int index]
+            {
+                get { return ((USER5013Row)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public USER5013Row NewUSER5013Row()
+            {
+                return ((USER5013Row)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new USER5013DataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new USER5013Row(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(USER5013Row);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class USER5013Row : DataRow
+        {
+            private USER5013DataTable tableUSER5013;
+
+            internal USER5013Row(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableUSER5013 = ((USER5013DataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class USERRETURNINFODataTable : DataTable, System.Collections.IEnumerable
+        {
+            private DataColumn columnKEYQDY;
+
+            public USERRETURNINFODataTable()
+            {
+                this.TableName = "USERRETURNINFO";
+                this.InitClass();
+            }
+
+            public DataColumn KEYQDYColumn
+            {
+                get { return this.columnKEYQDY; }
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public USERRETURNINFORow this[int index]
+            {
+                get { return ((USERRETURNINFORow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public USERRETURNINFORow NewUSERRETURNINFORow()
+            {
+                return ((USERRETURNINFORow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new USERRETURNINFODataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new USERRETURNINFORow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(USERRETURNINFORow);
+            }
+
+            private void InitClass()
+            {
+                this.columnKEYQDY = new DataColumn("KEYQDY", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnKEYQDY);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class USERRETURNINFORow : DataRow
+        {
+            private USERRETURNINFODataTable tableUSERRETURNINFO;
+
+            internal USERRETURNINFORow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableUSERRETURNINFO = ((USERRETURNINFODataTable)(this.Table));
+            }
+
+            public string KEYQDY
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUSERRETURNINFO.KEYQDYColumn)) return string.Empty;
+                    return ((string)(this[this.tableUSERRETURNINFO.KEYQDYColumn]));
+                }
+                set { this[this.tableUSERRETURNINFO.KEYQDYColumn] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
         public partial class UserCapitalGainDataTable : DataTable, System.Collections.IEnumerable
         {
             private DataColumn columnAC_8;
@@ -20157,6 +20335,138 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableUserTaxableIncome.L6792Column] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class actvtableDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public actvtableDataTable()
+            {
+                this.TableName = "actvtable";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public actvtableRow this[int index]
+            {
+                get { return ((actvtableRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public actvtableRow NewactvtableRow()
+            {
+                return ((actvtableRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new actvtableDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new actvtableRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(actvtableRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class actvtableRow : DataRow
+        {
+            private actvtableDataTable tableactvtable;
+
+            internal actvtableRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableactvtable = ((actvtableDataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class t5013_infoDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public t5013_infoDataTable()
+            {
+                this.TableName = "t5013_info";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public t5013_infoRow this[int index]
+            {
+                get { return ((t5013_infoRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public t5013_infoRow Newt5013_infoRow()
+            {
+                return ((t5013_infoRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new t5013_infoDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new t5013_infoRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(t5013_infoRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class t5013_infoRow : DataRow
+        {
+            private t5013_infoDataTable tablet5013_info;
+
+            internal t5013_infoRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tablet5013_info = ((t5013_infoDataTable)(this.Table));
             }
         }
 
