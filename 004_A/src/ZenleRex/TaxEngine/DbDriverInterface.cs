@@ -110,7 +110,6 @@ namespace ZenleRex
 		public const string DB_TYPE_UINT32 = "System.UInt32";
 		public const string DB_TYPE_INT64 = "System.Int64";
 		public const string DB_GENERIC_ERR_STRING = "SQL logic error";
-		public const string SUBDIR_NOTES = "Notes";
 	}
 }
 
