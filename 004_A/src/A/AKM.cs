@@ -232,7 +232,7 @@ namespace A
                     ZenleRex.TaxEngine.TaxDataRep.VJA spouse = base.NWZ.DM.P479NL.Rows[base.C] as ZenleRex.TaxEngine.TaxDataRep.VJA;
                     if (this.GQZ(own.Q + spouse.Q, 2000d))
                     {
-                        messages.Add(A.BZM.N(A.NZM.NL_ActivityCreditTooHigh, string.Format(A.YNM.K(0x18ed), (own.Q + spouse.Q))));
+                        messages.Add(A.BZM.N(NZM.NL_ActivityCreditTooHigh, string.Format(A.YNM.K(0x18ed), (own.Q + spouse.Q))));
                     }
                 }
                 return messages;
@@ -254,12 +254,12 @@ namespace A
                     ZenleRex.TaxEngine.TaxDataRep.VJA spouse = base.NWZ.DM.P479NL.Rows[base.C] as ZenleRex.TaxEngine.TaxDataRep.VJA;
                     if (this.AQZ(own.Q, 0) && this.AQZ(spouse.Q, 0))
                     {
-                        warnings.Add(A.BZM.L(A.NZM.NL_ActivityCreditEmptyWarning));
+                        warnings.Add(A.BZM.L(NZM.NL_ActivityCreditEmptyWarning));
                     }
                 }
                 else if (this.AQZ(own.Q, 0))
                 {
-                    warnings.Add(A.BZM.L(A.NZM.NL_ActivityCreditEmptyWarning));
+                    warnings.Add(A.BZM.L(NZM.NL_ActivityCreditEmptyWarning));
                 }
                 return warnings;
             }
@@ -841,7 +841,7 @@ namespace A
                     {
                         if (base.P.PM.Equals(A.YNM.K(0x451d)))
                         {
-                            base.P.BX(A.LZM.K, A.NZM.AgeLess18, A.YNM.K(0x253), A.YNM.K(0x719cd));
+                            base.P.BX(A.LZM.K, NZM.AgeLess18, A.YNM.K(0x253), A.YNM.K(0x719cd));
                         }
                         lna.K = 0;
                     }

@@ -353,7 +353,7 @@ namespace A
 		{
 			if (P.AA && WLZ(JZ, YNM.K(465010)) && global::A.NWZ.KA(YNM.K(20262), YNM.K(465010)))
 			{
-				messages.Add(global::A.BZM.L(global::A.NZM.NBLowIncomeCredit));
+				messages.Add(global::A.BZM.L(NZM.NBLowIncomeCredit));
 			}
 		}
 		protected override global::A.YZM CR(string V)

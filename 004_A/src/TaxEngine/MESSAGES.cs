@@ -1,8 +1,8 @@
 namespace TaxEngine
 {
     /// <summary>
-    /// Every member carries an explicit value, and the values run without a gap from 0 to 772.
-    /// LAST_DO_NOT_USE has no initializer, so it takes 773, one past the last real message. That
+    /// Every member carries an explicit value, and the values run without a gap from 0 to 782.
+    /// LAST_DO_NOT_USE has no initializer, so it takes 783, one past the last real message. That
     /// makes it equal to the count of real messages whenever the run stays gapless. A new message
     /// belongs directly above LAST_DO_NOT_USE with the next number, so both that run and the
     /// sentinel stay correct. C# accepts two members with the same value without complaint, and a
@@ -1026,11 +1026,21 @@ namespace TaxEngine
         TP_D_EntryErr1 = 769,
         TP_D_EntryErr2 = 770,
         TP_D_Line19IsNil = 771,
-        /// <summary>
-        /// This is the last real message, at 772. The next one added should take 773, and
-        /// LAST_DO_NOT_USE then moves to 774 on its own.
-        /// </summary>
         SFD_NegativeAmount = 772,
+        TP_B_Line21_1NoFound = 773,
+        TP_D_207_101_CK = 774,
+        ANND_ANNB_CONFLICT = 775,
+        CombinedClaimed = 776,
+        PrimaryCombinedClaimed = 777,
+        DuplicateExpClaim = 778,
+        NetIncomeWithoutGrossIncome = 779,
+        GTS_QST_ClmNoQSTNumb = 780,
+        GTS_QST_ClmTooLarge = 781,
+        /// <summary>
+        /// This is the last real message, at 782. The next one added should take 783, and
+        /// LAST_DO_NOT_USE then moves to 784 on its own.
+        /// </summary>
+        TP128NoPerExpPart = 782,
 
         /// <summary>
         /// + Keep last line in there
