@@ -97,7 +97,7 @@ namespace A {
         this.province = this.DA(fileInfo.K);
       this.InitializeTables();
       if (database != null) {
-        database.C();
+        database.Open();
         this.W = fileInfo.N;
         this.store.Link = new EZM(this, database, fileInfo.N);
         // PrepareTables runs after InitializeTables, so each table already has its default row and
@@ -867,8 +867,8 @@ namespace A {
       if (this.store.Link == null)
         return;
       if (this.store.Link.JZ != null) {
-        this.store.Link.JZ.C();
-        this.store.Link.JZ.JZ(this.W);
+        this.store.Link.JZ.Open();
+        this.store.Link.JZ.DeleteReturn(this.W);
       }
       EZM link = new EZM(this);
       link.LZ = this.W;
@@ -895,11 +895,11 @@ namespace A {
       if (this.store.Link.JZ == null) {
         this.store.Link.JZ = database;
       } else if (database != null && this.store.Link.JZ != database) {
-        this.store.Link.JZ.E();
+        this.store.Link.JZ.Close();
         this.store.Link.JZ = database;
       }
       if (this.store.Link.JZ != null) {
-        this.store.Link.JZ.C();
+        this.store.Link.JZ.Open();
         if (!this.store.Link.YZ())
           throw new Exception(YNM.K(474237));
       }
@@ -926,14 +926,14 @@ namespace A {
       if (this.store == null || this.store.Link == null)
         return;
       if (this.store.Link.JZ != null)
-        this.store.Link.JZ.E();
+        this.store.Link.JZ.Close();
       this.store.Link = null;
     }
 
     public void VM() {
       if (this.store == null || this.store.Link == null || this.store.Link.JZ == null)
         return;
-      this.store.Link.JZ.E();
+      this.store.Link.JZ.Close();
     }
 
     /// <summary>
@@ -943,14 +943,14 @@ namespace A {
     /// </summary>
     private void CopyHistory(UQM target) {
       try {
-        if (target.T == null)
-          target.C();
-        if (this.store.Link.JZ.T == null)
-          this.store.Link.JZ.C();
-        IDbConnection source = this.store.Link.JZ.T;
-        IDbConnection destination = target.T;
-        target.KZ(this.DM.HistoryValues);
-        target.KZ(this.DM.FileHistory);
+        if (target.Connection == null)
+          target.Open();
+        if (this.store.Link.JZ.Connection == null)
+          this.store.Link.JZ.Open();
+        IDbConnection source = this.store.Link.JZ.Connection;
+        IDbConnection destination = target.Connection;
+        target.CreateTable(this.DM.HistoryValues);
+        target.CreateTable(this.DM.FileHistory);
         IDbCommand insert = destination.CreateCommand();
         insert.CommandText = YNM.K(11792);
         IDbDataParameter fileParam = insert.CreateParameter();
@@ -1061,9 +1061,9 @@ namespace A {
     private void SyncStoredFlags(UQM database) {
       bool failedEarly = true;
       try {
-        if (database.T == null)
+        if (database.Connection == null)
           return;
-        IDbCommand command = database.T.CreateCommand();
+        IDbCommand command = database.Connection.CreateCommand();
         command.CommandText = YNM.K(474383) + this.EZ.ToString();
         command.CommandType = CommandType.Text;
         bool hasT1032 = false;
@@ -1195,7 +1195,7 @@ namespace A {
       if (this.store.Link != null) {
         if (this.store.Link.JZ != null) {
           this.CopyHistory(database);
-          this.store.Link.JZ.E();
+          this.store.Link.JZ.Close();
         }
         this.store.Link = null;
       }
@@ -1212,7 +1212,7 @@ namespace A {
         throw new Exception(YNM.K(475541));
       if (this.MZ != null)
         this.MZ();
-      this.store.Link.JZ.C();
+      this.store.Link.JZ.Open();
       if (!this.store.Link.YZ())
         throw new Exception(YNM.K(474237));
       this.SyncStoredFlags(this.store.Link.JZ);

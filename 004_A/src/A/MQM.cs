@@ -13,21 +13,21 @@ namespace A
 
 		public static void K(UQM V, GQM Z)
 		{
-			if (V.FZ == -1)
+			if (V.MajorVersion == -1)
 			{
 				throw new Exception((PQM.WZ == 0) ? YNM.K(471508) : YNM.K(470984));
 			}
 			// Both numbers must match, so 13.1 or 12.0 are rejected when 13.0 is expected.
-			if (V.FZ != MQM.V || V.XZ != MQM.Z)
+			if (V.MajorVersion != MQM.V || V.MinorVersion != MQM.Z)
 			{
-				string foundVersion = string.Format(YNM.K(471926), V.FZ, V.XZ);
+				string foundVersion = string.Format(YNM.K(471926), V.MajorVersion, V.MinorVersion);
 				string expectedVersion = string.Format(YNM.K(471926), MQM.V, MQM.Z);
 				throw new Exception(YNM.K(471947) + foundVersion + YNM.K(472002) + expectedVersion + YNM.K(472087));
 			}
 			string text = "";
 			try
 			{
-				string code = V.UZ;
+				string code = V.ProductType;
 				// The edition is read from the final character of UZ and compared with the numeric
 				// value of Z.
 				string lastChar = code.Substring(code.Length - 1, 1);

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using ZenleRex.TaxEngine;
 
-namespace ZenleRex.TaxEngine
+namespace A
 {
 	public partial class ENZ : RGM
 	{
