@@ -1,7 +1,7 @@
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.CRAXML;
 using ZenleRex.TaxEngine.MRQXML;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,7 @@
 using ZenleRex.Interfaces;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
-using ZenleRex.TaxEngine.TaxQCDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxQCDataRep;
 using ZenleRex.Utilities;
 using ZenleRex.Utilities.TaxEngineLibrary;
 using System;

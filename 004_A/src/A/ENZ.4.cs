@@ -1,7 +1,7 @@
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.General;
-using ZenleRex.TaxEngine.TaxDataRep;
-using ZenleRex.TaxEngine.TaxQCDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxQCDataRep;
 using System;
 using System.Collections.Specialized;
 

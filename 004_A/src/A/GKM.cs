@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 namespace A
 {
 	public class GKM : RGM

@@ -1,6 +1,6 @@
 namespace A
 {
-    using ZenleRex.TaxEngine.TaxDataRep;
+    using static ZenleRex.TaxEngine.TaxDataRep;
     using System;
     using System.Collections;
     using System.Data;

@@ -1,7 +1,7 @@
 namespace A
 {
 	using ZenleRex.TaxEngine;
-	using ZenleRex.TaxEngine.TaxDataRep;
+	using static ZenleRex.TaxEngine.TaxDataRep;
 
 	public class RZM : RGM
 	{

@@ -1,6 +1,6 @@
 using ZenleRex.TaxEngine;
 using ZenleRex.TaxEngine.Structures;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System;
 
 namespace A

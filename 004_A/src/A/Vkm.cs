@@ -1,5 +1,5 @@
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using System;
 using System.Collections.Specialized;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 namespace A
 {
     public partial class XKM : RGM

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.TaxEngine.CRAXML;
 
 namespace A

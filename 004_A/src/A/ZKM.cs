@@ -3,7 +3,7 @@ using System.Collections.Specialized;
 using SeriousBit.Licensing;
 
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 
 namespace A {
   public class ZKM : RGM {

@@ -4,7 +4,7 @@ using System.Data;
 using ZenleRex.TaxEngine.CRAXML;
 using ZenleRex.TaxEngine.NetDataManagement;
 using ZenleRex.TaxEngine.SharedData;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
 using ZenleRex.TaxEngine.TaxFileCmp;
 using ZenleRex.TaxEngine.XRefData;
 

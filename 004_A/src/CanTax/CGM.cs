@@ -2,7 +2,8 @@ using System;
 using System.Collections.Specialized;
 using System.Data;
 using System.Security.Permissions;
-using ZenleRex.TaxEngine.TaxDataRep;
+using static ZenleRex.TaxEngine.TaxDataRep;
+using A;
 
 namespace CanTax
 {
