@@ -6,16 +6,18 @@ namespace ZenleRex.Tests
   public class ProcessorTests
   {
     [Fact]
-    public void Gst370RebateIsWorkedOutFromTheExpensesAndGoesToLine457()
+    public void ActiveProvincialProcessorWorksTheGst370RebateOutWhenItsExpensesAreEntered()
     {
+      // As TaxWizard.NewTaxYear makes it for an Ontario return.
       var engine = new TaxEngineManager();
-      engine.NewReturn();
+      int id = engine.NewReturn();
+      TaxProcessor processor = new OntarioTaxProcessor(engine, id);
+      processor.IsActive = true;
+
       engine.SetData("GST370", "GSTC1", 1050.0);
-      engine.SetData("GST370", "GSTE1", 0.0);
       engine.SetData("GST370", "A1", 101.0);
 
-      Assert.Equal("OK", engine.GetProcessor("GST370", 0).ProcessForm());
-
+      Assert.Equal("ON", processor.ProvSymbol);
       Assert.Equal(1050.0, engine.GetValue("GST370", "Line1"));
       Assert.Equal(50.0, engine.GetValue("GST370", "Line4"), 6);
       Assert.Equal(1.0, engine.GetValue("GST370", "F5"));

@@ -14389,6 +14389,44 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnLine20;
             private DataColumn columnLine21;
             private DataColumn columnLine21_1;
+            private DataColumn columnLine2211;
+            private DataColumn columnLine22110;
+            private DataColumn columnLine2212;
+            private DataColumn columnLine2213;
+            private DataColumn columnLine2214;
+            private DataColumn columnLine2215;
+            private DataColumn columnLine2216;
+            private DataColumn columnLine2217;
+            private DataColumn columnLine2218;
+            private DataColumn columnLine2219;
+            private DataColumn columnLine2221;
+            private DataColumn columnLine22210;
+            private DataColumn columnLine2222;
+            private DataColumn columnLine2223;
+            private DataColumn columnLine2224;
+            private DataColumn columnLine2225;
+            private DataColumn columnLine2226;
+            private DataColumn columnLine2227;
+            private DataColumn columnLine2228;
+            private DataColumn columnLine2229;
+            private DataColumn columnLine223;
+            private DataColumn columnLine224;
+            private DataColumn columnLine2411;
+            private DataColumn columnLine2412;
+            private DataColumn columnLine2413;
+            private DataColumn columnLine2414;
+            private DataColumn columnLine2415;
+            private DataColumn columnLine2416;
+            private DataColumn columnLine2417;
+            private DataColumn columnLine2418;
+            private DataColumn columnLine2421;
+            private DataColumn columnLine2422;
+            private DataColumn columnLine2423;
+            private DataColumn columnLine2424;
+            private DataColumn columnLine2425;
+            private DataColumn columnLine2426;
+            private DataColumn columnLine2427;
+            private DataColumn columnLine2428;
             private DataColumn columnOE_8;
             private DataColumn columnOE_9;
             private DataColumn columnPerc;
@@ -14462,6 +14500,196 @@ namespace ZenleRex.TaxEngine
             public DataColumn Line21_1Column
             {
                 get { return this.columnLine21_1; }
+            }
+
+            public DataColumn Line2211Column
+            {
+                get { return this.columnLine2211; }
+            }
+
+            public DataColumn Line22110Column
+            {
+                get { return this.columnLine22110; }
+            }
+
+            public DataColumn Line2212Column
+            {
+                get { return this.columnLine2212; }
+            }
+
+            public DataColumn Line2213Column
+            {
+                get { return this.columnLine2213; }
+            }
+
+            public DataColumn Line2214Column
+            {
+                get { return this.columnLine2214; }
+            }
+
+            public DataColumn Line2215Column
+            {
+                get { return this.columnLine2215; }
+            }
+
+            public DataColumn Line2216Column
+            {
+                get { return this.columnLine2216; }
+            }
+
+            public DataColumn Line2217Column
+            {
+                get { return this.columnLine2217; }
+            }
+
+            public DataColumn Line2218Column
+            {
+                get { return this.columnLine2218; }
+            }
+
+            public DataColumn Line2219Column
+            {
+                get { return this.columnLine2219; }
+            }
+
+            public DataColumn Line2221Column
+            {
+                get { return this.columnLine2221; }
+            }
+
+            public DataColumn Line22210Column
+            {
+                get { return this.columnLine22210; }
+            }
+
+            public DataColumn Line2222Column
+            {
+                get { return this.columnLine2222; }
+            }
+
+            public DataColumn Line2223Column
+            {
+                get { return this.columnLine2223; }
+            }
+
+            public DataColumn Line2224Column
+            {
+                get { return this.columnLine2224; }
+            }
+
+            public DataColumn Line2225Column
+            {
+                get { return this.columnLine2225; }
+            }
+
+            public DataColumn Line2226Column
+            {
+                get { return this.columnLine2226; }
+            }
+
+            public DataColumn Line2227Column
+            {
+                get { return this.columnLine2227; }
+            }
+
+            public DataColumn Line2228Column
+            {
+                get { return this.columnLine2228; }
+            }
+
+            public DataColumn Line2229Column
+            {
+                get { return this.columnLine2229; }
+            }
+
+            public DataColumn Line223Column
+            {
+                get { return this.columnLine223; }
+            }
+
+            public DataColumn Line224Column
+            {
+                get { return this.columnLine224; }
+            }
+
+            public DataColumn Line2411Column
+            {
+                get { return this.columnLine2411; }
+            }
+
+            public DataColumn Line2412Column
+            {
+                get { return this.columnLine2412; }
+            }
+
+            public DataColumn Line2413Column
+            {
+                get { return this.columnLine2413; }
+            }
+
+            public DataColumn Line2414Column
+            {
+                get { return this.columnLine2414; }
+            }
+
+            public DataColumn Line2415Column
+            {
+                get { return this.columnLine2415; }
+            }
+
+            public DataColumn Line2416Column
+            {
+                get { return this.columnLine2416; }
+            }
+
+            public DataColumn Line2417Column
+            {
+                get { return this.columnLine2417; }
+            }
+
+            public DataColumn Line2418Column
+            {
+                get { return this.columnLine2418; }
+            }
+
+            public DataColumn Line2421Column
+            {
+                get { return this.columnLine2421; }
+            }
+
+            public DataColumn Line2422Column
+            {
+                get { return this.columnLine2422; }
+            }
+
+            public DataColumn Line2423Column
+            {
+                get { return this.columnLine2423; }
+            }
+
+            public DataColumn Line2424Column
+            {
+                get { return this.columnLine2424; }
+            }
+
+            public DataColumn Line2425Column
+            {
+                get { return this.columnLine2425; }
+            }
+
+            public DataColumn Line2426Column
+            {
+                get { return this.columnLine2426; }
+            }
+
+            public DataColumn Line2427Column
+            {
+                get { return this.columnLine2427; }
+            }
+
+            public DataColumn Line2428Column
+            {
+                get { return this.columnLine2428; }
             }
 
             public DataColumn OE_8Column
@@ -14554,6 +14782,120 @@ namespace ZenleRex.TaxEngine
                 this.columnLine21_1 = new DataColumn("Line21_1", typeof(double), null, MappingType.Element);
                 this.columnLine21_1.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnLine21_1);
+                this.columnLine2211 = new DataColumn("Line2211", typeof(double), null, MappingType.Element);
+                this.columnLine2211.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2211);
+                this.columnLine22110 = new DataColumn("Line22110", typeof(double), null, MappingType.Element);
+                this.columnLine22110.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine22110);
+                this.columnLine2212 = new DataColumn("Line2212", typeof(double), null, MappingType.Element);
+                this.columnLine2212.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2212);
+                this.columnLine2213 = new DataColumn("Line2213", typeof(double), null, MappingType.Element);
+                this.columnLine2213.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2213);
+                this.columnLine2214 = new DataColumn("Line2214", typeof(double), null, MappingType.Element);
+                this.columnLine2214.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2214);
+                this.columnLine2215 = new DataColumn("Line2215", typeof(double), null, MappingType.Element);
+                this.columnLine2215.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2215);
+                this.columnLine2216 = new DataColumn("Line2216", typeof(double), null, MappingType.Element);
+                this.columnLine2216.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2216);
+                this.columnLine2217 = new DataColumn("Line2217", typeof(double), null, MappingType.Element);
+                this.columnLine2217.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2217);
+                this.columnLine2218 = new DataColumn("Line2218", typeof(double), null, MappingType.Element);
+                this.columnLine2218.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2218);
+                this.columnLine2219 = new DataColumn("Line2219", typeof(double), null, MappingType.Element);
+                this.columnLine2219.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2219);
+                this.columnLine2221 = new DataColumn("Line2221", typeof(double), null, MappingType.Element);
+                this.columnLine2221.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2221);
+                this.columnLine22210 = new DataColumn("Line22210", typeof(double), null, MappingType.Element);
+                this.columnLine22210.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine22210);
+                this.columnLine2222 = new DataColumn("Line2222", typeof(double), null, MappingType.Element);
+                this.columnLine2222.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2222);
+                this.columnLine2223 = new DataColumn("Line2223", typeof(double), null, MappingType.Element);
+                this.columnLine2223.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2223);
+                this.columnLine2224 = new DataColumn("Line2224", typeof(double), null, MappingType.Element);
+                this.columnLine2224.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2224);
+                this.columnLine2225 = new DataColumn("Line2225", typeof(double), null, MappingType.Element);
+                this.columnLine2225.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2225);
+                this.columnLine2226 = new DataColumn("Line2226", typeof(double), null, MappingType.Element);
+                this.columnLine2226.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2226);
+                this.columnLine2227 = new DataColumn("Line2227", typeof(double), null, MappingType.Element);
+                this.columnLine2227.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2227);
+                this.columnLine2228 = new DataColumn("Line2228", typeof(double), null, MappingType.Element);
+                this.columnLine2228.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2228);
+                this.columnLine2229 = new DataColumn("Line2229", typeof(double), null, MappingType.Element);
+                this.columnLine2229.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2229);
+                this.columnLine223 = new DataColumn("Line223", typeof(double), null, MappingType.Element);
+                this.columnLine223.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine223);
+                this.columnLine224 = new DataColumn("Line224", typeof(double), null, MappingType.Element);
+                this.columnLine224.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine224);
+                this.columnLine2411 = new DataColumn("Line2411", typeof(double), null, MappingType.Element);
+                this.columnLine2411.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2411);
+                this.columnLine2412 = new DataColumn("Line2412", typeof(double), null, MappingType.Element);
+                this.columnLine2412.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2412);
+                this.columnLine2413 = new DataColumn("Line2413", typeof(double), null, MappingType.Element);
+                this.columnLine2413.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2413);
+                this.columnLine2414 = new DataColumn("Line2414", typeof(double), null, MappingType.Element);
+                this.columnLine2414.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2414);
+                this.columnLine2415 = new DataColumn("Line2415", typeof(double), null, MappingType.Element);
+                this.columnLine2415.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2415);
+                this.columnLine2416 = new DataColumn("Line2416", typeof(double), null, MappingType.Element);
+                this.columnLine2416.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2416);
+                this.columnLine2417 = new DataColumn("Line2417", typeof(double), null, MappingType.Element);
+                this.columnLine2417.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2417);
+                this.columnLine2418 = new DataColumn("Line2418", typeof(double), null, MappingType.Element);
+                this.columnLine2418.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2418);
+                this.columnLine2421 = new DataColumn("Line2421", typeof(double), null, MappingType.Element);
+                this.columnLine2421.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2421);
+                this.columnLine2422 = new DataColumn("Line2422", typeof(double), null, MappingType.Element);
+                this.columnLine2422.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2422);
+                this.columnLine2423 = new DataColumn("Line2423", typeof(double), null, MappingType.Element);
+                this.columnLine2423.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2423);
+                this.columnLine2424 = new DataColumn("Line2424", typeof(double), null, MappingType.Element);
+                this.columnLine2424.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2424);
+                this.columnLine2425 = new DataColumn("Line2425", typeof(double), null, MappingType.Element);
+                this.columnLine2425.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2425);
+                this.columnLine2426 = new DataColumn("Line2426", typeof(double), null, MappingType.Element);
+                this.columnLine2426.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2426);
+                this.columnLine2427 = new DataColumn("Line2427", typeof(double), null, MappingType.Element);
+                this.columnLine2427.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2427);
+                this.columnLine2428 = new DataColumn("Line2428", typeof(double), null, MappingType.Element);
+                this.columnLine2428.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2428);
                 this.columnOE_8 = new DataColumn("OE_8", typeof(double), null, MappingType.Element);
                 this.columnOE_8.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnOE_8);
@@ -14789,6 +15131,614 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableUserCapitalGain.Line21_1Column] = value; }
+            }
+
+            public double Line2211
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2211Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2211Column] = value; }
+            }
+
+            public double Line22110
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line22110Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line22110Column] = value; }
+            }
+
+            public double Line2212
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2212Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2212Column] = value; }
+            }
+
+            public double Line2213
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2213Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2213Column] = value; }
+            }
+
+            public double Line2214
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2214Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2214Column] = value; }
+            }
+
+            public double Line2215
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2215Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2215Column] = value; }
+            }
+
+            public double Line2216
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2216Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2216Column] = value; }
+            }
+
+            public double Line2217
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2217Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2217Column] = value; }
+            }
+
+            public double Line2218
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2218Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2218Column] = value; }
+            }
+
+            public double Line2219
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2219Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2219Column] = value; }
+            }
+
+            public double Line2221
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2221Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2221Column] = value; }
+            }
+
+            public double Line22210
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line22210Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line22210Column] = value; }
+            }
+
+            public double Line2222
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2222Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2222Column] = value; }
+            }
+
+            public double Line2223
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2223Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2223Column] = value; }
+            }
+
+            public double Line2224
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2224Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2224Column] = value; }
+            }
+
+            public double Line2225
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2225Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2225Column] = value; }
+            }
+
+            public double Line2226
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2226Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2226Column] = value; }
+            }
+
+            public double Line2227
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2227Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2227Column] = value; }
+            }
+
+            public double Line2228
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2228Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2228Column] = value; }
+            }
+
+            public double Line2229
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2229Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2229Column] = value; }
+            }
+
+            public double Line223
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line223Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line223Column] = value; }
+            }
+
+            public double Line224
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line224Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line224Column] = value; }
+            }
+
+            public double Line2411
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2411Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2411Column] = value; }
+            }
+
+            public double Line2412
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2412Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2412Column] = value; }
+            }
+
+            public double Line2413
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2413Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2413Column] = value; }
+            }
+
+            public double Line2414
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2414Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2414Column] = value; }
+            }
+
+            public double Line2415
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2415Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2415Column] = value; }
+            }
+
+            public double Line2416
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2416Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2416Column] = value; }
+            }
+
+            public double Line2417
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2417Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2417Column] = value; }
+            }
+
+            public double Line2418
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2418Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2418Column] = value; }
+            }
+
+            public double Line2421
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2421Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2421Column] = value; }
+            }
+
+            public double Line2422
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2422Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2422Column] = value; }
+            }
+
+            public double Line2423
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2423Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2423Column] = value; }
+            }
+
+            public double Line2424
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2424Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2424Column] = value; }
+            }
+
+            public double Line2425
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2425Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2425Column] = value; }
+            }
+
+            public double Line2426
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2426Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2426Column] = value; }
+            }
+
+            public double Line2427
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2427Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2427Column] = value; }
+            }
+
+            public double Line2428
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2428Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2428Column] = value; }
             }
 
             public double OE_8
