@@ -447,24 +447,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnOE; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public AttachS3Row this[int index]
-            {
-                get { return ((AttachS3Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public AttachS3Row NewAttachS3Row()
-            {
-                return ((AttachS3Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -514,17 +499,7 @@ namespace ZenleRex.TaxEngine
 
             public double AC
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableAttachS3.ACColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableAttachS3.ACColumn])); }
                 set { this[this.tableAttachS3.ACColumn] = value; }
             }
 
@@ -535,17 +510,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line131
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableAttachS3.Line131Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableAttachS3.Line131Column])); }
                 set { this[this.tableAttachS3.Line131Column] = value; }
             }
 
@@ -556,33 +521,13 @@ namespace ZenleRex.TaxEngine
 
             public double Line132
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableAttachS3.Line132Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableAttachS3.Line132Column])); }
                 set { this[this.tableAttachS3.Line132Column] = value; }
             }
 
             public double OE
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableAttachS3.OEColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableAttachS3.OEColumn])); }
                 set { this[this.tableAttachS3.OEColumn] = value; }
             }
 
@@ -616,24 +561,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columndob; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public DependantRow this[int index]
-            {
-                get { return ((DependantRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public DependantRow NewDependantRow()
-            {
-                return ((DependantRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -676,17 +606,7 @@ namespace ZenleRex.TaxEngine
 
             public double Adp
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableDependant.AdpColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableDependant.AdpColumn])); }
                 set { this[this.tableDependant.AdpColumn] = value; }
             }
 
@@ -729,24 +649,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnField; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public F17906Row this[int index]
-            {
-                get { return ((F17906Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public F17906Row NewF17906Row()
-            {
-                return ((F17906Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -807,24 +712,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public FilingsTabRow this[int index]
-            {
-                get { return ((FilingsTabRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public FilingsTabRow NewFilingsTabRow()
-            {
-                return ((FilingsTabRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -873,24 +763,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public FilingsValuesRow this[int index]
-            {
-                get { return ((FilingsValuesRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public FilingsValuesRow NewFilingsValuesRow()
-            {
-                return ((FilingsValuesRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -939,24 +814,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public ForeignAddressRow this[int index]
-            {
-                get { return ((ForeignAddressRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public ForeignAddressRow NewForeignAddressRow()
-            {
-                return ((ForeignAddressRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -1036,129 +896,12 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnGSTB;
             private DataColumn columnGSTB1;
             private DataColumn columnGSTB2;
-            private DataColumn columnGSTC1;
-            private DataColumn columnGSTC10;
-            private DataColumn columnGSTC11;
-            private DataColumn columnGSTC12;
-            private DataColumn columnGSTC13;
-            private DataColumn columnGSTC14;
-            private DataColumn columnGSTC15;
-            private DataColumn columnGSTC16;
-            private DataColumn columnGSTC17;
-            private DataColumn columnGSTC18;
-            private DataColumn columnGSTC19;
-            private DataColumn columnGSTC2;
-            private DataColumn columnGSTC3;
-            private DataColumn columnGSTC4;
-            private DataColumn columnGSTC5;
-            private DataColumn columnGSTC6;
-            private DataColumn columnGSTC7;
-            private DataColumn columnGSTC8;
-            private DataColumn columnGSTC9;
-            private DataColumn columnGSTE1;
-            private DataColumn columnGSTE10;
-            private DataColumn columnGSTE11;
-            private DataColumn columnGSTE12;
-            private DataColumn columnGSTE13;
-            private DataColumn columnGSTE14;
-            private DataColumn columnGSTE15;
-            private DataColumn columnGSTE16;
-            private DataColumn columnGSTE17;
-            private DataColumn columnGSTE18;
-            private DataColumn columnGSTE19;
-            private DataColumn columnGSTE2;
-            private DataColumn columnGSTE3;
-            private DataColumn columnGSTE4;
-            private DataColumn columnGSTE5;
-            private DataColumn columnGSTE6;
-            private DataColumn columnGSTE7;
-            private DataColumn columnGSTE8;
-            private DataColumn columnGSTE9;
-            private DataColumn columnGSTF1;
-            private DataColumn columnGSTF10;
-            private DataColumn columnGSTF11;
-            private DataColumn columnGSTF12;
-            private DataColumn columnGSTF13;
-            private DataColumn columnGSTF14;
-            private DataColumn columnGSTF15;
-            private DataColumn columnGSTF16;
-            private DataColumn columnGSTF17;
-            private DataColumn columnGSTF18;
-            private DataColumn columnGSTF19;
-            private DataColumn columnGSTF2;
-            private DataColumn columnGSTF3;
-            private DataColumn columnGSTF4;
-            private DataColumn columnGSTF5;
-            private DataColumn columnGSTF6;
-            private DataColumn columnGSTF7;
-            private DataColumn columnGSTF8;
-            private DataColumn columnGSTF9;
             private DataColumn columnHSTB;
             private DataColumn columnHSTC;
-            private DataColumn columnHSTC1;
-            private DataColumn columnHSTC10;
-            private DataColumn columnHSTC11;
-            private DataColumn columnHSTC12;
-            private DataColumn columnHSTC13;
-            private DataColumn columnHSTC14;
-            private DataColumn columnHSTC15;
-            private DataColumn columnHSTC16;
-            private DataColumn columnHSTC17;
-            private DataColumn columnHSTC18;
-            private DataColumn columnHSTC19;
-            private DataColumn columnHSTC2;
-            private DataColumn columnHSTC20;
-            private DataColumn columnHSTC3;
-            private DataColumn columnHSTC4;
-            private DataColumn columnHSTC5;
-            private DataColumn columnHSTC6;
-            private DataColumn columnHSTC7;
-            private DataColumn columnHSTC8;
-            private DataColumn columnHSTC9;
             private DataColumn columnHSTD;
             private DataColumn columnHSTD1;
             private DataColumn columnHSTD2;
             private DataColumn columnHSTE;
-            private DataColumn columnHSTE1;
-            private DataColumn columnHSTE10;
-            private DataColumn columnHSTE11;
-            private DataColumn columnHSTE12;
-            private DataColumn columnHSTE13;
-            private DataColumn columnHSTE14;
-            private DataColumn columnHSTE15;
-            private DataColumn columnHSTE16;
-            private DataColumn columnHSTE17;
-            private DataColumn columnHSTE18;
-            private DataColumn columnHSTE19;
-            private DataColumn columnHSTE2;
-            private DataColumn columnHSTE20;
-            private DataColumn columnHSTE3;
-            private DataColumn columnHSTE4;
-            private DataColumn columnHSTE5;
-            private DataColumn columnHSTE6;
-            private DataColumn columnHSTE7;
-            private DataColumn columnHSTE8;
-            private DataColumn columnHSTE9;
-            private DataColumn columnHSTF1;
-            private DataColumn columnHSTF10;
-            private DataColumn columnHSTF11;
-            private DataColumn columnHSTF12;
-            private DataColumn columnHSTF13;
-            private DataColumn columnHSTF14;
-            private DataColumn columnHSTF15;
-            private DataColumn columnHSTF16;
-            private DataColumn columnHSTF17;
-            private DataColumn columnHSTF18;
-            private DataColumn columnHSTF19;
-            private DataColumn columnHSTF2;
-            private DataColumn columnHSTF20;
-            private DataColumn columnHSTF3;
-            private DataColumn columnHSTF4;
-            private DataColumn columnHSTF5;
-            private DataColumn columnHSTF6;
-            private DataColumn columnHSTF7;
-            private DataColumn columnHSTF8;
-            private DataColumn columnHSTF9;
             private DataColumn columnL6486;
             private DataColumn columnLine1;
             private DataColumn columnLine10;
@@ -1374,291 +1117,6 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnGSTB2; }
             }
 
-            public DataColumn GSTC1Column
-            {
-                get { return this.columnGSTC1; }
-            }
-
-            public DataColumn GSTC10Column
-            {
-                get { return this.columnGSTC10; }
-            }
-
-            public DataColumn GSTC11Column
-            {
-                get { return this.columnGSTC11; }
-            }
-
-            public DataColumn GSTC12Column
-            {
-                get { return this.columnGSTC12; }
-            }
-
-            public DataColumn GSTC13Column
-            {
-                get { return this.columnGSTC13; }
-            }
-
-            public DataColumn GSTC14Column
-            {
-                get { return this.columnGSTC14; }
-            }
-
-            public DataColumn GSTC15Column
-            {
-                get { return this.columnGSTC15; }
-            }
-
-            public DataColumn GSTC16Column
-            {
-                get { return this.columnGSTC16; }
-            }
-
-            public DataColumn GSTC17Column
-            {
-                get { return this.columnGSTC17; }
-            }
-
-            public DataColumn GSTC18Column
-            {
-                get { return this.columnGSTC18; }
-            }
-
-            public DataColumn GSTC19Column
-            {
-                get { return this.columnGSTC19; }
-            }
-
-            public DataColumn GSTC2Column
-            {
-                get { return this.columnGSTC2; }
-            }
-
-            public DataColumn GSTC3Column
-            {
-                get { return this.columnGSTC3; }
-            }
-
-            public DataColumn GSTC4Column
-            {
-                get { return this.columnGSTC4; }
-            }
-
-            public DataColumn GSTC5Column
-            {
-                get { return this.columnGSTC5; }
-            }
-
-            public DataColumn GSTC6Column
-            {
-                get { return this.columnGSTC6; }
-            }
-
-            public DataColumn GSTC7Column
-            {
-                get { return this.columnGSTC7; }
-            }
-
-            public DataColumn GSTC8Column
-            {
-                get { return this.columnGSTC8; }
-            }
-
-            public DataColumn GSTC9Column
-            {
-                get { return this.columnGSTC9; }
-            }
-
-            public DataColumn GSTE1Column
-            {
-                get { return this.columnGSTE1; }
-            }
-
-            public DataColumn GSTE10Column
-            {
-                get { return this.columnGSTE10; }
-            }
-
-            public DataColumn GSTE11Column
-            {
-                get { return this.columnGSTE11; }
-            }
-
-            public DataColumn GSTE12Column
-            {
-                get { return this.columnGSTE12; }
-            }
-
-            public DataColumn GSTE13Column
-            {
-                get { return this.columnGSTE13; }
-            }
-
-            public DataColumn GSTE14Column
-            {
-                get { return this.columnGSTE14; }
-            }
-
-            public DataColumn GSTE15Column
-            {
-                get { return this.columnGSTE15; }
-            }
-
-            public DataColumn GSTE16Column
-            {
-                get { return this.columnGSTE16; }
-            }
-
-            public DataColumn GSTE17Column
-            {
-                get { return this.columnGSTE17; }
-            }
-
-            public DataColumn GSTE18Column
-            {
-                get { return this.columnGSTE18; }
-            }
-
-            public DataColumn GSTE19Column
-            {
-                get { return this.columnGSTE19; }
-            }
-
-            public DataColumn GSTE2Column
-            {
-                get { return this.columnGSTE2; }
-            }
-
-            public DataColumn GSTE3Column
-            {
-                get { return this.columnGSTE3; }
-            }
-
-            public DataColumn GSTE4Column
-            {
-                get { return this.columnGSTE4; }
-            }
-
-            public DataColumn GSTE5Column
-            {
-                get { return this.columnGSTE5; }
-            }
-
-            public DataColumn GSTE6Column
-            {
-                get { return this.columnGSTE6; }
-            }
-
-            public DataColumn GSTE7Column
-            {
-                get { return this.columnGSTE7; }
-            }
-
-            public DataColumn GSTE8Column
-            {
-                get { return this.columnGSTE8; }
-            }
-
-            public DataColumn GSTE9Column
-            {
-                get { return this.columnGSTE9; }
-            }
-
-            public DataColumn GSTF1Column
-            {
-                get { return this.columnGSTF1; }
-            }
-
-            public DataColumn GSTF10Column
-            {
-                get { return this.columnGSTF10; }
-            }
-
-            public DataColumn GSTF11Column
-            {
-                get { return this.columnGSTF11; }
-            }
-
-            public DataColumn GSTF12Column
-            {
-                get { return this.columnGSTF12; }
-            }
-
-            public DataColumn GSTF13Column
-            {
-                get { return this.columnGSTF13; }
-            }
-
-            public DataColumn GSTF14Column
-            {
-                get { return this.columnGSTF14; }
-            }
-
-            public DataColumn GSTF15Column
-            {
-                get { return this.columnGSTF15; }
-            }
-
-            public DataColumn GSTF16Column
-            {
-                get { return this.columnGSTF16; }
-            }
-
-            public DataColumn GSTF17Column
-            {
-                get { return this.columnGSTF17; }
-            }
-
-            public DataColumn GSTF18Column
-            {
-                get { return this.columnGSTF18; }
-            }
-
-            public DataColumn GSTF19Column
-            {
-                get { return this.columnGSTF19; }
-            }
-
-            public DataColumn GSTF2Column
-            {
-                get { return this.columnGSTF2; }
-            }
-
-            public DataColumn GSTF3Column
-            {
-                get { return this.columnGSTF3; }
-            }
-
-            public DataColumn GSTF4Column
-            {
-                get { return this.columnGSTF4; }
-            }
-
-            public DataColumn GSTF5Column
-            {
-                get { return this.columnGSTF5; }
-            }
-
-            public DataColumn GSTF6Column
-            {
-                get { return this.columnGSTF6; }
-            }
-
-            public DataColumn GSTF7Column
-            {
-                get { return this.columnGSTF7; }
-            }
-
-            public DataColumn GSTF8Column
-            {
-                get { return this.columnGSTF8; }
-            }
-
-            public DataColumn GSTF9Column
-            {
-                get { return this.columnGSTF9; }
-            }
-
             public DataColumn HSTBColumn
             {
                 get { return this.columnHSTB; }
@@ -1667,106 +1125,6 @@ namespace ZenleRex.TaxEngine
             public DataColumn HSTCColumn
             {
                 get { return this.columnHSTC; }
-            }
-
-            public DataColumn HSTC1Column
-            {
-                get { return this.columnHSTC1; }
-            }
-
-            public DataColumn HSTC10Column
-            {
-                get { return this.columnHSTC10; }
-            }
-
-            public DataColumn HSTC11Column
-            {
-                get { return this.columnHSTC11; }
-            }
-
-            public DataColumn HSTC12Column
-            {
-                get { return this.columnHSTC12; }
-            }
-
-            public DataColumn HSTC13Column
-            {
-                get { return this.columnHSTC13; }
-            }
-
-            public DataColumn HSTC14Column
-            {
-                get { return this.columnHSTC14; }
-            }
-
-            public DataColumn HSTC15Column
-            {
-                get { return this.columnHSTC15; }
-            }
-
-            public DataColumn HSTC16Column
-            {
-                get { return this.columnHSTC16; }
-            }
-
-            public DataColumn HSTC17Column
-            {
-                get { return this.columnHSTC17; }
-            }
-
-            public DataColumn HSTC18Column
-            {
-                get { return this.columnHSTC18; }
-            }
-
-            public DataColumn HSTC19Column
-            {
-                get { return this.columnHSTC19; }
-            }
-
-            public DataColumn HSTC2Column
-            {
-                get { return this.columnHSTC2; }
-            }
-
-            public DataColumn HSTC20Column
-            {
-                get { return this.columnHSTC20; }
-            }
-
-            public DataColumn HSTC3Column
-            {
-                get { return this.columnHSTC3; }
-            }
-
-            public DataColumn HSTC4Column
-            {
-                get { return this.columnHSTC4; }
-            }
-
-            public DataColumn HSTC5Column
-            {
-                get { return this.columnHSTC5; }
-            }
-
-            public DataColumn HSTC6Column
-            {
-                get { return this.columnHSTC6; }
-            }
-
-            public DataColumn HSTC7Column
-            {
-                get { return this.columnHSTC7; }
-            }
-
-            public DataColumn HSTC8Column
-            {
-                get { return this.columnHSTC8; }
-            }
-
-            public DataColumn HSTC9Column
-            {
-                get { return this.columnHSTC9; }
             }
 
             public DataColumn HSTDColumn
@@ -1787,206 +1145,6 @@ namespace ZenleRex.TaxEngine
             public DataColumn HSTEColumn
             {
                 get { return this.columnHSTE; }
-            }
-
-            public DataColumn HSTE1Column
-            {
-                get { return this.columnHSTE1; }
-            }
-
-            public DataColumn HSTE10Column
-            {
-                get { return this.columnHSTE10; }
-            }
-
-            public DataColumn HSTE11Column
-            {
-                get { return this.columnHSTE11; }
-            }
-
-            public DataColumn HSTE12Column
-            {
-                get { return this.columnHSTE12; }
-            }
-
-            public DataColumn HSTE13Column
-            {
-                get { return this.columnHSTE13; }
-            }
-
-            public DataColumn HSTE14Column
-            {
-                get { return this.columnHSTE14; }
-            }
-
-            public DataColumn HSTE15Column
-            {
-                get { return this.columnHSTE15; }
-            }
-
-            public DataColumn HSTE16Column
-            {
-                get { return this.columnHSTE16; }
-            }
-
-            public DataColumn HSTE17Column
-            {
-                get { return this.columnHSTE17; }
-            }
-
-            public DataColumn HSTE18Column
-            {
-                get { return this.columnHSTE18; }
-            }
-
-            public DataColumn HSTE19Column
-            {
-                get { return this.columnHSTE19; }
-            }
-
-            public DataColumn HSTE2Column
-            {
-                get { return this.columnHSTE2; }
-            }
-
-            public DataColumn HSTE20Column
-            {
-                get { return this.columnHSTE20; }
-            }
-
-            public DataColumn HSTE3Column
-            {
-                get { return this.columnHSTE3; }
-            }
-
-            public DataColumn HSTE4Column
-            {
-                get { return this.columnHSTE4; }
-            }
-
-            public DataColumn HSTE5Column
-            {
-                get { return this.columnHSTE5; }
-            }
-
-            public DataColumn HSTE6Column
-            {
-                get { return this.columnHSTE6; }
-            }
-
-            public DataColumn HSTE7Column
-            {
-                get { return this.columnHSTE7; }
-            }
-
-            public DataColumn HSTE8Column
-            {
-                get { return this.columnHSTE8; }
-            }
-
-            public DataColumn HSTE9Column
-            {
-                get { return this.columnHSTE9; }
-            }
-
-            public DataColumn HSTF1Column
-            {
-                get { return this.columnHSTF1; }
-            }
-
-            public DataColumn HSTF10Column
-            {
-                get { return this.columnHSTF10; }
-            }
-
-            public DataColumn HSTF11Column
-            {
-                get { return this.columnHSTF11; }
-            }
-
-            public DataColumn HSTF12Column
-            {
-                get { return this.columnHSTF12; }
-            }
-
-            public DataColumn HSTF13Column
-            {
-                get { return this.columnHSTF13; }
-            }
-
-            public DataColumn HSTF14Column
-            {
-                get { return this.columnHSTF14; }
-            }
-
-            public DataColumn HSTF15Column
-            {
-                get { return this.columnHSTF15; }
-            }
-
-            public DataColumn HSTF16Column
-            {
-                get { return this.columnHSTF16; }
-            }
-
-            public DataColumn HSTF17Column
-            {
-                get { return this.columnHSTF17; }
-            }
-
-            public DataColumn HSTF18Column
-            {
-                get { return this.columnHSTF18; }
-            }
-
-            public DataColumn HSTF19Column
-            {
-                get { return this.columnHSTF19; }
-            }
-
-            public DataColumn HSTF2Column
-            {
-                get { return this.columnHSTF2; }
-            }
-
-            public DataColumn HSTF20Column
-            {
-                get { return this.columnHSTF20; }
-            }
-
-            public DataColumn HSTF3Column
-            {
-                get { return this.columnHSTF3; }
-            }
-
-            public DataColumn HSTF4Column
-            {
-                get { return this.columnHSTF4; }
-            }
-
-            public DataColumn HSTF5Column
-            {
-                get { return this.columnHSTF5; }
-            }
-
-            public DataColumn HSTF6Column
-            {
-                get { return this.columnHSTF6; }
-            }
-
-            public DataColumn HSTF7Column
-            {
-                get { return this.columnHSTF7; }
-            }
-
-            public DataColumn HSTF8Column
-            {
-                get { return this.columnHSTF8; }
-            }
-
-            public DataColumn HSTF9Column
-            {
-                get { return this.columnHSTF9; }
             }
 
             public DataColumn L6486Column
@@ -2079,24 +1237,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnyear; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public GST370Row this[int index]
-            {
-                get { return ((GST370Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public GST370Row NewGST370Row()
-            {
-                return ((GST370Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -2229,243 +1372,12 @@ namespace ZenleRex.TaxEngine
                 this.columnGSTB2 = new DataColumn("GSTB2", typeof(double), null, MappingType.Element);
                 this.columnGSTB2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnGSTB2);
-                this.columnGSTC1 = new DataColumn("GSTC1", typeof(double), null, MappingType.Element);
-                this.columnGSTC1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC1);
-                this.columnGSTC10 = new DataColumn("GSTC10", typeof(double), null, MappingType.Element);
-                this.columnGSTC10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC10);
-                this.columnGSTC11 = new DataColumn("GSTC11", typeof(double), null, MappingType.Element);
-                this.columnGSTC11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC11);
-                this.columnGSTC12 = new DataColumn("GSTC12", typeof(double), null, MappingType.Element);
-                this.columnGSTC12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC12);
-                this.columnGSTC13 = new DataColumn("GSTC13", typeof(double), null, MappingType.Element);
-                this.columnGSTC13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC13);
-                this.columnGSTC14 = new DataColumn("GSTC14", typeof(double), null, MappingType.Element);
-                this.columnGSTC14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC14);
-                this.columnGSTC15 = new DataColumn("GSTC15", typeof(double), null, MappingType.Element);
-                this.columnGSTC15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC15);
-                this.columnGSTC16 = new DataColumn("GSTC16", typeof(double), null, MappingType.Element);
-                this.columnGSTC16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC16);
-                this.columnGSTC17 = new DataColumn("GSTC17", typeof(double), null, MappingType.Element);
-                this.columnGSTC17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC17);
-                this.columnGSTC18 = new DataColumn("GSTC18", typeof(double), null, MappingType.Element);
-                this.columnGSTC18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC18);
-                this.columnGSTC19 = new DataColumn("GSTC19", typeof(double), null, MappingType.Element);
-                this.columnGSTC19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC19);
-                this.columnGSTC2 = new DataColumn("GSTC2", typeof(double), null, MappingType.Element);
-                this.columnGSTC2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC2);
-                this.columnGSTC3 = new DataColumn("GSTC3", typeof(double), null, MappingType.Element);
-                this.columnGSTC3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC3);
-                this.columnGSTC4 = new DataColumn("GSTC4", typeof(double), null, MappingType.Element);
-                this.columnGSTC4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC4);
-                this.columnGSTC5 = new DataColumn("GSTC5", typeof(double), null, MappingType.Element);
-                this.columnGSTC5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC5);
-                this.columnGSTC6 = new DataColumn("GSTC6", typeof(double), null, MappingType.Element);
-                this.columnGSTC6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC6);
-                this.columnGSTC7 = new DataColumn("GSTC7", typeof(double), null, MappingType.Element);
-                this.columnGSTC7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC7);
-                this.columnGSTC8 = new DataColumn("GSTC8", typeof(double), null, MappingType.Element);
-                this.columnGSTC8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC8);
-                this.columnGSTC9 = new DataColumn("GSTC9", typeof(double), null, MappingType.Element);
-                this.columnGSTC9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTC9);
-                this.columnGSTE1 = new DataColumn("GSTE1", typeof(double), null, MappingType.Element);
-                this.columnGSTE1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE1);
-                this.columnGSTE10 = new DataColumn("GSTE10", typeof(double), null, MappingType.Element);
-                this.columnGSTE10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE10);
-                this.columnGSTE11 = new DataColumn("GSTE11", typeof(double), null, MappingType.Element);
-                this.columnGSTE11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE11);
-                this.columnGSTE12 = new DataColumn("GSTE12", typeof(double), null, MappingType.Element);
-                this.columnGSTE12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE12);
-                this.columnGSTE13 = new DataColumn("GSTE13", typeof(double), null, MappingType.Element);
-                this.columnGSTE13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE13);
-                this.columnGSTE14 = new DataColumn("GSTE14", typeof(double), null, MappingType.Element);
-                this.columnGSTE14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE14);
-                this.columnGSTE15 = new DataColumn("GSTE15", typeof(double), null, MappingType.Element);
-                this.columnGSTE15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE15);
-                this.columnGSTE16 = new DataColumn("GSTE16", typeof(double), null, MappingType.Element);
-                this.columnGSTE16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE16);
-                this.columnGSTE17 = new DataColumn("GSTE17", typeof(double), null, MappingType.Element);
-                this.columnGSTE17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE17);
-                this.columnGSTE18 = new DataColumn("GSTE18", typeof(double), null, MappingType.Element);
-                this.columnGSTE18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE18);
-                this.columnGSTE19 = new DataColumn("GSTE19", typeof(double), null, MappingType.Element);
-                this.columnGSTE19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE19);
-                this.columnGSTE2 = new DataColumn("GSTE2", typeof(double), null, MappingType.Element);
-                this.columnGSTE2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE2);
-                this.columnGSTE3 = new DataColumn("GSTE3", typeof(double), null, MappingType.Element);
-                this.columnGSTE3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE3);
-                this.columnGSTE4 = new DataColumn("GSTE4", typeof(double), null, MappingType.Element);
-                this.columnGSTE4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE4);
-                this.columnGSTE5 = new DataColumn("GSTE5", typeof(double), null, MappingType.Element);
-                this.columnGSTE5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE5);
-                this.columnGSTE6 = new DataColumn("GSTE6", typeof(double), null, MappingType.Element);
-                this.columnGSTE6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE6);
-                this.columnGSTE7 = new DataColumn("GSTE7", typeof(double), null, MappingType.Element);
-                this.columnGSTE7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE7);
-                this.columnGSTE8 = new DataColumn("GSTE8", typeof(double), null, MappingType.Element);
-                this.columnGSTE8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE8);
-                this.columnGSTE9 = new DataColumn("GSTE9", typeof(double), null, MappingType.Element);
-                this.columnGSTE9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTE9);
-                this.columnGSTF1 = new DataColumn("GSTF1", typeof(double), null, MappingType.Element);
-                this.columnGSTF1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF1);
-                this.columnGSTF10 = new DataColumn("GSTF10", typeof(double), null, MappingType.Element);
-                this.columnGSTF10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF10);
-                this.columnGSTF11 = new DataColumn("GSTF11", typeof(double), null, MappingType.Element);
-                this.columnGSTF11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF11);
-                this.columnGSTF12 = new DataColumn("GSTF12", typeof(double), null, MappingType.Element);
-                this.columnGSTF12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF12);
-                this.columnGSTF13 = new DataColumn("GSTF13", typeof(double), null, MappingType.Element);
-                this.columnGSTF13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF13);
-                this.columnGSTF14 = new DataColumn("GSTF14", typeof(double), null, MappingType.Element);
-                this.columnGSTF14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF14);
-                this.columnGSTF15 = new DataColumn("GSTF15", typeof(double), null, MappingType.Element);
-                this.columnGSTF15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF15);
-                this.columnGSTF16 = new DataColumn("GSTF16", typeof(double), null, MappingType.Element);
-                this.columnGSTF16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF16);
-                this.columnGSTF17 = new DataColumn("GSTF17", typeof(double), null, MappingType.Element);
-                this.columnGSTF17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF17);
-                this.columnGSTF18 = new DataColumn("GSTF18", typeof(double), null, MappingType.Element);
-                this.columnGSTF18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF18);
-                this.columnGSTF19 = new DataColumn("GSTF19", typeof(double), null, MappingType.Element);
-                this.columnGSTF19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF19);
-                this.columnGSTF2 = new DataColumn("GSTF2", typeof(double), null, MappingType.Element);
-                this.columnGSTF2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF2);
-                this.columnGSTF3 = new DataColumn("GSTF3", typeof(double), null, MappingType.Element);
-                this.columnGSTF3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF3);
-                this.columnGSTF4 = new DataColumn("GSTF4", typeof(double), null, MappingType.Element);
-                this.columnGSTF4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF4);
-                this.columnGSTF5 = new DataColumn("GSTF5", typeof(double), null, MappingType.Element);
-                this.columnGSTF5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF5);
-                this.columnGSTF6 = new DataColumn("GSTF6", typeof(double), null, MappingType.Element);
-                this.columnGSTF6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF6);
-                this.columnGSTF7 = new DataColumn("GSTF7", typeof(double), null, MappingType.Element);
-                this.columnGSTF7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF7);
-                this.columnGSTF8 = new DataColumn("GSTF8", typeof(double), null, MappingType.Element);
-                this.columnGSTF8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF8);
-                this.columnGSTF9 = new DataColumn("GSTF9", typeof(double), null, MappingType.Element);
-                this.columnGSTF9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnGSTF9);
                 this.columnHSTB = new DataColumn("HSTB", typeof(double), null, MappingType.Element);
                 this.columnHSTB.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTB);
                 this.columnHSTC = new DataColumn("HSTC", typeof(double), null, MappingType.Element);
                 this.columnHSTC.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTC);
-                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
-                this.columnHSTC1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC1);
-                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
-                this.columnHSTC10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC10);
-                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
-                this.columnHSTC11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC11);
-                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
-                this.columnHSTC12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC12);
-                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
-                this.columnHSTC13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC13);
-                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
-                this.columnHSTC14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC14);
-                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
-                this.columnHSTC15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC15);
-                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
-                this.columnHSTC16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC16);
-                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
-                this.columnHSTC17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC17);
-                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
-                this.columnHSTC18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC18);
-                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
-                this.columnHSTC19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC19);
-                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
-                this.columnHSTC2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC2);
-                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
-                this.columnHSTC20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC20);
-                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
-                this.columnHSTC3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC3);
-                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
-                this.columnHSTC4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC4);
-                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
-                this.columnHSTC5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC5);
-                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
-                this.columnHSTC6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC6);
-                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
-                this.columnHSTC7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC7);
-                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
-                this.columnHSTC8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC8);
-                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
-                this.columnHSTC9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC9);
                 this.columnHSTD = new DataColumn("HSTD", typeof(double), null, MappingType.Element);
                 this.columnHSTD.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTD);
@@ -2478,126 +1390,6 @@ namespace ZenleRex.TaxEngine
                 this.columnHSTE = new DataColumn("HSTE", typeof(double), null, MappingType.Element);
                 this.columnHSTE.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTE);
-                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
-                this.columnHSTE1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE1);
-                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
-                this.columnHSTE10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE10);
-                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
-                this.columnHSTE11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE11);
-                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
-                this.columnHSTE12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE12);
-                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
-                this.columnHSTE13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE13);
-                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
-                this.columnHSTE14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE14);
-                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
-                this.columnHSTE15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE15);
-                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
-                this.columnHSTE16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE16);
-                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
-                this.columnHSTE17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE17);
-                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
-                this.columnHSTE18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE18);
-                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
-                this.columnHSTE19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE19);
-                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
-                this.columnHSTE2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE2);
-                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
-                this.columnHSTE20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE20);
-                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
-                this.columnHSTE3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE3);
-                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
-                this.columnHSTE4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE4);
-                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
-                this.columnHSTE5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE5);
-                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
-                this.columnHSTE6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE6);
-                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
-                this.columnHSTE7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE7);
-                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
-                this.columnHSTE8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE8);
-                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
-                this.columnHSTE9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE9);
-                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
-                this.columnHSTF1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF1);
-                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
-                this.columnHSTF10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF10);
-                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
-                this.columnHSTF11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF11);
-                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
-                this.columnHSTF12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF12);
-                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
-                this.columnHSTF13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF13);
-                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
-                this.columnHSTF14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF14);
-                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
-                this.columnHSTF15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF15);
-                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
-                this.columnHSTF16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF16);
-                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
-                this.columnHSTF17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF17);
-                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
-                this.columnHSTF18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF18);
-                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
-                this.columnHSTF19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF19);
-                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
-                this.columnHSTF2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF2);
-                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
-                this.columnHSTF20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF20);
-                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
-                this.columnHSTF3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF3);
-                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
-                this.columnHSTF4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF4);
-                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
-                this.columnHSTF5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF5);
-                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
-                this.columnHSTF6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF6);
-                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
-                this.columnHSTF7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF7);
-                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
-                this.columnHSTF8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF8);
-                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
-                this.columnHSTF9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF9);
                 this.columnL6486 = new DataColumn("L6486", typeof(double), null, MappingType.Element);
                 this.columnL6486.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL6486);
@@ -2651,6 +1443,123 @@ namespace ZenleRex.TaxEngine
                 this.Columns.Add(this.columnLine9);
                 this.columnyear = new DataColumn("year", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnyear);
+                base.Columns.Add("GSTC1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTC9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTE9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("GSTF9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF9", typeof(double)).DefaultValue = 0D;
             }
         }
 
@@ -2669,481 +1578,181 @@ namespace ZenleRex.TaxEngine
 
             public double A1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.A1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.A1Column])); }
                 set { this[this.tableGST370.A1Column] = value; }
             }
 
             public double A2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.A2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.A2Column])); }
                 set { this[this.tableGST370.A2Column] = value; }
             }
 
             public double A3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.A3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.A3Column])); }
                 set { this[this.tableGST370.A3Column] = value; }
             }
 
             public double B1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.B1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.B1Column])); }
                 set { this[this.tableGST370.B1Column] = value; }
             }
 
             public double B2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.B2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.B2Column])); }
                 set { this[this.tableGST370.B2Column] = value; }
             }
 
             public double B3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.B3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.B3Column])); }
                 set { this[this.tableGST370.B3Column] = value; }
             }
 
             public double C1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.C1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.C1Column])); }
                 set { this[this.tableGST370.C1Column] = value; }
             }
 
             public double C2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.C2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.C2Column])); }
                 set { this[this.tableGST370.C2Column] = value; }
             }
 
             public double C3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.C3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.C3Column])); }
                 set { this[this.tableGST370.C3Column] = value; }
             }
 
             public double CCA_B
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.CCA_BColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.CCA_BColumn])); }
                 set { this[this.tableGST370.CCA_BColumn] = value; }
             }
 
             public double CCA_C
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.CCA_CColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.CCA_CColumn])); }
                 set { this[this.tableGST370.CCA_CColumn] = value; }
             }
 
             public double CCA_D
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.CCA_DColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.CCA_DColumn])); }
                 set { this[this.tableGST370.CCA_DColumn] = value; }
             }
 
             public double CCA_E
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.CCA_EColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.CCA_EColumn])); }
                 set { this[this.tableGST370.CCA_EColumn] = value; }
             }
 
             public double D1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.D1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.D1Column])); }
                 set { this[this.tableGST370.D1Column] = value; }
             }
 
             public double D2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.D2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.D2Column])); }
                 set { this[this.tableGST370.D2Column] = value; }
             }
 
             public double D3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.D3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.D3Column])); }
                 set { this[this.tableGST370.D3Column] = value; }
             }
 
             public double E1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.E1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.E1Column])); }
                 set { this[this.tableGST370.E1Column] = value; }
             }
 
             public double E2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.E2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.E2Column])); }
                 set { this[this.tableGST370.E2Column] = value; }
             }
 
             public double E3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.E3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.E3Column])); }
                 set { this[this.tableGST370.E3Column] = value; }
             }
 
             public double F1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F1Column])); }
                 set { this[this.tableGST370.F1Column] = value; }
             }
 
             public double F10
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F10Column])); }
                 set { this[this.tableGST370.F10Column] = value; }
             }
 
             public double F11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F11Column])); }
                 set { this[this.tableGST370.F11Column] = value; }
             }
 
             public double F12
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F12Column])); }
                 set { this[this.tableGST370.F12Column] = value; }
             }
 
             public double F2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F2Column])); }
                 set { this[this.tableGST370.F2Column] = value; }
             }
 
             public double F3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F3Column])); }
                 set { this[this.tableGST370.F3Column] = value; }
             }
 
             public double F5
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F5Column])); }
                 set { this[this.tableGST370.F5Column] = value; }
             }
 
             public double F6
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F6Column])); }
                 set { this[this.tableGST370.F6Column] = value; }
             }
 
             public double F7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F7Column])); }
                 set { this[this.tableGST370.F7Column] = value; }
             }
 
             public double F8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F8Column])); }
                 set { this[this.tableGST370.F8Column] = value; }
             }
 
             public double F9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.F9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.F9Column])); }
                 set { this[this.tableGST370.F9Column] = value; }
             }
 
@@ -3159,2353 +1768,181 @@ namespace ZenleRex.TaxEngine
 
             public double G1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.G1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.G1Column])); }
                 set { this[this.tableGST370.G1Column] = value; }
             }
 
             public double G2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.G2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.G2Column])); }
                 set { this[this.tableGST370.G2Column] = value; }
             }
 
             public double G3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.G3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.G3Column])); }
                 set { this[this.tableGST370.G3Column] = value; }
             }
 
             public double GSTA
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTAColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.GSTAColumn])); }
                 set { this[this.tableGST370.GSTAColumn] = value; }
             }
 
             public double GSTB
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTBColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.GSTBColumn])); }
                 set { this[this.tableGST370.GSTBColumn] = value; }
             }
 
             public double GSTB1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTB1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.GSTB1Column])); }
                 set { this[this.tableGST370.GSTB1Column] = value; }
             }
 
             public double GSTB2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTB2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.GSTB2Column])); }
                 set { this[this.tableGST370.GSTB2Column] = value; }
-            }
-
-            public double GSTC1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC1Column] = value; }
-            }
-
-            public double GSTC10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC10Column] = value; }
-            }
-
-            public double GSTC11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC11Column] = value; }
-            }
-
-            public double GSTC12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC12Column] = value; }
-            }
-
-            public double GSTC13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC13Column] = value; }
-            }
-
-            public double GSTC14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC14Column] = value; }
-            }
-
-            public double GSTC15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC15Column] = value; }
-            }
-
-            public double GSTC16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC16Column] = value; }
-            }
-
-            public double GSTC17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC17Column] = value; }
-            }
-
-            public double GSTC18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC18Column] = value; }
-            }
-
-            public double GSTC19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC19Column] = value; }
-            }
-
-            public double GSTC2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC2Column] = value; }
-            }
-
-            public double GSTC3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC3Column] = value; }
-            }
-
-            public double GSTC4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC4Column] = value; }
-            }
-
-            public double GSTC5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC5Column] = value; }
-            }
-
-            public double GSTC6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC6Column] = value; }
-            }
-
-            public double GSTC7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC7Column] = value; }
-            }
-
-            public double GSTC8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC8Column] = value; }
-            }
-
-            public double GSTC9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTC9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTC9Column] = value; }
-            }
-
-            public double GSTE1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE1Column] = value; }
-            }
-
-            public double GSTE10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE10Column] = value; }
-            }
-
-            public double GSTE11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE11Column] = value; }
-            }
-
-            public double GSTE12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE12Column] = value; }
-            }
-
-            public double GSTE13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE13Column] = value; }
-            }
-
-            public double GSTE14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE14Column] = value; }
-            }
-
-            public double GSTE15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE15Column] = value; }
-            }
-
-            public double GSTE16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE16Column] = value; }
-            }
-
-            public double GSTE17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE17Column] = value; }
-            }
-
-            public double GSTE18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE18Column] = value; }
-            }
-
-            public double GSTE19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE19Column] = value; }
-            }
-
-            public double GSTE2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE2Column] = value; }
-            }
-
-            public double GSTE3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE3Column] = value; }
-            }
-
-            public double GSTE4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE4Column] = value; }
-            }
-
-            public double GSTE5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE5Column] = value; }
-            }
-
-            public double GSTE6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE6Column] = value; }
-            }
-
-            public double GSTE7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE7Column] = value; }
-            }
-
-            public double GSTE8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE8Column] = value; }
-            }
-
-            public double GSTE9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTE9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTE9Column] = value; }
-            }
-
-            public double GSTF1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF1Column] = value; }
-            }
-
-            public double GSTF10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF10Column] = value; }
-            }
-
-            public double GSTF11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF11Column] = value; }
-            }
-
-            public double GSTF12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF12Column] = value; }
-            }
-
-            public double GSTF13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF13Column] = value; }
-            }
-
-            public double GSTF14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF14Column] = value; }
-            }
-
-            public double GSTF15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF15Column] = value; }
-            }
-
-            public double GSTF16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF16Column] = value; }
-            }
-
-            public double GSTF17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF17Column] = value; }
-            }
-
-            public double GSTF18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF18Column] = value; }
-            }
-
-            public double GSTF19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF19Column] = value; }
-            }
-
-            public double GSTF2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF2Column] = value; }
-            }
-
-            public double GSTF3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF3Column] = value; }
-            }
-
-            public double GSTF4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF4Column] = value; }
-            }
-
-            public double GSTF5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF5Column] = value; }
-            }
-
-            public double GSTF6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF6Column] = value; }
-            }
-
-            public double GSTF7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF7Column] = value; }
-            }
-
-            public double GSTF8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF8Column] = value; }
-            }
-
-            public double GSTF9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.GSTF9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.GSTF9Column] = value; }
             }
 
             public double HSTB
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTBColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.HSTBColumn])); }
                 set { this[this.tableGST370.HSTBColumn] = value; }
             }
 
             public double HSTC
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTCColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.HSTCColumn])); }
                 set { this[this.tableGST370.HSTCColumn] = value; }
-            }
-
-            public double HSTC1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC1Column] = value; }
-            }
-
-            public double HSTC10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC10Column] = value; }
-            }
-
-            public double HSTC11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC11Column] = value; }
-            }
-
-            public double HSTC12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC12Column] = value; }
-            }
-
-            public double HSTC13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC13Column] = value; }
-            }
-
-            public double HSTC14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC14Column] = value; }
-            }
-
-            public double HSTC15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC15Column] = value; }
-            }
-
-            public double HSTC16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC16Column] = value; }
-            }
-
-            public double HSTC17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC17Column] = value; }
-            }
-
-            public double HSTC18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC18Column] = value; }
-            }
-
-            public double HSTC19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC19Column] = value; }
-            }
-
-            public double HSTC2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC2Column] = value; }
-            }
-
-            public double HSTC20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC20Column] = value; }
-            }
-
-            public double HSTC3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC3Column] = value; }
-            }
-
-            public double HSTC4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC4Column] = value; }
-            }
-
-            public double HSTC5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC5Column] = value; }
-            }
-
-            public double HSTC6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC6Column] = value; }
-            }
-
-            public double HSTC7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC7Column] = value; }
-            }
-
-            public double HSTC8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC8Column] = value; }
-            }
-
-            public double HSTC9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTC9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTC9Column] = value; }
             }
 
             public double HSTD
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTDColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.HSTDColumn])); }
                 set { this[this.tableGST370.HSTDColumn] = value; }
             }
 
             public double HSTD1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTD1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.HSTD1Column])); }
                 set { this[this.tableGST370.HSTD1Column] = value; }
             }
 
             public double HSTD2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTD2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.HSTD2Column])); }
                 set { this[this.tableGST370.HSTD2Column] = value; }
             }
 
             public double HSTE
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTEColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.HSTEColumn])); }
                 set { this[this.tableGST370.HSTEColumn] = value; }
-            }
-
-            public double HSTE1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE1Column] = value; }
-            }
-
-            public double HSTE10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE10Column] = value; }
-            }
-
-            public double HSTE11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE11Column] = value; }
-            }
-
-            public double HSTE12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE12Column] = value; }
-            }
-
-            public double HSTE13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE13Column] = value; }
-            }
-
-            public double HSTE14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE14Column] = value; }
-            }
-
-            public double HSTE15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE15Column] = value; }
-            }
-
-            public double HSTE16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE16Column] = value; }
-            }
-
-            public double HSTE17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE17Column] = value; }
-            }
-
-            public double HSTE18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE18Column] = value; }
-            }
-
-            public double HSTE19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE19Column] = value; }
-            }
-
-            public double HSTE2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE2Column] = value; }
-            }
-
-            public double HSTE20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE20Column] = value; }
-            }
-
-            public double HSTE3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE3Column] = value; }
-            }
-
-            public double HSTE4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE4Column] = value; }
-            }
-
-            public double HSTE5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE5Column] = value; }
-            }
-
-            public double HSTE6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE6Column] = value; }
-            }
-
-            public double HSTE7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE7Column] = value; }
-            }
-
-            public double HSTE8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE8Column] = value; }
-            }
-
-            public double HSTE9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTE9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTE9Column] = value; }
-            }
-
-            public double HSTF1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF1Column] = value; }
-            }
-
-            public double HSTF10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF10Column] = value; }
-            }
-
-            public double HSTF11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF11Column] = value; }
-            }
-
-            public double HSTF12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF12Column] = value; }
-            }
-
-            public double HSTF13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF13Column] = value; }
-            }
-
-            public double HSTF14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF14Column] = value; }
-            }
-
-            public double HSTF15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF15Column] = value; }
-            }
-
-            public double HSTF16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF16Column] = value; }
-            }
-
-            public double HSTF17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF17Column] = value; }
-            }
-
-            public double HSTF18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF18Column] = value; }
-            }
-
-            public double HSTF19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF19Column] = value; }
-            }
-
-            public double HSTF2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF2Column] = value; }
-            }
-
-            public double HSTF20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF20Column] = value; }
-            }
-
-            public double HSTF3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF3Column] = value; }
-            }
-
-            public double HSTF4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF4Column] = value; }
-            }
-
-            public double HSTF5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF5Column] = value; }
-            }
-
-            public double HSTF6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF6Column] = value; }
-            }
-
-            public double HSTF7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF7Column] = value; }
-            }
-
-            public double HSTF8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF8Column] = value; }
-            }
-
-            public double HSTF9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.HSTF9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableGST370.HSTF9Column] = value; }
             }
 
             public double L6486
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.L6486Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.L6486Column])); }
                 set { this[this.tableGST370.L6486Column] = value; }
             }
 
             public double Line1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line1Column])); }
                 set { this[this.tableGST370.Line1Column] = value; }
             }
 
             public double Line10
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line10Column])); }
                 set { this[this.tableGST370.Line10Column] = value; }
             }
 
             public double Line11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line11Column])); }
                 set { this[this.tableGST370.Line11Column] = value; }
             }
 
             public double Line12
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line12Column])); }
                 set { this[this.tableGST370.Line12Column] = value; }
             }
 
             public double Line13
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line13Column])); }
                 set { this[this.tableGST370.Line13Column] = value; }
             }
 
             public double Line14
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line14Column])); }
                 set { this[this.tableGST370.Line14Column] = value; }
             }
 
             public double Line15
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line15Column])); }
                 set { this[this.tableGST370.Line15Column] = value; }
             }
 
             public double Line2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line2Column])); }
                 set { this[this.tableGST370.Line2Column] = value; }
             }
 
             public double Line3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line3Column])); }
                 set { this[this.tableGST370.Line3Column] = value; }
             }
 
             public double Line4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line4Column])); }
                 set { this[this.tableGST370.Line4Column] = value; }
             }
 
             public double Line7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line7Column])); }
                 set { this[this.tableGST370.Line7Column] = value; }
             }
 
             public double Line7_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line7_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line7_1Column])); }
                 set { this[this.tableGST370.Line7_1Column] = value; }
             }
 
             public double Line7_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line7_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line7_2Column])); }
                 set { this[this.tableGST370.Line7_2Column] = value; }
             }
 
             public double Line7_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line7_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line7_3Column])); }
                 set { this[this.tableGST370.Line7_3Column] = value; }
             }
 
             public double Line8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line8Column])); }
                 set { this[this.tableGST370.Line8Column] = value; }
             }
 
             public double Line9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableGST370.Line9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableGST370.Line9Column])); }
                 set { this[this.tableGST370.Line9Column] = value; }
             }
 
@@ -5532,24 +1969,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public HST370_12Row this[int index]
-            {
-                get { return ((HST370_12Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public HST370_12Row NewHST370_12Row()
-            {
-                return ((HST370_12Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -5593,66 +2015,6 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnCCA_1;
             private DataColumn columnCCA_2;
-            private DataColumn columnHSTC1;
-            private DataColumn columnHSTC10;
-            private DataColumn columnHSTC11;
-            private DataColumn columnHSTC12;
-            private DataColumn columnHSTC13;
-            private DataColumn columnHSTC14;
-            private DataColumn columnHSTC15;
-            private DataColumn columnHSTC16;
-            private DataColumn columnHSTC17;
-            private DataColumn columnHSTC18;
-            private DataColumn columnHSTC19;
-            private DataColumn columnHSTC2;
-            private DataColumn columnHSTC20;
-            private DataColumn columnHSTC3;
-            private DataColumn columnHSTC4;
-            private DataColumn columnHSTC5;
-            private DataColumn columnHSTC6;
-            private DataColumn columnHSTC7;
-            private DataColumn columnHSTC8;
-            private DataColumn columnHSTC9;
-            private DataColumn columnHSTE1;
-            private DataColumn columnHSTE10;
-            private DataColumn columnHSTE11;
-            private DataColumn columnHSTE12;
-            private DataColumn columnHSTE13;
-            private DataColumn columnHSTE14;
-            private DataColumn columnHSTE15;
-            private DataColumn columnHSTE16;
-            private DataColumn columnHSTE17;
-            private DataColumn columnHSTE18;
-            private DataColumn columnHSTE19;
-            private DataColumn columnHSTE2;
-            private DataColumn columnHSTE20;
-            private DataColumn columnHSTE3;
-            private DataColumn columnHSTE4;
-            private DataColumn columnHSTE5;
-            private DataColumn columnHSTE6;
-            private DataColumn columnHSTE7;
-            private DataColumn columnHSTE8;
-            private DataColumn columnHSTE9;
-            private DataColumn columnHSTF1;
-            private DataColumn columnHSTF10;
-            private DataColumn columnHSTF11;
-            private DataColumn columnHSTF12;
-            private DataColumn columnHSTF13;
-            private DataColumn columnHSTF14;
-            private DataColumn columnHSTF15;
-            private DataColumn columnHSTF16;
-            private DataColumn columnHSTF17;
-            private DataColumn columnHSTF18;
-            private DataColumn columnHSTF19;
-            private DataColumn columnHSTF2;
-            private DataColumn columnHSTF20;
-            private DataColumn columnHSTF3;
-            private DataColumn columnHSTF4;
-            private DataColumn columnHSTF5;
-            private DataColumn columnHSTF6;
-            private DataColumn columnHSTF7;
-            private DataColumn columnHSTF8;
-            private DataColumn columnHSTF9;
 
             public HST370_13DataTable()
             {
@@ -5670,324 +2032,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnCCA_2; }
             }
 
-            public DataColumn HSTC1Column
-            {
-                get { return this.columnHSTC1; }
-            }
-
-            public DataColumn HSTC10Column
-            {
-                get { return this.columnHSTC10; }
-            }
-
-            public DataColumn HSTC11Column
-            {
-                get { return this.columnHSTC11; }
-            }
-
-            public DataColumn HSTC12Column
-            {
-                get { return this.columnHSTC12; }
-            }
-
-            public DataColumn HSTC13Column
-            {
-                get { return this.columnHSTC13; }
-            }
-
-            public DataColumn HSTC14Column
-            {
-                get { return this.columnHSTC14; }
-            }
-
-            public DataColumn HSTC15Column
-            {
-                get { return this.columnHSTC15; }
-            }
-
-            public DataColumn HSTC16Column
-            {
-                get { return this.columnHSTC16; }
-            }
-
-            public DataColumn HSTC17Column
-            {
-                get { return this.columnHSTC17; }
-            }
-
-            public DataColumn HSTC18Column
-            {
-                get { return this.columnHSTC18; }
-            }
-
-            public DataColumn HSTC19Column
-            {
-                get { return this.columnHSTC19; }
-            }
-
-            public DataColumn HSTC2Column
-            {
-                get { return this.columnHSTC2; }
-            }
-
-            public DataColumn HSTC20Column
-            {
-                get { return this.columnHSTC20; }
-            }
-
-            public DataColumn HSTC3Column
-            {
-                get { return this.columnHSTC3; }
-            }
-
-            public DataColumn HSTC4Column
-            {
-                get { return this.columnHSTC4; }
-            }
-
-            public DataColumn HSTC5Column
-            {
-                get { return this.columnHSTC5; }
-            }
-
-            public DataColumn HSTC6Column
-            {
-                get { return this.columnHSTC6; }
-            }
-
-            public DataColumn HSTC7Column
-            {
-                get { return this.columnHSTC7; }
-            }
-
-            public DataColumn HSTC8Column
-            {
-                get { return this.columnHSTC8; }
-            }
-
-            public DataColumn HSTC9Column
-            {
-                get { return this.columnHSTC9; }
-            }
-
-            public DataColumn HSTE1Column
-            {
-                get { return this.columnHSTE1; }
-            }
-
-            public DataColumn HSTE10Column
-            {
-                get { return this.columnHSTE10; }
-            }
-
-            public DataColumn HSTE11Column
-            {
-                get { return this.columnHSTE11; }
-            }
-
-            public DataColumn HSTE12Column
-            {
-                get { return this.columnHSTE12; }
-            }
-
-            public DataColumn HSTE13Column
-            {
-                get { return this.columnHSTE13; }
-            }
-
-            public DataColumn HSTE14Column
-            {
-                get { return this.columnHSTE14; }
-            }
-
-            public DataColumn HSTE15Column
-            {
-                get { return this.columnHSTE15; }
-            }
-
-            public DataColumn HSTE16Column
-            {
-                get { return this.columnHSTE16; }
-            }
-
-            public DataColumn HSTE17Column
-            {
-                get { return this.columnHSTE17; }
-            }
-
-            public DataColumn HSTE18Column
-            {
-                get { return this.columnHSTE18; }
-            }
-
-            public DataColumn HSTE19Column
-            {
-                get { return this.columnHSTE19; }
-            }
-
-            public DataColumn HSTE2Column
-            {
-                get { return this.columnHSTE2; }
-            }
-
-            public DataColumn HSTE20Column
-            {
-                get { return this.columnHSTE20; }
-            }
-
-            public DataColumn HSTE3Column
-            {
-                get { return this.columnHSTE3; }
-            }
-
-            public DataColumn HSTE4Column
-            {
-                get { return this.columnHSTE4; }
-            }
-
-            public DataColumn HSTE5Column
-            {
-                get { return this.columnHSTE5; }
-            }
-
-            public DataColumn HSTE6Column
-            {
-                get { return this.columnHSTE6; }
-            }
-
-            public DataColumn HSTE7Column
-            {
-                get { return this.columnHSTE7; }
-            }
-
-            public DataColumn HSTE8Column
-            {
-                get { return this.columnHSTE8; }
-            }
-
-            public DataColumn HSTE9Column
-            {
-                get { return this.columnHSTE9; }
-            }
-
-            public DataColumn HSTF1Column
-            {
-                get { return this.columnHSTF1; }
-            }
-
-            public DataColumn HSTF10Column
-            {
-                get { return this.columnHSTF10; }
-            }
-
-            public DataColumn HSTF11Column
-            {
-                get { return this.columnHSTF11; }
-            }
-
-            public DataColumn HSTF12Column
-            {
-                get { return this.columnHSTF12; }
-            }
-
-            public DataColumn HSTF13Column
-            {
-                get { return this.columnHSTF13; }
-            }
-
-            public DataColumn HSTF14Column
-            {
-                get { return this.columnHSTF14; }
-            }
-
-            public DataColumn HSTF15Column
-            {
-                get { return this.columnHSTF15; }
-            }
-
-            public DataColumn HSTF16Column
-            {
-                get { return this.columnHSTF16; }
-            }
-
-            public DataColumn HSTF17Column
-            {
-                get { return this.columnHSTF17; }
-            }
-
-            public DataColumn HSTF18Column
-            {
-                get { return this.columnHSTF18; }
-            }
-
-            public DataColumn HSTF19Column
-            {
-                get { return this.columnHSTF19; }
-            }
-
-            public DataColumn HSTF2Column
-            {
-                get { return this.columnHSTF2; }
-            }
-
-            public DataColumn HSTF20Column
-            {
-                get { return this.columnHSTF20; }
-            }
-
-            public DataColumn HSTF3Column
-            {
-                get { return this.columnHSTF3; }
-            }
-
-            public DataColumn HSTF4Column
-            {
-                get { return this.columnHSTF4; }
-            }
-
-            public DataColumn HSTF5Column
-            {
-                get { return this.columnHSTF5; }
-            }
-
-            public DataColumn HSTF6Column
-            {
-                get { return this.columnHSTF6; }
-            }
-
-            public DataColumn HSTF7Column
-            {
-                get { return this.columnHSTF7; }
-            }
-
-            public DataColumn HSTF8Column
-            {
-                get { return this.columnHSTF8; }
-            }
-
-            public DataColumn HSTF9Column
-            {
-                get { return this.columnHSTF9; }
-            }
-
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public HST370_13Row this[int index]
-            {
-                get { return ((HST370_13Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public HST370_13Row NewHST370_13Row()
-            {
-                return ((HST370_13Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -6013,186 +2060,66 @@ namespace ZenleRex.TaxEngine
                 this.columnCCA_2 = new DataColumn("CCA_2", typeof(double), null, MappingType.Element);
                 this.columnCCA_2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnCCA_2);
-                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
-                this.columnHSTC1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC1);
-                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
-                this.columnHSTC10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC10);
-                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
-                this.columnHSTC11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC11);
-                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
-                this.columnHSTC12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC12);
-                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
-                this.columnHSTC13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC13);
-                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
-                this.columnHSTC14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC14);
-                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
-                this.columnHSTC15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC15);
-                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
-                this.columnHSTC16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC16);
-                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
-                this.columnHSTC17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC17);
-                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
-                this.columnHSTC18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC18);
-                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
-                this.columnHSTC19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC19);
-                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
-                this.columnHSTC2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC2);
-                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
-                this.columnHSTC20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC20);
-                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
-                this.columnHSTC3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC3);
-                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
-                this.columnHSTC4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC4);
-                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
-                this.columnHSTC5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC5);
-                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
-                this.columnHSTC6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC6);
-                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
-                this.columnHSTC7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC7);
-                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
-                this.columnHSTC8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC8);
-                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
-                this.columnHSTC9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC9);
-                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
-                this.columnHSTE1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE1);
-                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
-                this.columnHSTE10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE10);
-                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
-                this.columnHSTE11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE11);
-                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
-                this.columnHSTE12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE12);
-                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
-                this.columnHSTE13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE13);
-                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
-                this.columnHSTE14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE14);
-                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
-                this.columnHSTE15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE15);
-                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
-                this.columnHSTE16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE16);
-                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
-                this.columnHSTE17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE17);
-                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
-                this.columnHSTE18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE18);
-                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
-                this.columnHSTE19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE19);
-                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
-                this.columnHSTE2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE2);
-                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
-                this.columnHSTE20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE20);
-                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
-                this.columnHSTE3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE3);
-                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
-                this.columnHSTE4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE4);
-                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
-                this.columnHSTE5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE5);
-                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
-                this.columnHSTE6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE6);
-                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
-                this.columnHSTE7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE7);
-                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
-                this.columnHSTE8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE8);
-                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
-                this.columnHSTE9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE9);
-                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
-                this.columnHSTF1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF1);
-                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
-                this.columnHSTF10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF10);
-                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
-                this.columnHSTF11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF11);
-                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
-                this.columnHSTF12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF12);
-                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
-                this.columnHSTF13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF13);
-                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
-                this.columnHSTF14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF14);
-                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
-                this.columnHSTF15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF15);
-                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
-                this.columnHSTF16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF16);
-                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
-                this.columnHSTF17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF17);
-                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
-                this.columnHSTF18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF18);
-                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
-                this.columnHSTF19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF19);
-                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
-                this.columnHSTF2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF2);
-                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
-                this.columnHSTF20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF20);
-                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
-                this.columnHSTF3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF3);
-                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
-                this.columnHSTF4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF4);
-                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
-                this.columnHSTF5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF5);
-                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
-                this.columnHSTF6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF6);
-                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
-                this.columnHSTF7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF7);
-                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
-                this.columnHSTF8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF8);
-                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
-                this.columnHSTF9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF9);
+                base.Columns.Add("HSTC1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF9", typeof(double)).DefaultValue = 0D;
             }
         }
 
@@ -6211,994 +2138,14 @@ namespace ZenleRex.TaxEngine
 
             public double CCA_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.CCA_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableHST370_13.CCA_1Column])); }
                 set { this[this.tableHST370_13.CCA_1Column] = value; }
             }
 
             public double CCA_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.CCA_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableHST370_13.CCA_2Column])); }
                 set { this[this.tableHST370_13.CCA_2Column] = value; }
-            }
-
-            public double HSTC1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC1Column] = value; }
-            }
-
-            public double HSTC10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC10Column] = value; }
-            }
-
-            public double HSTC11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC11Column] = value; }
-            }
-
-            public double HSTC12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC12Column] = value; }
-            }
-
-            public double HSTC13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC13Column] = value; }
-            }
-
-            public double HSTC14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC14Column] = value; }
-            }
-
-            public double HSTC15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC15Column] = value; }
-            }
-
-            public double HSTC16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC16Column] = value; }
-            }
-
-            public double HSTC17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC17Column] = value; }
-            }
-
-            public double HSTC18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC18Column] = value; }
-            }
-
-            public double HSTC19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC19Column] = value; }
-            }
-
-            public double HSTC2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC2Column] = value; }
-            }
-
-            public double HSTC20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC20Column] = value; }
-            }
-
-            public double HSTC3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC3Column] = value; }
-            }
-
-            public double HSTC4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC4Column] = value; }
-            }
-
-            public double HSTC5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC5Column] = value; }
-            }
-
-            public double HSTC6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC6Column] = value; }
-            }
-
-            public double HSTC7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC7Column] = value; }
-            }
-
-            public double HSTC8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC8Column] = value; }
-            }
-
-            public double HSTC9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTC9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTC9Column] = value; }
-            }
-
-            public double HSTE1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE1Column] = value; }
-            }
-
-            public double HSTE10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE10Column] = value; }
-            }
-
-            public double HSTE11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE11Column] = value; }
-            }
-
-            public double HSTE12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE12Column] = value; }
-            }
-
-            public double HSTE13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE13Column] = value; }
-            }
-
-            public double HSTE14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE14Column] = value; }
-            }
-
-            public double HSTE15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE15Column] = value; }
-            }
-
-            public double HSTE16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE16Column] = value; }
-            }
-
-            public double HSTE17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE17Column] = value; }
-            }
-
-            public double HSTE18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE18Column] = value; }
-            }
-
-            public double HSTE19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE19Column] = value; }
-            }
-
-            public double HSTE2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE2Column] = value; }
-            }
-
-            public double HSTE20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE20Column] = value; }
-            }
-
-            public double HSTE3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE3Column] = value; }
-            }
-
-            public double HSTE4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE4Column] = value; }
-            }
-
-            public double HSTE5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE5Column] = value; }
-            }
-
-            public double HSTE6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE6Column] = value; }
-            }
-
-            public double HSTE7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE7Column] = value; }
-            }
-
-            public double HSTE8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE8Column] = value; }
-            }
-
-            public double HSTE9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTE9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTE9Column] = value; }
-            }
-
-            public double HSTF1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF1Column] = value; }
-            }
-
-            public double HSTF10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF10Column] = value; }
-            }
-
-            public double HSTF11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF11Column] = value; }
-            }
-
-            public double HSTF12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF12Column] = value; }
-            }
-
-            public double HSTF13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF13Column] = value; }
-            }
-
-            public double HSTF14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF14Column] = value; }
-            }
-
-            public double HSTF15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF15Column] = value; }
-            }
-
-            public double HSTF16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF16Column] = value; }
-            }
-
-            public double HSTF17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF17Column] = value; }
-            }
-
-            public double HSTF18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF18Column] = value; }
-            }
-
-            public double HSTF19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF19Column] = value; }
-            }
-
-            public double HSTF2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF2Column] = value; }
-            }
-
-            public double HSTF20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF20Column] = value; }
-            }
-
-            public double HSTF3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF3Column] = value; }
-            }
-
-            public double HSTF4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF4Column] = value; }
-            }
-
-            public double HSTF5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF5Column] = value; }
-            }
-
-            public double HSTF6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF6Column] = value; }
-            }
-
-            public double HSTF7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF7Column] = value; }
-            }
-
-            public double HSTF8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF8Column] = value; }
-            }
-
-            public double HSTF9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_13.HSTF9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_13.HSTF9Column] = value; }
             }
         }
 
@@ -7209,66 +2156,6 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnCCA_1;
             private DataColumn columnCCA_2;
-            private DataColumn columnHSTC1;
-            private DataColumn columnHSTC10;
-            private DataColumn columnHSTC11;
-            private DataColumn columnHSTC12;
-            private DataColumn columnHSTC13;
-            private DataColumn columnHSTC14;
-            private DataColumn columnHSTC15;
-            private DataColumn columnHSTC16;
-            private DataColumn columnHSTC17;
-            private DataColumn columnHSTC18;
-            private DataColumn columnHSTC19;
-            private DataColumn columnHSTC2;
-            private DataColumn columnHSTC20;
-            private DataColumn columnHSTC3;
-            private DataColumn columnHSTC4;
-            private DataColumn columnHSTC5;
-            private DataColumn columnHSTC6;
-            private DataColumn columnHSTC7;
-            private DataColumn columnHSTC8;
-            private DataColumn columnHSTC9;
-            private DataColumn columnHSTE1;
-            private DataColumn columnHSTE10;
-            private DataColumn columnHSTE11;
-            private DataColumn columnHSTE12;
-            private DataColumn columnHSTE13;
-            private DataColumn columnHSTE14;
-            private DataColumn columnHSTE15;
-            private DataColumn columnHSTE16;
-            private DataColumn columnHSTE17;
-            private DataColumn columnHSTE18;
-            private DataColumn columnHSTE19;
-            private DataColumn columnHSTE2;
-            private DataColumn columnHSTE20;
-            private DataColumn columnHSTE3;
-            private DataColumn columnHSTE4;
-            private DataColumn columnHSTE5;
-            private DataColumn columnHSTE6;
-            private DataColumn columnHSTE7;
-            private DataColumn columnHSTE8;
-            private DataColumn columnHSTE9;
-            private DataColumn columnHSTF1;
-            private DataColumn columnHSTF10;
-            private DataColumn columnHSTF11;
-            private DataColumn columnHSTF12;
-            private DataColumn columnHSTF13;
-            private DataColumn columnHSTF14;
-            private DataColumn columnHSTF15;
-            private DataColumn columnHSTF16;
-            private DataColumn columnHSTF17;
-            private DataColumn columnHSTF18;
-            private DataColumn columnHSTF19;
-            private DataColumn columnHSTF2;
-            private DataColumn columnHSTF20;
-            private DataColumn columnHSTF3;
-            private DataColumn columnHSTF4;
-            private DataColumn columnHSTF5;
-            private DataColumn columnHSTF6;
-            private DataColumn columnHSTF7;
-            private DataColumn columnHSTF8;
-            private DataColumn columnHSTF9;
 
             public HST370_14DataTable()
             {
@@ -7286,324 +2173,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnCCA_2; }
             }
 
-            public DataColumn HSTC1Column
-            {
-                get { return this.columnHSTC1; }
-            }
-
-            public DataColumn HSTC10Column
-            {
-                get { return this.columnHSTC10; }
-            }
-
-            public DataColumn HSTC11Column
-            {
-                get { return this.columnHSTC11; }
-            }
-
-            public DataColumn HSTC12Column
-            {
-                get { return this.columnHSTC12; }
-            }
-
-            public DataColumn HSTC13Column
-            {
-                get { return this.columnHSTC13; }
-            }
-
-            public DataColumn HSTC14Column
-            {
-                get { return this.columnHSTC14; }
-            }
-
-            public DataColumn HSTC15Column
-            {
-                get { return this.columnHSTC15; }
-            }
-
-            public DataColumn HSTC16Column
-            {
-                get { return this.columnHSTC16; }
-            }
-
-            public DataColumn HSTC17Column
-            {
-                get { return this.columnHSTC17; }
-            }
-
-            public DataColumn HSTC18Column
-            {
-                get { return this.columnHSTC18; }
-            }
-
-            public DataColumn HSTC19Column
-            {
-                get { return this.columnHSTC19; }
-            }
-
-            public DataColumn HSTC2Column
-            {
-                get { return this.columnHSTC2; }
-            }
-
-            public DataColumn HSTC20Column
-            {
-                get { return this.columnHSTC20; }
-            }
-
-            public DataColumn HSTC3Column
-            {
-                get { return this.columnHSTC3; }
-            }
-
-            public DataColumn HSTC4Column
-            {
-                get { return this.columnHSTC4; }
-            }
-
-            public DataColumn HSTC5Column
-            {
-                get { return this.columnHSTC5; }
-            }
-
-            public DataColumn HSTC6Column
-            {
-                get { return this.columnHSTC6; }
-            }
-
-            public DataColumn HSTC7Column
-            {
-                get { return this.columnHSTC7; }
-            }
-
-            public DataColumn HSTC8Column
-            {
-                get { return this.columnHSTC8; }
-            }
-
-            public DataColumn HSTC9Column
-            {
-                get { return this.columnHSTC9; }
-            }
-
-            public DataColumn HSTE1Column
-            {
-                get { return this.columnHSTE1; }
-            }
-
-            public DataColumn HSTE10Column
-            {
-                get { return this.columnHSTE10; }
-            }
-
-            public DataColumn HSTE11Column
-            {
-                get { return this.columnHSTE11; }
-            }
-
-            public DataColumn HSTE12Column
-            {
-                get { return this.columnHSTE12; }
-            }
-
-            public DataColumn HSTE13Column
-            {
-                get { return this.columnHSTE13; }
-            }
-
-            public DataColumn HSTE14Column
-            {
-                get { return this.columnHSTE14; }
-            }
-
-            public DataColumn HSTE15Column
-            {
-                get { return this.columnHSTE15; }
-            }
-
-            public DataColumn HSTE16Column
-            {
-                get { return this.columnHSTE16; }
-            }
-
-            public DataColumn HSTE17Column
-            {
-                get { return this.columnHSTE17; }
-            }
-
-            public DataColumn HSTE18Column
-            {
-                get { return this.columnHSTE18; }
-            }
-
-            public DataColumn HSTE19Column
-            {
-                get { return this.columnHSTE19; }
-            }
-
-            public DataColumn HSTE2Column
-            {
-                get { return this.columnHSTE2; }
-            }
-
-            public DataColumn HSTE20Column
-            {
-                get { return this.columnHSTE20; }
-            }
-
-            public DataColumn HSTE3Column
-            {
-                get { return this.columnHSTE3; }
-            }
-
-            public DataColumn HSTE4Column
-            {
-                get { return this.columnHSTE4; }
-            }
-
-            public DataColumn HSTE5Column
-            {
-                get { return this.columnHSTE5; }
-            }
-
-            public DataColumn HSTE6Column
-            {
-                get { return this.columnHSTE6; }
-            }
-
-            public DataColumn HSTE7Column
-            {
-                get { return this.columnHSTE7; }
-            }
-
-            public DataColumn HSTE8Column
-            {
-                get { return this.columnHSTE8; }
-            }
-
-            public DataColumn HSTE9Column
-            {
-                get { return this.columnHSTE9; }
-            }
-
-            public DataColumn HSTF1Column
-            {
-                get { return this.columnHSTF1; }
-            }
-
-            public DataColumn HSTF10Column
-            {
-                get { return this.columnHSTF10; }
-            }
-
-            public DataColumn HSTF11Column
-            {
-                get { return this.columnHSTF11; }
-            }
-
-            public DataColumn HSTF12Column
-            {
-                get { return this.columnHSTF12; }
-            }
-
-            public DataColumn HSTF13Column
-            {
-                get { return this.columnHSTF13; }
-            }
-
-            public DataColumn HSTF14Column
-            {
-                get { return this.columnHSTF14; }
-            }
-
-            public DataColumn HSTF15Column
-            {
-                get { return this.columnHSTF15; }
-            }
-
-            public DataColumn HSTF16Column
-            {
-                get { return this.columnHSTF16; }
-            }
-
-            public DataColumn HSTF17Column
-            {
-                get { return this.columnHSTF17; }
-            }
-
-            public DataColumn HSTF18Column
-            {
-                get { return this.columnHSTF18; }
-            }
-
-            public DataColumn HSTF19Column
-            {
-                get { return this.columnHSTF19; }
-            }
-
-            public DataColumn HSTF2Column
-            {
-                get { return this.columnHSTF2; }
-            }
-
-            public DataColumn HSTF20Column
-            {
-                get { return this.columnHSTF20; }
-            }
-
-            public DataColumn HSTF3Column
-            {
-                get { return this.columnHSTF3; }
-            }
-
-            public DataColumn HSTF4Column
-            {
-                get { return this.columnHSTF4; }
-            }
-
-            public DataColumn HSTF5Column
-            {
-                get { return this.columnHSTF5; }
-            }
-
-            public DataColumn HSTF6Column
-            {
-                get { return this.columnHSTF6; }
-            }
-
-            public DataColumn HSTF7Column
-            {
-                get { return this.columnHSTF7; }
-            }
-
-            public DataColumn HSTF8Column
-            {
-                get { return this.columnHSTF8; }
-            }
-
-            public DataColumn HSTF9Column
-            {
-                get { return this.columnHSTF9; }
-            }
-
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public HST370_14Row this[int index]
-            {
-                get { return ((HST370_14Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public HST370_14Row NewHST370_14Row()
-            {
-                return ((HST370_14Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -7629,186 +2201,66 @@ namespace ZenleRex.TaxEngine
                 this.columnCCA_2 = new DataColumn("CCA_2", typeof(double), null, MappingType.Element);
                 this.columnCCA_2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnCCA_2);
-                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
-                this.columnHSTC1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC1);
-                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
-                this.columnHSTC10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC10);
-                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
-                this.columnHSTC11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC11);
-                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
-                this.columnHSTC12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC12);
-                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
-                this.columnHSTC13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC13);
-                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
-                this.columnHSTC14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC14);
-                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
-                this.columnHSTC15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC15);
-                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
-                this.columnHSTC16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC16);
-                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
-                this.columnHSTC17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC17);
-                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
-                this.columnHSTC18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC18);
-                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
-                this.columnHSTC19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC19);
-                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
-                this.columnHSTC2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC2);
-                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
-                this.columnHSTC20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC20);
-                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
-                this.columnHSTC3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC3);
-                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
-                this.columnHSTC4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC4);
-                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
-                this.columnHSTC5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC5);
-                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
-                this.columnHSTC6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC6);
-                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
-                this.columnHSTC7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC7);
-                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
-                this.columnHSTC8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC8);
-                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
-                this.columnHSTC9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTC9);
-                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
-                this.columnHSTE1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE1);
-                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
-                this.columnHSTE10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE10);
-                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
-                this.columnHSTE11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE11);
-                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
-                this.columnHSTE12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE12);
-                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
-                this.columnHSTE13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE13);
-                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
-                this.columnHSTE14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE14);
-                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
-                this.columnHSTE15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE15);
-                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
-                this.columnHSTE16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE16);
-                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
-                this.columnHSTE17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE17);
-                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
-                this.columnHSTE18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE18);
-                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
-                this.columnHSTE19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE19);
-                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
-                this.columnHSTE2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE2);
-                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
-                this.columnHSTE20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE20);
-                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
-                this.columnHSTE3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE3);
-                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
-                this.columnHSTE4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE4);
-                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
-                this.columnHSTE5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE5);
-                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
-                this.columnHSTE6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE6);
-                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
-                this.columnHSTE7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE7);
-                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
-                this.columnHSTE8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE8);
-                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
-                this.columnHSTE9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTE9);
-                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
-                this.columnHSTF1.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF1);
-                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
-                this.columnHSTF10.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF10);
-                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
-                this.columnHSTF11.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF11);
-                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
-                this.columnHSTF12.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF12);
-                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
-                this.columnHSTF13.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF13);
-                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
-                this.columnHSTF14.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF14);
-                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
-                this.columnHSTF15.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF15);
-                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
-                this.columnHSTF16.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF16);
-                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
-                this.columnHSTF17.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF17);
-                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
-                this.columnHSTF18.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF18);
-                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
-                this.columnHSTF19.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF19);
-                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
-                this.columnHSTF2.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF2);
-                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
-                this.columnHSTF20.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF20);
-                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
-                this.columnHSTF3.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF3);
-                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
-                this.columnHSTF4.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF4);
-                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
-                this.columnHSTF5.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF5);
-                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
-                this.columnHSTF6.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF6);
-                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
-                this.columnHSTF7.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF7);
-                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
-                this.columnHSTF8.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF8);
-                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
-                this.columnHSTF9.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnHSTF9);
+                base.Columns.Add("HSTC1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTC9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTE9", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF1", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF10", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF11", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF12", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF13", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF14", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF15", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF16", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF17", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF18", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF19", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF2", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF20", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF3", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF4", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF5", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF6", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF7", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF8", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("HSTF9", typeof(double)).DefaultValue = 0D;
             }
         }
 
@@ -7827,994 +2279,14 @@ namespace ZenleRex.TaxEngine
 
             public double CCA_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.CCA_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableHST370_14.CCA_1Column])); }
                 set { this[this.tableHST370_14.CCA_1Column] = value; }
             }
 
             public double CCA_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.CCA_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableHST370_14.CCA_2Column])); }
                 set { this[this.tableHST370_14.CCA_2Column] = value; }
-            }
-
-            public double HSTC1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC1Column] = value; }
-            }
-
-            public double HSTC10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC10Column] = value; }
-            }
-
-            public double HSTC11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC11Column] = value; }
-            }
-
-            public double HSTC12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC12Column] = value; }
-            }
-
-            public double HSTC13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC13Column] = value; }
-            }
-
-            public double HSTC14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC14Column] = value; }
-            }
-
-            public double HSTC15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC15Column] = value; }
-            }
-
-            public double HSTC16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC16Column] = value; }
-            }
-
-            public double HSTC17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC17Column] = value; }
-            }
-
-            public double HSTC18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC18Column] = value; }
-            }
-
-            public double HSTC19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC19Column] = value; }
-            }
-
-            public double HSTC2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC2Column] = value; }
-            }
-
-            public double HSTC20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC20Column] = value; }
-            }
-
-            public double HSTC3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC3Column] = value; }
-            }
-
-            public double HSTC4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC4Column] = value; }
-            }
-
-            public double HSTC5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC5Column] = value; }
-            }
-
-            public double HSTC6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC6Column] = value; }
-            }
-
-            public double HSTC7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC7Column] = value; }
-            }
-
-            public double HSTC8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC8Column] = value; }
-            }
-
-            public double HSTC9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTC9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTC9Column] = value; }
-            }
-
-            public double HSTE1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE1Column] = value; }
-            }
-
-            public double HSTE10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE10Column] = value; }
-            }
-
-            public double HSTE11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE11Column] = value; }
-            }
-
-            public double HSTE12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE12Column] = value; }
-            }
-
-            public double HSTE13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE13Column] = value; }
-            }
-
-            public double HSTE14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE14Column] = value; }
-            }
-
-            public double HSTE15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE15Column] = value; }
-            }
-
-            public double HSTE16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE16Column] = value; }
-            }
-
-            public double HSTE17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE17Column] = value; }
-            }
-
-            public double HSTE18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE18Column] = value; }
-            }
-
-            public double HSTE19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE19Column] = value; }
-            }
-
-            public double HSTE2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE2Column] = value; }
-            }
-
-            public double HSTE20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE20Column] = value; }
-            }
-
-            public double HSTE3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE3Column] = value; }
-            }
-
-            public double HSTE4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE4Column] = value; }
-            }
-
-            public double HSTE5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE5Column] = value; }
-            }
-
-            public double HSTE6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE6Column] = value; }
-            }
-
-            public double HSTE7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE7Column] = value; }
-            }
-
-            public double HSTE8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE8Column] = value; }
-            }
-
-            public double HSTE9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTE9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTE9Column] = value; }
-            }
-
-            public double HSTF1
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF1Column] = value; }
-            }
-
-            public double HSTF10
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF10Column] = value; }
-            }
-
-            public double HSTF11
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF11Column] = value; }
-            }
-
-            public double HSTF12
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF12Column] = value; }
-            }
-
-            public double HSTF13
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF13Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF13Column] = value; }
-            }
-
-            public double HSTF14
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF14Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF14Column] = value; }
-            }
-
-            public double HSTF15
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF15Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF15Column] = value; }
-            }
-
-            public double HSTF16
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF16Column] = value; }
-            }
-
-            public double HSTF17
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF17Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF17Column] = value; }
-            }
-
-            public double HSTF18
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF18Column] = value; }
-            }
-
-            public double HSTF19
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF19Column] = value; }
-            }
-
-            public double HSTF2
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF2Column] = value; }
-            }
-
-            public double HSTF20
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF20Column] = value; }
-            }
-
-            public double HSTF3
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF3Column] = value; }
-            }
-
-            public double HSTF4
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF4Column] = value; }
-            }
-
-            public double HSTF5
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF5Column] = value; }
-            }
-
-            public double HSTF6
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF6Column] = value; }
-            }
-
-            public double HSTF7
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF7Column] = value; }
-            }
-
-            public double HSTF8
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF8Column] = value; }
-            }
-
-            public double HSTF9
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableHST370_14.HSTF9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableHST370_14.HSTF9Column] = value; }
             }
         }
 
@@ -9034,24 +2506,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnL9922; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public NETFILERow this[int index]
-            {
-                get { return ((NETFILERow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public NETFILERow NewNETFILERow()
-            {
-                return ((NETFILERow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -9208,417 +2665,157 @@ namespace ZenleRex.TaxEngine
 
             public double L308
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L308Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L308Column])); }
                 set { this[this.tableNETFILE.L308Column] = value; }
             }
 
             public double L310
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L310Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L310Column])); }
                 set { this[this.tableNETFILE.L310Column] = value; }
             }
 
             public double L5031
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5031Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5031Column])); }
                 set { this[this.tableNETFILE.L5031Column] = value; }
             }
 
             public double L5032
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5032Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5032Column])); }
                 set { this[this.tableNETFILE.L5032Column] = value; }
             }
 
             public double L5033
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5033Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5033Column])); }
                 set { this[this.tableNETFILE.L5033Column] = value; }
             }
 
             public double L5033P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5033PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5033PColumn])); }
                 set { this[this.tableNETFILE.L5033PColumn] = value; }
             }
 
             public double L5034
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5034Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5034Column])); }
                 set { this[this.tableNETFILE.L5034Column] = value; }
             }
 
             public double L5034P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5034PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5034PColumn])); }
                 set { this[this.tableNETFILE.L5034PColumn] = value; }
             }
 
             public double L50410
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L50410Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L50410Column])); }
                 set { this[this.tableNETFILE.L50410Column] = value; }
             }
 
             public double L5230_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5230_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5230_1Column])); }
                 set { this[this.tableNETFILE.L5230_1Column] = value; }
             }
 
             public double L5230_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5230_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5230_2Column])); }
                 set { this[this.tableNETFILE.L5230_2Column] = value; }
             }
 
             public double L5230_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5230_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5230_3Column])); }
                 set { this[this.tableNETFILE.L5230_3Column] = value; }
             }
 
             public double L5330
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5330Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5330Column])); }
                 set { this[this.tableNETFILE.L5330Column] = value; }
             }
 
             public double L5344
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5344Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5344Column])); }
                 set { this[this.tableNETFILE.L5344Column] = value; }
             }
 
             public double L5345
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5345Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5345Column])); }
                 set { this[this.tableNETFILE.L5345Column] = value; }
             }
 
             public double L5347
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5347Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5347Column])); }
                 set { this[this.tableNETFILE.L5347Column] = value; }
             }
 
             public double L5351
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5351Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5351Column])); }
                 set { this[this.tableNETFILE.L5351Column] = value; }
             }
 
             public double L5368
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5368Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5368Column])); }
                 set { this[this.tableNETFILE.L5368Column] = value; }
             }
 
             public double L5368N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5368NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5368NColumn])); }
                 set { this[this.tableNETFILE.L5368NColumn] = value; }
             }
 
             public double L5507
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5507Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5507Column])); }
                 set { this[this.tableNETFILE.L5507Column] = value; }
             }
 
             public double L5522
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5522Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5522Column])); }
                 set { this[this.tableNETFILE.L5522Column] = value; }
             }
 
             public double L5548
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5548Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5548Column])); }
                 set { this[this.tableNETFILE.L5548Column] = value; }
             }
 
             public double L5549
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5549Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5549Column])); }
                 set { this[this.tableNETFILE.L5549Column] = value; }
             }
 
             public double L5773
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L5773Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L5773Column])); }
                 set { this[this.tableNETFILE.L5773Column] = value; }
             }
 
             public double L6089
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L6089Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L6089Column])); }
                 set { this[this.tableNETFILE.L6089Column] = value; }
             }
 
             public double L6326
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L6326Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L6326Column])); }
                 set { this[this.tableNETFILE.L6326Column] = value; }
             }
 
@@ -9634,81 +2831,31 @@ namespace ZenleRex.TaxEngine
 
             public double L8001
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L8001Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L8001Column])); }
                 set { this[this.tableNETFILE.L8001Column] = value; }
             }
 
             public double L9907
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L9907Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L9907Column])); }
                 set { this[this.tableNETFILE.L9907Column] = value; }
             }
 
             public double L9914
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L9914Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L9914Column])); }
                 set { this[this.tableNETFILE.L9914Column] = value; }
             }
 
             public double L9917
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L9917Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L9917Column])); }
                 set { this[this.tableNETFILE.L9917Column] = value; }
             }
 
             public double L9922
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L9922Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableNETFILE.L9922Column])); }
                 set { this[this.tableNETFILE.L9922Column] = value; }
             }
         }
@@ -9725,24 +2872,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public P428Row this[int index]
-            {
-                get { return ((P428Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public P428Row NewP428Row()
-            {
-                return ((P428Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -9815,24 +2947,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine8; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public P479Row this[int index]
-            {
-                get { return ((P479Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public P479Row NewP479Row()
-            {
-                return ((P479Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -9882,65 +2999,25 @@ namespace ZenleRex.TaxEngine
 
             public double Line11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableP479.Line11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableP479.Line11Column])); }
                 set { this[this.tableP479.Line11Column] = value; }
             }
 
             public double Line18
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableP479.Line18Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableP479.Line18Column])); }
                 set { this[this.tableP479.Line18Column] = value; }
             }
 
             public double Line19
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableP479.Line19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableP479.Line19Column])); }
                 set { this[this.tableP479.Line19Column] = value; }
             }
 
             public double Line8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableP479.Line8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableP479.Line8Column])); }
                 set { this[this.tableP479.Line8Column] = value; }
             }
         }
@@ -9957,24 +3034,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public PS11Row this[int index]
-            {
-                get { return ((PS11Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public PS11Row NewPS11Row()
-            {
-                return ((PS11Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10077,24 +3139,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine9; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public PS2Row this[int index]
-            {
-                get { return ((PS2Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public PS2Row NewPS2Row()
-            {
-                return ((PS2Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10159,145 +3206,55 @@ namespace ZenleRex.TaxEngine
 
             public double Line1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line1Column])); }
                 set { this[this.tablePS2.Line1Column] = value; }
             }
 
             public double Line2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line2Column])); }
                 set { this[this.tablePS2.Line2Column] = value; }
             }
 
             public double Line3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line3Column])); }
                 set { this[this.tablePS2.Line3Column] = value; }
             }
 
             public double Line4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line4Column])); }
                 set { this[this.tablePS2.Line4Column] = value; }
             }
 
             public double Line5
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line5Column])); }
                 set { this[this.tablePS2.Line5Column] = value; }
             }
 
             public double Line6
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line6Column])); }
                 set { this[this.tablePS2.Line6Column] = value; }
             }
 
             public double Line7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line7Column])); }
                 set { this[this.tablePS2.Line7Column] = value; }
             }
 
             public double Line8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line8Column])); }
                 set { this[this.tablePS2.Line8Column] = value; }
             }
 
             public double Line9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tablePS2.Line9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tablePS2.Line9Column])); }
                 set { this[this.tablePS2.Line9Column] = value; }
             }
         }
@@ -10314,24 +3271,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public PWSRow this[int index]
-            {
-                get { return ((PWSRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public PWSRow NewPWSRow()
-            {
-                return ((PWSRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10380,24 +3322,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public ProfileIncY1Row this[int index]
-            {
-                get { return ((ProfileIncY1Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public ProfileIncY1Row NewProfileIncY1Row()
-            {
-                return ((ProfileIncY1Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10446,24 +3373,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public ProfileNetIncY1Row this[int index]
-            {
-                get { return ((ProfileNetIncY1Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public ProfileNetIncY1Row NewProfileNetIncY1Row()
-            {
-                return ((ProfileNetIncY1Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10512,24 +3424,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public ProfileResultY1Row this[int index]
-            {
-                get { return ((ProfileResultY1Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public ProfileResultY1Row NewProfileResultY1Row()
-            {
-                return ((ProfileResultY1Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10578,24 +3475,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public ProfileTaxableIncY1Row this[int index]
-            {
-                get { return ((ProfileTaxableIncY1Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public ProfileTaxableIncY1Row NewProfileTaxableIncY1Row()
-            {
-                return ((ProfileTaxableIncY1Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10662,24 +3544,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLineR2; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public RL1Row this[int index]
-            {
-                get { return ((RL1Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public RL1Row NewRL1Row()
-            {
-                return ((RL1Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10726,33 +3593,13 @@ namespace ZenleRex.TaxEngine
 
             public double LineR
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineRColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineRColumn])); }
                 set { this[this.tableRL1.LineRColumn] = value; }
             }
 
             public double LineR1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineR1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineR1Column])); }
                 set { this[this.tableRL1.LineR1Column] = value; }
             }
 
@@ -10763,17 +3610,7 @@ namespace ZenleRex.TaxEngine
 
             public double LineR2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineR2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineR2Column])); }
                 set { this[this.tableRL1.LineR2Column] = value; }
             }
 
@@ -10795,24 +3632,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public SequenceNumbRow this[int index]
-            {
-                get { return ((SequenceNumbRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public SequenceNumbRow NewSequenceNumbRow()
-            {
-                return ((SequenceNumbRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10861,24 +3683,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T1032Row this[int index]
-            {
-                get { return ((T1032Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T1032Row NewT1032Row()
-            {
-                return ((T1032Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -10927,24 +3734,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T1212Row this[int index]
-            {
-                get { return ((T1212Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T1212Row NewT1212Row()
-            {
-                return ((T1212Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -11017,24 +3809,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLOR; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T1ARow this[int index]
-            {
-                get { return ((T1ARow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T1ARow NewT1ARow()
-            {
-                return ((T1ARow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -11084,65 +3861,25 @@ namespace ZenleRex.TaxEngine
 
             public double Inc10
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT1A.Inc10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT1A.Inc10Column])); }
                 set { this[this.tableT1A.Inc10Column] = value; }
             }
 
             public double LK
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT1A.LKColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT1A.LKColumn])); }
                 set { this[this.tableT1A.LKColumn] = value; }
             }
 
             public double LO
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT1A.LOColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT1A.LOColumn])); }
                 set { this[this.tableT1A.LOColumn] = value; }
             }
 
             public double LOR
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT1A.LORColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT1A.LORColumn])); }
                 set { this[this.tableT1A.LORColumn] = value; }
             }
         }
@@ -11285,24 +4022,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnStreet; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T2091Row this[int index]
-            {
-                get { return ((T2091Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T2091Row NewT2091Row()
-            {
-                return ((T2091Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -11413,241 +4135,91 @@ namespace ZenleRex.TaxEngine
 
             public double L107
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L107Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L107Column])); }
                 set { this[this.tableT2091.L107Column] = value; }
             }
 
             public double L11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L11Column])); }
                 set { this[this.tableT2091.L11Column] = value; }
             }
 
             public double L16
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L16Column])); }
                 set { this[this.tableT2091.L16Column] = value; }
             }
 
             public double L19
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L19Column])); }
                 set { this[this.tableT2091.L19Column] = value; }
             }
 
             public double L21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L21Column])); }
                 set { this[this.tableT2091.L21Column] = value; }
             }
 
             public double L22
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L22Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L22Column])); }
                 set { this[this.tableT2091.L22Column] = value; }
             }
 
             public double L29
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L29Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L29Column])); }
                 set { this[this.tableT2091.L29Column] = value; }
             }
 
             public double L30
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L30Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L30Column])); }
                 set { this[this.tableT2091.L30Column] = value; }
             }
 
             public double L4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L4Column])); }
                 set { this[this.tableT2091.L4Column] = value; }
             }
 
             public double L40
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L40Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L40Column])); }
                 set { this[this.tableT2091.L40Column] = value; }
             }
 
             public double L6790
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L6790Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L6790Column])); }
                 set { this[this.tableT2091.L6790Column] = value; }
             }
 
             public double L7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L7Column])); }
                 set { this[this.tableT2091.L7Column] = value; }
             }
 
             public double L9368
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L9368Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L9368Column])); }
                 set { this[this.tableT2091.L9368Column] = value; }
             }
 
             public double L9939
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L9939Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L9939Column])); }
                 set { this[this.tableT2091.L9939Column] = value; }
             }
 
             public double L9954
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L9954Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L9954Column])); }
                 set { this[this.tableT2091.L9954Column] = value; }
             }
 
@@ -11668,17 +4240,7 @@ namespace ZenleRex.TaxEngine
 
             public double L9956
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L9956Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2091.L9956Column])); }
                 set { this[this.tableT2091.L9956Column] = value; }
             }
 
@@ -11872,24 +4434,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnL439; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T2209Row this[int index]
-            {
-                get { return ((T2209Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T2209Row NewT2209Row()
-            {
-                return ((T2209Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -11993,353 +4540,133 @@ namespace ZenleRex.TaxEngine
 
             public double ForBIcn1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBIcn1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBIcn1Column])); }
                 set { this[this.tableT2209.ForBIcn1Column] = value; }
             }
 
             public double ForBIcn1N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBIcn1NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBIcn1NColumn])); }
                 set { this[this.tableT2209.ForBIcn1NColumn] = value; }
             }
 
             public double ForBIcn2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBIcn2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBIcn2Column])); }
                 set { this[this.tableT2209.ForBIcn2Column] = value; }
             }
 
             public double ForBIcn2N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBIcn2NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBIcn2NColumn])); }
                 set { this[this.tableT2209.ForBIcn2NColumn] = value; }
             }
 
             public double ForBIcn3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBIcn3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBIcn3Column])); }
                 set { this[this.tableT2209.ForBIcn3Column] = value; }
             }
 
             public double ForBIcn3N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBIcn3NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBIcn3NColumn])); }
                 set { this[this.tableT2209.ForBIcn3NColumn] = value; }
             }
 
             public double ForBTcn1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBTcn1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBTcn1Column])); }
                 set { this[this.tableT2209.ForBTcn1Column] = value; }
             }
 
             public double ForBTcn1N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBTcn1NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBTcn1NColumn])); }
                 set { this[this.tableT2209.ForBTcn1NColumn] = value; }
             }
 
             public double ForBTcn2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBTcn2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBTcn2Column])); }
                 set { this[this.tableT2209.ForBTcn2Column] = value; }
             }
 
             public double ForBTcn2N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBTcn2NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBTcn2NColumn])); }
                 set { this[this.tableT2209.ForBTcn2NColumn] = value; }
             }
 
             public double ForBTcn3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBTcn3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBTcn3Column])); }
                 set { this[this.tableT2209.ForBTcn3Column] = value; }
             }
 
             public double ForBTcn3N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForBTcn3NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForBTcn3NColumn])); }
                 set { this[this.tableT2209.ForBTcn3NColumn] = value; }
             }
 
             public double ForIcn1N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForIcn1NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForIcn1NColumn])); }
                 set { this[this.tableT2209.ForIcn1NColumn] = value; }
             }
 
             public double ForIcn2N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForIcn2NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForIcn2NColumn])); }
                 set { this[this.tableT2209.ForIcn2NColumn] = value; }
             }
 
             public double ForIcn3N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForIcn3NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForIcn3NColumn])); }
                 set { this[this.tableT2209.ForIcn3NColumn] = value; }
             }
 
             public double ForTcn1N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForTcn1NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForTcn1NColumn])); }
                 set { this[this.tableT2209.ForTcn1NColumn] = value; }
             }
 
             public double ForTcn2N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForTcn2NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForTcn2NColumn])); }
                 set { this[this.tableT2209.ForTcn2NColumn] = value; }
             }
 
             public double ForTcn3N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.ForTcn3NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.ForTcn3NColumn])); }
                 set { this[this.tableT2209.ForTcn3NColumn] = value; }
             }
 
             public double L431
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.L431Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.L431Column])); }
                 set { this[this.tableT2209.L431Column] = value; }
             }
 
             public double L433
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.L433Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.L433Column])); }
                 set { this[this.tableT2209.L433Column] = value; }
             }
 
             public double L434
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.L434Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.L434Column])); }
                 set { this[this.tableT2209.L434Column] = value; }
             }
 
             public double L439
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT2209.L439Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT2209.L439Column])); }
                 set { this[this.tableT2209.L439Column] = value; }
             }
         }
@@ -12404,24 +4731,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnPerc; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T5008Row this[int index]
-            {
-                get { return ((T5008Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T5008Row NewT5008Row()
-            {
-                return ((T5008Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -12497,17 +4809,7 @@ namespace ZenleRex.TaxEngine
 
             public double ExRate
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.ExRateColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.ExRateColumn])); }
                 set { this[this.tableT5008.ExRateColumn] = value; }
             }
 
@@ -12518,97 +4820,37 @@ namespace ZenleRex.TaxEngine
 
             public double Line131
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.Line131Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.Line131Column])); }
                 set { this[this.tableT5008.Line131Column] = value; }
             }
 
             public double Line132
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.Line132Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.Line132Column])); }
                 set { this[this.tableT5008.Line132Column] = value; }
             }
 
             public double Line20
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.Line20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.Line20Column])); }
                 set { this[this.tableT5008.Line20Column] = value; }
             }
 
             public double Line21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.Line21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.Line21Column])); }
                 set { this[this.tableT5008.Line21Column] = value; }
             }
 
             public double Line21_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.Line21_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.Line21_1Column])); }
                 set { this[this.tableT5008.Line21_1Column] = value; }
             }
 
             public double Perc
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.PercColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5008.PercColumn])); }
                 set { this[this.tableT5008.PercColumn] = value; }
             }
 
@@ -12684,24 +4926,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine43; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T5013Row this[int index]
-            {
-                get { return ((T5013Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T5013Row NewT5013Row()
-            {
-                return ((T5013Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -12765,65 +4992,25 @@ namespace ZenleRex.TaxEngine
 
             public double Line20
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line20Column])); }
                 set { this[this.tableT5013.Line20Column] = value; }
             }
 
             public double Line20_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line20_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line20_1Column])); }
                 set { this[this.tableT5013.Line20_1Column] = value; }
             }
 
             public double Line21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line21Column])); }
                 set { this[this.tableT5013.Line21Column] = value; }
             }
 
             public double Line22
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line22Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line22Column])); }
                 set { this[this.tableT5013.Line22Column] = value; }
             }
 
@@ -12844,65 +5031,25 @@ namespace ZenleRex.TaxEngine
 
             public double Line35
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line35Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line35Column])); }
                 set { this[this.tableT5013.Line35Column] = value; }
             }
 
             public double Line37
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line37Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line37Column])); }
                 set { this[this.tableT5013.Line37Column] = value; }
             }
 
             public double Line41
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line41Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line41Column])); }
                 set { this[this.tableT5013.Line41Column] = value; }
             }
 
             public double Line43
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line43Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT5013.Line43Column])); }
                 set { this[this.tableT5013.Line43Column] = value; }
             }
         }
@@ -13009,24 +5156,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnL9954; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T691Row this[int index]
-            {
-                get { return ((T691Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T691Row NewT691Row()
-            {
-                return ((T691Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -13109,241 +5241,91 @@ namespace ZenleRex.TaxEngine
 
             public double L107
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L107Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L107Column])); }
                 set { this[this.tableT691.L107Column] = value; }
             }
 
             public double L11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L11Column])); }
                 set { this[this.tableT691.L11Column] = value; }
             }
 
             public double L16
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L16Column])); }
                 set { this[this.tableT691.L16Column] = value; }
             }
 
             public double L19
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L19Column])); }
                 set { this[this.tableT691.L19Column] = value; }
             }
 
             public double L21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L21Column])); }
                 set { this[this.tableT691.L21Column] = value; }
             }
 
             public double L22
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L22Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L22Column])); }
                 set { this[this.tableT691.L22Column] = value; }
             }
 
             public double L29
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L29Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L29Column])); }
                 set { this[this.tableT691.L29Column] = value; }
             }
 
             public double L30
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L30Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L30Column])); }
                 set { this[this.tableT691.L30Column] = value; }
             }
 
             public double L4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L4Column])); }
                 set { this[this.tableT691.L4Column] = value; }
             }
 
             public double L40
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L40Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L40Column])); }
                 set { this[this.tableT691.L40Column] = value; }
             }
 
             public double L6790
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L6790Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L6790Column])); }
                 set { this[this.tableT691.L6790Column] = value; }
             }
 
             public double L7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L7Column])); }
                 set { this[this.tableT691.L7Column] = value; }
             }
 
             public double L9368
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L9368Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L9368Column])); }
                 set { this[this.tableT691.L9368Column] = value; }
             }
 
             public double L9939
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L9939Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L9939Column])); }
                 set { this[this.tableT691.L9939Column] = value; }
             }
 
             public double L9954
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT691.L9954Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT691.L9954Column])); }
                 set { this[this.tableT691.L9954Column] = value; }
             }
         }
@@ -13468,24 +5450,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnL9954; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T777SRow this[int index]
-            {
-                get { return ((T777SRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T777SRow NewT777SRow()
-            {
-                return ((T777SRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -13577,289 +5544,109 @@ namespace ZenleRex.TaxEngine
 
             public double L107
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L107Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L107Column])); }
                 set { this[this.tableT777S.L107Column] = value; }
             }
 
             public double L11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L11Column])); }
                 set { this[this.tableT777S.L11Column] = value; }
             }
 
             public double L16
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L16Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L16Column])); }
                 set { this[this.tableT777S.L16Column] = value; }
             }
 
             public double L19
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L19Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L19Column])); }
                 set { this[this.tableT777S.L19Column] = value; }
             }
 
             public double L21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L21Column])); }
                 set { this[this.tableT777S.L21Column] = value; }
             }
 
             public double L22
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L22Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L22Column])); }
                 set { this[this.tableT777S.L22Column] = value; }
             }
 
             public double L29
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L29Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L29Column])); }
                 set { this[this.tableT777S.L29Column] = value; }
             }
 
             public double L30
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L30Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L30Column])); }
                 set { this[this.tableT777S.L30Column] = value; }
             }
 
             public double L4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L4Column])); }
                 set { this[this.tableT777S.L4Column] = value; }
             }
 
             public double L40
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L40Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L40Column])); }
                 set { this[this.tableT777S.L40Column] = value; }
             }
 
             public double L6790
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L6790Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L6790Column])); }
                 set { this[this.tableT777S.L6790Column] = value; }
             }
 
             public double L7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L7Column])); }
                 set { this[this.tableT777S.L7Column] = value; }
             }
 
             public double L8810
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L8810Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L8810Column])); }
                 set { this[this.tableT777S.L8810Column] = value; }
             }
 
             public double L9270
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L9270Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L9270Column])); }
                 set { this[this.tableT777S.L9270Column] = value; }
             }
 
             public double L9368
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L9368Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L9368Column])); }
                 set { this[this.tableT777S.L9368Column] = value; }
             }
 
             public double L9939
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L9939Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L9939Column])); }
                 set { this[this.tableT777S.L9939Column] = value; }
             }
 
             public double L9945
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L9945Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L9945Column])); }
                 set { this[this.tableT777S.L9945Column] = value; }
             }
 
             public double L9954
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT777S.L9954Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT777S.L9954Column])); }
                 set { this[this.tableT777S.L9954Column] = value; }
             }
         }
@@ -13912,24 +5699,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine6; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public T936Row this[int index]
-            {
-                get { return ((T936Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public T936Row NewT936Row()
-            {
-                return ((T936Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -13985,97 +5757,37 @@ namespace ZenleRex.TaxEngine
 
             public double L5334
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT936.L5334Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT936.L5334Column])); }
                 set { this[this.tableT936.L5334Column] = value; }
             }
 
             public double L5365
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT936.L5365Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT936.L5365Column])); }
                 set { this[this.tableT936.L5365Column] = value; }
             }
 
             public double L6813
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT936.L6813Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT936.L6813Column])); }
                 set { this[this.tableT936.L6813Column] = value; }
             }
 
             public double Line11
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT936.Line11Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT936.Line11Column])); }
                 set { this[this.tableT936.Line11Column] = value; }
             }
 
             public double Line12
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT936.Line12Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT936.Line12Column])); }
                 set { this[this.tableT936.Line12Column] = value; }
             }
 
             public double Line6
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableT936.Line6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableT936.Line6Column])); }
                 set { this[this.tableT936.Line6Column] = value; }
             }
         }
@@ -14110,24 +5822,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnL9200; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public TL2Row this[int index]
-            {
-                get { return ((TL2Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public TL2Row NewTL2Row()
-            {
-                return ((TL2Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -14174,49 +5871,19 @@ namespace ZenleRex.TaxEngine
 
             public double L8523
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableTL2.L8523Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableTL2.L8523Column])); }
                 set { this[this.tableTL2.L8523Column] = value; }
             }
 
             public double L8528
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableTL2.L8528Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableTL2.L8528Column])); }
                 set { this[this.tableTL2.L8528Column] = value; }
             }
 
             public double L9200
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableTL2.L9200Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableTL2.L9200Column])); }
                 set { this[this.tableTL2.L9200Column] = value; }
             }
         }
@@ -14233,24 +5900,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public USER5013Row this[int index]
-            {
-                get { return ((USER5013Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public USER5013Row NewUSER5013Row()
-            {
-                return ((USER5013Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -14305,24 +5957,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnKEYQDY; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public USERRETURNINFORow this[int index]
-            {
-                get { return ((USERRETURNINFORow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public USERRETURNINFORow NewUSERRETURNINFORow()
-            {
-                return ((USERRETURNINFORow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -14389,44 +6026,6 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnLine20;
             private DataColumn columnLine21;
             private DataColumn columnLine21_1;
-            private DataColumn columnLine2211;
-            private DataColumn columnLine22110;
-            private DataColumn columnLine2212;
-            private DataColumn columnLine2213;
-            private DataColumn columnLine2214;
-            private DataColumn columnLine2215;
-            private DataColumn columnLine2216;
-            private DataColumn columnLine2217;
-            private DataColumn columnLine2218;
-            private DataColumn columnLine2219;
-            private DataColumn columnLine2221;
-            private DataColumn columnLine22210;
-            private DataColumn columnLine2222;
-            private DataColumn columnLine2223;
-            private DataColumn columnLine2224;
-            private DataColumn columnLine2225;
-            private DataColumn columnLine2226;
-            private DataColumn columnLine2227;
-            private DataColumn columnLine2228;
-            private DataColumn columnLine2229;
-            private DataColumn columnLine223;
-            private DataColumn columnLine224;
-            private DataColumn columnLine2411;
-            private DataColumn columnLine2412;
-            private DataColumn columnLine2413;
-            private DataColumn columnLine2414;
-            private DataColumn columnLine2415;
-            private DataColumn columnLine2416;
-            private DataColumn columnLine2417;
-            private DataColumn columnLine2418;
-            private DataColumn columnLine2421;
-            private DataColumn columnLine2422;
-            private DataColumn columnLine2423;
-            private DataColumn columnLine2424;
-            private DataColumn columnLine2425;
-            private DataColumn columnLine2426;
-            private DataColumn columnLine2427;
-            private DataColumn columnLine2428;
             private DataColumn columnOE_8;
             private DataColumn columnOE_9;
             private DataColumn columnPerc;
@@ -14502,196 +6101,6 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine21_1; }
             }
 
-            public DataColumn Line2211Column
-            {
-                get { return this.columnLine2211; }
-            }
-
-            public DataColumn Line22110Column
-            {
-                get { return this.columnLine22110; }
-            }
-
-            public DataColumn Line2212Column
-            {
-                get { return this.columnLine2212; }
-            }
-
-            public DataColumn Line2213Column
-            {
-                get { return this.columnLine2213; }
-            }
-
-            public DataColumn Line2214Column
-            {
-                get { return this.columnLine2214; }
-            }
-
-            public DataColumn Line2215Column
-            {
-                get { return this.columnLine2215; }
-            }
-
-            public DataColumn Line2216Column
-            {
-                get { return this.columnLine2216; }
-            }
-
-            public DataColumn Line2217Column
-            {
-                get { return this.columnLine2217; }
-            }
-
-            public DataColumn Line2218Column
-            {
-                get { return this.columnLine2218; }
-            }
-
-            public DataColumn Line2219Column
-            {
-                get { return this.columnLine2219; }
-            }
-
-            public DataColumn Line2221Column
-            {
-                get { return this.columnLine2221; }
-            }
-
-            public DataColumn Line22210Column
-            {
-                get { return this.columnLine22210; }
-            }
-
-            public DataColumn Line2222Column
-            {
-                get { return this.columnLine2222; }
-            }
-
-            public DataColumn Line2223Column
-            {
-                get { return this.columnLine2223; }
-            }
-
-            public DataColumn Line2224Column
-            {
-                get { return this.columnLine2224; }
-            }
-
-            public DataColumn Line2225Column
-            {
-                get { return this.columnLine2225; }
-            }
-
-            public DataColumn Line2226Column
-            {
-                get { return this.columnLine2226; }
-            }
-
-            public DataColumn Line2227Column
-            {
-                get { return this.columnLine2227; }
-            }
-
-            public DataColumn Line2228Column
-            {
-                get { return this.columnLine2228; }
-            }
-
-            public DataColumn Line2229Column
-            {
-                get { return this.columnLine2229; }
-            }
-
-            public DataColumn Line223Column
-            {
-                get { return this.columnLine223; }
-            }
-
-            public DataColumn Line224Column
-            {
-                get { return this.columnLine224; }
-            }
-
-            public DataColumn Line2411Column
-            {
-                get { return this.columnLine2411; }
-            }
-
-            public DataColumn Line2412Column
-            {
-                get { return this.columnLine2412; }
-            }
-
-            public DataColumn Line2413Column
-            {
-                get { return this.columnLine2413; }
-            }
-
-            public DataColumn Line2414Column
-            {
-                get { return this.columnLine2414; }
-            }
-
-            public DataColumn Line2415Column
-            {
-                get { return this.columnLine2415; }
-            }
-
-            public DataColumn Line2416Column
-            {
-                get { return this.columnLine2416; }
-            }
-
-            public DataColumn Line2417Column
-            {
-                get { return this.columnLine2417; }
-            }
-
-            public DataColumn Line2418Column
-            {
-                get { return this.columnLine2418; }
-            }
-
-            public DataColumn Line2421Column
-            {
-                get { return this.columnLine2421; }
-            }
-
-            public DataColumn Line2422Column
-            {
-                get { return this.columnLine2422; }
-            }
-
-            public DataColumn Line2423Column
-            {
-                get { return this.columnLine2423; }
-            }
-
-            public DataColumn Line2424Column
-            {
-                get { return this.columnLine2424; }
-            }
-
-            public DataColumn Line2425Column
-            {
-                get { return this.columnLine2425; }
-            }
-
-            public DataColumn Line2426Column
-            {
-                get { return this.columnLine2426; }
-            }
-
-            public DataColumn Line2427Column
-            {
-                get { return this.columnLine2427; }
-            }
-
-            public DataColumn Line2428Column
-            {
-                get { return this.columnLine2428; }
-            }
-
             public DataColumn OE_8Column
             {
                 get { return this.columnOE_8; }
@@ -14707,24 +6116,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnPerc; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserCapitalGainRow this[int index]
-            {
-                get { return ((UserCapitalGainRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserCapitalGainRow NewUserCapitalGainRow()
-            {
-                return ((UserCapitalGainRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -14782,120 +6176,6 @@ namespace ZenleRex.TaxEngine
                 this.columnLine21_1 = new DataColumn("Line21_1", typeof(double), null, MappingType.Element);
                 this.columnLine21_1.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnLine21_1);
-                this.columnLine2211 = new DataColumn("Line2211", typeof(double), null, MappingType.Element);
-                this.columnLine2211.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2211);
-                this.columnLine22110 = new DataColumn("Line22110", typeof(double), null, MappingType.Element);
-                this.columnLine22110.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine22110);
-                this.columnLine2212 = new DataColumn("Line2212", typeof(double), null, MappingType.Element);
-                this.columnLine2212.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2212);
-                this.columnLine2213 = new DataColumn("Line2213", typeof(double), null, MappingType.Element);
-                this.columnLine2213.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2213);
-                this.columnLine2214 = new DataColumn("Line2214", typeof(double), null, MappingType.Element);
-                this.columnLine2214.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2214);
-                this.columnLine2215 = new DataColumn("Line2215", typeof(double), null, MappingType.Element);
-                this.columnLine2215.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2215);
-                this.columnLine2216 = new DataColumn("Line2216", typeof(double), null, MappingType.Element);
-                this.columnLine2216.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2216);
-                this.columnLine2217 = new DataColumn("Line2217", typeof(double), null, MappingType.Element);
-                this.columnLine2217.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2217);
-                this.columnLine2218 = new DataColumn("Line2218", typeof(double), null, MappingType.Element);
-                this.columnLine2218.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2218);
-                this.columnLine2219 = new DataColumn("Line2219", typeof(double), null, MappingType.Element);
-                this.columnLine2219.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2219);
-                this.columnLine2221 = new DataColumn("Line2221", typeof(double), null, MappingType.Element);
-                this.columnLine2221.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2221);
-                this.columnLine22210 = new DataColumn("Line22210", typeof(double), null, MappingType.Element);
-                this.columnLine22210.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine22210);
-                this.columnLine2222 = new DataColumn("Line2222", typeof(double), null, MappingType.Element);
-                this.columnLine2222.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2222);
-                this.columnLine2223 = new DataColumn("Line2223", typeof(double), null, MappingType.Element);
-                this.columnLine2223.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2223);
-                this.columnLine2224 = new DataColumn("Line2224", typeof(double), null, MappingType.Element);
-                this.columnLine2224.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2224);
-                this.columnLine2225 = new DataColumn("Line2225", typeof(double), null, MappingType.Element);
-                this.columnLine2225.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2225);
-                this.columnLine2226 = new DataColumn("Line2226", typeof(double), null, MappingType.Element);
-                this.columnLine2226.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2226);
-                this.columnLine2227 = new DataColumn("Line2227", typeof(double), null, MappingType.Element);
-                this.columnLine2227.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2227);
-                this.columnLine2228 = new DataColumn("Line2228", typeof(double), null, MappingType.Element);
-                this.columnLine2228.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2228);
-                this.columnLine2229 = new DataColumn("Line2229", typeof(double), null, MappingType.Element);
-                this.columnLine2229.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2229);
-                this.columnLine223 = new DataColumn("Line223", typeof(double), null, MappingType.Element);
-                this.columnLine223.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine223);
-                this.columnLine224 = new DataColumn("Line224", typeof(double), null, MappingType.Element);
-                this.columnLine224.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine224);
-                this.columnLine2411 = new DataColumn("Line2411", typeof(double), null, MappingType.Element);
-                this.columnLine2411.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2411);
-                this.columnLine2412 = new DataColumn("Line2412", typeof(double), null, MappingType.Element);
-                this.columnLine2412.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2412);
-                this.columnLine2413 = new DataColumn("Line2413", typeof(double), null, MappingType.Element);
-                this.columnLine2413.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2413);
-                this.columnLine2414 = new DataColumn("Line2414", typeof(double), null, MappingType.Element);
-                this.columnLine2414.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2414);
-                this.columnLine2415 = new DataColumn("Line2415", typeof(double), null, MappingType.Element);
-                this.columnLine2415.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2415);
-                this.columnLine2416 = new DataColumn("Line2416", typeof(double), null, MappingType.Element);
-                this.columnLine2416.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2416);
-                this.columnLine2417 = new DataColumn("Line2417", typeof(double), null, MappingType.Element);
-                this.columnLine2417.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2417);
-                this.columnLine2418 = new DataColumn("Line2418", typeof(double), null, MappingType.Element);
-                this.columnLine2418.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2418);
-                this.columnLine2421 = new DataColumn("Line2421", typeof(double), null, MappingType.Element);
-                this.columnLine2421.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2421);
-                this.columnLine2422 = new DataColumn("Line2422", typeof(double), null, MappingType.Element);
-                this.columnLine2422.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2422);
-                this.columnLine2423 = new DataColumn("Line2423", typeof(double), null, MappingType.Element);
-                this.columnLine2423.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2423);
-                this.columnLine2424 = new DataColumn("Line2424", typeof(double), null, MappingType.Element);
-                this.columnLine2424.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2424);
-                this.columnLine2425 = new DataColumn("Line2425", typeof(double), null, MappingType.Element);
-                this.columnLine2425.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2425);
-                this.columnLine2426 = new DataColumn("Line2426", typeof(double), null, MappingType.Element);
-                this.columnLine2426.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2426);
-                this.columnLine2427 = new DataColumn("Line2427", typeof(double), null, MappingType.Element);
-                this.columnLine2427.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2427);
-                this.columnLine2428 = new DataColumn("Line2428", typeof(double), null, MappingType.Element);
-                this.columnLine2428.DefaultValue = ((double)(0D));
-                this.Columns.Add(this.columnLine2428);
                 this.columnOE_8 = new DataColumn("OE_8", typeof(double), null, MappingType.Element);
                 this.columnOE_8.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnOE_8);
@@ -14905,6 +6185,44 @@ namespace ZenleRex.TaxEngine
                 this.columnPerc = new DataColumn("Perc", typeof(double), null, MappingType.Element);
                 this.columnPerc.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnPerc);
+                base.Columns.Add("Line2211", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line22110", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2212", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2213", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2214", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2215", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2216", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2217", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2218", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2219", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2221", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line22210", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2222", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2223", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2224", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2225", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2226", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2227", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2228", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2229", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line223", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line224", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2411", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2412", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2413", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2414", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2415", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2416", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2417", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2418", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2421", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2422", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2423", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2424", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2425", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2426", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2427", typeof(double)).DefaultValue = 0D;
+                base.Columns.Add("Line2428", typeof(double)).DefaultValue = 0D;
             }
         }
 
@@ -14923,33 +6241,13 @@ namespace ZenleRex.TaxEngine
 
             public double AC_8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.AC_8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.AC_8Column])); }
                 set { this[this.tableUserCapitalGain.AC_8Column] = value; }
             }
 
             public double AC_9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.AC_9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.AC_9Column])); }
                 set { this[this.tableUserCapitalGain.AC_9Column] = value; }
             }
 
@@ -14970,17 +6268,7 @@ namespace ZenleRex.TaxEngine
 
             public double ExRate
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.ExRateColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.ExRateColumn])); }
                 set { this[this.tableUserCapitalGain.ExRateColumn] = value; }
             }
 
@@ -14991,801 +6279,73 @@ namespace ZenleRex.TaxEngine
 
             public double Line131
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line131Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line131Column])); }
                 set { this[this.tableUserCapitalGain.Line131Column] = value; }
             }
 
             public double Line131_8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line131_8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line131_8Column])); }
                 set { this[this.tableUserCapitalGain.Line131_8Column] = value; }
             }
 
             public double Line131_9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line131_9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line131_9Column])); }
                 set { this[this.tableUserCapitalGain.Line131_9Column] = value; }
             }
 
             public double Line132
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line132Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line132Column])); }
                 set { this[this.tableUserCapitalGain.Line132Column] = value; }
             }
 
             public double Line132_8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line132_8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line132_8Column])); }
                 set { this[this.tableUserCapitalGain.Line132_8Column] = value; }
             }
 
             public double Line132_9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line132_9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line132_9Column])); }
                 set { this[this.tableUserCapitalGain.Line132_9Column] = value; }
             }
 
             public double Line20
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line20Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line20Column])); }
                 set { this[this.tableUserCapitalGain.Line20Column] = value; }
             }
 
             public double Line21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line21Column])); }
                 set { this[this.tableUserCapitalGain.Line21Column] = value; }
             }
 
             public double Line21_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line21_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.Line21_1Column])); }
                 set { this[this.tableUserCapitalGain.Line21_1Column] = value; }
-            }
-
-            public double Line2211
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2211Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2211Column] = value; }
-            }
-
-            public double Line22110
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line22110Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line22110Column] = value; }
-            }
-
-            public double Line2212
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2212Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2212Column] = value; }
-            }
-
-            public double Line2213
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2213Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2213Column] = value; }
-            }
-
-            public double Line2214
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2214Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2214Column] = value; }
-            }
-
-            public double Line2215
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2215Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2215Column] = value; }
-            }
-
-            public double Line2216
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2216Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2216Column] = value; }
-            }
-
-            public double Line2217
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2217Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2217Column] = value; }
-            }
-
-            public double Line2218
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2218Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2218Column] = value; }
-            }
-
-            public double Line2219
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2219Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2219Column] = value; }
-            }
-
-            public double Line2221
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2221Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2221Column] = value; }
-            }
-
-            public double Line22210
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line22210Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line22210Column] = value; }
-            }
-
-            public double Line2222
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2222Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2222Column] = value; }
-            }
-
-            public double Line2223
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2223Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2223Column] = value; }
-            }
-
-            public double Line2224
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2224Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2224Column] = value; }
-            }
-
-            public double Line2225
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2225Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2225Column] = value; }
-            }
-
-            public double Line2226
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2226Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2226Column] = value; }
-            }
-
-            public double Line2227
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2227Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2227Column] = value; }
-            }
-
-            public double Line2228
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2228Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2228Column] = value; }
-            }
-
-            public double Line2229
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2229Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2229Column] = value; }
-            }
-
-            public double Line223
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line223Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line223Column] = value; }
-            }
-
-            public double Line224
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line224Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line224Column] = value; }
-            }
-
-            public double Line2411
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2411Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2411Column] = value; }
-            }
-
-            public double Line2412
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2412Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2412Column] = value; }
-            }
-
-            public double Line2413
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2413Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2413Column] = value; }
-            }
-
-            public double Line2414
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2414Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2414Column] = value; }
-            }
-
-            public double Line2415
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2415Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2415Column] = value; }
-            }
-
-            public double Line2416
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2416Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2416Column] = value; }
-            }
-
-            public double Line2417
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2417Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2417Column] = value; }
-            }
-
-            public double Line2418
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2418Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2418Column] = value; }
-            }
-
-            public double Line2421
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2421Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2421Column] = value; }
-            }
-
-            public double Line2422
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2422Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2422Column] = value; }
-            }
-
-            public double Line2423
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2423Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2423Column] = value; }
-            }
-
-            public double Line2424
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2424Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2424Column] = value; }
-            }
-
-            public double Line2425
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2425Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2425Column] = value; }
-            }
-
-            public double Line2426
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2426Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2426Column] = value; }
-            }
-
-            public double Line2427
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2427Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2427Column] = value; }
-            }
-
-            public double Line2428
-            {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.Line2428Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
-                set { this[this.tableUserCapitalGain.Line2428Column] = value; }
             }
 
             public double OE_8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.OE_8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.OE_8Column])); }
                 set { this[this.tableUserCapitalGain.OE_8Column] = value; }
             }
 
             public double OE_9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.OE_9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.OE_9Column])); }
                 set { this[this.tableUserCapitalGain.OE_9Column] = value; }
             }
 
             public double Perc
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.PercColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserCapitalGain.PercColumn])); }
                 set { this[this.tableUserCapitalGain.PercColumn] = value; }
             }
 
@@ -15807,24 +6367,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserFedFormsRow this[int index]
-            {
-                get { return ((UserFedFormsRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserFedFormsRow NewUserFedFormsRow()
-            {
-                return ((UserFedFormsRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -15873,24 +6418,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserFedWorkSheetRow this[int index]
-            {
-                get { return ((UserFedWorkSheetRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserFedWorkSheetRow NewUserFedWorkSheetRow()
-            {
-                return ((UserFedWorkSheetRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -15957,24 +6487,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine326; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserFederalTaxRow this[int index]
-            {
-                get { return ((UserFederalTaxRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserFederalTaxRow NewUserFederalTaxRow()
-            {
-                return ((UserFederalTaxRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -16021,49 +6536,19 @@ namespace ZenleRex.TaxEngine
 
             public double Line308
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserFederalTax.Line308Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserFederalTax.Line308Column])); }
                 set { this[this.tableUserFederalTax.Line308Column] = value; }
             }
 
             public double Line310
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserFederalTax.Line310Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserFederalTax.Line310Column])); }
                 set { this[this.tableUserFederalTax.Line310Column] = value; }
             }
 
             public double Line326
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserFederalTax.Line326Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserFederalTax.Line326Column])); }
                 set { this[this.tableUserFederalTax.Line326Column] = value; }
             }
         }
@@ -16164,24 +6649,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine160; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserIncomeRow this[int index]
-            {
-                get { return ((UserIncomeRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserIncomeRow NewUserIncomeRow()
-            {
-                return ((UserIncomeRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -16261,225 +6731,85 @@ namespace ZenleRex.TaxEngine
 
             public double L5263
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.L5263Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.L5263Column])); }
                 set { this[this.tableUserIncome.L5263Column] = value; }
             }
 
             public double L5267
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.L5267Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.L5267Column])); }
                 set { this[this.tableUserIncome.L5267Column] = value; }
             }
 
             public double Line101
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line101Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line101Column])); }
                 set { this[this.tableUserIncome.Line101Column] = value; }
             }
 
             public double Line113
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line113Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line113Column])); }
                 set { this[this.tableUserIncome.Line113Column] = value; }
             }
 
             public double Line114
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line114Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line114Column])); }
                 set { this[this.tableUserIncome.Line114Column] = value; }
             }
 
             public double Line115
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line115Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line115Column])); }
                 set { this[this.tableUserIncome.Line115Column] = value; }
             }
 
             public double Line116
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line116Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line116Column])); }
                 set { this[this.tableUserIncome.Line116Column] = value; }
             }
 
             public double Line119
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line119Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line119Column])); }
                 set { this[this.tableUserIncome.Line119Column] = value; }
             }
 
             public double Line122
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line122Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line122Column])); }
                 set { this[this.tableUserIncome.Line122Column] = value; }
             }
 
             public double Line126
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line126Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line126Column])); }
                 set { this[this.tableUserIncome.Line126Column] = value; }
             }
 
             public double Line127
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line127Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line127Column])); }
                 set { this[this.tableUserIncome.Line127Column] = value; }
             }
 
             public double Line129
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line129Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line129Column])); }
                 set { this[this.tableUserIncome.Line129Column] = value; }
             }
 
             public double Line141
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line141Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line141Column])); }
                 set { this[this.tableUserIncome.Line141Column] = value; }
             }
 
             public double Line160
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserIncome.Line160Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserIncome.Line160Column])); }
                 set { this[this.tableUserIncome.Line160Column] = value; }
             }
         }
@@ -16490,9 +6820,7 @@ namespace ZenleRex.TaxEngine
         public partial class UserInfoDataTable : DataTable, System.Collections.IEnumerable
         {
             private DataColumn columnAptNumb;
-            private DataColumn columnBankrupt;
             private DataColumn columnDateOfBirth;
-            private DataColumn columnDeceased;
             private DataColumn columnFirstName;
             private DataColumn columnLastName;
             private DataColumn columnMaritalStatus;
@@ -16516,19 +6844,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnAptNumb; }
             }
 
-            public DataColumn BankruptColumn
-            {
-                get { return this.columnBankrupt; }
-            }
-
             public DataColumn DateOfBirthColumn
             {
                 get { return this.columnDateOfBirth; }
-            }
-
-            public DataColumn DeceasedColumn
-            {
-                get { return this.columnDeceased; }
             }
 
             public DataColumn FirstNameColumn
@@ -16586,24 +6904,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnTaxYear; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserInfoRow this[int index]
-            {
-                get { return ((UserInfoRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserInfoRow NewUserInfoRow()
-            {
-                return ((UserInfoRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -16625,12 +6928,8 @@ namespace ZenleRex.TaxEngine
             {
                 this.columnAptNumb = new DataColumn("AptNumb", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnAptNumb);
-                this.columnBankrupt = new DataColumn("Bankrupt", typeof(string), null, MappingType.Element);
-                this.Columns.Add(this.columnBankrupt);
                 this.columnDateOfBirth = new DataColumn("DateOfBirth", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnDateOfBirth);
-                this.columnDeceased = new DataColumn("Deceased", typeof(string), null, MappingType.Element);
-                this.Columns.Add(this.columnDeceased);
                 this.columnFirstName = new DataColumn("FirstName", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnFirstName);
                 this.columnLastName = new DataColumn("LastName", typeof(string), null, MappingType.Element);
@@ -16654,6 +6953,8 @@ namespace ZenleRex.TaxEngine
                 this.columnTaxYear = new DataColumn("TaxYear", typeof(int), null, MappingType.Element);
                 this.columnTaxYear.DefaultValue = ((int)(0));
                 this.Columns.Add(this.columnTaxYear);
+                base.Columns.Add("Bankrupt", typeof(string)).DefaultValue = DBNull.Value;
+                base.Columns.Add("Deceased", typeof(string)).DefaultValue = DBNull.Value;
             }
         }
 
@@ -16685,16 +6986,6 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.AptNumbColumn);
             }
 
-            public string Bankrupt
-            {
-                get
-                {
-                    if (this.IsNull(this.tableUserInfo.BankruptColumn)) return string.Empty;
-                    return ((string)(this[this.tableUserInfo.BankruptColumn]));
-                }
-                set { this[this.tableUserInfo.BankruptColumn] = value; }
-            }
-
             public string DateOfBirth
             {
                 get
@@ -16708,16 +6999,6 @@ namespace ZenleRex.TaxEngine
             public bool IsDateOfBirthNull()
             {
                 return this.IsNull(this.tableUserInfo.DateOfBirthColumn);
-            }
-
-            public string Deceased
-            {
-                get
-                {
-                    if (this.IsNull(this.tableUserInfo.DeceasedColumn)) return string.Empty;
-                    return ((string)(this[this.tableUserInfo.DeceasedColumn]));
-                }
-                set { this[this.tableUserInfo.DeceasedColumn] = value; }
             }
 
             public string FirstName
@@ -16847,17 +7128,7 @@ namespace ZenleRex.TaxEngine
 
             public int TaxYear
             {
-                get
-                {
-                    try
-                    {
-                        return ((int)(this[this.tableUserInfo.TaxYearColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((int)(this[this.tableUserInfo.TaxYearColumn])); }
                 set { this[this.tableUserInfo.TaxYearColumn] = value; }
             }
         }
@@ -16886,24 +7157,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine410; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserNetFederalTaxRow this[int index]
-            {
-                get { return ((UserNetFederalTaxRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserNetFederalTaxRow NewUserNetFederalTaxRow()
-            {
-                return ((UserNetFederalTaxRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -16947,33 +7203,13 @@ namespace ZenleRex.TaxEngine
 
             public double Line406
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetFederalTax.Line406Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetFederalTax.Line406Column])); }
                 set { this[this.tableUserNetFederalTax.Line406Column] = value; }
             }
 
             public double Line410
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetFederalTax.Line410Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetFederalTax.Line410Column])); }
                 set { this[this.tableUserNetFederalTax.Line410Column] = value; }
             }
         }
@@ -17038,24 +7274,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine232_7; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserNetIncomeRow this[int index]
-            {
-                get { return ((UserNetIncomeRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserNetIncomeRow NewUserNetIncomeRow()
-            {
-                return ((UserNetIncomeRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -17117,129 +7338,49 @@ namespace ZenleRex.TaxEngine
 
             public double Line206
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line206Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line206Column])); }
                 set { this[this.tableUserNetIncome.Line206Column] = value; }
             }
 
             public double Line207
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line207Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line207Column])); }
                 set { this[this.tableUserNetIncome.Line207Column] = value; }
             }
 
             public double Line214
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line214Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line214Column])); }
                 set { this[this.tableUserNetIncome.Line214Column] = value; }
             }
 
             public double Line221
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line221Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line221Column])); }
                 set { this[this.tableUserNetIncome.Line221Column] = value; }
             }
 
             public double Line222
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line222Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line222Column])); }
                 set { this[this.tableUserNetIncome.Line222Column] = value; }
             }
 
             public double Line224
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line224Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line224Column])); }
                 set { this[this.tableUserNetIncome.Line224Column] = value; }
             }
 
             public double Line232
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line232Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line232Column])); }
                 set { this[this.tableUserNetIncome.Line232Column] = value; }
             }
 
             public double Line232_7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserNetIncome.Line232_7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserNetIncome.Line232_7Column])); }
                 set { this[this.tableUserNetIncome.Line232_7Column] = value; }
             }
         }
@@ -17256,24 +7397,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserProvFormsRow this[int index]
-            {
-                get { return ((UserProvFormsRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserProvFormsRow NewUserProvFormsRow()
-            {
-                return ((UserProvFormsRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -17322,24 +7448,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserSchedule11Row this[int index]
-            {
-                get { return ((UserSchedule11Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserSchedule11Row NewUserSchedule11Row()
-            {
-                return ((UserSchedule11Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -17388,24 +7499,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserSchedule2Row this[int index]
-            {
-                get { return ((UserSchedule2Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserSchedule2Row NewUserSchedule2Row()
-            {
-                return ((UserSchedule2Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -18132,24 +8228,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLineH; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserSchedule3Row this[int index]
-            {
-                get { return ((UserSchedule3Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserSchedule3Row NewUserSchedule3Row()
-            {
-                return ((UserSchedule3Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -18525,17 +8606,7 @@ namespace ZenleRex.TaxEngine
 
             public double L17905
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.L17905Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.L17905Column])); }
                 set { this[this.tableUserSchedule3.L17905Column] = value; }
             }
 
@@ -18561,1777 +8632,667 @@ namespace ZenleRex.TaxEngine
 
             public double Line106
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line106Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line106Column])); }
                 set { this[this.tableUserSchedule3.Line106Column] = value; }
             }
 
             public double Line106P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line106PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line106PColumn])); }
                 set { this[this.tableUserSchedule3.Line106PColumn] = value; }
             }
 
             public double Line106_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line106_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line106_1Column])); }
                 set { this[this.tableUserSchedule3.Line106_1Column] = value; }
             }
 
             public double Line106_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line106_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line106_2Column])); }
                 set { this[this.tableUserSchedule3.Line106_2Column] = value; }
             }
 
             public double Line107
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107Column])); }
                 set { this[this.tableUserSchedule3.Line107Column] = value; }
             }
 
             public double Line107AC_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107AC_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107AC_1Column])); }
                 set { this[this.tableUserSchedule3.Line107AC_1Column] = value; }
             }
 
             public double Line107AC_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107AC_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107AC_2Column])); }
                 set { this[this.tableUserSchedule3.Line107AC_2Column] = value; }
             }
 
             public double Line107OE_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107OE_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107OE_1Column])); }
                 set { this[this.tableUserSchedule3.Line107OE_1Column] = value; }
             }
 
             public double Line107OE_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107OE_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107OE_2Column])); }
                 set { this[this.tableUserSchedule3.Line107OE_2Column] = value; }
             }
 
             public double Line107P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107PColumn])); }
                 set { this[this.tableUserSchedule3.Line107PColumn] = value; }
             }
 
             public double Line107_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107_1Column])); }
                 set { this[this.tableUserSchedule3.Line107_1Column] = value; }
             }
 
             public double Line107_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107_2Column])); }
                 set { this[this.tableUserSchedule3.Line107_2Column] = value; }
             }
 
             public double Line107_t
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line107_tColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line107_tColumn])); }
                 set { this[this.tableUserSchedule3.Line107_tColumn] = value; }
             }
 
             public double Line109
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line109Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line109Column])); }
                 set { this[this.tableUserSchedule3.Line109Column] = value; }
             }
 
             public double Line109P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line109PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line109PColumn])); }
                 set { this[this.tableUserSchedule3.Line109PColumn] = value; }
             }
 
             public double Line109_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line109_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line109_1Column])); }
                 set { this[this.tableUserSchedule3.Line109_1Column] = value; }
             }
 
             public double Line109_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line109_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line109_2Column])); }
                 set { this[this.tableUserSchedule3.Line109_2Column] = value; }
             }
 
             public double Line110
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110Column])); }
                 set { this[this.tableUserSchedule3.Line110Column] = value; }
             }
 
             public double Line110AC_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110AC_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110AC_1Column])); }
                 set { this[this.tableUserSchedule3.Line110AC_1Column] = value; }
             }
 
             public double Line110AC_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110AC_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110AC_2Column])); }
                 set { this[this.tableUserSchedule3.Line110AC_2Column] = value; }
             }
 
             public double Line110OE_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110OE_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110OE_1Column])); }
                 set { this[this.tableUserSchedule3.Line110OE_1Column] = value; }
             }
 
             public double Line110OE_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110OE_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110OE_2Column])); }
                 set { this[this.tableUserSchedule3.Line110OE_2Column] = value; }
             }
 
             public double Line110P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110PColumn])); }
                 set { this[this.tableUserSchedule3.Line110PColumn] = value; }
             }
 
             public double Line110_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110_1Column])); }
                 set { this[this.tableUserSchedule3.Line110_1Column] = value; }
             }
 
             public double Line110_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110_2Column])); }
                 set { this[this.tableUserSchedule3.Line110_2Column] = value; }
             }
 
             public double Line110_t
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line110_tColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line110_tColumn])); }
                 set { this[this.tableUserSchedule3.Line110_tColumn] = value; }
             }
 
             public double Line123
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line123Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line123Column])); }
                 set { this[this.tableUserSchedule3.Line123Column] = value; }
             }
 
             public double Line123P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line123PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line123PColumn])); }
                 set { this[this.tableUserSchedule3.Line123PColumn] = value; }
             }
 
             public double Line123_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line123_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line123_1Column])); }
                 set { this[this.tableUserSchedule3.Line123_1Column] = value; }
             }
 
             public double Line123_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line123_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line123_2Column])); }
                 set { this[this.tableUserSchedule3.Line123_2Column] = value; }
             }
 
             public double Line124
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124Column])); }
                 set { this[this.tableUserSchedule3.Line124Column] = value; }
             }
 
             public double Line124AC_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124AC_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124AC_1Column])); }
                 set { this[this.tableUserSchedule3.Line124AC_1Column] = value; }
             }
 
             public double Line124AC_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124AC_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124AC_2Column])); }
                 set { this[this.tableUserSchedule3.Line124AC_2Column] = value; }
             }
 
             public double Line124OE_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124OE_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124OE_1Column])); }
                 set { this[this.tableUserSchedule3.Line124OE_1Column] = value; }
             }
 
             public double Line124OE_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124OE_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124OE_2Column])); }
                 set { this[this.tableUserSchedule3.Line124OE_2Column] = value; }
             }
 
             public double Line124P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124PColumn])); }
                 set { this[this.tableUserSchedule3.Line124PColumn] = value; }
             }
 
             public double Line124_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124_1Column])); }
                 set { this[this.tableUserSchedule3.Line124_1Column] = value; }
             }
 
             public double Line124_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line124_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line124_2Column])); }
                 set { this[this.tableUserSchedule3.Line124_2Column] = value; }
             }
 
             public double Line136
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line136Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line136Column])); }
                 set { this[this.tableUserSchedule3.Line136Column] = value; }
             }
 
             public double Line136P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line136PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line136PColumn])); }
                 set { this[this.tableUserSchedule3.Line136PColumn] = value; }
             }
 
             public double Line136_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line136_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line136_1Column])); }
                 set { this[this.tableUserSchedule3.Line136_1Column] = value; }
             }
 
             public double Line136_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line136_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line136_2Column])); }
                 set { this[this.tableUserSchedule3.Line136_2Column] = value; }
             }
 
             public double Line136_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line136_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line136_3Column])); }
                 set { this[this.tableUserSchedule3.Line136_3Column] = value; }
             }
 
             public double Line136_4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line136_4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line136_4Column])); }
                 set { this[this.tableUserSchedule3.Line136_4Column] = value; }
             }
 
             public double Line138
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138Column])); }
                 set { this[this.tableUserSchedule3.Line138Column] = value; }
             }
 
             public double Line138AC_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138AC_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138AC_1Column])); }
                 set { this[this.tableUserSchedule3.Line138AC_1Column] = value; }
             }
 
             public double Line138AC_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138AC_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138AC_2Column])); }
                 set { this[this.tableUserSchedule3.Line138AC_2Column] = value; }
             }
 
             public double Line138AC_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138AC_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138AC_3Column])); }
                 set { this[this.tableUserSchedule3.Line138AC_3Column] = value; }
             }
 
             public double Line138OE_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138OE_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138OE_1Column])); }
                 set { this[this.tableUserSchedule3.Line138OE_1Column] = value; }
             }
 
             public double Line138OE_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138OE_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138OE_2Column])); }
                 set { this[this.tableUserSchedule3.Line138OE_2Column] = value; }
             }
 
             public double Line138OE_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138OE_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138OE_3Column])); }
                 set { this[this.tableUserSchedule3.Line138OE_3Column] = value; }
             }
 
             public double Line138P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138PColumn])); }
                 set { this[this.tableUserSchedule3.Line138PColumn] = value; }
             }
 
             public double Line138_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138_1Column])); }
                 set { this[this.tableUserSchedule3.Line138_1Column] = value; }
             }
 
             public double Line138_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138_2Column])); }
                 set { this[this.tableUserSchedule3.Line138_2Column] = value; }
             }
 
             public double Line138_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138_3Column])); }
                 set { this[this.tableUserSchedule3.Line138_3Column] = value; }
             }
 
             public double Line138_4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line138_4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line138_4Column])); }
                 set { this[this.tableUserSchedule3.Line138_4Column] = value; }
             }
 
             public double Line151
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151Column])); }
                 set { this[this.tableUserSchedule3.Line151Column] = value; }
             }
 
             public double Line151AC_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151AC_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151AC_1Column])); }
                 set { this[this.tableUserSchedule3.Line151AC_1Column] = value; }
             }
 
             public double Line151AC_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151AC_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151AC_2Column])); }
                 set { this[this.tableUserSchedule3.Line151AC_2Column] = value; }
             }
 
             public double Line151AC_4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151AC_4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151AC_4Column])); }
                 set { this[this.tableUserSchedule3.Line151AC_4Column] = value; }
             }
 
             public double Line151OE_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151OE_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151OE_1Column])); }
                 set { this[this.tableUserSchedule3.Line151OE_1Column] = value; }
             }
 
             public double Line151OE_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151OE_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151OE_2Column])); }
                 set { this[this.tableUserSchedule3.Line151OE_2Column] = value; }
             }
 
             public double Line151OE_4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151OE_4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151OE_4Column])); }
                 set { this[this.tableUserSchedule3.Line151OE_4Column] = value; }
             }
 
             public double Line151P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151PColumn])); }
                 set { this[this.tableUserSchedule3.Line151PColumn] = value; }
             }
 
             public double Line151_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151_1Column])); }
                 set { this[this.tableUserSchedule3.Line151_1Column] = value; }
             }
 
             public double Line151_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151_2Column])); }
                 set { this[this.tableUserSchedule3.Line151_2Column] = value; }
             }
 
             public double Line151_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151_3Column])); }
                 set { this[this.tableUserSchedule3.Line151_3Column] = value; }
             }
 
             public double Line151_4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line151_4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line151_4Column])); }
                 set { this[this.tableUserSchedule3.Line151_4Column] = value; }
             }
 
             public double Line153
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line153Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line153Column])); }
                 set { this[this.tableUserSchedule3.Line153Column] = value; }
             }
 
             public double Line153P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line153PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line153PColumn])); }
                 set { this[this.tableUserSchedule3.Line153PColumn] = value; }
             }
 
             public double Line153_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line153_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line153_1Column])); }
                 set { this[this.tableUserSchedule3.Line153_1Column] = value; }
             }
 
             public double Line153_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line153_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line153_2Column])); }
                 set { this[this.tableUserSchedule3.Line153_2Column] = value; }
             }
 
             public double Line153_3
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line153_3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line153_3Column])); }
                 set { this[this.tableUserSchedule3.Line153_3Column] = value; }
             }
 
             public double Line153_4
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line153_4Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line153_4Column])); }
                 set { this[this.tableUserSchedule3.Line153_4Column] = value; }
             }
 
             public double Line154
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line154Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line154Column])); }
                 set { this[this.tableUserSchedule3.Line154Column] = value; }
             }
 
             public double Line154P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line154PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line154PColumn])); }
                 set { this[this.tableUserSchedule3.Line154PColumn] = value; }
             }
 
             public double Line154_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line154_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line154_1Column])); }
                 set { this[this.tableUserSchedule3.Line154_1Column] = value; }
             }
 
             public double Line154_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line154_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line154_2Column])); }
                 set { this[this.tableUserSchedule3.Line154_2Column] = value; }
             }
 
             public double Line155
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155Column])); }
                 set { this[this.tableUserSchedule3.Line155Column] = value; }
             }
 
             public double Line155AC_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155AC_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155AC_1Column])); }
                 set { this[this.tableUserSchedule3.Line155AC_1Column] = value; }
             }
 
             public double Line155AC_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155AC_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155AC_2Column])); }
                 set { this[this.tableUserSchedule3.Line155AC_2Column] = value; }
             }
 
             public double Line155OE_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155OE_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155OE_1Column])); }
                 set { this[this.tableUserSchedule3.Line155OE_1Column] = value; }
             }
 
             public double Line155OE_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155OE_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155OE_2Column])); }
                 set { this[this.tableUserSchedule3.Line155OE_2Column] = value; }
             }
 
             public double Line155P
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155PColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155PColumn])); }
                 set { this[this.tableUserSchedule3.Line155PColumn] = value; }
             }
 
             public double Line155_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155_1Column])); }
                 set { this[this.tableUserSchedule3.Line155_1Column] = value; }
             }
 
             public double Line155_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line155_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line155_2Column])); }
                 set { this[this.tableUserSchedule3.Line155_2Column] = value; }
             }
 
             public double Line158
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line158Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line158Column])); }
                 set { this[this.tableUserSchedule3.Line158Column] = value; }
             }
 
             public double Line158Ac
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line158AcColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line158AcColumn])); }
                 set { this[this.tableUserSchedule3.Line158AcColumn] = value; }
             }
 
             public double Line158Oe
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line158OeColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line158OeColumn])); }
                 set { this[this.tableUserSchedule3.Line158OeColumn] = value; }
             }
 
             public double Line158Pd
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line158PdColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line158PdColumn])); }
                 set { this[this.tableUserSchedule3.Line158PdColumn] = value; }
             }
 
             public double Line158_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line158_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line158_1Column])); }
                 set { this[this.tableUserSchedule3.Line158_1Column] = value; }
             }
 
             public double Line158_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line158_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line158_2Column])); }
                 set { this[this.tableUserSchedule3.Line158_2Column] = value; }
             }
 
             public double Line159
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line159Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line159Column])); }
                 set { this[this.tableUserSchedule3.Line159Column] = value; }
             }
 
             public double Line159Ac
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line159AcColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line159AcColumn])); }
                 set { this[this.tableUserSchedule3.Line159AcColumn] = value; }
             }
 
             public double Line159Oe
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line159OeColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line159OeColumn])); }
                 set { this[this.tableUserSchedule3.Line159OeColumn] = value; }
             }
 
             public double Line159Pd
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line159PdColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line159PdColumn])); }
                 set { this[this.tableUserSchedule3.Line159PdColumn] = value; }
             }
 
             public double Line159_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line159_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line159_1Column])); }
                 set { this[this.tableUserSchedule3.Line159_1Column] = value; }
             }
 
             public double Line159_2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line159_2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line159_2Column])); }
                 set { this[this.tableUserSchedule3.Line159_2Column] = value; }
             }
 
             public double Line161
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line161Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line161Column])); }
                 set { this[this.tableUserSchedule3.Line161Column] = value; }
             }
 
             public double Line174
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line174Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line174Column])); }
                 set { this[this.tableUserSchedule3.Line174Column] = value; }
             }
 
             public double Line176
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line176Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line176Column])); }
                 set { this[this.tableUserSchedule3.Line176Column] = value; }
             }
 
             public double Line176N
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line176NColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line176NColumn])); }
                 set { this[this.tableUserSchedule3.Line176NColumn] = value; }
             }
 
             public double Line178
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line178Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line178Column])); }
                 set { this[this.tableUserSchedule3.Line178Column] = value; }
             }
 
             public double Line191
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line191Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line191Column])); }
                 set { this[this.tableUserSchedule3.Line191Column] = value; }
             }
 
             public double Line192
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line192Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line192Column])); }
                 set { this[this.tableUserSchedule3.Line192Column] = value; }
             }
 
             public double Line197
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line197Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line197Column])); }
                 set { this[this.tableUserSchedule3.Line197Column] = value; }
             }
 
             public double Line199
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.Line199Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.Line199Column])); }
                 set { this[this.tableUserSchedule3.Line199Column] = value; }
             }
 
             public double LineB
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.LineBColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.LineBColumn])); }
                 set { this[this.tableUserSchedule3.LineBColumn] = value; }
             }
 
             public double LineD
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.LineDColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.LineDColumn])); }
                 set { this[this.tableUserSchedule3.LineDColumn] = value; }
             }
 
             public double LineG
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.LineGColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.LineGColumn])); }
                 set { this[this.tableUserSchedule3.LineGColumn] = value; }
             }
 
             public double LineH
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.LineHColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserSchedule3.LineHColumn])); }
                 set { this[this.tableUserSchedule3.LineHColumn] = value; }
             }
         }
@@ -20348,24 +9309,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT1Line104Row this[int index]
-            {
-                get { return ((UserT1Line104Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT1Line104Row NewUserT1Line104Row()
-            {
-                return ((UserT1Line104Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -20414,24 +9360,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT1Line115Row this[int index]
-            {
-                get { return ((UserT1Line115Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT1Line115Row NewUserT1Line115Row()
-            {
-                return ((UserT1Line115Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -20480,24 +9411,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT1Line130Row this[int index]
-            {
-                get { return ((UserT1Line130Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT1Line130Row NewUserT1Line130Row()
-            {
-                return ((UserT1Line130Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -20594,24 +9510,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnPerc; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT3Row this[int index]
-            {
-                get { return ((UserT3Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT3Row NewUserT3Row()
-            {
-                return ((UserT3Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -20687,17 +9588,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line21
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.Line21Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.Line21Column])); }
                 set { this[this.tableUserT3.Line21Column] = value; }
             }
 
@@ -20708,17 +9599,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line24
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.Line24Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.Line24Column])); }
                 set { this[this.tableUserT3.Line24Column] = value; }
             }
 
@@ -20729,17 +9610,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line30
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.Line30Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.Line30Column])); }
                 set { this[this.tableUserT3.Line30Column] = value; }
             }
 
@@ -20750,17 +9621,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line30_1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.Line30_1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.Line30_1Column])); }
                 set { this[this.tableUserT3.Line30_1Column] = value; }
             }
 
@@ -20771,17 +9632,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line33
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.Line33Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.Line33Column])); }
                 set { this[this.tableUserT3.Line33Column] = value; }
             }
 
@@ -20792,17 +9643,7 @@ namespace ZenleRex.TaxEngine
 
             public double Line37
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.Line37Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.Line37Column])); }
                 set { this[this.tableUserT3.Line37Column] = value; }
             }
 
@@ -20813,17 +9654,7 @@ namespace ZenleRex.TaxEngine
 
             public double Perc
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserT3.PercColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserT3.PercColumn])); }
                 set { this[this.tableUserT3.PercColumn] = value; }
             }
 
@@ -20845,24 +9676,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT4ARow this[int index]
-            {
-                get { return ((UserT4ARow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT4ARow NewUserT4ARow()
-            {
-                return ((UserT4ARow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -20911,24 +9727,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT4RIFRow this[int index]
-            {
-                get { return ((UserT4RIFRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT4RIFRow NewUserT4RIFRow()
-            {
-                return ((UserT4RIFRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -20977,24 +9778,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserT4RSPRow this[int index]
-            {
-                get { return ((UserT4RSPRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserT4RSPRow NewUserT4RSPRow()
-            {
-                return ((UserT4RSPRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -21067,24 +9853,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine466; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserTaxResultRow this[int index]
-            {
-                get { return ((UserTaxResultRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserTaxResultRow NewUserTaxResultRow()
-            {
-                return ((UserTaxResultRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -21134,65 +9905,25 @@ namespace ZenleRex.TaxEngine
 
             public double Line437
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserTaxResult.Line437Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserTaxResult.Line437Column])); }
                 set { this[this.tableUserTaxResult.Line437Column] = value; }
             }
 
             public double Line457
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserTaxResult.Line457Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserTaxResult.Line457Column])); }
                 set { this[this.tableUserTaxResult.Line457Column] = value; }
             }
 
             public double Line465
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserTaxResult.Line465Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserTaxResult.Line465Column])); }
                 set { this[this.tableUserTaxResult.Line465Column] = value; }
             }
 
             public double Line466
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserTaxResult.Line466Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserTaxResult.Line466Column])); }
                 set { this[this.tableUserTaxResult.Line466Column] = value; }
             }
         }
@@ -21215,24 +9946,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnL6792; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public UserTaxableIncomeRow this[int index]
-            {
-                get { return ((UserTaxableIncomeRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public UserTaxableIncomeRow NewUserTaxableIncomeRow()
-            {
-                return ((UserTaxableIncomeRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -21273,17 +9989,7 @@ namespace ZenleRex.TaxEngine
 
             public double L6792
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableUserTaxableIncome.L6792Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableUserTaxableIncome.L6792Column])); }
                 set { this[this.tableUserTaxableIncome.L6792Column] = value; }
             }
         }
@@ -21300,24 +10006,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public actvtableRow this[int index]
-            {
-                get { return ((actvtableRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public actvtableRow NewactvtableRow()
-            {
-                return ((actvtableRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -21366,24 +10057,9 @@ namespace ZenleRex.TaxEngine
                 this.InitClass();
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public t5013_infoRow this[int index]
-            {
-                get { return ((t5013_infoRow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public t5013_infoRow Newt5013_infoRow()
-            {
-                return ((t5013_infoRow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
