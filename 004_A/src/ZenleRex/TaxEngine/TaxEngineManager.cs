@@ -18,8 +18,8 @@ namespace ZenleRex.TaxEngine
 	/// </summary>
 	public partial class TaxEngineManager
 	{
-		public const int TAX_YEAR = 2022;
-		public const string TAX_YEARST = "2022";
+		public const int TAX_YEAR = 2023;
+		public const string TAX_YEARST = "2023";
 
 		public static bool DesignMode;
 
@@ -72,6 +72,7 @@ namespace ZenleRex.TaxEngine
 		private int nextId = 1;
 		private int transactionDepth;
 		private bool disableNotification;
+		private bool enableInMemDbNotification;
 		private bool loading;
 		private DataTable printMappingTable;
 
@@ -125,6 +126,23 @@ namespace ZenleRex.TaxEngine
 
 		partial void CreateData(ref DataSet data);
 
+		/// <summary>
+		/// The data of a new return: one row in each table, its numbers at 0.
+		/// </summary>
+		private DataSet NewReturnData()
+		{
+			DataSet data = NewData();
+			foreach (DataTable table in data.Tables)
+			{
+				DataRow row = table.NewRow();
+				foreach (DataColumn column in table.Columns)
+					if (column.DataType == typeof(double) || column.DataType == typeof(int))
+						row[column] = ToColumnType(0, column.DataType);
+				table.Rows.Add(row);
+			}
+			return data;
+		}
+
 		#region returns
 
 		/// <summary>
@@ -132,7 +150,7 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public int NewReturn()
 		{
-			TaxReturn r = AddReturn(NewData());
+			TaxReturn r = AddReturn(NewReturnData());
 			r.Saved = false;
 			current = r;
 			return r.Id;
@@ -254,7 +272,7 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public int NewSpouseReturn()
 		{
-			TaxReturn spouse = AddReturn(NewData());
+			TaxReturn spouse = AddReturn(NewReturnData());
 			spouse.Saved = false;
 			Link(Current, spouse);
 			return spouse.Id;
@@ -410,6 +428,37 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
+		/// The total of a column over the T3 slips, or over the T5 slips.
+		/// </summary>
+		public double GetT3Value(string columnName)
+		{
+			return GetMultiValue("T3", columnName);
+		}
+
+		public double GetT3Value(DataColumn column)
+		{
+			return GetT3Value(column.ColumnName);
+		}
+
+		public double GetT5Value(string columnName)
+		{
+			return GetMultiValue("T5", columnName);
+		}
+
+		public double GetT5Value(DataColumn column)
+		{
+			return GetT5Value(column.ColumnName);
+		}
+
+		/// <summary>
+		/// The data of the active return.
+		/// </summary>
+		public DataSet DataRep
+		{
+			get { return Current.Data; }
+		}
+
+		/// <summary>
 		/// True for a set check box: true, a non-zero number, or Y, YES, X.
 		/// </summary>
 		public bool IsChecked(string tableName, string columnName)
@@ -520,6 +569,15 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
+		/// Set, changes are announced even while DisableNotification is set.
+		/// </summary>
+		public bool EnableInMemDbNotification
+		{
+			get { return enableInMemDbNotification; }
+			set { enableInMemDbNotification = value; }
+		}
+
+		/// <summary>
 		/// Changes made until the matching CommitTransaction are announced once, at the commit.
 		/// </summary>
 		public void StartTransaction()
@@ -536,7 +594,7 @@ namespace ZenleRex.TaxEngine
 
 		private void EndProcessing()
 		{
-			if (disableNotification || loading || transactionDepth != 0)
+			if ((disableNotification && !enableInMemDbNotification) || loading || transactionDepth != 0)
 				return;
 			if (ProcessEndProcessing != null)
 				ProcessEndProcessing(this);
@@ -583,6 +641,25 @@ namespace ZenleRex.TaxEngine
 				string status = GetString("USERINFO", "MaritalStatus");
 				return status == "01" || status == "02";
 			}
+		}
+
+		public int SIN
+		{
+			get { return (int)GetValue("USERINFO", "SIN"); }
+			set { SetData("USERINFO", "SIN", value.ToString("000000000")); }
+		}
+
+		/// <summary>
+		/// Died in the tax year: USERRETURNINFO.KEYQDY is 2.
+		/// </summary>
+		public bool IsDeceased
+		{
+			get { return GetString("USERRETURNINFO", "KEYQDY") == "2"; }
+		}
+
+		public bool IsBankrupt
+		{
+			get { return IsChecked("USERRETURNINFO", "Bankrupt"); }
 		}
 
 		private static readonly string[,] Provinces = {
@@ -809,8 +886,10 @@ namespace ZenleRex.TaxEngine
 			{
 				if (password.Length != 0)
 					bytes = Cipher(password, false).TransformFinalBlock(bytes, 0, bytes.Length);
+				DataSet saved = new DataSet();
+				saved.ReadXml(new MemoryStream(bytes), XmlReadMode.ReadSchema);
 				DataSet data = NewData();
-				data.ReadXml(new MemoryStream(bytes), XmlReadMode.ReadSchema);
+				data.Merge(saved, false, MissingSchemaAction.Add);
 				return data;
 			}
 			catch (Exception ex) when (password.Length != 0 && (ex is CryptographicException || ex is System.Xml.XmlException))

@@ -1,0 +1,20 @@
+using System.Data;
+
+namespace ZenleRex.TaxEngine
+{
+	public partial class TaxEngineManager
+	{
+		partial void CreateData(ref DataSet data)
+		{
+			data = new TaxDataRep();
+		}
+
+		/// <summary>
+		/// The active return's data as the typed TaxDataRep.
+		/// </summary>
+		public TaxDataRep DataCache
+		{
+			get { return (TaxDataRep)Current.Data; }
+		}
+	}
+}
