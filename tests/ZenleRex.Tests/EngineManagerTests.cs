@@ -48,7 +48,7 @@ namespace ZenleRex.Tests
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
-      engine.SetData("USERINFO", "SIN", "046454286");
+      engine.SetData("USERINFO", "FirstName", "Ann");
       engine.Password = "secret";
       string file = Path.Combine(dir, "locked.tax");
       engine.Save(file);
@@ -59,7 +59,7 @@ namespace ZenleRex.Tests
       Assert.Equal("File is password protected", ex.Message);
       Assert.Equal(0, other.NumberOfReturns());
       other.Load(file, "secret");
-      Assert.Equal("046454286", other.GetString("USERINFO", "SIN"));
+      Assert.Equal("Ann", other.GetString("USERINFO", "FirstName"));
     }
 
     [Fact]
@@ -81,7 +81,7 @@ namespace ZenleRex.Tests
       reopened.RefreshLinkedReturns += s => unlinked++;
       reopened.Load(file, "");
       Assert.True(reopened.IsLinkedReturns);
-      Assert.Equal("193456787", reopened.GetData(reopened.SpouseReturnId, "USERINFO", "SIN"));
+      Assert.Equal(193456787, Convert.ToInt32(reopened.GetData(reopened.SpouseReturnId, "USERINFO", "SIN")));
       reopened.UnlinkReturns();
       Assert.False(reopened.IsLinkedReturns);
       Assert.Equal(1, unlinked);

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using ZenleRex.TaxEngine;
 using Helpers;
+using StringTable = Helpers.StringTable;
 
 namespace ZenleRex.Graphics
 {
