@@ -411,6 +411,11 @@ namespace ZenleRex.TaxEngine
 			return ToDouble(GetData(tableName, columnName, row));
 		}
 
+		public int GetNumber(string tableName, string columnName)
+		{
+			return GetNumber(tableName, columnName, 0);
+		}
+
 		public int GetNumber(string tableName, string columnName, int row)
 		{
 			return (int)Math.Round(GetValue(tableName, columnName, row));
@@ -421,9 +426,15 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public double GetMultiValue(string tableName, string columnName)
 		{
+			return GetMultiValue(FindTable(tableName), columnName);
+		}
+
+		public double GetMultiValue(DataTable table, string columnName)
+		{
 			double total = 0.0;
-			for (int i = 0; i < RowCount(tableName); i++)
-				total += GetValue(tableName, columnName, i);
+			if (table != null && table.Columns.Contains(columnName))
+				foreach (DataRow row in table.Rows)
+					total += ToDouble(row[columnName]);
 			return total;
 		}
 
@@ -503,6 +514,11 @@ namespace ZenleRex.TaxEngine
 		public void SetData(int returnId, string tableName, string columnName, object value)
 		{
 			Write(Find(returnId), tableName, columnName, 0, value);
+		}
+
+		public void SetData(int returnId, string tableName, string columnName, int row, object value)
+		{
+			Write(Find(returnId), tableName, columnName, row, value);
 		}
 
 		/// <summary>
