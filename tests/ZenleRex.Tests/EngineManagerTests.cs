@@ -44,6 +44,16 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void NewReturnHoldsARowInEachTypedTableForTheCalculators()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      Assert.Equal(0, engine.DataCache.UserInfo.Rows[0]["SIN"]);
+      engine.SetData("USERINFO", "FirstName", "Ann");
+      Assert.Equal("Ann", engine.DataCache.UserInfo.Rows[0]["FirstName"]);
+    }
+
+    [Fact]
     public void WrongPasswordIsRefusedOnLoad()
     {
       var engine = new TaxEngineManager();
