@@ -80,7 +80,7 @@ namespace ZenleRex.Tests
       engine.SetData("USERINFO", "SIN", "046454286");
       int spouse = engine.NewSpouseReturn();
       engine.SetData(spouse, "USERINFO", "SIN", "193456787");
-      engine.ActivateSpouseReturn();
+      Assert.Equal(spouse, engine.Activate(193456787));
       Assert.True(engine.SinExists(46454286));
       engine.ActivateSpouseReturn();
       string file = Path.Combine(dir, "couple.tax");

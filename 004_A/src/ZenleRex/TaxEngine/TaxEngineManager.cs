@@ -162,8 +162,8 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
-		/// Makes the return with the given id the active one and returns that id, or -1 when no
-		/// open return has it.
+		/// Makes the return with the given id, or else the one with the given SIN, the active
+		/// one and returns its id; -1 when no open return has it.
 		/// </summary>
 		public int Activate(int returnId)
 		{
@@ -175,7 +175,29 @@ namespace ZenleRex.TaxEngine
 					return r.Id;
 				}
 			}
+			foreach (TaxReturn r in returns)
+			{
+				if (HasSin(r, returnId))
+				{
+					current = r;
+					return r.Id;
+				}
+			}
 			return -1;
+		}
+
+		/// <summary>
+		/// True when a column named SIN in the first row of one of the return's tables holds it.
+		/// </summary>
+		private static bool HasSin(TaxReturn r, int sin)
+		{
+			foreach (DataTable table in r.Data.Tables)
+			{
+				DataColumn column = table.Columns["SIN"];
+				if (column != null && table.Rows.Count != 0 && ToDouble(table.Rows[0][column]) == sin)
+					return true;
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -224,16 +246,8 @@ namespace ZenleRex.TaxEngine
 		public bool SinExists(int sin)
 		{
 			foreach (TaxReturn r in returns)
-			{
-				if (r == current)
-					continue;
-				foreach (DataTable table in r.Data.Tables)
-				{
-					DataColumn column = table.Columns["SIN"];
-					if (column != null && table.Rows.Count != 0 && ToDouble(table.Rows[0][column]) == sin)
-						return true;
-				}
-			}
+				if (r != current && HasSin(r, sin))
+					return true;
 			return false;
 		}
 
