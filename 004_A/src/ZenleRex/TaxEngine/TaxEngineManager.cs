@@ -780,6 +780,14 @@ namespace ZenleRex.TaxEngine
 			}
 		}
 
+		/// <summary>
+		/// The returns to look among for last year's: the recent ones, newest first.
+		/// </summary>
+		public StringCollection Year2005Returns
+		{
+			get { return RecentReturns; }
+		}
+
 		private void AddRecent(string fileName)
 		{
 			StringCollection recent = RecentReturns;
