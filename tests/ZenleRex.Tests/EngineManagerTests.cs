@@ -115,6 +115,17 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void LanguageChosenIsKeptForTheNextStart()
+    {
+      ApplicationStorage.Language = TaxFormLanguage.FRENCH;
+      TaxEngineNLS.InitMsg();
+      Assert.True(TaxEngineNLS.IsFrensh);
+      ApplicationStorage.Language = TaxFormLanguage.ENGLISH;
+      TaxEngineNLS.InitMsg();
+      Assert.False(TaxEngineNLS.IsFrensh);
+    }
+
+    [Fact]
     public void ReportedErrorReachesTheProgramsHandler()
     {
       var engine = new TaxEngineManager();

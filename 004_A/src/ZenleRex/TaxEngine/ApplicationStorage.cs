@@ -37,7 +37,7 @@ namespace ZenleRex.TaxEngine
 		/// <summary>
 		/// The settings file: %APPDATA%\ZenleRex\TaxProcessor.settings for the default key name.
 		/// </summary>
-		public static string SettingsFile
+		private static string SettingsFile
 		{
 			get
 			{
@@ -45,6 +45,8 @@ namespace ZenleRex.TaxEngine
 				return Path.Combine(dir, keyName.Trim('\\', '/').Replace('\\', '_') + ".settings");
 			}
 		}
+
+		private static readonly object Sync = new object();
 
 		private static Dictionary<string, string> ReadAll()
 		{
@@ -64,18 +66,22 @@ namespace ZenleRex.TaxEngine
 		public static string GetProperty(string name)
 		{
 			string value;
-			return ReadAll().TryGetValue(name, out value) ? value : "";
+			lock (Sync)
+				return ReadAll().TryGetValue(name, out value) ? value : "";
 		}
 
 		public static void SetProperty(string name, string value)
 		{
-			Dictionary<string, string> values = ReadAll();
-			values[name] = (value ?? "").Replace("\r", " ").Replace("\n", " ");
-			Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
-			List<string> lines = new List<string>();
-			foreach (KeyValuePair<string, string> pair in values)
-				lines.Add(pair.Key + "=" + pair.Value);
-			File.WriteAllLines(SettingsFile, lines.ToArray(), Encoding.UTF8);
+			lock (Sync)
+			{
+				Dictionary<string, string> values = ReadAll();
+				values[name] = (value ?? "").Replace("\r", " ").Replace("\n", " ");
+				Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
+				List<string> lines = new List<string>();
+				foreach (KeyValuePair<string, string> pair in values)
+					lines.Add(pair.Key + "=" + pair.Value);
+				File.WriteAllLines(SettingsFile, lines.ToArray(), Encoding.UTF8);
+			}
 		}
 
 		// The same read and write under the names the engine builds call them by; a section

@@ -215,7 +215,7 @@ namespace ZenleRex.TaxEngine
 
 		public bool DataSaved
 		{
-			get { return current == null || current.Saved; }
+			get { return current == null || (current.Saved && (current.Spouse == null || current.Spouse.Saved)); }
 		}
 
 		public bool Loading
