@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Xunit;
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 
 namespace ZenleRex.Tests

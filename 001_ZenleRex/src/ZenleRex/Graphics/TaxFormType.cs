@@ -18,16 +18,5 @@ namespace ZenleRex.Graphics
 
 	}
 
-	#region TaxFormLanguage
-	/// <summary>
-	/// BOTH is 2.
-	/// </summary>
-	public enum TaxFormLanguage
-	{
-		ENGLISH=0,
-		FRENCH=(ENGLISH+1),
-		BOTH = (FRENCH+1)
-	};
-	#endregion
-
+	// TaxFormLanguage is declared with the engine (004_A), which keeps the chosen language.
 }

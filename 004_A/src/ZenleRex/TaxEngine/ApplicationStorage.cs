@@ -4,21 +4,10 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
+using ZenleRex.Graphics;
 
 namespace ZenleRex.TaxEngine
 {
-	/// <summary>
-	/// Language of the forms and messages, kept in ApplicationStorage.Language.
-	/// </summary>
-	public enum TaxFormLanguage
-	{
-		ENGLISH = 0,
-		FRENCH = 1,
-		BOTH = 2,
-		English = ENGLISH,
-		French = FRENCH
-	}
-
 	/// <summary>
 	/// The program's settings: one "name=value" line each, in a file under the user's application
 	/// data folder named after KeyName. Every read goes to the file, so values are shared by all

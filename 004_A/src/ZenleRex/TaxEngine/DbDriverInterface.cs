@@ -90,7 +90,7 @@ namespace ZenleRex.TaxEngine
 	{
 		public static ProductVersionType ProductType;
 
-		public static TaxFormLanguage taxFormLanguage
+		public static ZenleRex.Graphics.TaxFormLanguage taxFormLanguage
 		{
 			get { return ApplicationStorage.Language; }
 		}
@@ -121,7 +121,7 @@ namespace ZenleRex.TaxEngine2022.Library
 	/// </summary>
 	public static class TaxFormLanguages
 	{
-		public const ZenleRex.TaxEngine.TaxFormLanguage ENGLISH = ZenleRex.TaxEngine.TaxFormLanguage.ENGLISH;
+		public const ZenleRex.Graphics.TaxFormLanguage ENGLISH = ZenleRex.Graphics.TaxFormLanguage.ENGLISH;
 	}
 }
 

@@ -84,7 +84,7 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public static void InitMsg()
 		{
-			IsFrensh = ApplicationStorage.Language == TaxFormLanguage.FRENCH;
+			IsFrensh = ApplicationStorage.Language == ZenleRex.Graphics.TaxFormLanguage.FRENCH;
 		}
 
 		public static string Message(MSGID id)
