@@ -60,5 +60,8 @@ namespace A {
 
 		// Fields
 		internal static Dictionary<string, int> X;
+
+		// Hidden-string method of build HDD.B: a stable key made from the argument, not the text.
+		internal static string B(int A) { return "B" + A; }
 	}
 }

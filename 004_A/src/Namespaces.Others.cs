@@ -1,0 +1,17 @@
+// Namespaces that files of this part name only in using lines and that no shipped file declares.
+namespace C { }
+namespace D { }
+namespace D.A { }
+namespace D.B { }
+namespace E { }
+namespace F { }
+namespace SeriousBit { }
+namespace SeriousBit.Licensing { }
+namespace SeriousBit.NativeDatabase { }
+namespace SeriousBit.NativeDatabase.Language { }
+namespace TaxEngine.A { }
+namespace TaxEngine.Data { }
+namespace TaxEngine.Queries { }
+namespace TaxEngine.Tab27.A { }
+namespace TaxEngine.Update { }
+namespace TaxEngine.Update.A { }
