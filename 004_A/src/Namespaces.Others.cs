@@ -5,8 +5,6 @@ namespace D.A { }
 namespace D.B { }
 namespace E { }
 namespace F { }
-namespace SeriousBit { }
-namespace SeriousBit.Licensing { }
 namespace SeriousBit.NativeDatabase { }
 namespace SeriousBit.NativeDatabase.Language { }
 namespace TaxEngine.A { }
