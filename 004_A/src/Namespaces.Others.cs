@@ -13,3 +13,4 @@ namespace TaxEngine.Queries { }
 namespace TaxEngine.Tab27.A { }
 namespace TaxEngine.Update { }
 namespace TaxEngine.Update.A { }
+namespace ZenleRex.TaxEngine.TaxDatabaseNative { }
