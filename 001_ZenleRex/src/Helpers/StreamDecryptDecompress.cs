@@ -64,7 +64,7 @@ namespace Helpers
 	/// <summary>
 	/// Decrypts and decompresses a resource stream
 	/// </summary>
-	internal class ResourceDecoder
+	public class ResourceDecoder
 	{
 		private static MemoryStream decryptBuffer = null;
 		private static MemoryStream inflateBuffer = null;
@@ -96,7 +96,7 @@ namespace Helpers
 			}
 			return null;
 		}
-		internal static byte[] ReadResourceBytes(Stream input) {
+		public static byte[] ReadResourceBytes(Stream input) {
 			// Both buffers are static and shared, so concurrent calls must not overlap.
 			lock (syncRoot) {
 				Stream source = input;

@@ -20,7 +20,9 @@ namespace A
 				restorekey = System.Text.Encoding.UTF8.GetString(utf8bytes, 0, utf8bytes.Length);
 
 				Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(restorekey);
-				A = HK.H(stream);
+				// HK is 001's ResourceDecoder; the string resource is not shipped, so stream is null.
+				if (stream != null)
+					A = Helpers.ResourceDecoder.ReadResourceBytes(stream);
 			}
 		}
 		
@@ -32,6 +34,9 @@ namespace A
         static internal String B(Int32 offset)
         {
 			int len = 0;
+			// The string resource is not shipped: a stable key made from the offset stands in.
+			if (A == null)
+				return "IK" + offset;
 			if ((A[offset] & 0x80) == 0)
 			{
 				len = A[offset];
