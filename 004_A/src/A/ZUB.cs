@@ -1,0 +1,112 @@
+namespace A {
+using System;
+using System.Data;
+using System.Collections.Specialized;
+
+/// <summary>
+/// Per-return engine of the TUB build (its counterparts in other builds: GLM, ZGD, ZJC, OBB): one
+/// return's tables, read and written by table, column and row (copy) index. Written from its
+/// callers: only the members they use.
+/// </summary>
+public sealed class ZUB {
+public static int B = DateTime.Today.Year - 1;
+public static string C = Convert.ToString(B);
+private DataSet data;
+public int Z = -1;
+public int AB = -1;
+public string AC = "";
+public bool OB = true;
+
+public ZUB(bool A) {
+this.data = new DataSet();
+}
+
+/// <summary>Tables are made on first write, so a return holds what was set in it.</summary>
+public DataTableCollection HD {
+get { return this.data.Tables; }
+}
+
+public DataTable JD(string A) {
+return this.data.Tables[A];
+}
+
+private DataRow Row(string A, string B, int C, Type D) {
+DataTable table = this.data.Tables[A];
+if (table == null) table = this.data.Tables.Add(A);
+if (!table.Columns.Contains(B)) table.Columns.Add(B, D);
+while (table.Rows.Count <= C) table.Rows.Add(table.NewRow());
+return table.Rows[C];
+}
+
+public object OE(string A, string B, int C) {
+DataTable table = this.data.Tables[A];
+// A table, column or copy never written reads as an empty string.
+if (table == null || !table.Columns.Contains(B) || C < 0 || C >= table.Rows.Count || table.Rows[C].IsNull(B)) return "";
+return table.Rows[C][B];
+}
+public object OE(string A, string B) {
+return this.OE(A, B, 0);
+}
+public string ME(string A, string B, int C) {
+return Convert.ToString(this.OE(A, B, C));
+}
+public string ME(string A, string B) {
+return this.ME(A, B, 0);
+}
+public double LE(string A, string B, int C) {
+double value;
+return double.TryParse(this.ME(A, B, C), out value) ? value : 0.0;
+}
+public double LE(string A, string B) {
+return this.LE(A, B, 0);
+}
+public int NE(string A, string B, int C) {
+return (int)Math.Round(this.LE(A, B, C));
+}
+public int NE(string A, string B) {
+return this.NE(A, B, 0);
+}
+/// <summary>The column summed over every copy of the table.</summary>
+public double RE(string A, string B) {
+double total = 0;
+for (int i = 0; i < this.YD(A); i++) total += this.LE(A, B, i);
+return total;
+}
+/// <summary>The number of copies (rows) the table holds.</summary>
+public int YD(string A) {
+DataTable table = this.data.Tables[A];
+return table == null ? 0 : table.Rows.Count;
+}
+/// <summary>True when the field holds a value that is not blank.</summary>
+public bool UD(string A, string B) {
+return this.ME(A, B).Length != 0;
+}
+
+public void VD(string A, string B, int C, object D) {
+object value = D == null ? (object)DBNull.Value : D;
+DataRow row = this.Row(A, B, C, D == null ? typeof(string) : D.GetType());
+DataColumn column = row.Table.Columns[B];
+if (D != null && column.DataType != D.GetType() && column.DataType != typeof(object)) value = Convert.ChangeType(D, column.DataType);
+row[B] = value;
+}
+public void VD(string A, string B, object C) {
+this.VD(A, B, 0, C);
+}
+
+/// <summary>Clears every copy of a table.</summary>
+public void SD(string A) {
+DataTable table = this.data.Tables[A];
+if (table != null) table.Rows.Clear();
+}
+
+/// <summary>OD opens an edit of the return; PD ends it and keeps what was set.</summary>
+public bool QB = false;
+public void OD() {
+this.QB = true;
+}
+public void PD() {
+this.QB = false;
+this.data.AcceptChanges();
+}
+}
+}
