@@ -1,4 +1,5 @@
 using System.Data;
+using System.Windows.Forms;
 using A;
 using Xunit;
 
@@ -42,6 +43,30 @@ namespace ZenleRex.Tests
             ZUB target = new ZUB(false);
             new ReturnDataLoader(target).Load(source);
             Assert.Equal(0, target.YD(PWB.B(105784)));
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) return (T)c;
+                T inner = Find<T>(c);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AmountControlChecksItsOptionAndStoresTheTypedAmount()
+        {
+            ZUB data = new ZUB(false);
+            using (IC control = new IC(data))
+            {
+                Assert.True(Find<CheckBox>(control).Checked);
+                Assert.NotEqual("", data.ME("IK5414", "IK5423"));
+                Find<TextBox>(control).Text = "1250.5";
+                Assert.Equal(1250.5, data.LE("IK5414", "IK5444"));
+            }
         }
     }
 }

@@ -30,10 +30,10 @@ public DataTable JD(string A) {
 return this.data.Tables[A];
 }
 
-private DataRow Row(string A, string B, int C, Type D) {
+private DataRow Row(string A, string B, int C) {
 DataTable table = this.data.Tables[A];
 if (table == null) table = this.data.Tables.Add(A);
-if (!table.Columns.Contains(B)) table.Columns.Add(B, D);
+if (!table.Columns.Contains(B)) table.Columns.Add(B, typeof(object));
 while (table.Rows.Count <= C) table.Rows.Add(table.NewRow());
 return table.Rows[C];
 }
@@ -54,8 +54,10 @@ public string ME(string A, string B) {
 return this.ME(A, B, 0);
 }
 public double LE(string A, string B, int C) {
+object stored = this.OE(A, B, C);
 double value;
-return double.TryParse(this.ME(A, B, C), out value) ? value : 0.0;
+if (stored is string) return double.TryParse((string)stored, out value) ? value : 0.0;
+return Convert.ToDouble(stored);
 }
 public double LE(string A, string B) {
 return this.LE(A, B, 0);
@@ -83,11 +85,7 @@ return this.ME(A, B).Length != 0;
 }
 
 public void VD(string A, string B, int C, object D) {
-object value = D == null ? (object)DBNull.Value : D;
-DataRow row = this.Row(A, B, C, D == null ? typeof(string) : D.GetType());
-DataColumn column = row.Table.Columns[B];
-if (D != null && column.DataType != D.GetType() && column.DataType != typeof(object)) value = Convert.ChangeType(D, column.DataType);
-row[B] = value;
+this.Row(A, B, C)[B] = D == null ? (object)DBNull.Value : D;
 }
 public void VD(string A, string B, object C) {
 this.VD(A, B, 0, C);
