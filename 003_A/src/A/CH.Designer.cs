@@ -51,7 +51,7 @@ namespace A {
         /// </summary>
         internal static System.Drawing.Bitmap Warning {
             get {
-                object obj = CM.B().GetObject(IK.B(197304), resourceCulture);
+                object obj = ResourceManager.GetObject(IK.B(197304), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
