@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Security.Permissions;
 using static ZenleRex.TaxEngine.TaxDataRep;
+using A;
 
 namespace CanTax
 {
