@@ -68,5 +68,30 @@ namespace ZenleRex.Tests
                 Assert.Equal(1250.5, data.LE("IK5414", "IK5444"));
             }
         }
+
+        [Fact]
+        public void AddOnSettingsLoadStoredOptionsAndLockThreeWhenTheReturnForbidsThem()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK207462", "IK207471", "IK5436");
+            data.OB = false;
+            using (AddOnSettingsControl control = new AddOnSettingsControl(data))
+            {
+                var boxes = new System.Collections.Generic.List<CheckBox>();
+                Collect(control, boxes);
+                Assert.Equal(4, boxes.Count);
+                Assert.Single(boxes.FindAll(b => b.Checked));
+                Assert.Equal(3, boxes.FindAll(b => !b.Enabled).Count);
+            }
+        }
+
+        private static void Collect(Control parent, System.Collections.Generic.List<CheckBox> boxes)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is CheckBox) boxes.Add((CheckBox)c);
+                Collect(c, boxes);
+            }
+        }
     }
 }
