@@ -79,9 +79,16 @@ public int YD(string A) {
 DataTable table = this.data.Tables[A];
 return table == null ? 0 : table.Rows.Count;
 }
-/// <summary>True when the field holds a value that is not blank.</summary>
+/// <summary>
+/// Fields that take a negative amount, as (table, column) pairs. The build's list is not shipped, so
+/// no field takes one.
+/// </summary>
+private static string[,] signedFields = new string[0, 2];
 public bool UD(string A, string B) {
-return this.ME(A, B).Length != 0;
+for (int i = 0; i < signedFields.GetLength(0); i++) {
+if (signedFields[i, 0] == A && signedFields[i, 1] == B) return true;
+}
+return false;
 }
 
 public void VD(string A, string B, int C, object D) {
@@ -91,10 +98,10 @@ public void VD(string A, string B, object C) {
 this.VD(A, B, 0, C);
 }
 
-/// <summary>Clears every copy of a table.</summary>
+/// <summary>Ends the edit of one table: what was set in it is kept.</summary>
 public void SD(string A) {
 DataTable table = this.data.Tables[A];
-if (table != null) table.Rows.Clear();
+if (table != null) table.AcceptChanges();
 }
 
 /// <summary>OD opens an edit of the return; PD ends it and keeps what was set.</summary>
