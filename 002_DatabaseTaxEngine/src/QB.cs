@@ -5,6 +5,7 @@ using System.Data.OracleClient;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Specialized;
+using ZenleRex.TaxEngine;
 
 namespace Database.TaxEngine
 {
@@ -114,8 +115,8 @@ namespace Database.TaxEngine
 
         /// <summary>
         /// Opens with newDatabase set to true, so the history table is not read, and then runs two
-        /// statements in order. The second statement is formatted with today's date and the GN, TUB
-        /// and BN values.
+        /// statements in order. The second statement is formatted with today's date, the version with
+        /// the edition, and the schema's major and minor version, as the SQLite driver's log entry.
         /// </summary>
         public void ExecuteNonQuery()
         {
@@ -131,7 +132,7 @@ namespace Database.TaxEngine
                     command.CommandText = query;
                     int success = command.ExecuteNonQuery();
 
-                    query = string.Format(TB.B(430), DateTime.Now.ToShortDateString(), GN.EI + TB.B(750) + Convert.ToString((int)TUB.CB), BN.A, BN.B);
+                    query = string.Format(TB.B(430), DateTime.Now.ToShortDateString(), TaxFormProcessor.CurrentVersion + TB.B(750) + Convert.ToString((int)TaxApplication.ProductType), SchemaVersion.MajorVersion, SchemaVersion.MinorVersion);
                     command.CommandText = query;
                     success = command.ExecuteNonQuery();
                 }
