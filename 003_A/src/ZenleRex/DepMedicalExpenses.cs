@@ -6,7 +6,6 @@ namespace ZenleRex
     using System.Drawing;
     using System.Windows.Forms;
 
-    using MagicLib;
     using global::ZenleRex.TaxEngine;
 
     public class DepMedicalExpenses : System.Windows.Forms.Form

@@ -146,7 +146,7 @@ namespace ZenleRex
         }
 
         protected override void Paint(
-            Graphics g,
+            System.Drawing.Graphics g,
             Rectangle bounds,
             CurrencyManager source,
             int rowNum,

@@ -8,7 +8,7 @@ namespace ZenleRex
 {
 	public class MBL6130Info : System.Windows.Forms.Form
 	{
-		private ZenleRex.TaxEngine.TaxEngineManager taxEngine;
+		private global::ZenleRex.TaxEngine.TaxEngineManager taxEngine;
 		private System.Windows.Forms.GroupBox grpGender;
 		private System.Windows.Forms.Panel pnlButton;
 		private System.Windows.Forms.Button btnOK;

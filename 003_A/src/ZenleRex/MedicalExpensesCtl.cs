@@ -1,12 +1,10 @@
 namespace ZenleRex {
-    using ZenleRex.TaxFormCtrl;
     using ZenleRex.TaxEngine;
     using System;
     using System.Windows.Forms;
     using System.Drawing;
     using System.Data;
     using System.Resources;
-    using MagicLibrary;
     
     /// <summary>
     /// Screen for attendant-care and nursing-home expenses. Each input row shows a federal value

@@ -15,17 +15,17 @@ namespace ZenleRex
 
             // Get FieldInfo objects to access non-public fields of type PrintPreviewDialog.
             global::System.Reflection.FieldInfo toolBarInfo = previewDialogType.GetField("printToolBar", BindingFlags.NonPublic | BindingFlags.Instance);
-            // These private field names belong to PrintPreviewDialog; if either is absent,
-            // GetField returns null and GetValue below throws.
+            // These private field names belong to .NET's PrintPreviewDialog; Mono's has neither,
+            // and there the built-in print button stays.
             global::System.Reflection.FieldInfo printButtonInfo =
             previewDialogType.GetField("printButton", BindingFlags.NonPublic | BindingFlags.Instance);
 
             // Get the tool strip control fields non-public controls.
-            global::System.Windows.Forms.ToolStrip toolStrip = (global::System.Windows.Forms.ToolStrip)toolBarInfo.GetValue(this);
-            global::System.Windows.Forms.ToolStripButton printButton = (global::System.Windows.Forms.ToolStripButton)printButtonInfo.GetValue(this);
+            global::System.Windows.Forms.ToolStrip toolStrip = (global::System.Windows.Forms.ToolStrip)toolBarInfo?.GetValue(this);
+            global::System.Windows.Forms.ToolStripButton printButton = (global::System.Windows.Forms.ToolStripButton)printButtonInfo?.GetValue(this);
 
             // Hides only the built-in print button; the rest of the preview toolbar stays.
-            printButton.Visible = false;
+            if (printButton != null) printButton.Visible = false;
 		}
 
 		void HandleToolbarItemClicked(object sender,ToolStripItemClickedEventArgs args)

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ZenleRex.TaxEngine;
-using ZenleRex.AlveRio;
 
 namespace ZenleRex
 {

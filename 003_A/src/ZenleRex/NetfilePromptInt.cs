@@ -1,6 +1,5 @@
 using System;
 
-using ZenleRex.AlveRio;
 
 
 namespace ZenleRex

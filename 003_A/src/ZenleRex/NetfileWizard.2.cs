@@ -71,11 +71,11 @@ namespace ZenleRex {
                 label39.Text = Payment.PAYMENT_TAKETIME_FR;
                 label33.Text = Strings.GetItem("NetfileWizard.wizardPage11.label33.Text");
                 this.Text = Strings.GetItem("NetfileWizard.Title");
-                wizardControl2.Title = Strings.GetItem("NetfileWizard.Title");
-                wizardControl2.NextButton.Text= Strings.GetItem("WizardControl.NextButton.Text");
-                wizardControl2.CancelButton.Text= Strings.GetItem("WizardControl.CancelButton.Text");
-                wizardControl2.BackButton.Text= Strings.GetItem("WizardControl.BackButton.Text");
-                wizardControl2.FinishButton.Text= Strings.GetItem("WizardControl.FinishButton.Text");
+                EFiler_Page_Container.Title = Strings.GetItem("NetfileWizard.Title");
+                EFiler_Page_Container.NextButton.Text= Strings.GetItem("WizardControl.NextButton.Text");
+                EFiler_Page_Container.CancelButton.Text= Strings.GetItem("WizardControl.CancelButton.Text");
+                EFiler_Page_Container.BackButton.Text= Strings.GetItem("WizardControl.BackButton.Text");
+                EFiler_Page_Container.FinishButton.Text= Strings.GetItem("WizardControl.FinishButton.Text");
                 label41.Text = Strings.GetItem("NetfileWizard.wizardPage2.Radiobox1.Text");
                 label42.Text = Strings.GetItem("NetfileWizard.wizardPage2.Title");
                 label43.Text = Strings.GetItem("NetfileWizard.wizardPage3.Title");
@@ -146,12 +146,12 @@ namespace ZenleRex {
         /// that case, so they keep whatever they held before.
         /// </summary>
         private void GetUserEntries() {
-            errors = taxFormProcessor.EligibleForNetfile();
+            errors = m_Processor.EligibleForNetfile();
             if (errors.Count > 0) return;
-            validations = taxFormProcessor.ValidateForNetfile();
+            validations = m_Processor.ValidateForNetfile();
             if (validations.Count > 0) return;
-            prompts = taxFormProcessor.GetNetfilePrompts();
-            warnings = taxFormProcessor.GetNetfileWarnings();
+            prompts = m_Processor.GetNetfilePrompts();
+            warnings = m_Processor.GetNetfileWarnings();
         }
  
         /// <summary>
@@ -173,40 +173,40 @@ namespace ZenleRex {
                 int x = errors.Add(@"Terms of Uses have not been accepted");
             }
             else {
-                errors = taxFormProcessor.EligibleForNetfile();
+                errors = m_Processor.EligibleForNetfile();
                 if (errors.Count > 0) {
-                    cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardPageError);
+                    cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPageError);
                     formChecked = true;
                     return;
                 }
         
                 // Prompts and warnings are read before the netfile-only lines are processed.
                 // Validation runs after that processing.
-                prompts = taxFormProcessor.GetNetfilePrompts();
-                warnings = taxFormProcessor.GetNetfileWarnings();
+                prompts = m_Processor.GetNetfilePrompts();
+                warnings = m_Processor.GetNetfileWarnings();
                 // Notification stays off only while ProcessNetfileOnlyLines runs, so its data
                 // changes do not raise notifications.
                 taxFormData.DisableNotification = true;
-                taxFormProcessor.ProcessNetfileOnlyLines();
+                m_Processor.ProcessNetfileOnlyLines();
                 forms = true;
                 taxFormData.DisableNotification = false;
-                validations = taxFormProcessor.ValidateForNetfile();
+                validations = m_Processor.ValidateForNetfile();
                 if (validations.Count > 0) {
-                    cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardPageValidate);
+                    cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPageValidate);
                     formChecked = true;
                     return;
                 }
                 if (prompts.Count > 0) {
-                    cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardPagePrompts);
+                    cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts);
                     formChecked = true;
                     return;
                 }
                 if (warnings.Count > 0) {
-                    cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardPage3);
+                    cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage3);
                     formChecked = true;
                     return;
                 }
-                cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardCancel);
+                cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardCancel);
                 formChecked = true;
             }
         }
@@ -275,7 +275,7 @@ namespace ZenleRex {
         /// Sends the caution target to wizardProblem and marks the form as checked.
         /// </summary>
         private void wizardPageError_BackBufferChanged(object sender, System.EventArgs e) {
-            cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardProblem);
+            cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardProblem);
             formChecked = true;
         }
 
@@ -285,8 +285,8 @@ namespace ZenleRex {
         private void wizardPage10_BackBufferChanged(object sender, System.EventArgs e) {
             
             PopulateWizList(listBox3, errors);
-            wizardControl2.ShowBackButton = WizardControl.Status.No;
-            wizardControl2.ShowCancelButton = WizardControl.Status.No;
+            EFiler_Page_Container.ShowBackButton = WizardControl.Status.No;
+            EFiler_Page_Container.ShowCancelButton = WizardControl.Status.No;
         }
    
         /// <summary>
@@ -294,12 +294,12 @@ namespace ZenleRex {
         /// </summary>
         private void wizardPageValidate_BackBufferChanged(object sender, System.EventArgs e) {
             PopulateWizList(listValidations, validations);    
-            wizardControl2.ShowBackButton = WizardControl.Status.No;
-            wizardControl2.ShowCancelButton = WizardControl.Status.No;
+            EFiler_Page_Container.ShowBackButton = WizardControl.Status.No;
+            EFiler_Page_Container.ShowCancelButton = WizardControl.Status.No;
         }
 
         private void wizardProblem_BackBufferChanged(object sender, System.EventArgs e) {
-            cautionPageIndex = wizardControl2.WizardPages.IndexOf(wizardProblem);
+            cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardProblem);
             formChecked = true;
         }
    
@@ -309,7 +309,7 @@ namespace ZenleRex {
    
         private void wizardPage5_BackBufferChanged(object sender, System.EventArgs e) {
             // Makes wizardPage3 the return target.
-            returnPageIndex = wizardControl2.WizardPages.IndexOf(wizardPage3);
+            returnPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage3);
         }
 
     /// <summary>
@@ -340,7 +340,7 @@ namespace ZenleRex {
    
     private void wizardSavePage_PageChanging(object sender, System.EventArgs e) {
       // After the save page, wizardCancel is the return target.
-      returnPageIndex = wizardControl2.WizardPages.IndexOf(wizardCancel);      
+      returnPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardCancel);      
     }
 
     private void wizardControlPage1_PageChanging(object sender, System.EventArgs e) {

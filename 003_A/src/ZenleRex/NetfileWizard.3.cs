@@ -7,8 +7,6 @@ namespace ZenleRex
 	using Crownwood.Magic.Controls;
 	
 	using ZenleRex.TaxEngine;
-	using ZenleRex.TaxFormGraphics;
-	using ZenleRex.GraphicsPrint;
 
 	public partial class NetfileWizard : System.Windows.Forms.Form, NetfileProgress
 	{
@@ -19,9 +17,9 @@ namespace ZenleRex
 		private void esBeforePage1(object sender, EventArgs e)
 		{
 			// Navigation buttons are hidden while the file is generated.
-			c6c689f49c410cec78096cc56e4a1b78c.ShowBackButton = WizardControl.Status.No;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowCancelButton = WizardControl.Status.No;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowFinishButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowBackButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowCancelButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowFinishButton = WizardControl.Status.No;
 
 			cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.refileWaitTimeMsg);
 			cbc9646d6851600110b9523eb8d7bc377.Step = 10;
@@ -30,21 +28,21 @@ namespace ZenleRex
 			cbc9646d6851600110b9523eb8d7bc377.PerformStep();
 			try
 			{
-				((TaxFormProcessor)c758c5fea0d80069e657e338bad2cb592).GenNetFile(c7a8ca7e39f6ceef09d0345899994d024.Text,this);
+				((TaxFormProcessor)m_Processor).GenNetFile(c7a8ca7e39f6ceef09d0345899994d024.Text,this);
 				// The path is kept here because page5_Print prints it on the reminder sheet.
 				c9e6c288fef227cbcd6b34eb8c6f266a1.Text = c7a8ca7e39f6ceef09d0345899994d024.Text;
 				// Notifications stay off while post-processing runs. They are switched back on
 				// both here and in the catch block, so a throw never leaves them disabled.
-				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
-				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				m_Engine.DisableNotification = true;
+				(m_Processor as TaxFormProcessor).PostProcessNetfile();
 				// Clearing this flag stops the page-exit handlers from running PostProcessNetfile
 				// a second time. Those handlers post-process only while it is still true.
 				c6451314095530c7fe54b021a882fb91f = false;
-				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+				m_Engine.DisableNotification = false;
 			}
 			catch(Exception exc)
 			{
-				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+				m_Engine.DisableNotification = false;
 				DialogResult res =
 					MessageBox.Show(this,
 						TaxEngineNLS.ErrorMessage1(MSGID.CouldNotCreateNetfile,exc.Message),
@@ -53,8 +51,8 @@ namespace ZenleRex
 						MessageBoxIcon.Hand);
 				// On failure the wizard jumps to page cdca9d9200709079789df98c729079e33 and arms
 				// the redirect. The page change already in progress then lands there too.
-				c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(cdca9d9200709079789df98c729079e33);
-				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(cdca9d9200709079789df98c729079e33);
+				EFiler_Page_Container.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
 				cebeaff91b6fa08f3896fdc4bd817174a = true;
 				return;
 			}
@@ -68,8 +66,8 @@ namespace ZenleRex
 			else
 				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
 
-			c7ae5f7c77e9b9e08b731223be47116cc.Text = c3600714679274178e92cb544f7fd8186.GetData("NF_State","SSN_Cod").ToString();
-			string phoneNum = c3600714679274178e92cb544f7fd8186.GetData("NF_State","Phone_Num").ToString();
+			c7ae5f7c77e9b9e08b731223be47116cc.Text = m_Engine.GetData("NF_State","SSN_Cod").ToString();
+			string phoneNum = m_Engine.GetData("NF_State","Phone_Num").ToString();
 			// Phone_Num is split 4+2+2 and must hold at least 8 characters, or Substring throws.
 			cbb2368e313c8cd90b826febd86d84d73.Text = phoneNum.Substring(0,4);
 			ca5868ff701f2469ba18b1402828b3f46.Text = phoneNum.Substring(4,2);
@@ -78,12 +76,12 @@ namespace ZenleRex
 
 		private void esBeforePage2(object sender, EventArgs e)
 		{
-			c6c689f49c410cec78096cc56e4a1b78c.ShowFinishButton = WizardControl.Status.Yes;
+			EFiler_Page_Container.ShowFinishButton = WizardControl.Status.Yes;
 		}
 
 		private void esAfterPage3(object sender, EventArgs e)
 		{
-			c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c8a1c389011dc9c609d353d742a058c3a);
+			c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(c8a1c389011dc9c609d353d742a058c3a);
 			cebeaff91b6fa08f3896fdc4bd817174a = true;
 		}
 
@@ -91,10 +89,10 @@ namespace ZenleRex
 		{
 			if (c6451314095530c7fe54b021a882fb91f)
 			{
-				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
-				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				m_Engine.DisableNotification = true;
+				(m_Processor as TaxFormProcessor).PostProcessNetfile();
 				c6451314095530c7fe54b021a882fb91f = false;
-				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+				m_Engine.DisableNotification = false;
 			}
 			this.Hide();
 		}
@@ -106,14 +104,14 @@ namespace ZenleRex
 			// after, so a redirect applies to one transition only.
 			if (cebeaff91b6fa08f3896fdc4bd817174a)
 			{
-				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				EFiler_Page_Container.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
 				e.Cancel = true;
 			}
 			cebeaff91b6fa08f3896fdc4bd817174a = false;
 			cbf57c7f46ff959515c83bed913eeb020 = false;
 			// Arriving on page c94136d540f5e229ce14ec41b5bf644a1 re-checks the prompts, because
 			// Next may have been left disabled.
-			if (c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
+			if (EFiler_Page_Container.SelectedIndex == EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
 				EnableFinish();
 		}
 		
@@ -122,46 +120,46 @@ namespace ZenleRex
 			// Back navigation is rerouted by the recorded index. It skips any page whose list is
 			// empty and falls back to c905b546677e422546a5a451dc0a08bad. Each branch cancels the
 			// wizard's own back step.
-			if (cbef4bc94c0b2a4705c4e85716b9992f6 == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f))
+			if (cbef4bc94c0b2a4705c4e85716b9992f6 == EFiler_Page_Container.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f))
 			{
 				if (c0a3d1dc83d0496d6a7ba001c241edb27.Count > 0)
 				{
-					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
 					EnableFinish();
 				}
 				else
 				{
-					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
 				}
 				e.Cancel = true;
 			}
-			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb))
+			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == EFiler_Page_Container.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb))
 			{
 				if (c05355c406b2116fc8e615c980221f22e.Count > 0)
 				{
-					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
 				}
 				else if (c0a3d1dc83d0496d6a7ba001c241edb27.Count > 0)
 				{
-					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
 					EnableFinish();
 				}
 				else
 				{
-					c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
 				}
 				e.Cancel = true;
 			}
-			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
+			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
 			{
-				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+				EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
 				e.Cancel = true;
 			}
 			// A pending forced return overrides the back target chosen above. Both flags are reset
 			// at the end, so neither carries into the next navigation.
 			if (cbf57c7f46ff959515c83bed913eeb020)
 			{
-				c6c689f49c410cec78096cc56e4a1b78c.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				EFiler_Page_Container.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
 				e.Cancel = true;
 			}
 			cbf57c7f46ff959515c83bed913eeb020 = false;
@@ -172,10 +170,10 @@ namespace ZenleRex
 		{
 			if (c6451314095530c7fe54b021a882fb91f)
 			{
-				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
-				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				m_Engine.DisableNotification = true;
+				(m_Processor as TaxFormProcessor).PostProcessNetfile();
 				c6451314095530c7fe54b021a882fb91f = false;
-				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+				m_Engine.DisableNotification = false;
 			}
 			this.Hide();
 		}
@@ -184,10 +182,10 @@ namespace ZenleRex
 		{
 			if (c6451314095530c7fe54b021a882fb91f)
 			{
-				c3600714679274178e92cb544f7fd8186.DisableNotification = true;
-				(c758c5fea0d80069e657e338bad2cb592 as TaxFormProcessor).PostProcessNetfile();
+				m_Engine.DisableNotification = true;
+				(m_Processor as TaxFormProcessor).PostProcessNetfile();
 				c6451314095530c7fe54b021a882fb91f = false;
-				c3600714679274178e92cb544f7fd8186.DisableNotification = false;
+				m_Engine.DisableNotification = false;
 			}
 		}
 
@@ -197,17 +195,17 @@ namespace ZenleRex
 
 		private void esBeforePage4(object sender, EventArgs e)
 		{
-			c6c689f49c410cec78096cc56e4a1b78c.ShowBackButton = WizardControl.Status.No;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowCancelButton = WizardControl.Status.No;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowNextButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowBackButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowCancelButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowNextButton = WizardControl.Status.No;
 		}
 
 		private void esAfterPage1(object sender, EventArgs e)
 		{
-			c6c689f49c410cec78096cc56e4a1b78c.ShowFinishButton = WizardControl.Status.Yes;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowBackButton = WizardControl.Status.No;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowCancelButton = WizardControl.Status.No;
-			c6c689f49c410cec78096cc56e4a1b78c.ShowNextButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowFinishButton = WizardControl.Status.Yes;
+			EFiler_Page_Container.ShowBackButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowCancelButton = WizardControl.Status.No;
+			EFiler_Page_Container.ShowNextButton = WizardControl.Status.No;
 		}
 
 		private void esCancel(object sender, EventArgs e)
@@ -253,12 +251,12 @@ namespace ZenleRex
 				{
 					if(p.CanContinue() == false)
 					{
-						c6c689f49c410cec78096cc56e4a1b78c.NextButton.Enabled = false;
+						EFiler_Page_Container.NextButton.Enabled = false;
 						return;
 					}
 				}
 			}
-			c6c689f49c410cec78096cc56e4a1b78c.NextButton.Enabled = true;
+			EFiler_Page_Container.NextButton.Enabled = true;
 		}
 
 		private void ProcessCheckedChanged(object sender)
@@ -276,7 +274,7 @@ namespace ZenleRex
 			// The panel is cleared before rebuilding so that re-entering this page does not stack
 			// duplicate prompts.
 			cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Clear();
-			this.c6c689f49c410cec78096cc56e4a1b78c.NextButton.Enabled = false;
+			this.EFiler_Page_Container.NextButton.Enabled = false;
 
 			NetfilePromptCtrl.ProcessCheckedEventHandler eh = new NetfilePromptCtrl.ProcessCheckedEventHandler(ProcessCheckedChanged);
 			// Prompts are stacked top to bottom at the running nextY. For example, two 40-pixel
@@ -297,7 +295,7 @@ namespace ZenleRex
 				{
 					case (NetfilePrompt.NetfilePromptInfoId):
 					{
-						NetfileMB40PromptCtrl ctrl = new NetfileMB40PromptCtrl( c3600714679274178e92cb544f7fd8186 );
+						NetfileMB40PromptCtrl ctrl = new NetfileMB40PromptCtrl( m_Engine );
 						ctrl.LabelText = np.Prompt;
 						ctrl.Location = new Point(offSetX,nextY);
 						ctrl.ProcessMB40Set += new NetfileMB40PromptCtrl.ProcessMB40SetEventHandler(ProcessCheckedChanged);
@@ -307,7 +305,7 @@ namespace ZenleRex
 					}
 					default:
 					{
-						NetfilePromptCtrl ctrl = new NetfilePromptCtrl(c3600714679274178e92cb544f7fd8186,np.TabName,np.ColName,np.Val);
+						NetfilePromptCtrl ctrl = new NetfilePromptCtrl(m_Engine,np.TabName,np.ColName,np.Val);
 						ctrl.LabelText = np.Prompt;
 						ctrl.Location = new Point(offSetX,nextY);
 						ctrl.ProcessChecked += eh;
@@ -326,14 +324,14 @@ namespace ZenleRex
 			// c271858990431fd5ff894e67b8694933f when c05355c406b2116fc8e615c980221f22e has items,
 			// otherwise c83b8f2d2ecb591398bbeb8acc4f70ffb. esBeforePage applies that choice
 			// through the redirect flag.
-			cbef4bc94c0b2a4705c4e85716b9992f6 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+			cbef4bc94c0b2a4705c4e85716b9992f6 = EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
 			if (c05355c406b2116fc8e615c980221f22e.Count > 0)
 			{
-				c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
+				c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
 				cebeaff91b6fa08f3896fdc4bd817174a = true;
 				return;
 			}
-			c06dcd58b13a82fc40a2a25fd1152c120 = c6c689f49c410cec78096cc56e4a1b78c.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb);
+			c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb);
 			cebeaff91b6fa08f3896fdc4bd817174a = true;
 		}
 
@@ -370,8 +368,8 @@ namespace ZenleRex
 			g.DrawString("Please mark your calendar.", f, b, loc);
 
 			//header information line 3
-			string Num = c3600714679274178e92cb544f7fd8186.GetData("NF_State","SSN_Cod").ToString();
-			string phNum = c3600714679274178e92cb544f7fd8186.GetData("NF_State","Phone_Num").ToString();
+			string Num = m_Engine.GetData("NF_State","SSN_Cod").ToString();
+			string phNum = m_Engine.GetData("NF_State","Phone_Num").ToString();
 
 			totalOffset += lineHeight;
 			loc = new PointF(origin.X+10.00f, origin.Y + totalOffset);

@@ -21,7 +21,7 @@ namespace ZenleRex
 		/// Draws the English form at p. Each line is placed at p plus a running offset in steps of
 		/// linesize, with the same offset on every call.
 		/// </summary>
-		void printText(Graphics g, PointF p
+		void printText(System.Drawing.Graphics g, PointF p
 			)
 		{
 			PointF p1=p;
@@ -40,8 +40,8 @@ namespace ZenleRex
 
 			string userPosted,userReceived;
 				
-			userPosted =taxManager.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
-			userReceived =taxManager.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
+			userPosted =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
+			userReceived =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
 			offset+=linesize;
 			p1=new PointF(p.X+10,p.Y+offset);
 			// userPosted must hold at least 9 characters or Substring throws; it is split 3-3-3,
@@ -105,7 +105,7 @@ namespace ZenleRex
 				{
 					// Print failures are reported under the file-save message id, with ex.Message
 					// as detail.
-					taxManager.ReportError1(TaxEngineSeverity.ERROR,
+					m_Engine.ReportError1(TaxEngineSeverity.ERROR,
 						TaxEngine.MSGID.MSG_FILE_SAVE,ex.Message);
 				}
 			}
@@ -123,8 +123,8 @@ namespace ZenleRex
 			sf.Write(sf.NewLine);
 			string userPosted,userReceived;
 				
-			userPosted =taxManager.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
-			userReceived =taxManager.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
+			userPosted =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
+			userReceived =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
 			// The same length rules hold here. A throw from this method lands in
 			// saveButton_Click's catch, which returns without a message.
 			sf.WriteLine("User posted date: " + userPosted.Substring(0,3) + "-" + userPosted.Substring(3,3) + "-" +userPosted.Substring(6,3));
@@ -154,8 +154,8 @@ namespace ZenleRex
 			sf.Write(sf.NewLine);
 			string userPosted,userReceived;
 				
-			userPosted =taxManager.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
-			userReceived =taxManager.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
+			userPosted =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
+			userReceived =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
 			sf.WriteLine("Date d'envoi par l'utilisateur: " + userPosted.Substring(0,3) + "-" + userPosted.Substring(3,3) + "-" +userPosted.Substring(6,3));
 			sf.Write(sf.NewLine);
 			sf.WriteLine("Heure d'envoi par l'utilisateur: "+userReceived.Substring(0,4)+":"+userReceived.Substring(4,2)+":"+userReceived.Substring(6,2));
@@ -215,7 +215,7 @@ namespace ZenleRex
 		/// </summary>
 		private void globalAcknowledge(object s)
 		{
-			localWizardControl.EnableNextButton=WizardControl.Status.Yes;
+			EFiler_Page_Container.EnableNextButton=WizardControl.Status.Yes;
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace ZenleRex
 			// The reset comes first, then Next is disabled, so the user must acknowledge again
 			// before moving on.
 			igst.ReSet();
-			localWizardControl.EnableNextButton=WizardControl.Status.No;
+			EFiler_Page_Container.EnableNextButton=WizardControl.Status.No;
 		}
 	}
 	// END OF FILE: NetfileWizard.cs

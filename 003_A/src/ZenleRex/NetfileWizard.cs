@@ -4,25 +4,14 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using MagicLocalLibrary;
-using ZenleRex.Reports;
-using ZenleRex.Shared;
-using ZenleRex.TaxPrintEngine;
 using ZenleRex.TaxEngine;
-using ZenleRex.TaxForms.Tax2009;
-using ZenleRex.TaxForms.Tax2009.Printable;
-using ZenleRex.TaxFormGraphics;
-using ZenleRex.TaxPrintEngine.Data;
-using ZenleRex.TaxPrintEngine.Printer;
-using ZenleRex.TaxForms.Printable.Forms;
-using ZenleRex.TaxEngine.Import;
 using System.Collections.Generic;
 namespace ZenleRex
 {
     public partial class NetfileWizard : System.Windows.Forms.Form, NetfileProgress
     {
         #region private vars
-        private TaxProcessor m_Processor;
+        private TaxFormProcessor m_Processor;
         private TaxEngineManager m_Engine;
         private StringCollection sc;
         private StringCollection sc2;
@@ -154,7 +143,7 @@ namespace ZenleRex
         /// income-too-high page, and proposes a default output file built from the taxpayer's
         /// names.
         /// </summary>
-        public NetfileWizard(TaxEngineManager engine, TaxProcessor txtProc)
+        public NetfileWizard(TaxEngineManager engine, TaxFormProcessor txtProc)
         {
             // InitializeComponent must run first, because the page container, the income page, the
             // destination text box and label8 used below are created there.

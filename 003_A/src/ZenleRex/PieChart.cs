@@ -30,7 +30,7 @@ namespace ZenleRex
 		/// amounts and labels must be parallel and hold at most 14 entries, one per row of
 		/// m_colorset.
 		/// </summary>
-		public void Draw3DPieChart(Graphics objGraphics, double[] amounts,string[] labels)
+		public void Draw3DPieChart(System.Drawing.Graphics objGraphics, double[] amounts,string[] labels)
 		{
 			int x=m_location.X;
 			int y=m_location.Y;

@@ -4,11 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 
-using UserProfile;
 using ZenleRex.TaxEngine;
-using ProCtrl;
-using TaxFormGraphics;
-using PrintEngine;
 
 namespace ZenleRex
 {

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using ZenleRex.TaxEngine;
-using ZenleRex.FormLib;
-using ZenleRex.MagicLib;
 using ZenleRex.Properties;
 
 namespace ZenleRex

@@ -2,12 +2,7 @@ using System.Windows.Forms;
 using TaxEngine;
 using ZenleRex.TaxEngine;
 using ZenleRex.Properties;
-using ZenleRex.Data;
-using ZenleRex.IO;
-using MagicLibrary;
-using TaxFormGraphics;
 using System.Drawing;
-using PrintEngine;
 using System.Drawing.Imaging;
 
 namespace ZenleRex
@@ -99,6 +94,7 @@ namespace ZenleRex
         static string[,] RC62_SLIP_CTRLS;
         static string[,] RL1_SLIP_CTRLS;
         static string[,] T4PS_SLIP_CTRLS;
+        static string[,] T4F_SLIP_CTRLS;
 
         /// <summary>
         /// Only keeps the two references. No controls are built and nothing is checked for null, so
@@ -109,5 +105,32 @@ namespace ZenleRex
             taxEngineManager = taxEngine;
             this.parent = parent;
         }
+
+        /// <summary>
+        /// Shows the slip control for one slip definition in the host control; clear first
+        /// removes what the host shows.
+        /// </summary>
+        void Show(string[,] slipCtrls, bool clear)
+        {
+            if (clear) parent.Controls.Clear();
+            t4SlipCtrl = new TSlipCtrl(taxEngineManager, slipCtrls, new Point(0, 0), parent.Height, TSlipCtrl.ISFRENCH);
+            parent.Controls.Add(t4SlipCtrl);
+        }
+
+        public void Show_T4(bool clear) { Show(T4_SLIP_CTRLS, clear); }
+        public void Show_T4A(bool clear) { Show(T4A_SLIP_CTRLS, clear); }
+        public void Show_T4E(bool clear) { Show(T4E_SLIP_CTRLS, clear); }
+        public void Show_T4F(bool clear) { Show(T4F_SLIP_CTRLS, clear); }
+        public void Show_T4RSP(bool clear) { Show(T4RSP_SLIP_CTRLS, clear); }
+        public void Show_T4RIF(bool clear) { Show(T4RIF_SLIP_CTRLS, clear); }
+        public void Show_T4PS(bool clear) { Show(T4PS_SLIP_CTRLS, clear); }
+        public void Show_T4AOAS(bool clear) { Show(T4AOAS_SLIP_CTRLS, clear); }
+        public void Show_T4AP(bool clear) { Show(T4AP_SLIP_CTRLS, clear); }
+        public void Show_T5(bool clear) { Show(T5_SLIP_CTRLS, clear); }
+        public void Show_T5007(bool clear) { Show(T5007_SLIP_CTRLS, clear); }
+        public void Show_T3(bool clear) { Show(T3_SLIP_CTRLS, clear); }
+        public void Show_RC62(bool clear) { Show(RC62_SLIP_CTRLS, clear); }
+        public void Show_T5013(bool clear) { Show(T5013_SLIP_CTRLS, clear); }
+        public void Show_RL1(bool clear) { Show(RL1_SLIP_CTRLS, clear); }
     }
 }

@@ -70,15 +70,15 @@ namespace ZenleRex {
         private void taxWizardStartPage_Initialize(
                     object sender, 
                     System.EventArgs e) {
-            string data = c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA4).ToString();
+            string data = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA4).ToString();
             // An empty value or "0" leaves this box unchecked; anything else checks it.
             c56393430352ffd614702874b21d1526b.Checked = (data.Length != 0) && (!data.Equals("0"));
-            data = c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_B, ID.F_USTLA5).ToString();
+            data = taxEngineManager.GetData(PGID.PG_B, ID.F_USTLA5).ToString();
             // Unlike the box above, this one is checked only by an exact "1".
             ce51fa70ae8b2f07d41c7d9f20eb0cab1.Checked = ((data.Length != 0) && data.Equals("1"));
-            c96f33f224bd2d23ed24e5262e7e27024.Text = c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA1).ToString();
-            cf6e0b96eb60a3afdab4a69266f1f8faa.Text = c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA2).ToString();
-            string ssn = c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA3).ToString();
+            c96f33f224bd2d23ed24e5262e7e27024.Text = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA1).ToString();
+            cf6e0b96eb60a3afdab4a69266f1f8faa.Text = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA2).ToString();
+            string ssn = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA3).ToString();
             // An eight-digit ID is treated as having lost its leading zero, so "12345678" becomes
             // "012345678" before splitting.
             if (ssn.Length == 8) {
@@ -90,7 +90,7 @@ namespace ZenleRex {
                 this.c7d92a326a81d5bb7c6ee964f0f60d442.Text = ssn.Substring(3, 3);
                 this.c63bf498de6b7f9df19e2cc5672e70edd.Text = ssn.Substring(6, 3);
             }
-            string ddmmyyyy = c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA6).ToString();
+            string ddmmyyyy = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA6).ToString();
             // The code reads the value as year, month, day: "19850307" gives year "1985", month
             // index 2 and day index 6. Non-digit characters make Convert.ToInt32 throw.
             if (ddmmyyyy.Length == 8) {
@@ -99,7 +99,7 @@ namespace ZenleRex {
                 c20a7012df227260db9dc2968021a7182.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(6, 2)) - 1);
             }
             // Next is reset first because checkFields only ever switches it on, never off.
-            c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+            wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
             checkFields();
         }
         
@@ -124,11 +124,11 @@ namespace ZenleRex {
                                                 // reports the error and returns focus to the first
                                                 // box, leaving Next unchanged.
                                                 this.c2873a74518ec040fcb7ee23012786836.Text = (this.c7d92a326a81d5bb7c6ee964f0f60d442.Text = (this.c63bf498de6b7f9df19e2cc5672e70edd.Text = ""));
-                                                this.c3600714679274178e92cb544f7fd8186.ReportError(global::ZenleRex.TaxEngine.TaxEngineSeverity.general, global::ZenleRex.TaxEngine.MSGID.INVALIDSSN);
+                                                this.taxEngineManager.ReportError(global::ZenleRex.TaxEngine.TaxEngineSeverity.general, global::ZenleRex.TaxEngine.MSGID.INVALIDSSN);
                                                 this.c2873a74518ec040fcb7ee23012786836.Focus();
                                                 return;
                                             }
-                                            this.c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
+                                            this.wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
                                         }
                                     }
                                 }
@@ -229,21 +229,21 @@ namespace ZenleRex {
         /// sheet at index 0, reading each from the current data.
         /// </summary>
         private void syncFields(int sheet) {
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA1, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_NAME));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA2, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_ADDRESS));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA3, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_SSN));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA6, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_BIRTHDATE));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA7, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA7));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA1, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_NAME));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA2, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_ADDRESS));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA3, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_SSN));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA6, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_BIRTHDATE));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA7, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA7));
             // This field is always written as "1", not copied.
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA8, 0, "1");
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_USTLA9, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_USTLA9));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_UST001, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_UST001));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_UST002, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_UST002));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_UST003, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_UST003));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_UST004, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_UST004));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_UST005, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_UST005));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_UST006, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_UST006));
-            c3600714679274178e92cb544f7fd8186.SetData(sheet, PGID.PG_A, ID.F_TRANS, 0, c3600714679274178e92cb544f7fd8186.GetData(PGID.PG_A, ID.F_TRANS));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA8, 0, "1");
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_USTLA9, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA9));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_UST001, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_UST001));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_UST002, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_UST002));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_UST003, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_UST003));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_UST004, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_UST004));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_UST005, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_UST005));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_UST006, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_UST006));
+            taxEngineManager.SetData(sheet, PGID.PG_A, ID.F_TRANS, 0, taxEngineManager.GetData(PGID.PG_A, ID.F_TRANS));
         }
     }
 }

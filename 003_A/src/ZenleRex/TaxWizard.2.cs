@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZenleRex.MagicLocalLibrary;
 using ZenleRex.TaxEngine;
-using ZenleRex.Enumerations;
 
 namespace ZenleRex
 {
@@ -20,10 +18,10 @@ namespace ZenleRex
 		{
 			InitializeComponent();
 
-			c192347f107108217956fbe0d740fd0e6.TabControl.BackColor = SystemColors.Control;
-			this.c040e704b5740c79b62a9cb4d73a2c481 = false;
-			this.caa48621ca4b6dc9120b8666729274586 = false;
-			this.cae02215f9027065acd449f8b9501e79b = newRet;
+			wizardControl1.TabControl.BackColor = SystemColors.Control;
+			this.flag1 = false;
+			this.flag2 = false;
+			this.flag3 = newRet;
 			// These two fields are checked on every text change, so a value that is pasted in is
 			// checked as well as one that is typed.
 			c8983d03c223039d5e7491323400eef47.TextChanged += new EventHandler(validatePhoneNum);
@@ -43,26 +41,26 @@ namespace ZenleRex
 
 			// The engine must be stored before the RRSP and child-care pages are built from it and
 			// before IsLinkedReturns is read below.
-			this.c3600714679274178e92cb544f7fd8186 = taxEngine;
+			this.taxEngineManager = taxEngine;
 
-			RRSPForm rrsFormPage = new RRSPForm(this.c3600714679274178e92cb544f7fd8186);
+			RRSPForm rrsFormPage = new RRSPForm(this.taxEngineManager);
 			c1b19a6b5d6af40fa9d1edcf42b283cf7.Controls.Add(rrsFormPage);
 
 			ChildCare childCareFormPage;
 
-			childCareFormPage = new ChildCare(this.c3600714679274178e92cb544f7fd8186);
+			childCareFormPage = new ChildCare(this.taxEngineManager);
 			cf29757a0af02b721c03701cdc4e1e213.Controls.Add(childCareFormPage);
 
 			// Finish starts disabled whether the return is new or reopened.
-			c192347f107108217956fbe0d740fd0e6.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-			this.cb47e245d42a4cc3be114ce9f31ae2974 = false;
+			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+			this.flag4 = false;
 
 			// A reopened return locks one field; a linked return also locks two more, so those
 			// stay editable only on a new or unlinked return.
 			if (!newRet)
 			{
 				c0f6c0dbf25f200a55e4b2434b6f7c86e.Enabled = false;
-				if (c3600714679274178e92cb544f7fd8186.IsLinkedReturns)
+				if (taxEngineManager.IsLinkedReturns)
 				{
 					cfb34534b54476b881fad8d1cad5c1af2.Enabled = false;
 					c22956accce9180833f9cb378aebf9d89.Enabled = false;
@@ -80,14 +78,14 @@ namespace ZenleRex
 		{
 			get
 			{
-				return c040e704b5740c79b62a9cb4d73a2c481;
+				return flag1;
 			}
 		}
         public bool CancelPressed
 		{
 			get
 			{
-				return cb47e245d42a4cc3be114ce9f31ae2974;
+				return flag4;
 			}
 		}
 		#endregion
@@ -126,9 +124,9 @@ namespace ZenleRex
             // Disposed only on an explicit Dispose, and skipped when the field is null.
             if (disposing)
             {
-                if (c5782322045a8c77ffcc237b634293aff != null)
+                if (components != null)
                 {
-                    c5782322045a8c77ffcc237b634293aff.Dispose();
+                    components.Dispose();
                 }
             }
             base.Dispose(disposing);

@@ -27,7 +27,7 @@ namespace ZenleRex
 		{
 			// Next starts disabled, and every early return below leaves it that way. Only a full
 			// pass reaches the Yes at the end.
-			c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
 			if((cfc37734aa5cbc5551bdf25041575f9a2.Checked || ceb3c9510221c7f1affd007a8a65f8e55.Checked)
 				&& c008dbfcde8e77c87c6445919e4bb9903.Text.Length > 0
 				&& cfe899a6828c92372a59544ec1e2f0169.Text.Length > 0
@@ -35,7 +35,7 @@ namespace ZenleRex
 				&& c8983d03c223039d5e7491323400eef47.Text.Length == 3
 				&& c9ef1511d396d97af4a2ec300300b7284.Text.Length == 3)
 			{
-				int  prim = Convert.ToInt32(c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"NUMBR"));
+				int  prim = Convert.ToInt32(taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NUMBR"));
 				// The three boxes are joined, so "012"+"345"+"678" becomes 12345678.
 				int id = Convert.ToInt32(c9f527cf687a5db8f78d08dc7b91dc33f.Text + c8983d03c223039d5e7491323400eef47.Text + c9ef1511d396d97af4a2ec300300b7284.Text);
 				if(prim != id)
@@ -43,14 +43,14 @@ namespace ZenleRex
 					// A number other than the primary one that is already on file is rejected,
 					// unless the flag is set and it equals the spouse return's number. That case
 					// returns before the checksum with Next still disabled.
-					if(c3600714679274178e92cb544f7fd8186.SinExists(id))
+					if(taxEngineManager.SinExists(id))
 					{
-						if(caa48621ca4b6dc9120b8666729274586)
+						if(flag2)
 						{
-							int spouse = Convert.ToInt32(c3600714679274178e92cb544f7fd8186.GetData(c3600714679274178e92cb544f7fd8186.SpouseReturnId,"NUMBR"));
+							int spouse = Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,"NUMBR"));
 							if(spouse == id) return;
 						}
-						c3600714679274178e92cb544f7fd8186.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT10);
+						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT10);
 						// The chained assignment clears all three boxes before focus goes back to
 						// the first.
 						c9f527cf687a5db8f78d08dc7b91dc33f.Text=c8983d03c223039d5e7491323400eef47.Text=c9ef1511d396d97af4a2ec300300b7284.Text ="";
@@ -61,7 +61,7 @@ namespace ZenleRex
 				bool valid = TaxFormText.CheckMod10(id);
 				if( valid == false)
 				{
-						c3600714679274178e92cb544f7fd8186.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT01);
+						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT01);
 						c9f527cf687a5db8f78d08dc7b91dc33f.Text=c8983d03c223039d5e7491323400eef47.Text=c9ef1511d396d97af4a2ec300300b7284.Text ="";
 						c9f527cf687a5db8f78d08dc7b91dc33f.Focus();
 						return;
@@ -75,11 +75,11 @@ namespace ZenleRex
 					// Birth years are accepted only from 1900 to 2000 inclusive.
 					if(year < 1900 || year > 2000)
 					{
-						c3600714679274178e92cb544f7fd8186.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT03);
+						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT03);
 						c2c369051aaedae0436c79b8cb0ac041a.Text="";
 						return;
 					}
-					c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
+					wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
 				}
 			
 			}		
@@ -133,25 +133,25 @@ namespace ZenleRex
 		private void TaxWizard_HelpButtonClick(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			try{
-				int index = c192347f107108217956fbe0d740fd0e6.SelectedIndex;
+				int index = wizardControl1.SelectedIndex;
 				// Post-increment: index already points at the page under test. Pages tagged
 				// NOT_TODO are passed over.
-				while(index++ < c192347f107108217956fbe0d740fd0e6.WizardPages.Count-1)
+				while(index++ < wizardControl1.WizardPages.Count-1)
 				{	
-					if(c192347f107108217956fbe0d740fd0e6.WizardPages[index].Tag == null) break;
-					if(c192347f107108217956fbe0d740fd0e6.WizardPages[index].Tag.Equals("NOT_TODO")) continue;
+					if(wizardControl1.WizardPages[index].Tag == null) break;
+					if(wizardControl1.WizardPages[index].Tag.Equals("NOT_TODO")) continue;
 					break;
 				}
 				// From this page the wizard is sent back to page 1 instead of moving forward.
-				if(c192347f107108217956fbe0d740fd0e6.SelectedIndex == c192347f107108217956fbe0d740fd0e6.WizardPages.IndexOf(c17bd63014686273ba33d9ef3c5b9a054))
+				if(wizardControl1.SelectedIndex == wizardControl1.WizardPages.IndexOf(c17bd63014686273ba33d9ef3c5b9a054))
 				{
 					e.Cancel = true;
-					c192347f107108217956fbe0d740fd0e6.SelectedIndex = 1;
+					wizardControl1.SelectedIndex = 1;
 				}
-				else if(index != c192347f107108217956fbe0d740fd0e6.SelectedIndex +1)
+				else if(index != wizardControl1.SelectedIndex +1)
 				{
 					e.Cancel = true;
-					c192347f107108217956fbe0d740fd0e6.SelectedIndex = index;
+					wizardControl1.SelectedIndex = index;
 				}
 			}
 			catch(System.Exception){}
@@ -160,19 +160,19 @@ namespace ZenleRex
 		private void TaxWizard_HelpButtonClickedButNoEvent(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			try{
-				int index = c192347f107108217956fbe0d740fd0e6.SelectedIndex;
+				int index = wizardControl1.SelectedIndex;
 				// Mirror of the forward walk: steps back past NOT_TODO pages and cancels the
 				// default move if any were skipped.
 				while(index-- > 0)
 				{
-					if(c192347f107108217956fbe0d740fd0e6.WizardPages[index].Tag == null) break;
-					if(c192347f107108217956fbe0d740fd0e6.WizardPages[index].Tag.Equals("NOT_TODO")) continue;
+					if(wizardControl1.WizardPages[index].Tag == null) break;
+					if(wizardControl1.WizardPages[index].Tag.Equals("NOT_TODO")) continue;
 					break;
 				}
-				if(index != c192347f107108217956fbe0d740fd0e6.SelectedIndex -1)
+				if(index != wizardControl1.SelectedIndex -1)
 				{
 					e.Cancel = true;
-					c192347f107108217956fbe0d740fd0e6.SelectedIndex = index;
+					wizardControl1.SelectedIndex = index;
 				}
 			}
 			catch(System.Exception){}
@@ -182,7 +182,7 @@ namespace ZenleRex
 		{
 			// This is set only here, so it tells finishing apart from Cancel and OK, which only
 			// hide.
-			cb47e245d42a4cc3be114ce9f31ae2974  = true;
+			flag4  = true;
 			this.Hide();
 		}
 
@@ -196,18 +196,18 @@ namespace ZenleRex
 
 		private void SkipButtonClicked(object sender, System.EventArgs e)
 		{
-			c192347f107108217956fbe0d740fd0e6.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-			c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
+			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
 			// When the flag is set, Back is also disabled.
-			if(caa48621ca4b6dc9120b8666729274586)
-					c192347f107108217956fbe0d740fd0e6.EnableBackButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
+			if(flag2)
+					wizardControl1.EnableBackButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
 	
 			string s;
 		
-			this.c008dbfcde8e77c87c6445919e4bb9903.Text  = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"NAMEL").ToString();
-			this.cfe899a6828c92372a59544ec1e2f0169.Text = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"NAMEF").ToString();
-			this.c7bfe5159d5b633cf5083ad91d21f2dc8.Text    = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"WTELE").ToString();
-			s = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"RESCD").ToString();
+			this.c008dbfcde8e77c87c6445919e4bb9903.Text  = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NAMEL").ToString();
+			this.cfe899a6828c92372a59544ec1e2f0169.Text = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NAMEF").ToString();
+			this.c7bfe5159d5b633cf5083ad91d21f2dc8.Text    = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"WTELE").ToString();
+			s = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"RESCD").ToString();
 	
 			if(s.Equals("1")) this.cfc37734aa5cbc5551bdf25041575f9a2.Checked=true;
 			else if(s.Equals("2")) this.ceb3c9510221c7f1affd007a8a65f8e55.Checked=true;
@@ -216,8 +216,8 @@ namespace ZenleRex
 				this.cfc37734aa5cbc5551bdf25041575f9a2.Checked=false;
 				this.ceb3c9510221c7f1affd007a8a65f8e55.Checked=false;
 			}
-			cd95a8e63be4d0bd548823094909b1b34.SelectedIndex = this.cd95a8e63be4d0bd548823094909b1b34.Items.IndexOf(c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"BIRTHMM"));
-			int id = System.Convert.ToInt32(c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"NUMBR"));
+			cd95a8e63be4d0bd548823094909b1b34.SelectedIndex = this.cd95a8e63be4d0bd548823094909b1b34.Items.IndexOf(taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"BIRTHMM"));
+			int id = System.Convert.ToInt32(taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NUMBR"));
 			// The number 555555555 is shown as three empty boxes, so the Next check further down
 			// leaves Next disabled.
 			if(id == 555555555)
@@ -240,7 +240,7 @@ namespace ZenleRex
 				}
 			}
 			int m,day;
-			string birthyear = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"BIRTH").ToString();
+			string birthyear = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"BIRTH").ToString();
 			if(birthyear.Length != 0)
 			{
 				// BIRTH must hold at least eight characters as yyyymmdd. The month and day lists
@@ -258,14 +258,14 @@ namespace ZenleRex
 				this.c9f527cf687a5db8f78d08dc7b91dc33f.Text.Length == 0 ||
 				this.c8983d03c223039d5e7491323400eef47.Text.Length == 0 ||
 				this.c9ef1511d396d97af4a2ec300300b7284.Text.Length == 0)
-				c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-			else c192347f107108217956fbe0d740fd0e6.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+			else wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
 			// This records the name and number as loaded.
-			c902b2c274e8c8ca0cc4bd7c7dd0d115f = c008dbfcde8e77c87c6445919e4bb9903.Text;
-			ce46fc2d01ad61fc824b51b39b9525611 = cfe899a6828c92372a59544ec1e2f0169.Text;
-			cf600aefdc7c07af6ab053e1e58860860 = id;
+			stringValue1 = c008dbfcde8e77c87c6445919e4bb9903.Text;
+			stringValue2 = cfe899a6828c92372a59544ec1e2f0169.Text;
+			intValue1 = id;
 
-			string exp = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"XEMPT").ToString();
+			string exp = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"XEMPT").ToString();
 			//Check if there is a spouse 
 			if(exp.Length == 1)
 			{
@@ -282,7 +282,7 @@ namespace ZenleRex
 					ccda8971101d900763444b4ea97592986.Enabled = false;
 					return;
 				}
-				if(cae02215f9027065acd449f8b9501e79b)
+				if(flag3)
 				{
 					c62b4d14f1688c8ac028b247845a0128b.Enabled = true;
 					ccda8971101d900763444b4ea97592986.Enabled = true;
@@ -293,10 +293,10 @@ namespace ZenleRex
 					ccda8971101d900763444b4ea97592986.Enabled = false;
 				}
 				//Check if spouse is already entered
-				s = c3600714679274178e92cb544f7fd8186.GetData(TaxEngine.SIRValue.PRIM,"SPOUSE").ToString();
+				s = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"SPOUSE").ToString();
 				// SPOUSE "2", or no flag and no linked returns, forces the box off. "1" forces it
 				// on, and any other value keeps its current state.
-				if(s.Equals("2") || (cae02215f9027065acd449f8b9501e79b == false && c3600714679274178e92cb544f7fd8186.IsLinkedReturns == false))
+				if(s.Equals("2") || (flag3 == false && taxEngineManager.IsLinkedReturns == false))
 					c62b4d14f1688c8ac028b247845a0128b.Checked = false;
 				else if(s.Equals("1")) 
 					c62b4d14f1688c8ac028b247845a0128b.Checked=true;
@@ -324,8 +324,8 @@ namespace ZenleRex
 		{
 			//update the title
 			if(ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.ENGLISH)
-				this.c192347f107108217956fbe0d740fd0e6.Title = "       Return for  "+ s1 + " " + s2;
-			else this.c192347f107108217956fbe0d740fd0e6.Title = "       Déclaration de "+ s1 + " " + s2;
+				this.wizardControl1.Title = "       Return for  "+ s1 + " " + s2;
+			else this.wizardControl1.Title = "       Déclaration de "+ s1 + " " + s2;
 		}
 	}
 }

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Text;
-using MagicLocalLibrary;
 using Crownwood.Magic.Controls;
 using ZenleRex.TaxEngine;
 using ZenleRex.Graphics;
-using ZenleRex.PrintEngine;
 
 namespace ZenleRex
 {
@@ -39,26 +37,26 @@ namespace ZenleRex
 				}
 				// The names are written every time. The later fields are written only when they
 				// differ from what the return already holds.
-				m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+				taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 					SR.GetString(SR.RetNodeTPName), 0, m_TFirstName.Text);
-				m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+				taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 					SR.GetString(SR.RetNodeTPLast), 0, m_TLastName.Text);
 				if(m_TSpouseFirstName.Text.Length != 0)
 				{
-					if (!m_TSpouseFirstName.Text.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+					if (!m_TSpouseFirstName.Text.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 						SR.GetString(SR.RetNodeSPFirst)).ToString()))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeSPFirst), 0, m_TSpouseFirstName.Text);
 					}
 				}
 
 				if(m_TSL.SelectedIndex != -1)
 				{
-					if (!m_TSL.SelectedText.Equals(m_Return.GetData(
+					if (!m_TSL.SelectedText.Equals(taxEngineManager.GetData(
 						SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeTPSL))))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeTPSL), 0, m_TSL.SelectedItem);
 					}
 				}
@@ -71,10 +69,10 @@ namespace ZenleRex
 					{
 						string Temp = (m_TSSNA.Text + m_TSSNB.Text);
 
-						if (!Temp.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+						if (!Temp.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeTPID))))
 						{
-							m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+							taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 								SR.GetString(SR.RetNodeTPID), 0, Temp );
 						}
 					}
@@ -90,10 +88,10 @@ namespace ZenleRex
 						{
 							string Temp = m_SpousePersonalSSNAA.Text + m_SpousePersonalSSNAB.Text + m_SpousePersonalSSNAC.Text;
 
-							if (!Temp.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+							if (!Temp.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 								SR.GetString(SR.RetNodeSPID))))
 							{
-								m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+								taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 									SR.GetString(SR.RetNodeSPID), 0, Temp );
 							}
 						}
@@ -108,10 +106,10 @@ namespace ZenleRex
 						{
 							string Temp = m_TElectronicFilingCreditAA.Text + m_TElectronicFilingCreditAB.Text + m_TElectronicFilingCreditAC.Text;
 
-							if (!Temp.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+							if (!Temp.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 								SR.GetString(SR.RetNodeTPEFC))))
 							{
-								m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+								taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 									SR.GetString(SR.RetNodeTPEFC), 0, Temp );
 							}
 						}
@@ -122,14 +120,14 @@ namespace ZenleRex
 				{
 					// A changed filing status is also copied to the spouse's return when the
 					// returns are linked. It sets m_IncludeSchedules.
-					if (!m_FilingStatus.SelectedItem.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+					if (!m_FilingStatus.SelectedItem.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 						SR.GetString(SR.RetNodeMCDStatus))))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeMCDStatus), 0, m_FilingStatus.SelectedItem );
-						if( m_Return.IsLinkedReturns)
+						if( taxEngineManager.IsLinkedReturns)
 						{
-							m_Return.SetData( m_Return.SpouseReturnId, SR.GetString( SR.RetNodeTP), 
+							taxEngineManager.SetData( taxEngineManager.SpouseReturnId, SR.GetString( SR.RetNodeTP), 
 								SR.GetString(SR.RetNodeMCDStatus), 0, m_FilingStatus.SelectedItem );
 						}
 						m_IncludeSchedules = true;
@@ -138,20 +136,20 @@ namespace ZenleRex
 
 				if(m_ComboBulipCode0.SelectedIndex != -1)
 				{
-					if (!m_ComboBulipCode0.SelectedItem.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+					if (!m_ComboBulipCode0.SelectedItem.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 						SR.GetString(SR.RetNodeMCDBulipCode))))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeMCDBulipCode), 0, m_ComboBulipCode0.SelectedItem );
 					}
 				}
 
 				if(m_ComboBulipCode1.SelectedIndex != -1)
 				{
-					if (!m_ComboBulipCode1.SelectedItem.Equals(m_Return.GetData(SR.GetString(SR.RetNodeTP), 
+					if (!m_ComboBulipCode1.SelectedItem.Equals(taxEngineManager.GetData(SR.GetString(SR.RetNodeTP), 
 						SR.GetString(SR.RetNodeMCDRepeat1))))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeMCDRepeat1), 0, m_ComboBulipCode1.SelectedItem );
 					}
 				}
@@ -168,10 +166,10 @@ namespace ZenleRex
 						SR.GetString( SR.ZERO ) : "") +
 						System.Convert.ToString(m_TransitDayA.SelectedIndex+1);
 
-					if (!Temp.Equals(m_Return.GetData(SR.GetString(
+					if (!Temp.Equals(taxEngineManager.GetData(SR.GetString(
 						SR.RetNodeTP), SR.GetString(SR.RetNodeMCDTransition))))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeMCDTransition), 0, Temp );
 					}
 				}
@@ -179,7 +177,7 @@ namespace ZenleRex
 				{
 					// When either part is unselected, the stored value is cleared. The reload's
 					// length check then leaves both combos as they are.
-					m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+					taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 						SR.GetString(SR.RetNodeMCDTransition), 0, "" );
 				}
 				if(m_TransitMonthB.SelectedIndex != -1  && m_TransitDayB.SelectedIndex != -1)
@@ -191,16 +189,16 @@ namespace ZenleRex
 						SR.GetString( SR.ZERO ) : "") +
 						System.Convert.ToString(m_TransitDayB.SelectedIndex+1);
 
-					if (!Temp.Equals(m_Return.GetData(SR.GetString(
+					if (!Temp.Equals(taxEngineManager.GetData(SR.GetString(
 						SR.RetNodeTP), SR.GetString(SR.RetNodeMCDLast))))
 					{
-						m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+						taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 							SR.GetString(SR.RetNodeMCDLast), 0, Temp );
 					}
 				}
 				else
 				{
-					m_Return.SetData(SR.GetString(SR.RetNodeTP), 
+					taxEngineManager.SetData(SR.GetString(SR.RetNodeTP), 
 						SR.GetString(SR.RetNodeMCDLast), 0, "" );
 				}
 
@@ -240,11 +238,11 @@ namespace ZenleRex
 				m_TSSNA.Text.Length == 3 &&
 				m_TSSNB.Text.Length == 3 )
 			{
-				m_WizardControl_Miscellaneous.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Enabled;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Enabled;
 			}
 			else
 			{
-				m_WizardControl_Miscellaneous.EnableNextButton = 
+				wizardControl1.EnableNextButton = 
 					Crownwood.Magic.Controls.WizardControl.Status.Disabled;
 			}
 		}
@@ -258,22 +256,22 @@ namespace ZenleRex
 
 			// Finish is disabled on every reload. The Next state set here is replaced by
 			// UpdateSocialSecurityNext at the end.
-			m_WizardControl_Miscellaneous.EnableFinishButton = 
+			wizardControl1.EnableFinishButton = 
 				Crownwood.Magic.Controls.WizardControl.Status.Disabled;
-			m_WizardControl_Miscellaneous.EnableNextButton = 
+			wizardControl1.EnableNextButton = 
 				Crownwood.Magic.Controls.WizardControl.Status.Enabled;
 
-			m_TFirstName.Text = m_Return.GetData(
+			m_TFirstName.Text = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeTPName)).ToString();
-			m_TLastName.Text = m_Return.GetData(
+			m_TLastName.Text = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeTPLast)).ToString();
-			m_TSpouseFirstName.Text = m_Return.GetData(
+			m_TSpouseFirstName.Text = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeSPFirst)).ToString();
 			// IndexOf gives -1 for a stored value not in the list, which clears the selection.
 			m_TSL.SelectedIndex = m_TSL.Items.IndexOf(
-				m_Return.GetData(
+				taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeTPSL)));
-			string Temp = m_Return.GetData(
+			string Temp = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeTPID)).ToString();
 			// Any other length leaves the text boxes unchanged.
 			if (Temp.Length == 6)
@@ -281,7 +279,7 @@ namespace ZenleRex
 				m_TSSNA.Text = Temp.Substring(0,3);
 				m_TSSNB.Text = Temp.Substring(3,3);
 			}
-			Temp = m_Return.GetData(
+			Temp = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeSPID)).ToString();
 			if (Temp.Length == 10)
 			{
@@ -289,7 +287,7 @@ namespace ZenleRex
 				m_SpousePersonalSSNAB.Text = Temp.Substring(3,3);
 				m_SpousePersonalSSNAC.Text = Temp.Substring(6,4);
 			}
-			Temp = m_Return.GetData(
+			Temp = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeTPEFC)).ToString();
 			if (Temp.Length == 10)
 			{
@@ -298,16 +296,16 @@ namespace ZenleRex
 				m_TElectronicFilingCreditAC.Text = Temp.Substring(6,4);
 			}
 			m_FilingStatus.SelectedIndex = m_FilingStatus.Items.IndexOf(
-				ValidateString(m_Return.GetData(
+				ValidateString(taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeMCDStatus))));
 			m_ComboBulipCode0.SelectedIndex = m_ComboBulipCode0.Items.IndexOf(
-				ValidateString(m_Return.GetData(
+				ValidateString(taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeMCDBulipCode))));
 			m_ComboBulipCode1.SelectedIndex = m_ComboBulipCode1.Items.IndexOf(
-				ValidateString(m_Return.GetData(
+				ValidateString(taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeMCDRepeat1))));
 
-			Temp = m_Return.GetData(
+			Temp = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeMCDTransition)).ToString();
 			// This reverses the MMDD form: "0305" selects month index 2 and day index 4.
 			if (Temp.Length == 4)
@@ -315,7 +313,7 @@ namespace ZenleRex
 				m_TransitMonthA.SelectedIndex = System.Convert.ToInt32(Temp.Substring(0,2))-1;
 				m_TransitDayA.SelectedIndex = System.Convert.ToInt32(Temp.Substring(2,2))-1;
 			}
-			Temp = m_Return.GetData(
+			Temp = taxEngineManager.GetData(
 				SR.GetString(SR.RetNodeTP), SR.GetString(SR.RetNodeMCDLast)).ToString();
 			if (Temp.Length == 4)
 			{
@@ -332,11 +330,11 @@ namespace ZenleRex
 			{
 				return;
 			}
-			m_WizardControl_Miscellaneous.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Disabled;
+			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Disabled;
 			// Indexes above 1 enable Next with no ID, year or income checks.
 			if( m_SpouseStatus.SelectedIndex > 1 )
 			{
-				m_WizardControl_Miscellaneous.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Enabled;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Enabled;
 				return;
 			}
 			if(m_SpouseStatus.SelectedIndex != -1)
@@ -357,7 +355,7 @@ namespace ZenleRex
 
 							if (!TaxFormText.CheckMod10(Total))
 							{
-								m_Return.ReportError(TaxEngineSeverity.Warning, MSGID.Control_SSN);
+								taxEngineManager.ReportError(TaxEngineSeverity.Warning, MSGID.Control_SSN);
 								m_SpouseSINAA.Text = m_SpouseSINAB.Text = m_SpouseSINAC.Text = "";
 								m_SpouseSINAA.Focus();
 								return;
@@ -366,7 +364,7 @@ namespace ZenleRex
 							// after the boxes are cleared.
 							if (Total == m_BulipSSN)
 							{
-								m_Return.ReportError(TaxEngineSeverity.Warning, MSGID.Control_InvalidSSNDuplicate);
+								taxEngineManager.ReportError(TaxEngineSeverity.Warning, MSGID.Control_InvalidSSNDuplicate);
 								m_SpouseSINAA.Text = m_SpouseSINAB.Text = m_SpouseSINAC.Text = "";
 								m_SpouseSINAA.Focus();
 							}
@@ -377,7 +375,7 @@ namespace ZenleRex
 								int TempYear = System.Convert.ToInt32(m_Birthdate_SpouseYear.Text);
 								if ((TempYear<1900)||(TempYear>2000))
 								{
-									m_Return.ReportError(TaxEngineSeverity.Warning, MSGID.Control_YearBorn);
+									taxEngineManager.ReportError(TaxEngineSeverity.Warning, MSGID.Control_YearBorn);
 									m_Birthdate_SpouseYear.Text = "";
 									m_Birthdate_SpouseYear.Focus();
 									return;
@@ -391,11 +389,11 @@ namespace ZenleRex
 				{
 					if (!m_ChkNoSpouseIncome.Checked)
 					{
-						m_WizardControl_Miscellaneous.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Disabled;
+						wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Disabled;
 						return;
 					}
 				}
-				m_WizardControl_Miscellaneous.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Enabled;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Enabled;
 			}
 		}
 

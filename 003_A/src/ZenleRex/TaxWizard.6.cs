@@ -25,41 +25,41 @@ namespace ZenleRex
 						// below.
 						if (!DoubleYearCheck(FormIdTextBox.Text))
 						{
-							TheTaxEngine.ReportError1(TaxEngineSeverity.Err, MSGID.INVALID_TAX_YEAR, FormIdTextBox.Text);
+							taxEngineManager.ReportError1(TaxEngineSeverity.Err, MSGID.INVALID_TAX_YEAR, FormIdTextBox.Text);
 						}
 					}
 					break;
 				// Resets FormInfo and returns, so none of the save steps below run for this
 				// status.
 				default:
-					TheTaxEngine.SetData("FormInfo", "OfficeVisit", 0, "1");
-          TheTaxEngine.SetData("FormInfo", "year", 0, 0d);
-					TheTaxEngine.SetData("FormInfo", "formid", 0, "");
-					TheTaxEngine.SetData("FormInfo", "telephoneNo", 0, 0);
-					TheTaxEngine.SetData("FormInfo", "birthdate", 0, "");
+					taxEngineManager.SetData("FormInfo", "OfficeVisit", 0, "1");
+          taxEngineManager.SetData("FormInfo", "year", 0, 0d);
+					taxEngineManager.SetData("FormInfo", "formid", 0, "");
+					taxEngineManager.SetData("FormInfo", "telephoneNo", 0, 0);
+					taxEngineManager.SetData("FormInfo", "birthdate", 0, "");
 					return;
 			}
 
-			if (!FormIdTextBox.Text.Equals(TheTaxEngine.GetData("FormInfo", "formid").ToString()))
+			if (!FormIdTextBox.Text.Equals(taxEngineManager.GetData("FormInfo", "formid").ToString()))
 			{
-        TheTaxEngine.SetData("FormInfo", "formid", 0, FormIdTextBox.Text);
+        taxEngineManager.SetData("FormInfo", "formid", 0, FormIdTextBox.Text);
 			}
 
 			string StrOfficeVisit = (EtaxReturnCheckBox.Checked) ? "3" : "1";
-			if (!StrOfficeVisit.Equals(TheTaxEngine.GetData("FormInfo", "OfficeVisit").ToString()))
+			if (!StrOfficeVisit.Equals(taxEngineManager.GetData("FormInfo", "OfficeVisit").ToString()))
 			{
-				TheTaxEngine.SetData("FormInfo", "OfficeVisit", 0, StrOfficeVisit);
+				taxEngineManager.SetData("FormInfo", "OfficeVisit", 0, StrOfficeVisit);
 			}
 
 			// Apply for an account refund
 			StrOfficeVisit = (RefundBankAccountCheckBox.Checked) ? "Y" : "N";
-			TheTaxEngine.SetData("FormInfo", "RefundMethod1Flag", 0, StrOfficeVisit);
+			taxEngineManager.SetData("FormInfo", "RefundMethod1Flag", 0, StrOfficeVisit);
 
 			// Apply for an check refund
 			StrOfficeVisit = (RefundMailCheckBox.Checked) ? "Y" : "N";
-			TheTaxEngine.SetData("FormInfo", "RefundMethod2Flag", 0, StrOfficeVisit);
+			taxEngineManager.SetData("FormInfo", "RefundMethod2Flag", 0, StrOfficeVisit);
 
-      TheTaxEngine.RefreshTable("FormInfo");
+      taxEngineManager.RefreshTable("FormInfo");
       
       String phoneNo;
       Int32 intPhoneNo;
@@ -79,19 +79,19 @@ namespace ZenleRex
         // On a wrong length the error is reported and the stored number is left as it was.
         if ( phoneNo.Length != 9)
         {
-          TheTaxEngine.ReportError(TaxEngineSeverity.Err, MSGID.INVALID_PHONE);
+          taxEngineManager.ReportError(TaxEngineSeverity.Err, MSGID.INVALID_PHONE);
           CheckPhone1TextBox.Focus();
         }
-				else if (!Convert.ToString(intPhoneNo).Equals(TheTaxEngine.GetData("FormInfo", "telephoneNo").ToString()))
+				else if (!Convert.ToString(intPhoneNo).Equals(taxEngineManager.GetData("FormInfo", "telephoneNo").ToString()))
 				{
-          TheTaxEngine.SetData("FormInfo", "telephoneNo", 0, intPhoneNo);
+          taxEngineManager.SetData("FormInfo", "telephoneNo", 0, intPhoneNo);
 				}
       }
       else
       {
         // With all three boxes empty, 0 is stored. On load, "0" fits neither 8 nor 9 digits, so
         // the boxes show blank.
-        TheTaxEngine.SetData("FormInfo", "telephoneNo", 0, 0);
+        taxEngineManager.SetData("FormInfo", "telephoneNo", 0, 0);
       }
 
       if (YearTextBox.Text.Length == 4 &&
@@ -106,12 +106,12 @@ namespace ZenleRex
                               ((DayComboBox.SelectedIndex < 9)   ? "0" : "") +
                               Convert.ToString(DayComboBox.SelectedIndex + 1);
 
-        if (!StrBirthdate.Equals(TheTaxEngine.GetData("FormInfo", "birthdate").ToString()))
+        if (!StrBirthdate.Equals(taxEngineManager.GetData("FormInfo", "birthdate").ToString()))
         {
 					DataChanged = true;
-          TheTaxEngine.SetData("FormInfo", "birthdate", 0, StrBirthdate);
-          TheTaxEngine.RefreshTable("tblPageManagement");
-          TheTaxEngine.RefreshTable("FormInfo");
+          taxEngineManager.SetData("FormInfo", "birthdate", 0, StrBirthdate);
+          taxEngineManager.RefreshTable("tblPageManagement");
+          taxEngineManager.RefreshTable("FormInfo");
 				}
       }
 
@@ -128,10 +128,10 @@ namespace ZenleRex
         }
       }
       
-      if (TheTaxEngine.GetValue("FormInfo", "year") != dbl)
+      if (taxEngineManager.GetValue("FormInfo", "year") != dbl)
 			{
 				DataChanged = true;
-        TheTaxEngine.SetData("FormInfo", "year", 0, dbl);
+        taxEngineManager.SetData("FormInfo", "year", 0, dbl);
 			}
 
       // An empty or unparsable box skips SetData, so the stored budhyear keeps its old value. The
@@ -143,7 +143,7 @@ namespace ZenleRex
         try
         {
           dbl = Convert.ToDouble(CheckYearCommentTextBox.Text);
-          TheTaxEngine.SetData("FormInfo", "budhyear", 0, dbl);
+          taxEngineManager.SetData("FormInfo", "budhyear", 0, dbl);
         }
         catch(Exception)
         {
@@ -157,7 +157,7 @@ namespace ZenleRex
         try
         {
           dbl = Convert.ToDouble(CheckUnYearCommentTextBox.Text);
-          TheTaxEngine.SetData("FormInfo", "unYear", 0, dbl);
+          taxEngineManager.SetData("FormInfo", "unYear", 0, dbl);
         }
         catch(Exception)
         {
@@ -183,14 +183,14 @@ namespace ZenleRex
 
     private void InitInWordSheetPage() 
     {
-      CheckYearIncomeTextBox.Text = TheTaxEngine.GetData("FormInfo", "year").ToString();
+      CheckYearIncomeTextBox.Text = taxEngineManager.GetData("FormInfo", "year").ToString();
 
 			// A year of "0" or the current calendar year shows as blank. Only then is the bank
 			// refund box restored from the stored flag.
 			if (CheckYearIncomeTextBox.Text.Equals("0") || CheckYearIncomeTextBox.Text.Equals(DateTime.Now.Year.ToString()))
 			{
 				CheckYearIncomeTextBox.Text = "";
-				string RefundData = TheTaxEngine.GetData("FormInfo", "RefundMethod1Flag").ToString();
+				string RefundData = taxEngineManager.GetData("FormInfo", "RefundMethod1Flag").ToString();
 				if (RefundData.Length > 0 && !RefundData.Equals("N"))
 				{
 					RefundBankAccountCheckBox.Checked = true;
@@ -207,7 +207,7 @@ namespace ZenleRex
 
 			// Zero shows as a blank box, and other values show with two decimals, e.g. 1500
 			// becomes "1500.00".
-			Double Budisyear = TheTaxEngine.GetValue("FormInfo", "budhyear");
+			Double Budisyear = taxEngineManager.GetValue("FormInfo", "budhyear");
       if (Budisyear != 0 )
       {
         CheckYearCommentTextBox.Text = String.Format ("{0:0.00}", Budisyear);
@@ -217,7 +217,7 @@ namespace ZenleRex
         CheckYearCommentTextBox.Text = "";
       }
 
-      Budisyear = TheTaxEngine.GetValue("FormInfo", "unYear");
+      Budisyear = taxEngineManager.GetValue("FormInfo", "unYear");
       if (Budisyear != 0 )
       {
         CheckUnYearCommentTextBox.Text = String.Format ("{0:0.00}", Budisyear);
@@ -229,18 +229,18 @@ namespace ZenleRex
 
 			string TempData;
 
-			TempData = TheTaxEngine.GetData("FormInfo", "OfficeVisit").ToString();
+			TempData = taxEngineManager.GetData("FormInfo", "OfficeVisit").ToString();
 			// Any stored value other than empty or "1" checks the box, matching the "3"/"1" values
 			// written on save.
 			EtaxReturnCheckBox.Checked = (TempData.Length != 0 && !TempData.Equals("1"));
 
-			TempData = TheTaxEngine.GetData("FormInfo", "RefundMethod2Flag").ToString();
+			TempData = taxEngineManager.GetData("FormInfo", "RefundMethod2Flag").ToString();
 			RefundMailCheckBox.Checked = (TempData.Length != 0 && TempData.Equals("Y"));
 
 			// General Info
-      FormIdTextBox.Text = TheTaxEngine.GetData("FormInfo", "formid").ToString();
+      FormIdTextBox.Text = taxEngineManager.GetData("FormInfo", "formid").ToString();
 
-      String StrData = TheTaxEngine.GetData("FormInfo", "telephoneNo").ToString();
+      String StrData = taxEngineManager.GetData("FormInfo", "telephoneNo").ToString();
       // The number is stored as an integer, so a leading zero is lost. An 8-digit value gets it
       // back, e.g. 12345678 becomes "012345678", then "012", "345", "678".
       if (StrData.Length == 8)
@@ -260,7 +260,7 @@ namespace ZenleRex
         CheckPhone3TextBox.Text = "";
       }
 
-      StrData = TheTaxEngine.GetData("FormInfo", "birthdate").ToString();
+      StrData = taxEngineManager.GetData("FormInfo", "birthdate").ToString();
       // Reverses the yyyymmdd format, e.g. "19800309" selects month index 2 and day index 8.
       if (StrData.Length == 8)
       {
@@ -282,12 +282,12 @@ namespace ZenleRex
     /// </summary>
     private void OnStatusTypeComboChanged(object s, System.EventArgs e)
 		{
-			String StrData= TheTaxEngine.GetData("FormInfo", "status").ToString();
+			String StrData= taxEngineManager.GetData("FormInfo", "status").ToString();
 
 			// Finish always starts disabled here, and Next starts enabled until a check turns it
 			// off.
-			MagicWizard.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-			MagicWizard.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
+			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
 
 			if (StrData.Length == 1)
 			{
@@ -295,7 +295,7 @@ namespace ZenleRex
 			}
       else
       {	
-	      MagicWizard.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+	      wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
         StatusTypeComboBox.SelectedIndex = -1;
 			}
 
@@ -313,7 +313,7 @@ namespace ZenleRex
 					break;
 			}
 
-			String RtnTypeData = TheTaxEngine.GetData("FormInfo", "RtnTypeFlag").ToString();
+			String RtnTypeData = taxEngineManager.GetData("FormInfo", "RtnTypeFlag").ToString();
 			if (RtnTypeData.Equals("Y"))
 			{
         ReturnAmendingCheckBox.Checked = true;
@@ -330,14 +330,14 @@ namespace ZenleRex
     /// </summary>
     private void OnMaritalStatusPageChanging(object sender, System.EventArgs e)
     {
-      MagicWizard.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+      wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
       currentpage = MaritalStatusPage;
 
-      String ResidenceData = TheTaxEngine.GetData("FormInfo", "residence").ToString();
-      String mstatusData = TheTaxEngine.GetData("FormInfo", "mstatus").ToString();
-      String MarryFileData = TheTaxEngine.GetData("FormInfo", "marryFile").ToString();
+      String ResidenceData = taxEngineManager.GetData("FormInfo", "residence").ToString();
+      String mstatusData = taxEngineManager.GetData("FormInfo", "mstatus").ToString();
+      String MarryFileData = taxEngineManager.GetData("FormInfo", "marryFile").ToString();
 
-			MagicWizard.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
+			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
 
       if ( ResidenceData.Equals(TaxEngineType.RESIDENT_IN_BKK) )
       {
@@ -353,7 +353,7 @@ namespace ZenleRex
       {
         BangkokRadioButton.Checked = false;
         OtherProvicesRadioButton.Checked = false;
-				MagicWizard.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
       }
 
       if (mstatusData.Equals(TaxEngineType.MALE_SALARY))
@@ -370,7 +370,7 @@ namespace ZenleRex
       {
         WifeSalaryRadioButton.Checked = false;
         HusbandSalaryRadioButton.Checked = false;
-				MagicWizard.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
 			}
 
       if (MarryFileData.Equals(TaxEngineType.MARRY_COMMON_INCOME))
@@ -387,7 +387,7 @@ namespace ZenleRex
       {
         MarriedFilteJointlyRadioButton.Checked = false;
         MarriedFileSepratelyRadioButton.Checked = false;
-				MagicWizard.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
+				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
       }
     }
 	}

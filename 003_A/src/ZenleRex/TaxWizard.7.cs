@@ -11,7 +11,6 @@ using Crownwood.Magic.Menus;
 
 using Microsoft.Win32;
 using TaxEngine;
-using TaxFormGraphics;
 
 namespace ZenleRex
 {
@@ -21,16 +20,16 @@ namespace ZenleRex
         {
             // Both originals are read before any write, so the checks below compare against the
             // stored values, not the value set just above.
-            string origPinno = returnData.GetData("FID-STATE", "FID-PIN").ToString();
-            string origQuartpin = returnData.GetData("FID-STATE", "FID-QUARTPIN").ToString();
+            string origPinno = taxEngineManager.GetData("FID-STATE", "FID-PIN").ToString();
+            string origQuartpin = taxEngineManager.GetData("FID-STATE", "FID-QUARTPIN").ToString();
 
             if (rbIndividualPin.Checked)
             {
-                returnData.SetData("FID-STATE", "FID-PIN", 0, "0");
+                taxEngineManager.SetData("FID-STATE", "FID-PIN", 0, "0");
             }
             else if (rbChap141Pin.Checked)
             {
-                returnData.SetData("FID-STATE", "FID-PIN", 0, "2");
+                taxEngineManager.SetData("FID-STATE", "FID-PIN", 0, "2");
             }
 
             // This overrides the PIN set above only when nothing was stored yet, or when the
@@ -42,15 +41,15 @@ namespace ZenleRex
             {
                 if (rbIndividualFiler.Checked)
                 {
-                    returnData.SetData("FID-STATE", "FID-PIN", 0, "0");
+                    taxEngineManager.SetData("FID-STATE", "FID-PIN", 0, "0");
                     // A linked spouse return always gets the other code, "2", when this return
                     // files as an individual.
-                    if (returnData.IsLinkedReturns)
-                        returnData.SetData(returnData.SpouseReturnId, "FID-STATE", "FID-PIN", 0, "2");
+                    if (taxEngineManager.IsLinkedReturns)
+                        taxEngineManager.SetData(taxEngineManager.SpouseReturnId, "FID-STATE", "FID-PIN", 0, "2");
                 }
                 else if (rbChap141Filer.Checked)
                 {
-                    returnData.SetData("FID-STATE", "FID-PIN", 0, "2");
+                    taxEngineManager.SetData("FID-STATE", "FID-PIN", 0, "2");
                 }
             }
 
@@ -62,11 +61,11 @@ namespace ZenleRex
             {
                 if (rbIndividualQuarterly.Checked)
                 {
-                    returnData.SetData("FID-STATE", "FID-QUARTPIN", 0, "0");
+                    taxEngineManager.SetData("FID-STATE", "FID-QUARTPIN", 0, "0");
                 }
                 else if (rbChap141Quarterly.Checked)
                 {
-                    returnData.SetData("FID-STATE", "FID-QUARTPIN", 0, "2");
+                    taxEngineManager.SetData("FID-STATE", "FID-QUARTPIN", 0, "2");
                 }
             }
 
@@ -74,8 +73,8 @@ namespace ZenleRex
 
         private void OnLoadFidPinnoWizardPageData(object sender, System.EventArgs e)
         {
-            string pinno = returnData.GetData("FID-STATE", "FID-PIN").ToString();
-            string quartpin = returnData.GetData("FID-STATE", "FID-QUARTPIN").ToString();
+            string pinno = taxEngineManager.GetData("FID-STATE", "FID-PIN").ToString();
+            string quartpin = taxEngineManager.GetData("FID-STATE", "FID-QUARTPIN").ToString();
 
             // Only "0" and "1" select a radio here. "2", empty or any other value leaves both
             // cleared.
@@ -113,50 +112,50 @@ namespace ZenleRex
 
             // Next is enabled even when neither radio is checked, because submit stores "2" for
             // that case.
-            wizardControl.EnableNextButton = WizardControl.Status.Yes;
+            wizardControl1.EnableNextButton = WizardControl.Status.Yes;
         }
 
         private void OnSubmitFidPinnoWizardPage(object sender, System.EventArgs e)
         {
             if (rbSubChapSIndividual.Checked)
             {
-                returnData.SetData("FID-STATE", "FID-QUARTPIN", 0, "0");
+                taxEngineManager.SetData("FID-STATE", "FID-QUARTPIN", 0, "0");
             }
             else if (rbSubChapSCorp.Checked)
             {
-                returnData.SetData("FID-STATE", "FID-QUARTPIN", 0, "1");
+                taxEngineManager.SetData("FID-STATE", "FID-QUARTPIN", 0, "1");
             }
             else
             {
-                returnData.SetData("FID-STATE", "FID-QUARTPIN", 0, "2");
+                taxEngineManager.SetData("FID-STATE", "FID-QUARTPIN", 0, "2");
             }
 
             if (rbIndividual.Checked)
             {
-                returnData.SetData("FID-STATE", "FID-PIN", "0");
+                taxEngineManager.SetData("FID-STATE", "FID-PIN", "0");
             }
             else if (rbBankingInstitution.Checked)
             {
-                returnData.SetData("FID-STATE", "FID-PIN", "1");
+                taxEngineManager.SetData("FID-STATE", "FID-PIN", "1");
             }
             else
             {
-                returnData.SetData("FID-STATE", "FID-PIN", "2");
+                taxEngineManager.SetData("FID-STATE", "FID-PIN", "2");
             }
         }
 
         private void OnLoadIndianaWizardPageData(object sender, System.EventArgs e)
         {
-            wizardControl.EnableNextButton = WizardControl.Status.Yes;
-            wizardControl.EnableFinishButton = WizardControl.Status.Yes;
+            wizardControl1.EnableNextButton = WizardControl.Status.Yes;
+            wizardControl1.EnableFinishButton = WizardControl.Status.Yes;
 
-            string racialdata = returnData.GetData("FID-STATE", "INS-RDENTITY").ToString();
+            string racialdata = taxEngineManager.GetData("FID-STATE", "INS-RDENTITY").ToString();
             // An empty value is seeded with zeros and saved right away, so the stored field is
             // never empty after this page loads.
             if (racialdata.Length == 0)
             {
                 racialdata = "000000000000000000";
-                returnData.SetData("FID-STATE", "INS-RDENTITY", 0, racialdata);
+                taxEngineManager.SetData("FID-STATE", "INS-RDENTITY", 0, racialdata);
             }
 
             // The flags are read by position, from index 0 for checkBox345 up to index 16 for
@@ -212,9 +211,9 @@ namespace ZenleRex
             racialdata += checkBox361.Checked ? "1" : "0";
 
             // The value is written only when it differs from the stored value.
-            if (!racialdata.Equals(returnData.GetData("FID-STATE", "INS-RDENTITY")))
+            if (!racialdata.Equals(taxEngineManager.GetData("FID-STATE", "INS-RDENTITY")))
             {
-                returnData.SetData("FID-STATE", "INS-RDENTITY", 0, racialdata);
+                taxEngineManager.SetData("FID-STATE", "INS-RDENTITY", 0, racialdata);
             }
 
             // The radio buttons are not paired with the checkboxes in numeric order. Each line is

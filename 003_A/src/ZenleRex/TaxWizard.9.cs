@@ -3,10 +3,7 @@ using System.Text;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using ZenleRex.TaxFormGraphics;
 using ZenleRex.TaxEngine;
-using ZenleRex.PrintEngine;
-using MagicLocalLibrary;
 
 namespace ZenleRex {
 	/// <summary>
@@ -235,15 +232,15 @@ namespace ZenleRex {
 			comboBoxQ4_2.Items.AddRange(regionsEn);
 
 			//Help Dialog
-			helpWizard1.NextButton.Text = "wizNext";
+			wizardControl1.NextButton.Text = "wizNext";
 			// The wizard's own navigation buttons get English captions only on this path.
-			helpWizard1.CancelButton.Text = "wizCancel";
-			helpWizard1.BackButton.Text = "wizBack";
-			helpWizard1.FinishButton.Text = "wizFinish";
+			wizardControl1.CancelButton.Text = "wizCancel";
+			wizardControl1.BackButton.Text = "wizBack";
+			wizardControl1.FinishButton.Text = "wizFinish";
 			// The wizard title changes only for the premium edition. The basic edition keeps its
 			// design-time title.
 			if(isPremiumVersion) { 
-				helpWizard1.Title = "LookupSearchBox";
+				wizardControl1.Title = "LookupSearchBox";
 			}
 			
 			NRPage1.SubTitle = "NRPage1SubTitle";

@@ -20,9 +20,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 				
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4A);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4A);
 				tsm.Show_T4A(false);
 			}
 		}
@@ -33,9 +33,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4E);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4E);
 				tsm.Show_T4E(false);
 			}
 		}
@@ -46,9 +46,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4RSP);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4RSP);
 				tsm.Show_T4RSP(false);
 			}
 		}
@@ -59,9 +59,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4RIF);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4RIF);
 				tsm.Show_T4RIF(false);
 			}
 		}
@@ -72,9 +72,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4PS);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4PS);
 				tsm.Show_T4PS(false);
 			}
 		}
@@ -85,9 +85,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4AOAS);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4AOAS);
 				tsm.Show_T4AOAS(false);
 			}
 		}
@@ -98,9 +98,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4AP);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4AP);
 				tsm.Show_T4AP(false);
 			}
 		}
@@ -111,9 +111,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT5);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT5);
 				tsm.Show_T5(false);
 			}
 		}
@@ -124,9 +124,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT3);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT3);
 				tsm.Show_T3(false);
 			}
 		}
@@ -137,9 +137,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeT4);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeT4);
 				tsm.Show_T4(false);
 			}
 		}
@@ -150,9 +150,9 @@ namespace ZenleRex
 			{
 				this.hasLoadedT4APage = true;
 
-				this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
-				TSlipManager tsm = new TSlipManager(this.taxEng, this.slipTypeRC62);
+				TSlipManager tsm = new TSlipManager(this.taxEngineManager, this.slipTypeRC62);
 				tsm.Show_RC62(false);
 			}
 		}
@@ -166,7 +166,7 @@ namespace ZenleRex
 			{
 				myForm.Init();
 			}
-			this.myWizard.EnableNextButton = WizardControl.Status.Yes;			
+			this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;			
 		}
 
 		private void button19_Click(object sender, System.EventArgs e)
@@ -189,11 +189,11 @@ namespace ZenleRex
 			{
 				myForm.Init();
 			}
-			this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+			this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
 			// Both federal forms are added to the engine each time this button is clicked.
-			this.taxEng.AddFedForm(A.Name(64116));
-			this.taxEng.AddFedForm(A.Name(64127));
+			this.taxEngineManager.AddFedForm(A.Name(64116));
+			this.taxEngineManager.AddFedForm(A.Name(64127));
 		}
 
 		private void button34_Click(object sender, System.EventArgs e)
@@ -211,12 +211,12 @@ namespace ZenleRex
 
 		private void button52_Click(object sender, System.EventArgs e)
 		{
-			this.myWizard.EnableNextButton = WizardControl.Status.No;
+			this.wizardControl1.EnableNextButton = WizardControl.Status.No;
 		}
 
 		private void textBox44_TextChanged(object sender, System.EventArgs e)
 		{
-			this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+			this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 		}
 
 		private void text_selectedindexchanged(object sender, System.EventArgs e)
@@ -283,7 +283,7 @@ namespace ZenleRex
 				{
 					if (this.checkBox33.Checked ||this.checkBox35.Checked)
 					{
-						this.myWizard.NextButton.Enabled = true;
+						this.wizardControl1.NextButton.Enabled = true;
 					}
 				}
 			}
@@ -477,7 +477,7 @@ namespace ZenleRex
 
 		private void ldtpFinal_ValueChanged(object sender, System.EventArgs e)
 		{
-			this.myWizard.EnableNextButton = WizardControl.Status.Yes;
+			this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 		}
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace ZenleRex
 
 		private void button40_Click(object sender, System.EventArgs e)
 		{
-			this.gradeGrid1.TaxEngine	= this.taxEng;
+			this.gradeGrid1.TaxEngine	= this.taxEngineManager;
 			this.gradeGrid1.TableName	= A.Name(64992);
 			this.gradeGrid1.InitGrid(0.0);
 		}
@@ -559,19 +559,19 @@ namespace ZenleRex
 				// An empty box is stored as 0.0 instead of being parsed.
 				if (this.StatusMessage.Text.Length == 0)
 				{
-					this.taxEng.SetData(A.Name(65011), A.Name(65046), 0, 0.0);
+					this.taxEngineManager.SetData(A.Name(65011), A.Name(65046), 0, 0.0);
 				}
 				else
 				{
-					this.taxEng.SetData(A.Name(65011), A.Name(65046), 0, Convert.ToDouble(this.StatusMessage.Text));
+					this.taxEngineManager.SetData(A.Name(65011), A.Name(65046), 0, Convert.ToDouble(this.StatusMessage.Text));
 				}
 				if (this.status2Message.Text.Length == 0)
 				{
-					this.taxEng.SetData(A.Name(65061), A.Name(65070), 0, 0.0);
+					this.taxEngineManager.SetData(A.Name(65061), A.Name(65070), 0, 0.0);
 				}
 				else
 				{
-					this.taxEng.SetData(A.Name(65061), A.Name(65070), 0, Convert.ToDouble(this.status2Message.Text));
+					this.taxEngineManager.SetData(A.Name(65061), A.Name(65070), 0, Convert.ToDouble(this.status2Message.Text));
 				}
 			}
 			catch (Exception) 
@@ -582,8 +582,8 @@ namespace ZenleRex
 		private void button53_Click(object sender, System.EventArgs e)
 		{
 			// Setting Text here raises TextChanged on these boxes.
-			StatusMessage.Text = this.taxEng.GetData(A.Name(65011), A.Name(65046)).ToString();
-			status2Message.Text = this.taxEng.GetData(A.Name(65061), A.Name(65070)).ToString();
+			StatusMessage.Text = this.taxEngineManager.GetData(A.Name(65011), A.Name(65046)).ToString();
+			status2Message.Text = this.taxEngineManager.GetData(A.Name(65061), A.Name(65070)).ToString();
 		}
 
 		private void button51_Click(object sender, System.EventArgs e)

@@ -3,12 +3,10 @@ namespace ZenleRex {
     using System.Drawing;
     using System.Collections.Specialized;
     using System.Windows.Forms;
-    using PrintEngine;
     using System.Data;
     using System.IO;
     using ZenleRex.TaxEngine;
     using Crownwood.Magic.Controls;
-    using TaxFormGraphics;
     using Microsoft.Win32;
 
     public partial class TaxWizard : System.Windows.Forms.Form {
@@ -22,42 +20,42 @@ namespace ZenleRex {
             if (cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 0 &&
                 cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 1) {
 
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Related", 0, "N");
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "NetAllow", 0, 0d);
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseNewName", 0, "");
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Init", 0, "");
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseSIN", 0, 0);
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseBirthDate", 0, "");
+                taxEngineManager.SetData("TaxPayer", "Related", 0, "N");
+                taxEngineManager.SetData("TaxPayer", "NetAllow", 0, 0d);
+                taxEngineManager.SetData("TaxPayer", "SpouseNewName", 0, "");
+                taxEngineManager.SetData("TaxPayer", "Init", 0, "");
+                taxEngineManager.SetData("TaxPayer", "SpouseSIN", 0, 0);
+                taxEngineManager.SetData("TaxPayer", "SpouseBirthDate", 0, "");
                 return;
             }
-            int id = c3600714679274178e92cb544f7fd8186.SpouseReturnId;
-            // Once caa48621ca4b6dc9120b8666729274586 is set in OnDependants, no spouse return is
+            int id = taxEngineManager.SpouseReturnId;
+            // Once flag2 is set in OnDependants, no spouse return is
             // created here, so id stays whatever SpouseReturnId holds, even -1.
-            if (!caa48621ca4b6dc9120b8666729274586) {
+            if (!flag2) {
                 if (id == -1) {
-                    id = c3600714679274178e92cb544f7fd8186.NewSpouseReturn();
+                    id = taxEngineManager.NewSpouseReturn();
                     graySpouseTable( id);
                 } else {
-                    id = c3600714679274178e92cb544f7fd8186.SpouseReturnId;
+                    id = taxEngineManager.SpouseReturnId;
                 }
             } else {
-                id = c3600714679274178e92cb544f7fd8186.SpouseReturnId;
+                id = taxEngineManager.SpouseReturnId;
             }
             
             if (c96f33f224bd2d23ed24e5262e7e27024.Text.Length != 0) {
                 // An invalid name is only reported as a message and is still stored below.
                 if(!IsValidName(c96f33f224bd2d23ed24e5262e7e27024.Text))
-                    c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, c96f33f224bd2d23ed24e5262e7e27024.Text);
+                    taxEngineManager.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, c96f33f224bd2d23ed24e5262e7e27024.Text);
             }
-            c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseNewName", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
-            c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "RNAME", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
+            taxEngineManager.SetData("TaxPayer", "SpouseNewName", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
+            taxEngineManager.SetData(id, "TaxPayer", "RNAME", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
 
             if (cf6e0b96eb60a3afdab4a69266f1f8faa.Text.Length != 0) {
                 if(!IsValidName(cf6e0b96eb60a3afdab4a69266f1f8faa.Text))
-                    c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
+                    taxEngineManager.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
             }
-            c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Init", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
-            c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "RINIT", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
+            taxEngineManager.SetData("TaxPayer", "Init", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
+            taxEngineManager.SetData(id, "TaxPayer", "RINIT", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
             if (c2873a74518ec040fcb7ee23012786836.Text.Length != 0 ||
                 c7d92a326a81d5bb7c6ee964f0f60d442.Text.Length != 0 ||
                 c63bf498de6b7f9df19e2cc5672e70edd.Text.Length != 0) {
@@ -65,24 +63,24 @@ namespace ZenleRex {
                     c7d92a326a81d5bb7c6ee964f0f60d442.Text +
                     c63bf498de6b7f9df19e2cc5672e70edd.Text;
                 int sin = Convert.ToInt32(str);
-                int tsin = Convert.ToInt32(c3600714679274178e92cb544f7fd8186.GetData("TaxPayer", "SpouseSIN"));
+                int tsin = Convert.ToInt32(taxEngineManager.GetData("TaxPayer", "SpouseSIN"));
                 // A SIN equal to the one already saved for the spouse skips the existence check,
                 // so re-entering the same number is not reported as a duplicate.
-                if (tsin != sin && c3600714679274178e92cb544f7fd8186.SinExists(sin)) {
-                    c3600714679274178e92cb544f7fd8186.ReportError(TaxEngineSeverity.Message, MSGID.SinExists);
+                if (tsin != sin && taxEngineManager.SinExists(sin)) {
+                    taxEngineManager.ReportError(TaxEngineSeverity.Message, MSGID.SinExists);
                     c2873a74518ec040fcb7ee23012786836.Text = c7d92a326a81d5bb7c6ee964f0f60d442.Text = c63bf498de6b7f9df19e2cc5672e70edd.Text = "";
                     c2873a74518ec040fcb7ee23012786836.Focus();
                 } else if (str.Length != 9) {
-                    c3600714679274178e92cb544f7fd8186.ReportError(TaxEngineSeverity.Message, MSGID.InvldSIN);                    
+                    taxEngineManager.ReportError(TaxEngineSeverity.Message, MSGID.InvldSIN);                    
                     c2873a74518ec040fcb7ee23012786836.Focus();
                 } else {
-                    c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseSIN", 0,sin);
-                    c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "spouseSIN", 0, sin);
+                    taxEngineManager.SetData("TaxPayer", "SpouseSIN", 0,sin);
+                    taxEngineManager.SetData(id, "TaxPayer", "spouseSIN", 0, sin);
                 }
             } else {
                 // With all three SIN boxes empty, only the main return is reset to 0 and the
                 // spouse return keeps its value.
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseSIN", 0, 0);
+                taxEngineManager.SetData("TaxPayer", "SpouseSIN", 0, 0);
             }
 
             // Birth date is stored as YYYYMMDD. The year box must hold exactly 4 characters, and
@@ -99,61 +97,61 @@ namespace ZenleRex {
                     Convert.ToString(c20a7012df227260db9dc2968021a7182.SelectedIndex + 1);
                 // The date is written and SpouseInfo and DepInfo are refreshed only when it
                 // differs from the stored value, and only then is
-                // c040e704b5740c79b62a9cb4d73a2c481 set.
-                if (!t.Equals(c3600714679274178e92cb544f7fd8186.GetData("TaxPayer", "SpouseBirthDate").ToString())) {
-                    c040e704b5740c79b62a9cb4d73a2c481 = true;
-                    c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "SpouseBirthDate", 0, t);
-                    c3600714679274178e92cb544f7fd8186.SetData(id, "TaxPayer", "FDN", 0, t);
-                    c3600714679274178e92cb544f7fd8186.RefreshTable("SpouseInfo");
-                    c3600714679274178e92cb544f7fd8186.RefreshTable("DepInfo");
+                // flag1 set.
+                if (!t.Equals(taxEngineManager.GetData("TaxPayer", "SpouseBirthDate").ToString())) {
+                    flag1 = true;
+                    taxEngineManager.SetData("TaxPayer", "SpouseBirthDate", 0, t);
+                    taxEngineManager.SetData(id, "TaxPayer", "FDN", 0, t);
+                    taxEngineManager.RefreshTable("SpouseInfo");
+                    taxEngineManager.RefreshTable("DepInfo");
                 }
             }
             
             // Status is "J" when the box is checked, otherwise "M". It is set on every pass
             // through this handler with selection 0 or 1.
             if (ce51fa70ae8b2f07d41c7d9f20eb0cab1.Checked)
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Status", 0, "J");
+                taxEngineManager.SetData("TaxPayer", "Status", 0, "J");
             else
-                c3600714679274178e92cb544f7fd8186.SetData("TaxPayer", "Status", 0, "M");
-            c3600714679274178e92cb544f7fd8186.RefreshTable("2DepCode");           
+                taxEngineManager.SetData("TaxPayer", "Status", 0, "M");
+            taxEngineManager.RefreshTable("2DepCode");           
 
         }
 
         private void txtBirthMonth_Leave(object sender, System.EventArgs e) {
-            c192347f107108217956fbe0d740fd0e6.EnableNextButton = WizardControl.Status.No;
+            wizardControl1.EnableNextButton = WizardControl.Status.No;
         }
 
         /// <summary>
         /// Next is enabled again, and the spouse return activated, only while
-        /// cae02215f9027065acd449f8b9501e79b is set.
+        /// flag3 is set.
         /// </summary>
         private void BtSpouseChecked(object sender, System.EventArgs e) {
-            if (cae02215f9027065acd449f8b9501e79b) {
-                c192347f107108217956fbe0d740fd0e6.EnableNextButton = WizardControl.Status.Yes;
-                c3600714679274178e92cb544f7fd8186.ActivateSpouseReturn();
+            if (flag3) {
+                wizardControl1.EnableNextButton = WizardControl.Status.Yes;
+                taxEngineManager.ActivateSpouseReturn();
             }
 
         }
 
         private void WizardPage4_SelectionChanged(object sender, EventArgs e) {
-            c192347f107108217956fbe0d740fd0e6.EnableBackButton = WizardControl.Status.No;
-            c192347f107108217956fbe0d740fd0e6.EnableFinishButton = WizardControl.Status.No;
+            wizardControl1.EnableBackButton = WizardControl.Status.No;
+            wizardControl1.EnableFinishButton = WizardControl.Status.No;
         }
 
 
         /// <summary>
         /// This runs once: it clears the flag that gates it, and sets
-        /// caa48621ca4b6dc9120b8666729274586 so later changes reuse the existing spouse return.
+        /// flag2 so later changes reuse the existing spouse return.
         /// RNAME and RINIT are written to the spouse return by id, so it is activated before they
         /// are read.
         /// </summary>
         private void OnDependants(object sender, EventArgs e) {
-            if (cae02215f9027065acd449f8b9501e79b) {
-                c3600714679274178e92cb544f7fd8186.ActivateSpouseReturn();
-                PopulateRelInfo(c3600714679274178e92cb544f7fd8186.GetString("TaxPayer", "RNAME"),
-                    c3600714679274178e92cb544f7fd8186.GetString("TaxPayer", "RINIT"));
-                caa48621ca4b6dc9120b8666729274586 = true;
-                cae02215f9027065acd449f8b9501e79b = false;
+            if (flag3) {
+                taxEngineManager.ActivateSpouseReturn();
+                PopulateRelInfo(taxEngineManager.GetString("TaxPayer", "RNAME"),
+                    taxEngineManager.GetString("TaxPayer", "RINIT"));
+                flag2 = true;
+                flag3 = false;
                 cfb34534b54476b881fad8d1cad5c1af2.Enabled = false;
                 c22956accce9180833f9cb378aebf9d89.Enabled = false;
             }
@@ -165,39 +163,39 @@ namespace ZenleRex {
         }
 
         private void button2_Click(object sender, System.EventArgs e) {
-            StringCollection returns = c3600714679274178e92cb544f7fd8186.Year2005Returns;
+            StringCollection returns = taxEngineManager.Year2005Returns;
             if (returns.Count != 0) {
                 string entry = returns[0];
                 // Only the text after the first '|' is used as the path. The directory is
                 // everything before the last backslash and the file name is what follows. For
                 // example, "x|C:\Tax\a.tax" gives "C:\Tax" and "a.tax".
                 string path = entry.Substring(entry.IndexOf("|") + 1);
-                c761e68a09db9fdaf841511d6d623cec3.InitialDirectory = path.Substring(0, path.LastIndexOf("\\"));
-                c761e68a09db9fdaf841511d6d623cec3.FileName = path.Substring(path.LastIndexOf("\\") + 1);
+                openFileDialog1.InitialDirectory = path.Substring(0, path.LastIndexOf("\\"));
+                openFileDialog1.FileName = path.Substring(path.LastIndexOf("\\") + 1);
             }
-            if (c761e68a09db9fdaf841511d6d623cec3.ShowDialog() == DialogResult.OK) {
+            if (openFileDialog1.ShowDialog() == DialogResult.OK) {
                 try {
-                    string fileName = c761e68a09db9fdaf841511d6d623cec3.FileName;
+                    string fileName = openFileDialog1.FileName;
                     if (!File.Exists(fileName)) {
-                        c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.FileNotExist, fileName);
+                        taxEngineManager.ReportError1(TaxEngineSeverity.Message, MSGID.FileNotExist, fileName);
                         return;
                     }
                     string password = "";
                     // An unprotected file is opened with an empty password. Cancelling the
                     // password dialog ends the import without a message.
-                    if (c3600714679274178e92cb544f7fd8186.PasswordProtected(fileName)) {
+                    if (taxEngineManager.PasswordProtected(fileName)) {
                         GetPassword dlg = new GetPassword();
                         if (dlg.ShowDialog(this) == DialogResult.Cancel) {
                             return;
                         }
                         password = dlg.Password;
                     }
-                    c3600714679274178e92cb544f7fd8186.InitFrom2005Return(c761e68a09db9fdaf841511d6d623cec3.FileName, password);
+                    taxEngineManager.InitFrom2005Return(openFileDialog1.FileName, password);
                 }
                 catch (Exception ex) {
                     // Any failure during import is reported as an unknown file format, with the
                     // exception text.
-                    c3600714679274178e92cb544f7fd8186.ReportError1(TaxEngineSeverity.Message, MSGID.UnknownFileFmt, ex.Message);
+                    taxEngineManager.ReportError1(TaxEngineSeverity.Message, MSGID.UnknownFileFmt, ex.Message);
                 }
             }
         }
@@ -220,9 +218,9 @@ namespace ZenleRex {
         /// </summary>
         private void OnExtraInfo(object sender, EventArgs e) {
             c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Clear();
-            c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Add(new FedExtraInfo(c3600714679274178e92cb544f7fd8186));
+            c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Add(new FedExtraInfo(taxEngineManager));
             c7243e7b8ab5e610eb469fa06c5e14457.Tag = "Spouse";
-            switch (c3600714679274178e92cb544f7fd8186.ProvSymbol) {
+            switch (taxEngineManager.ProvSymbol) {
                 case "ON":
                 case "NB":
                 case "NL":
@@ -242,24 +240,24 @@ namespace ZenleRex {
         private void OnSpouseExtraInfo(object sender, EventArgs e) {
             c7243e7b8ab5e610eb469fa06c5e14457.Controls.Clear();
             // For provinces not listed, the page is left empty.
-            switch (c3600714679274178e92cb544f7fd8186.ProvSymbol) {
+            switch (taxEngineManager.ProvSymbol) {
                 case "ON":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new OnExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new OnExtraInfo(taxEngineManager));
                     break;
                 case "NB":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NBExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NBExtraInfo(taxEngineManager));
                     break;
                 case "NL":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NLExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NLExtraInfo(taxEngineManager));
                     break;
                 case "NS":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NSExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NSExtraInfo(taxEngineManager));
                     break;
                 case "PE":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new PEExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new PEExtraInfo(taxEngineManager));
                     break;
                 case "MB":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new MBExtraInfo(c3600714679274178e92cb544f7fd8186));
+                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new MBExtraInfo(taxEngineManager));
                     break;
                 default:
                     break;
@@ -270,15 +268,15 @@ namespace ZenleRex {
             cd6648915a7c2a453c141fd308601d897.Controls.Clear();
             // A new control replaces the old one on each visit. It is kept in a field so that
             // OnLeaveDependants commits the current one.
-            c9f45c4726a38eb125b9b5b75d807ac41 = new MedicalExpensesCtl(c3600714679274178e92cb544f7fd8186);
-            c9f45c4726a38eb125b9b5b75d807ac41.Location = new Point(0,0);
-            cd6648915a7c2a453c141fd308601d897.Controls.Add(c9f45c4726a38eb125b9b5b75d807ac41);
+            medicalExpensesCtl1 = new MedicalExpensesCtl(taxEngineManager);
+            medicalExpensesCtl1.Location = new Point(0,0);
+            cd6648915a7c2a453c141fd308601d897.Controls.Add(medicalExpensesCtl1);
         }
 
         private void OnLeaveDependants(object sender, EventArgs e) {
             // This stays null until the medical expenses page has been shown.
-            if (c9f45c4726a38eb125b9b5b75d807ac41 != null) {
-                c9f45c4726a38eb125b9b5b75d807ac41.commit();
+            if (medicalExpensesCtl1 != null) {
+                medicalExpensesCtl1.commit();
             }
         }
 

@@ -7,7 +7,6 @@ using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
 using ZenleRex.TaxEngine;
 using ZenleRex.Graphics;
-using ZenleRex.Print;
 
 namespace ZenleRex
 {
@@ -26,41 +25,41 @@ namespace ZenleRex
 			if(!mOldLastName.Equals(mCustomerLastNameTextBox.Text))
 			{
 				// The last name is written only when it differs from the remembered value.
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.LAST_NAME, 0, mCustomerLastNameTextBox.Text);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.LAST_NAME, 0, mCustomerLastNameTextBox.Text);
 			}
 			if(!mOldFirstName.Equals(mCustomerFirstNameTextBox.Text))
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.FIRST_NAME, 0, mCustomerFirstNameTextBox.Text);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.FIRST_NAME, 0, mCustomerFirstNameTextBox.Text);
 			}
 
 			//update the spouses name in the workspace
-			mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SPOUSE_NAME, 0, mSpouseNameTextBox.Text);
+			taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SPOUSE_NAME, 0, mSpouseNameTextBox.Text);
 
 			//determine whether or not the customer is blind, store this value into the workspace
 			if(this.mBlindYesRadioButton.Checked)
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.BLIND, 0, TaxEngine.TaxManager.YES);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.BLIND, 0, TaxEngine.TaxManager.YES);
 			}
 			else
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.BLIND, 0, TaxEngine.TaxManager.NO);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.BLIND, 0, TaxEngine.TaxManager.NO);
 			}
 			
 			//store the married separately choice into the workspace
 			if(this.mMarriedSeparatelyCheckBox.Checked)
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.MARRIED_SEPARATELY, 0, TaxEngine.TaxManager.YES);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.MARRIED_SEPARATELY, 0, TaxEngine.TaxManager.YES);
 			}
 			else
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.MARRIED_SEPARATELY, 0, TaxEngine.TaxManager.NO);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.MARRIED_SEPARATELY, 0, TaxEngine.TaxManager.NO);
 			}
 
 			// if a state is selected update the workspace
 			if(this.mResidenceStateComboBox.SelectedIndex != -1)
 			{
 				// With no state selected, the previously stored residence state is kept.
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.RESIDENCE_STATE, 0, mResidenceStateComboBox.SelectedItem);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.RESIDENCE_STATE, 0, mResidenceStateComboBox.SelectedItem);
 			}
 
 			//verify that all the social security numbers are valid mod 10 numbers, to stop user
@@ -77,7 +76,7 @@ namespace ZenleRex
 				// passes the mod-10 test, and in that case the stored SIN is left unchanged.
 				if(sSINOne.Length != 9 || !TaxFormText.CheckMod10(iNewSin))
 				{
-					mTaxEngine.ReportError(TaxEngineSeverity.Critical, MSGID.INVALIDMOD10);
+					taxEngineManager.ReportError(TaxEngineSeverity.Critical, MSGID.INVALIDMOD10);
 				}
 				//if the new sin is different, update and reset the sin
 				else if(mCustomerSocialSecurityNumber != iNewSin)
@@ -87,11 +86,11 @@ namespace ZenleRex
 					mUpdateDataFlag = true;
 
 					// set the sin into the workspace
-					mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SOCIAL_SECURITY_NUMBER, 0, iNewSin); 
+					taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SOCIAL_SECURITY_NUMBER, 0, iNewSin); 
 					// The SIN and its copy are both written before ResetSin runs with the same
 					// value.
-					mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SOCIAL_SECURITY_NUMBER_COPY, 0, iNewSin);
-					mTaxEngine.ResetSin(iNewSin);
+					taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SOCIAL_SECURITY_NUMBER_COPY, 0, iNewSin);
+					taxEngineManager.ResetSin(iNewSin);
 
 					//store the new value
 					mCustomerSocialSecurityNumber = iNewSin;
@@ -118,7 +117,7 @@ namespace ZenleRex
 								Convert.ToString(mSpouseSocialSecurityRelationshipListBox.SelectedIndex +1);
 
 						//grab the old text
-						string sCodeOld = mTaxEngine.GetData(TaxManager.M_CUSTOMERINFO, 
+						string sCodeOld = taxEngineManager.GetData(TaxManager.M_CUSTOMERINFO, 
 															DataItems.SPOUSE_CODE).ToString();
 
 						//build the new text
@@ -129,7 +128,7 @@ namespace ZenleRex
 						if(!sCodeNew.Equals(sCodeOld))
 						{
 							// The flag is set only on a real change to the spouse code.
-							mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SPOUSE_CODE, 0, sCodeNew);
+							taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.SPOUSE_CODE, 0, sCodeNew);
 							mUpdateDataFlag = true;
 						}
 					}//listbox
@@ -139,13 +138,13 @@ namespace ZenleRex
 			//update the filing status
 			if(this.mFilingStatusListBox.SelectedIndex != -1)
 			{
-				string sOldFilingStatus = mTaxEngine.GetData(TaxManager.M_CUSTOMERINFO, DataItems.FILING_STATUS).ToString();
+				string sOldFilingStatus = taxEngineManager.GetData(TaxManager.M_CUSTOMERINFO, DataItems.FILING_STATUS).ToString();
 				// Filing status is stored 1-based and unpadded, so index 0 gives "1". The
 				// comparison is a string comparison.
 				string sNewFilingStatus = Convert.ToString(mFilingStatusListBox.SelectedIndex + 1);
 				if(!sNewFilingStatus.Equals(sOldFilingStatus))
 				{
-					mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.FILING_STATUS, 0, sNewFilingStatus);
+					taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.FILING_STATUS, 0, sNewFilingStatus);
 					mUpdateDataFlag = true;
 				}
 			}
@@ -153,11 +152,11 @@ namespace ZenleRex
 			//determine whether or not the customer is signing and update the workspace
 			if(this.mCustomerSigningHomeCheckBox.Checked)
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.CUSTOMER_SIGNING_HOME, 0, TaxEngine.TaxManager.YES);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.CUSTOMER_SIGNING_HOME, 0, TaxEngine.TaxManager.YES);
 			}
 			else
 			{
-				mTaxEngine.SetData(TaxManager.M_CUSTOMERINFO, DataItems.CUSTOMER_SIGNING_HOME, 0, TaxEngine.TaxManager.NO);
+				taxEngineManager.SetData(TaxManager.M_CUSTOMERINFO, DataItems.CUSTOMER_SIGNING_HOME, 0, TaxEngine.TaxManager.NO);
 			}
 
 			//depending on the filing status selected remove and show appropriate tabs in the winzard control
@@ -187,7 +186,7 @@ namespace ZenleRex
 					else
 					{
 						this.mIQuestionsTabPage.Tag = TaxWizard.HIDDEN;
-						this.mWizardControl.EnableBackButton = WizardControl.Status.Yes;
+						this.wizardControl1.EnableBackButton = WizardControl.Status.Yes;
 					}
 				}
 				else
