@@ -68,8 +68,8 @@ namespace ZenleRex
         /// </summary>
         private void InitializeComponent()
         {
-            this.detailedAmountList1 = new ZenleRex.DetailedAmountList();
-            this.okCancel1 = new ZenleRex.OkCancel();
+            this.detailedAmountList1 = new global::ZenleRex.DetailedAmountList();
+            this.okCancel1 = new global::ZenleRex.OkCancel();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();

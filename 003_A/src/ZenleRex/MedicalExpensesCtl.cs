@@ -1,5 +1,5 @@
 namespace ZenleRex {
-    using ZenleRex.TaxEngine;
+    using global::ZenleRex.TaxEngine;
     using System;
     using System.Windows.Forms;
     using System.Drawing;

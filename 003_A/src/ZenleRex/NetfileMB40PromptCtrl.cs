@@ -23,7 +23,7 @@ namespace ZenleRex {
 			InitializeComponent();
 
 			taxEng = taxEngine;
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.FR) {
+			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
 				cmdyes.Text = "Obtenir Nro MFP";
 			}
 		}

@@ -6,7 +6,7 @@ namespace ZenleRex
 	using System.Drawing.Printing;
 	using System.IO;
 	using Crownwood.Magic.Controls;
-	using ZenleRex.TaxEngine;
+	using global::ZenleRex.TaxEngine;
 
 	/// <summary>
 	/// This is a wizard class which deals with tax forms before sending the forms to tax authority.

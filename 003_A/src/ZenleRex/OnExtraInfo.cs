@@ -365,7 +365,7 @@ namespace ZenleRex
         {
             // InitializeComponent already sets the Danish labels, so only the English texts need
             // to be applied here.
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.DANISH)
+            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
                 return;
 
             // Group box 

@@ -405,7 +405,7 @@ namespace ZenleRex
 		{
 			int i = 0;
 
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.Francais)
+			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
 			{
 				i = 1;
 				while (i < m_infoList.GetLength(0) )

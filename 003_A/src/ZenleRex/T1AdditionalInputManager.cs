@@ -883,7 +883,7 @@ namespace ZenleRex
 			// Reads T1 field "11683" and writes the result into T1 field "100998" at index 18. The
 			// value goes across as the object GetData returns, unconverted. The write happens on
 			// every call, including when the user then cancels the dialog.
-			taxEngine.SetData(FormId.T1, "100998", 18, (object)taxEngine.GetData(FormId.T1, "11683"));
+			taxEngine.SetData("T1", "100998", 18, (object)taxEngine.GetData("T1", "11683"));
 			// Turned back on before the dialog is built, so edits made inside the dialog notify as
 			// usual. It is set to false rather than restored, so a caller that had notifications
 			// off will find them on after this call.

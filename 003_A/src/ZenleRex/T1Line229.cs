@@ -51,7 +51,7 @@ namespace ZenleRex
             this.CodeLab2 = new System.Windows.Forms.Label();
             this.CodeLab8 = new System.Windows.Forms.Label();
             this.TxtF1ChildTaxPayable = new System.Windows.Forms.TextBox();
-            this.barOkCancel = new ZenleRex.OkCancel();
+            this.barOkCancel = new global::ZenleRex.OkCancel();
             this.grpBox1 = new System.Windows.Forms.GroupBox();
             this.grpBox5 = new System.Windows.Forms.GroupBox();
             this.txtChildSepId = new System.Windows.Forms.TextBox();

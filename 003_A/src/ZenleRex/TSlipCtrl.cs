@@ -1,7 +1,7 @@
 namespace ZenleRex
 {
 	using System;
-	using ZenleRex.TaxEngine;
+	using global::ZenleRex.TaxEngine;
 	using System.Drawing;
     using System.Resources;
 	using System.ComponentModel;
@@ -21,7 +21,7 @@ namespace ZenleRex
         private int _maxNumTslips;
         private bool _isT5018 = false;
 
-        private ZenleRex.TaxFormPanel _panelSlipLayout;
+        private TaxFormPanel _panelSlipLayout;
         private System.Windows.Forms.ImageList _imageList;
         private System.Windows.Forms.Panel _slipGridFrenchPanel;
         private System.Windows.Forms.Panel _slipGridFrenchDescriptionPanel;
@@ -269,7 +269,7 @@ namespace ZenleRex
 						aPage.Controls.Add(am);
 
 						// attach to the event...
-						am.ProcessValueChanged += new ZenleRex.TslipGridAmount.ProcessValueChangedEventHandler( 
+						am.ProcessValueChanged += new global::ZenleRex.TslipGridAmount.ProcessValueChangedEventHandler( 
 							this.OnSlipExprValueChanged);
 						break;
 
@@ -511,7 +511,7 @@ namespace ZenleRex
         {
             this.components = new System.ComponentModel.Container();
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(TSlipCtrl));
-            this._panelSlipLayout = new ZenleRex.TaxFormPanel();
+            this._panelSlipLayout = new TaxFormPanel();
             this._btnNext = new System.Windows.Forms.Button();
             this._imageList = new System.Windows.Forms.ImageList(this.components);
             this._btnPrevious = new System.Windows.Forms.Button();
@@ -571,7 +571,7 @@ namespace ZenleRex
             this._panelSlipLayout.Name = "_panelSlipLayout";
             this._panelSlipLayout.PanelIcon = null;
             this._panelSlipLayout.Size = new System.Drawing.Size(630, 376);
-            this._panelSlipLayout.Style = ZenleRex.PanelBorderStyle.Shadow;
+            this._panelSlipLayout.Style = global::ZenleRex.PanelBorderStyle.Shadow;
             this._panelSlipLayout.TabIndex = 0;
             this._panelSlipLayout.TextAntialias = true;
             // 

@@ -2,7 +2,7 @@ namespace ZenleRex {
     using System.ComponentModel;
     using System.Windows.Forms;
     using Crownwood.Magic.Controls;
-    using ZenleRex.TaxEngine;
+    using global::ZenleRex.TaxEngine;
     public partial class TaxWizard : Form {
         private WizardControl wizardControl1;
         private WizardPage wizardPage1;

@@ -5,7 +5,7 @@ namespace ZenleRex {
     using System.Windows.Forms;
     using System.Data;
     using System.IO;
-    using ZenleRex.TaxEngine;
+    using global::ZenleRex.TaxEngine;
     using Crownwood.Magic.Controls;
     using Microsoft.Win32;
 
