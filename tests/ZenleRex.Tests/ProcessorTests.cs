@@ -1,0 +1,47 @@
+using Xunit;
+using ZenleRex.TaxEngine;
+
+namespace ZenleRex.Tests
+{
+  public class ProcessorTests
+  {
+    [Fact]
+    public void ActiveProvincialProcessorWorksTheGst370RebateOutWhenItsExpensesAreEntered()
+    {
+      // As TaxWizard.NewTaxYear makes it for an Ontario return.
+      var engine = new TaxEngineManager();
+      int id = engine.NewReturn();
+      TaxProcessor processor = new OntarioTaxProcessor(engine, id);
+      processor.IsActive = true;
+
+      engine.SetData("GST370", "GSTC1", 1050.0);
+      engine.SetData("GST370", "A1", 101.0);
+
+      Assert.Equal("ON", processor.ProvSymbol);
+      Assert.Equal(1050.0, engine.GetValue("GST370", "Line1"));
+      Assert.Equal(50.0, engine.GetValue("GST370", "Line4"), 6);
+      Assert.Equal(1.0, engine.GetValue("GST370", "F5"));
+      Assert.Equal(51.0, engine.GetValue("UserTaxResult", "Line457"), 6);
+    }
+
+    [Fact]
+    public void NetfileOfAReturnIsWrittenAsXmlWithItsAmounts()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "SIN", "046454286");
+      engine.SetData("UserIncome", "Line101", 52000.0);
+      string file = System.IO.Path.GetTempFileName();
+
+      var processor = engine.GetProcessor("GST370", 0);
+      Assert.Empty(processor.ValidateForNetfile());
+      processor.GenNetFile(file, null);
+      processor.PostProcessNetfile();
+
+      var xml = new System.Xml.XmlDocument();
+      xml.Load(file);
+      Assert.Equal("52000.00", xml.SelectSingleNode("/Netfile/UserIncome/Line101").InnerText);
+      Assert.NotEqual("", engine.GetString(TaxEngine.TaxEngine.NETFILE_DATA, TaxEngine.TaxEngine.NETFILE_USERPOSTED));
+    }
+  }
+}
