@@ -25,7 +25,7 @@ namespace ZenleRex
 		/// <summary>
 		/// Vertical gradient, white at the top to light sky blue at the bottom.
 		/// </summary>
-		public static void PaintDlgBottom(Graphics gr, Rectangle rectBrush)
+		public static void PaintDlgBottom(System.Drawing.Graphics gr, Rectangle rectBrush)
 		{
 			Brush myBrush = new System.Drawing.Drawing2D.LinearGradientBrush(rectBrush,
 				Color.White,Color.LightSkyBlue,

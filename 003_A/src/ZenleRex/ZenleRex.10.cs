@@ -10,7 +10,7 @@ namespace ZenleRex
 	{
         private void formToolPrint_Click(object sender, System.EventArgs e)
         {
-            PrintWizard wiz = new PrintWizard(taxEngineManager, taxprocessor, forms, provforms, isLite);
+            PrintWizard wiz = new PrintWizard(taxProcessor, processor, fedForms, provForms, isLite);
             DialogResult result = wiz.ShowDialog();
         }
 
@@ -18,7 +18,7 @@ namespace ZenleRex
         {
             // Eligibility is checked before validation, and validation before warnings. Only the
             // first non-empty list is shown, and the later checks are not run.
-            StringCollection eligibleNetfileErrors = taxprocessor.EligibleForNetfile();
+            StringCollection eligibleNetfileErrors = processor.EligibleForNetfile();
 
             if (eligibleNetfileErrors.Count > 0)
             {
@@ -28,7 +28,7 @@ namespace ZenleRex
                 return;
             }
 
-            StringCollection validateNetfileErrors = taxprocessor.ValidateForNetfile();
+            StringCollection validateNetfileErrors = processor.ValidateForNetfile();
 
             if (validateNetfileErrors.Count > 0)
             {
@@ -37,7 +37,7 @@ namespace ZenleRex
                 return;
             }
 
-            StringCollection netfileWarnings = taxprocessor.GetNetfileWarnings();
+            StringCollection netfileWarnings = processor.GetNetfileWarnings();
             if (netfileWarnings.Count > 0)
             {
                 NetFileErrors errordialog = new NetFileErrors(netfileWarnings, (int)ErrorType.Warning);
@@ -66,7 +66,7 @@ namespace ZenleRex
 
             }
 
-            NetfileWizard wiz = new NetfileWizard( taxEngineManager, taxprocessor);
+            NetfileWizard wiz = new NetfileWizard( taxProcessor, processor);
             DialogResult result = wiz.ShowDialog();
 
             if (result != DialogResult.Cancel)
@@ -119,88 +119,88 @@ namespace ZenleRex
 		{			
 			// Captured before the wizard so it can be compared with the value the wizard leaves
 			// behind.
-			String sSin1 = taxEngineManager.GetData("T1", "SIN").ToString();
-			int orignum = Convert.ToInt32(taxEngineManager.GetData("T1", "2023"));
+			String sSin1 = taxProcessor.GetData("T1", "SIN").ToString();
+			int orignum = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
 
-			bool currentMarried = taxEngineManager.IsMaried;
+			bool currentMarried = taxProcessor.IsMaried;
 
-			TaxWizard wiz = new TaxWizard(taxEngineManager, false);
+			TaxWizard wiz = new TaxWizard(taxProcessor, false);
 			DialogResult resulta = wiz.ShowDialog(this);
 
-            int sSinNum = Convert.ToInt32(taxEngineManager.GetData("T1", "2023"));
+            int sSinNum = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
 
             // Only a changed number marks the SIN as changed and updates the explorer entry.
             if (orignum != sSinNum)
             {
-                taxprocessor.SinChanged = true;
-                explorer.UpdateCurrentReturnSin(sSinNum);
+                processor.SinChanged = true;
+                m_explorer.UpdateCurrentReturnSin(sSinNum);
             }
 
 			// Only the change from married to not married clears the spouse fields. Becoming
 			// married clears nothing here.
 			if (currentMarried == true)
 			{
-				if (taxEngineManager.IsMaried == false)
+				if (taxProcessor.IsMaried == false)
 				{
                     // changed from married to not married
-                    taxEngineManager.SetData("T1", "S20", 0.0);
-                    taxEngineManager.SetData("T1", "S24", 0.0);
-                    taxEngineManager.SetData("T1", "S26", 0.0);
-                    taxEngineManager.SetData("T1", "S4", "");
-                    taxEngineManager.SetData("T1", "5010_1", "");
-                    taxEngineManager.SetData("T1", "5011_1", "");
+                    taxProcessor.SetData("T1", "S20", 0.0);
+                    taxProcessor.SetData("T1", "S24", 0.0);
+                    taxProcessor.SetData("T1", "S26", 0.0);
+                    taxProcessor.SetData("T1", "S4", "");
+                    taxProcessor.SetData("T1", "5010_1", "");
+                    taxProcessor.SetData("T1", "5011_1", "");
 				}
 			}
 			if (wiz.RequiresRefresh)
 			{
-				taxEngineManager.RefreshTable("T1");
+				taxProcessor.RefreshTable("T1");
 
                 // don't allow modification of the filing province
-                if (!changeFormXMLName(sSin1, taxEngineManager.GetData("T1", "SIN").ToString()))
+                if (!changeFormXMLName(sSin1, taxProcessor.GetData("T1", "SIN").ToString()))
                 {
                     MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MSG0029_nochangetofilingstatewhenlinked),
                         SR("TTLinformation"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    taxprocessor.IsActive = false;
+                    processor.IsActive = false;
                     // The spouse branch below assigns a processor for the spouse return before
                     // anything is called on it.
-                    taxprocessor = null;   // force delete
+                    processor = null;   // force delete
 
                     // must do self and spouse here or messes up files if new marital status
-                    if (taxEngineManager.IsLinkedReturns)
+                    if (taxProcessor.IsLinkedReturns)
                     {
-                        int spouseid = taxEngineManager.SpouseReturnId;
-                        int spousesinnum = Convert.ToInt32(taxEngineManager.GetData(spouseid, "T1", "2023"));
-                        taxEngineManager.Activate(spousesinnum);
-                        taxprocessor = loadForms(true, spouseid);
+                        int spouseid = taxProcessor.SpouseReturnId;
+                        int spousesinnum = Convert.ToInt32(taxProcessor.GetData(spouseid, "T1", "2023"));
+                        taxProcessor.Activate(spousesinnum);
+                        processor = loadForms(true, spouseid);
                         // Notification stays off only while input fields are cleared and the form
                         // list is trimmed, and is turned back on before the explorer and form list
                         // are updated.
-                        taxEngineManager.DisableNotification = true;
-                        taxprocessor.ClearInputFields();
+                        taxProcessor.DisableNotification = true;
+                        processor.ClearInputFields();
                         // remove the provincial form when the province has no forms of its own
-                        string provSymbol = taxprocessor.ProvSymbol;
+                        string provSymbol = processor.ProvSymbol;
                         // Only BC, AB and YT keep the "Provincial Info" form.
                         if (!provSymbol.Equals("BC") && !provSymbol.Equals("AB") && !provSymbol.Equals("YT"))
                         {
-                            forms.RemoveForm("Provincial Info");
+                            fedForms.RemoveForm("Provincial Info");
                         }
-                        taxEngineManager.DisableNotification = false;
-                        explorer.UpdateReturn(spousesinnum, taxprocessor);
-                        UpdateFormList(this, spousesinnum, taxprocessor);
-                        taxprocessor.IsActive = false;
+                        taxProcessor.DisableNotification = false;
+                        m_explorer.UpdateReturn(spousesinnum, processor);
+                        UpdateFormList(this, spousesinnum, processor);
+                        processor.IsActive = false;
                         
                         // need to reset other return to current after all done
-                        double orignumber = taxEngineManager.GetValue("T1", "1");
+                        double orignumber = taxProcessor.GetValue("T1", "1");
                         // Uses the number read after the wizard, so a renumbered return is
                         // reactivated under its new number.
-                        int ireturn = taxEngineManager.Activate(sSinNum);
-                        taxEngineManager.SetData("T1", "S20", orignumber);
+                        int ireturn = taxProcessor.Activate(sSinNum);
+                        taxProcessor.SetData("T1", "S20", orignumber);
                     }
                     UpdateCurrentReturnData();      // force reload of data
                     return;
                 }
                 else
-				    taxEngineManager.RefreshTable("T1-_Update");
+				    taxProcessor.RefreshTable("T1-_Update");
 
 			}
 		}
@@ -209,18 +209,18 @@ namespace ZenleRex
         private void UpdateCurrentReturnData()
         {
             updateCurrentReturn(true);
-            taxEngineManager.DisableNotification = true; // this should prevent any changes unless realy needed, ie, resvserve or on
-            taxprocessor.ClearInputFields();
+            taxProcessor.DisableNotification = true; // this should prevent any changes unless realy needed, ie, resvserve or on
+            processor.ClearInputFields();
             // remove the provincial form when the province has no forms of its own
-            string provSymbol = taxprocessor.ProvSymbol;
+            string provSymbol = processor.ProvSymbol;
             if (!provSymbol.Equals("BC") && !provSymbol.Equals("AB") && !provSymbol.Equals("YT"))
             {
-                forms.RemoveForm("Provincial Info");
+                fedForms.RemoveForm("Provincial Info");
             }
-            taxEngineManager.DisableNotification = false;
-            int sinnumber = Convert.ToInt32(taxEngineManager.GetData("T1", "2023"));
-            explorer.UpdateCurrentReturn(sinnumber, taxprocessor);
-            UpdateFormList(this, sinnumber, taxprocessor);
+            taxProcessor.DisableNotification = false;
+            int sinnumber = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
+            m_explorer.UpdateCurrentReturn(sinnumber, processor);
+            UpdateFormList(this, sinnumber, processor);
 
         }
 
@@ -233,13 +233,13 @@ namespace ZenleRex
 	        // leaves the current password in place.
 	        if (dlg.ClearPassword)
             { 
-                taxEngineManager.Password = ""; 
+                taxProcessor.Password = ""; 
 	        }
             else
             {
                 if (dlg.Password.Length > 0)
                 {
-                    taxEngineManager.Password = dlg.Password;
+                    taxProcessor.Password = dlg.Password;
                 }          
             }
 	    }

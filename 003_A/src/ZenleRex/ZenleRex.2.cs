@@ -10,27 +10,27 @@ namespace ZenleRex
 			Crownwood.Magic.Menus.MenuCommand menu = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215677));
 			// Each Tag pairs the item's own text key with a second key; menuCommand6 uses one key
 			// for both.
-			menu.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215677), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215686));
+			menu.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215677), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215686));
 			// Every Edit item has a null handler and is disabled, so the menu shows it but a click
 			// does nothing.
 			Crownwood.Magic.Menus.MenuCommand menuCommand = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215701), null);
 			menuCommand.Enabled = false;
-			menuCommand.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215701), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215708));
+			menuCommand.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215701), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215708));
 			Crownwood.Magic.Menus.MenuCommand menuCommand2 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215721), null);
 			menuCommand2.Enabled = false;
-			menuCommand2.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215721), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215730));
+			menuCommand2.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215721), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215730));
 			Crownwood.Magic.Menus.MenuCommand menuCommand3 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215743), null);
 			menuCommand3.Enabled = false;
-			menuCommand3.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215743), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215754));
+			menuCommand3.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215743), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215754));
 			Crownwood.Magic.Menus.MenuCommand menuCommand4 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215767), null);
 			menuCommand4.Enabled = false;
-			menuCommand4.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215767), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215788));
+			menuCommand4.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215767), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215788));
 			Crownwood.Magic.Menus.MenuCommand menuCommand5 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215823), null);
 			menuCommand5.Enabled = false;
-			menuCommand5.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215823), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215836));
+			menuCommand5.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215823), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215836));
 			Crownwood.Magic.Menus.MenuCommand menuCommand6 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215855), null);
 			menuCommand6.Enabled = false;
-			menuCommand6.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215855), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215855));
+			menuCommand6.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215855), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215855));
 			Crownwood.Magic.Menus.MenuCommand menuCommand7 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(23090));
 			Crownwood.Magic.Menus.MenuCommand menuCommand8 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(23090));
 			// menuCommand7 and menuCommand8 use the same text key as the separators in ToolsMenu
@@ -52,24 +52,24 @@ namespace ZenleRex
 		protected Crownwood.Magic.Menus.MenuCommand ToolsMenu()
 		{
 			Crownwood.Magic.Menus.MenuCommand menu = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215876));
-			menu.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215876), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215887));
-			Crownwood.Magic.Menus.MenuCommand menuCommand = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215900), new System.EventHandler(ca3df94b71eb27f6263a79ed4c4d98de4));
-			menuCommand.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215900), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215919));
-			// c90abdf95cbdc9fb2a5ec02145f7d8e80 must be assigned before ToolsMenu, WindowMenu or
+			menu.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215876), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215887));
+			Crownwood.Magic.Menus.MenuCommand menuCommand = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215900), new System.EventHandler(formSinToolButton_Click));
+			menuCommand.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215900), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215919));
+			// utilityCtrl must be assigned before ToolsMenu, WindowMenu or
 			// HelpMenu run. Every ImageIndex used must also fall within MenuImgList.
-			menuCommand.ImageList = this.c90abdf95cbdc9fb2a5ec02145f7d8e80.MenuImgList;
+			menuCommand.ImageList = this.utilityCtrl.MenuImgList;
 			menuCommand.ImageIndex = 3;
-			Crownwood.Magic.Menus.MenuCommand menuCommand2 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215944), null);
-			menuCommand2.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215944), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215961));
-			menuCommand2.ImageList = this.c90abdf95cbdc9fb2a5ec02145f7d8e80.MenuImgList;
+			Crownwood.Magic.Menus.MenuCommand menuCommand2 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215944), new System.EventHandler(this.formClearPassword_Click));
+			menuCommand2.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215944), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215961));
+			menuCommand2.ImageList = this.utilityCtrl.MenuImgList;
 			menuCommand2.ImageIndex = 10;
 			// Unlike its siblings, this item is stored in a field, so it stays reachable after the
 			// menu is built.
 			this.cac8ab9bf18a2fe83598fc9670d249f74 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), new System.EventHandler(this.OnReturnsUnlink));
-			this.cac8ab9bf18a2fe83598fc9670d249f74.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216005));
-			Crownwood.Magic.Menus.MenuCommand menuCommand3 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216056), new System.EventHandler(this.c7c780d3d7ce095ef2d4a781773774952));
-			menuCommand3.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216056), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216087));
-			menuCommand3.ImageList = this.c90abdf95cbdc9fb2a5ec02145f7d8e80.MenuImgList;
+			this.cac8ab9bf18a2fe83598fc9670d249f74.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216005));
+			Crownwood.Magic.Menus.MenuCommand menuCommand3 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216056), new System.EventHandler(this.formToolNovell_Click));
+			menuCommand3.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216056), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216087));
+			menuCommand3.ImageList = this.utilityCtrl.MenuImgList;
 			menuCommand3.ImageIndex = 9;
 			Crownwood.Magic.Menus.MenuCommand separator = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(23090));
 			menu.MenuCommands.AddRange(new Crownwood.Magic.Menus.MenuCommand[]
@@ -93,7 +93,7 @@ namespace ZenleRex
 		{
 			Crownwood.Magic.Menus.MenuCommand menu = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216140));
 			Crownwood.Magic.Menus.MenuCommand menuCommand = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216153), new System.EventHandler(this.OnGenericSelect));
-			menuCommand.ImageList = this.c90abdf95cbdc9fb2a5ec02145f7d8e80.MenuImgList;
+			menuCommand.ImageList = this.utilityCtrl.MenuImgList;
 			menuCommand.ImageIndex = 2;
 			Crownwood.Magic.Menus.MenuCommand menuCommand2 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(63791), new System.EventHandler(this.OnGenericSelect));
 			Crownwood.Magic.Menus.MenuCommand menuCommand3 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216162), new System.EventHandler(this.OnZoom));
@@ -104,9 +104,9 @@ namespace ZenleRex
 			menuCommand4.Checked = true;
 			menuCommand4.Tag = A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216183);
 			// The default zoom item is both checked and stored in
-			// c7e5c748719c3e44bee5403a8d0ca03c6. To change the default, move the Checked flag and
+			// m_ZoomCommand. To change the default, move the Checked flag and
 			// this assignment together so the two agree.
-			this.c7e5c748719c3e44bee5403a8d0ca03c6 = menuCommand4;
+			this.m_ZoomCommand = menuCommand4;
 			Crownwood.Magic.Menus.MenuCommand menuCommand5 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216190), new System.EventHandler(this.OnZoom));
 			menuCommand5.Tag = A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216199);
 			Crownwood.Magic.Menus.MenuCommand menuCommand6 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216206), new System.EventHandler(this.OnZoom));
@@ -115,9 +115,9 @@ namespace ZenleRex
 			menuCommand7.Tag = A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216231);
 			Crownwood.Magic.Menus.MenuCommand menuCommand8 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216238), new System.EventHandler(this.OnZoom));
 			menuCommand8.Tag = A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216247);
-			this.c66c5faeb1c481f00d6579349290578a8 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50602), new System.EventHandler(this.c2fe2964757e35200ef6de3a3620b8303));
-			this.cedb28ddeb9c90999831f12e10bcd2e7d = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50676), new System.EventHandler(this.c2fe2964757e35200ef6de3a3620b8303));
-			// Of the two items that share c2fe2964757e35200ef6de3a3620b8303, this one starts
+			this.c66c5faeb1c481f00d6579349290578a8 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50602), new System.EventHandler(this.OnLanguageChanged));
+			this.cedb28ddeb9c90999831f12e10bcd2e7d = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50676), new System.EventHandler(this.OnLanguageChanged));
+			// Of the two items that share OnLanguageChanged, this one starts
 			// checked.
 			this.cedb28ddeb9c90999831f12e10bcd2e7d.Checked = true;
 			// Child order is display order, so the checked default is listed first.
@@ -146,17 +146,17 @@ namespace ZenleRex
 		protected Crownwood.Magic.Menus.MenuCommand HelpMenu()
 		{
 			Crownwood.Magic.Menus.MenuCommand menu = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216254));
-			menu.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216254), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216263));
+			menu.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216254), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216263));
 			Crownwood.Magic.Menus.MenuCommand menuCommand = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216272), new System.EventHandler(this.HandleHelpAboutBox));
-			menuCommand.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216272), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216319));
-			menuCommand.ImageList = this.c90abdf95cbdc9fb2a5ec02145f7d8e80.MenuImgList;
+			menuCommand.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216272), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216319));
+			menuCommand.ImageList = this.utilityCtrl.MenuImgList;
 			menuCommand.ImageIndex = 8;
 			Crownwood.Magic.Menus.MenuCommand menuCommand2 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216378), new System.EventHandler(this.HandleHelp));
-			menuCommand2.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216378), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216423));
+			menuCommand2.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216378), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216423));
 			Crownwood.Magic.Menus.MenuCommand menuCommand3 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216474), new System.EventHandler(this.HandleRegisterBox));
-			menuCommand3.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216474), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216495));
+			menuCommand3.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216474), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216495));
 			Crownwood.Magic.Menus.MenuCommand menuCommand4 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216518), new System.EventHandler(this.HandleCheckForUpdate));
-			menuCommand4.Tag = new c04173138239aaa180fb4afa61e5aaab7(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216518), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216553));
+			menuCommand4.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216518), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216553));
 			Crownwood.Magic.Menus.MenuCommand separator = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(23090));
 			// Items are listed in display order, not creation order: menuCommand2 comes first and
 			// menuCommand comes last.
@@ -181,21 +181,21 @@ namespace ZenleRex
 			// A second call only re-shows the existing contents. The explorer is therefore built
 			// and its two events subscribed once. Without this return a second panel would be
 			// added and each handler would run twice.
-			if (this.cadd77f90949231b32148f3893353c07e != null)
+			if (this.m_ca != null)
 			{
-				this.cadd77f90949231b32148f3893353c07e.ShowAllContents();
+				this.m_ca.ShowAllContents();
 				return;
 			}
-			this.c6579f329efae52936291e4497e279f1a = new Explorer(this.c3600714679274178e92cb544f7fd8186);
-			this.c6579f329efae52936291e4497e279f1a.ProcessReturnSelected += new Explorer.ReturnSelectedHandler(this.c22ea8611f429453b5d66aec465a341ee);
-			this.c6579f329efae52936291e4497e279f1a.ProcessFormSelected += new Explorer.FormSelectedHandler(this.ce0cd86909bfa5e48856c701a97e358e6);
-			this.cadd77f90949231b32148f3893353c07e = new Crownwood.Magic.Docking.DockingManager(this, Crownwood.Magic.Common.VisualStyle.IDE);
-			this.cadd77f90949231b32148f3893353c07e.InnerControl = this.cd2d004d7079836c215ab6f4362e8ec82;
-			this.cadd77f90949231b32148f3893353c07e.OuterControl = this.c5f4e6688eec7900499b1611d4e014e6e;
-			this.cadd77f90949231b32148f3893353c07e.CaptionFont = new System.Drawing.Font(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(41188), 12.5f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-			this.cadd77f90949231b32148f3893353c07e.ActiveTextColor = System.Drawing.Color.White;
-			this.cadd77f90949231b32148f3893353c07e.InactiveTextColor = System.Drawing.Color.White;
-			Crownwood.Magic.Docking.Content content = this.cadd77f90949231b32148f3893353c07e.Contents.Add(this.c6579f329efae52936291e4497e279f1a, A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216604));
+			this.m_explorer = new Explorer(this.taxProcessor);
+			this.m_explorer.ProcessReturnSelected += new Explorer.ReturnSelectedHandler(this.OnListChanged);
+			this.m_explorer.ProcessFormSelected += new Explorer.FormSelectedHandler(this.GotoForm);
+			this.m_ca = new Crownwood.Magic.Docking.DockingManager(this, Crownwood.Magic.Common.VisualStyle.IDE);
+			this.m_ca.InnerControl = this.tabControl;
+			this.m_ca.OuterControl = this.statusBar;
+			this.m_ca.CaptionFont = new System.Drawing.Font(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(41188), 12.5f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+			this.m_ca.ActiveTextColor = System.Drawing.Color.White;
+			this.m_ca.InactiveTextColor = System.Drawing.Color.White;
+			Crownwood.Magic.Docking.Content content = this.m_ca.Contents.Add(this.m_explorer, A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216604));
 			// The floating size and the auto-hide size are both 250 x 400; DisplayLocation is used
 			// only when the content floats.
 			content.DisplaySize = new System.Drawing.Size(250, 400);
@@ -204,7 +204,7 @@ namespace ZenleRex
 			// With no close button here and RedockAllowed off below, the panel stays docked on the
 			// left and cannot be closed from its caption.
 			content.CloseButton = false;
-			Crownwood.Magic.Docking.WindowContent windowContent = this.cadd77f90949231b32148f3893353c07e.AddContentWithState(content, Crownwood.Magic.Docking.State.DockLeft);
+			Crownwood.Magic.Docking.WindowContent windowContent = this.m_ca.AddContentWithState(content, Crownwood.Magic.Docking.State.DockLeft);
 			windowContent.RedockAllowed = false;
 		}
 

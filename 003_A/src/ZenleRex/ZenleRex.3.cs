@@ -33,8 +33,8 @@ namespace ZenleRex
 			Stream stream;
 			string assemblyName = assembly.GetName().Name;
 			// The panel's height replaces the initial 60, so every toolbar button is exactly as
-			// tall as toolPanel. Resizing the panel afterwards does not resize the buttons.
-			high = toolPanel.Height;
+			// tall as _panelPageSelection. Resizing the panel afterwards does not resize the buttons.
+			high = _panelPageSelection.Height;
 
 			GlassButton glassButton;
 
@@ -54,7 +54,7 @@ namespace ZenleRex
 			curX += gap;
 			glassButton.Name = "fileNewButton";
 			glassButton.Size = new System.Drawing.Size(wide, high);
-			// TabIndex runs 3 to 14 in the order the buttons are created. The m_glassButton slot
+			// TabIndex runs 3 to 14 in the order the buttons are created. The m_NewSlipButton slot
 			// numbers do not follow that order.
 			glassButton.TabIndex = 3;
 			glassButton.Text = "New";
@@ -70,11 +70,11 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileNew);
 
-			toolPanel.Controls.Add(glassButton);
+			_panelPageSelection.Controls.Add(glassButton);
 			// Slots 0 to 4 follow creation order, but the later buttons go to 8, 9, 5, 6, 7 and
-			// 10. Code that indexes m_glassButton must use these slot numbers, and the array needs
+			// 10. Code that indexes m_NewSlipButton must use these slot numbers, and the array needs
 			// at least 11 entries.
-			m_glassButton[0] = glassButton;
+			m_NewSlipButton[0] = glassButton;
 
 			// Open File
 			glassButton = new GlassButton();
@@ -99,8 +99,8 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileOpen);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[1] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[1] = glassButton;
 
 			// Save File
 			glassButton = new GlassButton();
@@ -125,8 +125,8 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileSave);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[2] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[2] = glassButton;
 
 			// Print
 			glassButton = new GlassButton();
@@ -149,10 +149,10 @@ namespace ZenleRex
 			glassButton.TextAlign = ContentAlignment.BottomCenter;
 			glassButton.ForToolBar = true;					// tweak cause its a menu
 
-			glassButton.Click += new System.EventHandler(this.OnTaxFilePrint);
+			glassButton.Click += new System.EventHandler(this.formToolPrint_Click);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[3] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[3] = glassButton;
 
 			// Audit File
 			glassButton = new GlassButton();
@@ -175,10 +175,10 @@ namespace ZenleRex
 			glassButton.TextAlign = ContentAlignment.BottomCenter;
 			glassButton.ForToolBar = true;					// tweak cause its a menu
 
-			glassButton.Click += new System.EventHandler(this.OnTaxFileAudit);
+			glassButton.Click += new System.EventHandler(this.formToolNetfile_Click);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[4] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[4] = glassButton;
 
 			// Control
 			glassButton = new GlassButton();
@@ -206,9 +206,9 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileControlPanels);
 
-			toolPanel.Controls.Add(glassButton);
+			_panelPageSelection.Controls.Add(glassButton);
 			// Controls is the sixth button created but is stored in slot 8.
-			m_glassButton[8] = glassButton;
+			m_NewSlipButton[8] = glassButton;
 
 			// View Images
 			glassButton = new GlassButton();
@@ -233,8 +233,8 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileViewImages);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[9] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[9] = glassButton;
 
 			// Schedules
 			glassButton = new GlassButton();
@@ -259,10 +259,10 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileSchedules);
 
-			toolPanel.Controls.Add(glassButton);
+			_panelPageSelection.Controls.Add(glassButton);
 			// Schedules is stored in slot 5, after Controls (8) and Images (9) were already
 			// stored.
-			m_glassButton[5] = glassButton;
+			m_NewSlipButton[5] = glassButton;
 
 			// Smart Schedules
 			glassButton = new GlassButton();
@@ -287,8 +287,8 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnFormsClick);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[6] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[6] = glassButton;
 
 			// Manual Summary
 			glassButton = new GlassButton();
@@ -313,8 +313,8 @@ namespace ZenleRex
 
 			glassButton.Click += new System.EventHandler(this.OnTaxFileManualSummary);
 
-			toolPanel.Controls.Add(glassButton);
-			m_glassButton[7] = glassButton;
+			_panelPageSelection.Controls.Add(glassButton);
+			m_NewSlipButton[7] = glassButton;
 
 			// Aliases
 			m_aliasButton = new GlassButton();
@@ -322,7 +322,7 @@ namespace ZenleRex
 			stream = assembly.GetManifestResourceStream(assemblyName + ".Images.AuditCheckNote.png");
 			m_aliasButton.Image = (Bitmap)Image.FromStream(stream);
 			// At x=724, Alias is followed by Fields at 796. The row ends at 868, which is the
-			// width toolPanel needs to show every button.
+			// width _panelPageSelection needs to show every button.
 			m_aliasButton.Location = new Point(curX, curY);
 			curX += gap;
 			m_aliasButton.Name = "fileNewButton";
@@ -341,7 +341,7 @@ namespace ZenleRex
 
 			m_aliasButton.Click += new System.EventHandler(this.OnTaxFileAliases);
 
-			toolPanel.Controls.Add(m_aliasButton);
+			_panelPageSelection.Controls.Add(m_aliasButton);
 
 			// Help
 			GlassButton currentField = new GlassButton();
@@ -368,15 +368,15 @@ namespace ZenleRex
 
 			// Storing the button before it is added has no effect on layout. Slot 10 is the
 			// highest slot filled.
-			m_glassButton[10] = currentField;
-			toolPanel.Controls.Add(currentField);
+			m_NewSlipButton[10] = currentField;
+			_panelPageSelection.Controls.Add(currentField);
 
 			// This forces a repaint so the new buttons appear at once.
-			toolPanel.Refresh();
+			_panelPageSelection.Refresh();
 		}
 
 		/// <summary>
-		/// All slip buttons share OnDisplayFedTSlip, so Name and Text, both set to the slip name,
+		/// All slip buttons share OnButtonClicked, so Name and Text, both set to the slip name,
 		/// are the only things that tell them apart.
 		/// </summary>
 		private void CreateFedTSlipButton(string name, Point where)
@@ -399,8 +399,8 @@ namespace ZenleRex
 			button.Text = name;
 			button.ForeColor = Color.Black;
 
-			button.Click += new EventHandler(this.OnDisplayFedTSlip);
-			fedSlipPanel.Controls.Add(button);
+			button.Click += new EventHandler(this.OnButtonClicked);
+			groupBox_PageSelection.Controls.Add(button);
 		}
 
 		/// <summary>
@@ -415,7 +415,7 @@ namespace ZenleRex
 			int gap = 35;
 
 			// First clear out any overhang
-			fedSlipPanel.Controls.Clear();
+			groupBox_PageSelection.Controls.Clear();
 
 			// Do the selection for the Fed Page to visit
 			CreateFedTSlipButton("T1", new Point(curX, curY)); curY = curY + gap;
@@ -439,14 +439,14 @@ namespace ZenleRex
 		/// </summary>
 		protected void CreateQCTSlipButtons()
 		{
-			// The Quebec list reuses fedSlipPanel and CreateFedTSlipButton, so its buttons also
-			// raise OnDisplayFedTSlip. It replaces whatever federal buttons were shown.
+			// The Quebec list reuses groupBox_PageSelection and CreateFedTSlipButton, so its buttons also
+			// raise OnButtonClicked. It replaces whatever federal buttons were shown.
 			int curY = 50;
 			int curX = 10;
 			int gap = 30;
 
 			// First clear out any overhang
-			fedSlipPanel.Controls.Clear();
+			groupBox_PageSelection.Controls.Clear();
 
 			// Do the selection for the QC Page to visit
 			CreateFedTSlipButton("Rl-1", new Point(curX, curY)); curY = curY + gap;
@@ -459,7 +459,7 @@ namespace ZenleRex
 		protected void CreateInitialPages() 
 		{
 			// Need to check for the T1 Page
-			TabGroupLeaf tgl = m_fed_tabbedGroups.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf tgl = tabbedGroups1.RootSequence[0] as TabGroupLeaf;
 			// The first entry of RootSequence must be a TabGroupLeaf. Otherwise tgl is null and
 			// this line throws NullReferenceException.
 			TabPageCollection tpc = tgl.TabPages;
@@ -505,7 +505,7 @@ namespace ZenleRex
 		protected void ClearFedTabGroup() 
 		{
 			// Get the tab pages
-			TabGroupLeaf tgl = m_fed_tabbedGroups.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf tgl = tabbedGroups1.RootSequence[0] as TabGroupLeaf;
 			TabPageCollection tpc = tgl.TabPages;
 
 			// Clear
@@ -518,8 +518,8 @@ namespace ZenleRex
 		protected void ClearFedSchedulesTabGroup() 
 		{
 			// Get the tab pages
-			TabGroupLeaf tgl = m_fedSlipGroups.RootSequence[0] as TabGroupLeaf;
-			// m_fedSlipGroups holds the schedules tabs, and its first root entry must be a
+			TabGroupLeaf tgl = tabbedGroups2.RootSequence[0] as TabGroupLeaf;
+			// tabbedGroups2 holds the schedules tabs, and its first root entry must be a
 			// TabGroupLeaf, the same as the federal group.
 			TabPageCollection tpc = tgl.TabPages;
 
@@ -533,7 +533,7 @@ namespace ZenleRex
 		protected void ClearProvTabGroup() 
 		{
 			// Get the tab pages
-			TabGroupLeaf tgl = m_prov_tabbedGroups.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf tgl = tabbedGroups3.RootSequence[0] as TabGroupLeaf;
 			// The provincial group has the same requirement: the first root entry must be a
 			// TabGroupLeaf, or this throws.
 			TabPageCollection tpc = tgl.TabPages;
@@ -551,15 +551,15 @@ namespace ZenleRex
 		{
 			Panel panel = new Panel();
 			panel.Name = name;
-			// The size is taken from m_docWidth and m_docHeight when the pane is built. Later
+			// The size is taken from width and height when the pane is built. Later
 			// changes to those fields do not resize panes that already exist.
-			panel.Size = new System.Drawing.Size(m_docWidth, m_docHeight);
+			panel.Size = new System.Drawing.Size(width, height);
 			panel.Location = new System.Drawing.Point(0, 0);
 			// AutoScroll shows scroll bars whenever the form page is larger than the pane, which
 			// is how tall pages stay reachable.
 			panel.AutoScroll = true;
-			// Every pane gets its own subscription to PaneEventHandler.
-			panel.Paint += new PaintEventHandler(PaneEventHandler);
+			// Every pane gets its own subscription to PanelFormsPage_Paint.
+			panel.Paint += new PaintEventHandler(PanelFormsPage_Paint);
 
 			// The page becomes a child control of the pane, so a page can sit in only one pane at
 			// a time.

@@ -19,36 +19,36 @@ namespace ZenleRex
         {
             TabGroupLeaf leafGroup;
 
-            leafGroup = this.tabbedGroupsFed.RootSequence[0] as TabGroupLeaf;
-            tabControlINTaxApp.BackColor = SystemColors.Window;
+            leafGroup = this.tabbedGroups1.RootSequence[0] as TabGroupLeaf;
+            tabControl.BackColor = SystemColors.Window;
 
             // The layout is locked before pages are added, so the user cannot rearrange the group
             // while it is being filled.
-            this.tabbedGroupsFed.LayoutLock = true;
-            this.tabbedGroupsFed.BackColor = System.Drawing.SystemColors.Window;	// cosmetic
+            this.tabbedGroups1.LayoutLock = true;
+            this.tabbedGroups1.BackColor = System.Drawing.SystemColors.Window;	// cosmetic
 
             // Both provForms and fedForms must be set before this runs. Page files come from
             // provForms, while tab names and AllForms slots come from fedForms.
-            TaxFormPage t1p1 = new TaxFormPage(this.taxEngineManager, -1, this.width, this.height,
-                 this.language + this.provForms.T1P1, true );
-            TaxFormPage t1p2 = new TaxFormPage(this.taxEngineManager, -1, this.width, this.height,
-                this.language + this.provForms.T1P2, true);
-            TaxFormPage t1p3 = new TaxFormPage(this.taxEngineManager, -1, this.width, this.height,
-                this.language + this.provForms.T1P3, true);
-            TaxFormPage t1p4 = new TaxFormPage(this.taxEngineManager, -1, this.width, this.height,
-                this.language + this.provForms.T1P4, true);
+            TaxFormPage t1p1 = new TaxFormPage(this.taxProcessor, -1, this.width, this.height,
+                 this.installdir + this.provForms.T1P1, true );
+            TaxFormPage t1p2 = new TaxFormPage(this.taxProcessor, -1, this.width, this.height,
+                this.installdir + this.provForms.T1P2, true);
+            TaxFormPage t1p3 = new TaxFormPage(this.taxProcessor, -1, this.width, this.height,
+                this.installdir + this.provForms.T1P3, true);
+            TaxFormPage t1p4 = new TaxFormPage(this.taxProcessor, -1, this.width, this.height,
+                this.installdir + this.provForms.T1P4, true);
             TabPage tabPage1 = new TabPage(
                 ResourceUtil.g_closeFormTabCaption,
-                (Control)CreateFormPanel("", t1p1));
+                (Control)CreatePane("", t1p1));
             TabPage tabPage2 = new TabPage(
                 ResourceUtil.g_t1p234TabCaption,
-                (Control)CreateFormPanel("", t1p2));
+                (Control)CreatePane("", t1p2));
             TabPage tabPage3 = new TabPage(
                 ResourceUtil.g_t1p234TabCaption,
-                (Control)CreateFormPanel("", t1p3));
+                (Control)CreatePane("", t1p3));
             TabPage tabPage4 = new TabPage(
                 ResourceUtil.g_t1p234TabCaption,
-                (Control)CreateFormPanel("", t1p4));
+                (Control)CreatePane("", t1p4));
 
             tabPage1.Name = this.fedForms.T1P1;
             tabPage1.BackColor = System.Drawing.SystemColors.Window;
@@ -107,10 +107,10 @@ namespace ZenleRex
         {
             TabGroupLeaf leafGroup;
 
-            leafGroup = this.tabbedGroupsFlex.RootSequence[0] as TabGroupLeaf;
-            this.tabbedGroupsFlex.LayoutLock = true;
+            leafGroup = this.tabbedGroups2.RootSequence[0] as TabGroupLeaf;
+            this.tabbedGroups2.LayoutLock = true;
 
-            this.fedForms = new ZenleRexFedForms(this.taxEngineManager, leafGroup, this.width, this.height);
+            this.fedForms = new ZenleRexFedForms(this.taxProcessor, leafGroup, this.width, this.height);
             this.fedForms.InitForms();
             // The first four slots are the main return pages and are flagged loaded before
             // AddForms runs.
@@ -132,71 +132,71 @@ namespace ZenleRex
         protected void CreateProvTabGroup()
         {
             // If no code is stored, this is the empty string and falls to the default case.
-            string province = this.taxEngineManager.GetData("Return.Jurisdiction.StateInfo.StateProvTerrCode", "").ToString();
+            string province = this.taxProcessor.GetData("Return.Jurisdiction.StateInfo.StateProvTerrCode", "").ToString();
 
             TabGroupLeaf leafGroup;
 
-            leafGroup = this.tabbedGroupsProv.RootSequence[0] as TabGroupLeaf;
-            this.tabbedGroupsProv.LayoutLock = true;
+            leafGroup = this.tabbedGroups3.RootSequence[0] as TabGroupLeaf;
+            this.tabbedGroups3.LayoutLock = true;
 
             switch (province)
             {
                 case "ON":
-                    provForms = new ZenleRexOnForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 5;
+                    provForms = new ZenleRexOnForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 5;
                     break;
                 case "AB":
-                    provForms = new ZenleRexABForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 13;
+                    provForms = new ZenleRexABForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 13;
                     break;
                 case "BC":
                 // Some codes share one forms class and tab icon with another code.
                 case "YT":
-                    provForms = new ZenleRexBCForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 14;
+                    provForms = new ZenleRexBCForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 14;
                     break;
                 case "NL":
-                    provForms = new ZenleRexNLForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 17;
+                    provForms = new ZenleRexNLForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 17;
                     break;
                 case "PE":
                 case "IT":
-                    provForms = new ZenleRexPEIForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 21;
+                    provForms = new ZenleRexPEIForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 21;
                     break;
                 case "NS":
-                    provForms = new ZenleRexNSForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 18;
+                    provForms = new ZenleRexNSForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 18;
                     break;
                 case "NB":
                 case "NX":
-                    provForms = new ZenleRexNBForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 16;
+                    provForms = new ZenleRexNBForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 16;
                     break;
                 case "QC":
-                    provForms = new ZenleRexQCForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 22;
+                    provForms = new ZenleRexQCForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 22;
                     break;
                 case "MN":
-                    provForms = new ZenleRexMBForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 15;
+                    provForms = new ZenleRexMBForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 15;
                     break;
                 case "SK":
-                    provForms = new ZenleRexSKForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 23;
+                    provForms = new ZenleRexSKForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 23;
                     break;
                 case "NT":
                 case "NW":
-                    provForms = new ZenleRexNWTForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 19;
+                    provForms = new ZenleRexNWTForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 19;
                     break;
                 case "YU":
-                    provForms = new ZenleRexYTForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 24;
+                    provForms = new ZenleRexYTForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 24;
                     break;
                 case "NU":
-                    provForms = new ZenleRexNUForms(this.taxEngineManager, leafGroup, this.width, this.height);
-                    tabPage8.ImageIndex = 20;
+                    provForms = new ZenleRexNUForms(this.taxProcessor, leafGroup, this.width, this.height);
+                    tabPage3.ImageIndex = 20;
                     break;
                 // provForms is not cleared here, so the block below runs for whatever value it
                 // already holds.
@@ -206,7 +206,7 @@ namespace ZenleRex
                     string v3 = ">> does not have CreateTabGroup code supporting it";
                     string v4 = "";
                     string v5 = "";
-                    this.OnError(this, v1 + v2 + v3, v4 + v2 + v5, TaxEngineSeverity.ERROR);
+                    this.DisplayEngineError(this, v1 + v2 + v3, v4 + v2 + v5, TaxEngineSeverity.ERROR);
                     break;
             }
             if (provForms != null)
@@ -221,24 +221,24 @@ namespace ZenleRex
             TabControl tabControl = null;
 
             // Any tab index other than FEDERAL or 1 is handled as the provincial workspace.
-            if (this.tabControlINTaxApp.SelectedIndex == (int)pageTabs.FEDERAL)
+            if (this.tabControl.SelectedIndex == (int)pageTabs.FEDERAL)
             {
-                if (this.tabbedGroupsFed.ActiveLeaf != null)
+                if (this.tabbedGroups1.ActiveLeaf != null)
                     tabControl =
-                          ((TabGroupBase)this.tabbedGroupsFed.ActiveLeaf).GroupControl as TabControl;
+                          ((TabGroupBase)this.tabbedGroups1.ActiveLeaf).GroupControl as TabControl;
             }
-            else if (this.tabControlINTaxApp.SelectedIndex == 1)
+            else if (this.tabControl.SelectedIndex == 1)
             { // Flex
 
-                if (this.tabbedGroupsFlex.ActiveLeaf != null)
+                if (this.tabbedGroups2.ActiveLeaf != null)
                     tabControl =
-                        ((TabGroupBase)this.tabbedGroupsFlex.ActiveLeaf).GroupControl as TabControl;
+                        ((TabGroupBase)this.tabbedGroups2.ActiveLeaf).GroupControl as TabControl;
             }
             else
             {
-                if (this.tabbedGroupsProv.ActiveLeaf != null)
+                if (this.tabbedGroups3.ActiveLeaf != null)
                     tabControl =
-                        ((TabGroupBase)this.tabbedGroupsProv.ActiveLeaf).GroupControl as TabControl;
+                        ((TabGroupBase)this.tabbedGroups3.ActiveLeaf).GroupControl as TabControl;
             }
 
 
@@ -268,20 +268,20 @@ namespace ZenleRex
             string filePath = item.Tag as string;
 
             // If the user cancels the save prompt, the current project stays open.
-            if (!PromptForSavingWorkingFiles())
+            if (!CheckDataSaved())
                 return;
 
-            RetrieveTaxProject(filePath);
+            OpenFile(filePath);
         }
 
         private void ResetProject(bool forceClear)
         {
 
-            this.taxProcessor = createTaxProcessor(forceClear, this.version);
+            this.processor = createTaxProcessor(forceClear, this.version);
 
             // The print mapping table must come from the processor just created, so this line
             // follows it.
-            this.taxEngineManager.PrintMappingTable = this.taxProcessor.GetProvNetFileTable();
+            this.taxProcessor.PrintMappingTable = this.processor.GetProvNetFileTable();
         }
 
         private void OnPanelPaint(object sender, PaintEventArgs e)
@@ -313,11 +313,11 @@ namespace ZenleRex
                         // The first page is sized to one scaled page. The T1P234 control sits
                         // directly below it at the same size, so at 100% with a height of 1100 it
                         // starts at y = 1100.
-                        if (ctrl.Name == this.language + this.fedForms.T1P1)
+                        if (ctrl.Name == this.installdir + this.fedForms.T1P1)
                         {
                             t1pX.Size = new System.Drawing.Size(w, h);
                         }
-                        else if (ctrl.Name == this.language + this.fedForms.T1P234)
+                        else if (ctrl.Name == this.installdir + this.fedForms.T1P234)
                         {
                             //set on panel move
                             t1pX.Location = new System.Drawing.Point(0, h);

@@ -10,67 +10,67 @@ namespace ZenleRex
         {
             // Reads the province code of the given return; the switch below maps it to its
             // calculator, with some provinces accepting two codes.
-            var province = (_taxEngine.GetData(returnId, TAXPROVINCERETURN, TAXPROVINCEKEY)).ToString();
+            var province = (taxProcessor.GetData(returnId, TAXPROVINCERETURN, TAXPROVINCEKEY)).ToString();
             // Loading stays set only while the calculator is built, then the province table is
             // refreshed once it is cleared.
-            _taxEngine.Loading = true;
+            taxProcessor.Loading = true;
             TaxProcessor processor = null;
             switch(province)
             {
                 case PROVINCEONTARIO:
-                    processor = new OntarioTaxProcessor(_taxEngine, returnId);
+                    processor = new OntarioTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCEALBERTA:
-                    processor = new AlbertaTaxProcessor(_taxEngine, returnId);
+                    processor = new AlbertaTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCEBC:
                 case PROVINCEBCALT:
-                    processor = new BCTaxProcessor(_taxEngine, returnId);
+                    processor = new BCTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCENEWFOUNDLAND:
                 case PROVINCENEWFOUNDLANDALT:
-                    processor = new NewfoundlandTaxProcessor(_taxEngine, returnId);
+                    processor = new NewfoundlandTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCEPEI:
                 case PROVINCEPEIALT:
-                    processor = new PEITaxProcessor(_taxEngine, returnId);
+                    processor = new PEITaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCENOVASCOTIA:
                 case PROVINCENOVASCOTIAALT:
-                    processor = new NovascotiaTaxProcessor(_taxEngine, returnId);
+                    processor = new NovascotiaTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCENEWBRUNSWICK:
                 case PROVINCENEWBRUNSWICKALT:
-                    processor = new NewBrunswickTaxProcessor(_taxEngine, returnId);
+                    processor = new NewBrunswickTaxProcessor(taxProcessor, returnId);
                     break;
                 // Quebec is the only calculator that is told whether the return is linked to a
                 // spouse.
                 case PROVINCEQUEBEC:
-                    processor = new QuebecTaxProcessor(_taxEngine, returnId, linked);
+                    processor = new QuebecTaxProcessor(taxProcessor, returnId, linked);
                     break;
                 case PROVINCEMANITOBA:
-                    processor = new ManitobaTaxProcessor(_taxEngine, returnId);
+                    processor = new ManitobaTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCESASKATCHEWAN:
-                    processor = new SaskatchewanTaxProcessor(_taxEngine, returnId);
+                    processor = new SaskatchewanTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCENWT:
                 case PROVINCENWTALT:
-                    processor = new NWTTaxProcessor(_taxEngine, returnId);
+                    processor = new NWTTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCEYUKON:
-                    processor = new YukonTaxProcessor(_taxEngine, returnId);
+                    processor = new YukonTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCENUNAVUT:
-                    processor = new NunavutTaxProcessor(_taxEngine, returnId);
+                    processor = new NunavutTaxProcessor(taxProcessor, returnId);
                     break;
                 // An unrecognized code shows an error and the method returns null.
                 default:
-                    ShowMessage(this, PROVINCEERRORTEXT1 + province + PROVINCEERRORTEXT2, PROVINCEERRORTEXT3 + province + PROVINCEERRORTEXT4, TaxEngineSeverity.Error);
+                    DisplayEngineError(this, PROVINCEERRORTEXT1 + province + PROVINCEERRORTEXT2, PROVINCEERRORTEXT3 + province + PROVINCEERRORTEXT4, TaxEngineSeverity.Error);
                     break;
             }
-            _taxEngine.Loading = false;
-            _taxEngine.RefreshTable(TAXPROVINCETABLE);
+            taxProcessor.Loading = false;
+            taxProcessor.RefreshTable(TAXPROVINCETABLE);
             return processor;
         }
 
@@ -83,7 +83,7 @@ namespace ZenleRex
             if(_taxYears >= taxQuebecYear)
             {
                 var taxQuebecYear2 = Convert.ToString(taxQuebecYear);
-                ShowMessage(this, YEARLIMITTEXT1 + taxQuebecYear2 + YEARLIMITTEXT2, YEARLIMITTEXT3 + taxQuebecYear2 + YEARLIMITTEXT4, TaxEngineSeverity.Error);
+                DisplayEngineError(this, YEARLIMITTEXT1 + taxQuebecYear2 + YEARLIMITTEXT2, YEARLIMITTEXT3 + taxQuebecYear2 + YEARLIMITTEXT4, TaxEngineSeverity.Error);
                 return;
             }
 
@@ -94,37 +94,37 @@ namespace ZenleRex
             // nothing is restored.
             var taxYearPreExisting = -1;
             var registrationPreExisting = 0;
-            if(_taxEngine.NumberOfReturns() != 0)
+            if(taxProcessor.NumberOfReturns() != 0)
             {
-                if(mediumTaxProcessor != null) { mediumTaxProcessor.IsActive = false; }
+                if(processor != null) { processor.IsActive = false; }
                 taxYearPreExisting = _taxYear;
-                registrationPreExisting = Convert.ToInt32(_taxEngine.GetData(TAXPROVINCERETURN, TAXIDKEY));
+                registrationPreExisting = Convert.ToInt32(taxProcessor.GetData(TAXPROVINCERETURN, TAXIDKEY));
             }
                                                          
-            _taxYear = _taxEngine.NewReturn();
+            _taxYear = taxProcessor.NewReturn();
 
-            var oTaxWizard = new TaxWizard(_taxEngine, true);
+            var oTaxWizard = new TaxWizard(taxProcessor, true);
             var dr = oTaxWizard.ShowDialog(this);
             if(oTaxWizard.CancelPressed)
             {
-                _taxEngine.Close(); // remove just created tax year
+                taxProcessor.Close(); // remove just created tax year
                 if((registrationPreExisting != 0) && (taxYearPreExisting != -1))
                 {
-                    var nothing = _taxEngine.Activate(registrationPreExisting);
+                    var nothing = taxProcessor.Activate(registrationPreExisting);
                     _taxYear = taxYearPreExisting;
-                    if(_taxEngine.NumberOfReturns() != 0)
+                    if(taxProcessor.NumberOfReturns() != 0)
                     {
-                        if(mediumTaxProcessor != null) { mediumTaxProcessor.IsActive = true; }
-                        srcFederalReturns.Select(0);
+                        if(processor != null) { processor.IsActive = true; }
+                        m_explorer.Select(0);
                     }
                 }
 
             }
             else
             {
-                var registrationNumber = Convert.ToInt32(_taxEngine.GetData(TAXPROVINCERETURN, TAXIDKEY));
-                var clientName = _taxEngine.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY);
-                var spouseName = _taxEngine.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY);
+                var registrationNumber = Convert.ToInt32(taxProcessor.GetData(TAXPROVINCERETURN, TAXIDKEY));
+                var clientName = taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY);
+                var spouseName = taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY);
                 // Stops when either name field is empty or the ID is zero; this happens before the
                 // wait cursor and disabled controls are set.
                 if((clientName.ToString().Length == 0) || (spouseName.ToString().Length == 0) || (registrationNumber == 0)) { return; }
@@ -137,59 +137,59 @@ namespace ZenleRex
                 // For linked returns the spouse return is processed first while it is active. Its
                 // Schedule 7 carry-forward is captured, then its calculator is set inactive before
                 // switching back.
-                if(_taxEngine.IsLinkedReturns)
+                if(taxProcessor.IsLinkedReturns)
                 {
-                    RRSPRegistration = _taxEngine.SpouseReturnId;
-                    RRSPRegistrationNumber = _taxEngine.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + _taxEngine.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXSPOUSENAMEKEY);
-                    TaxYear = Convert.ToInt32(_taxEngine.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXIDKEY));
-                    var RRSPTaxYear = _taxEngine.Activate(TaxYear);
-                    var nNormal = Convert.ToInt32(_taxEngine.GetData(TAXPROVINCERETURN, TAXIDNORMALKEY));
+                    RRSPRegistration = taxProcessor.SpouseReturnId;
+                    RRSPRegistrationNumber = taxProcessor.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + taxProcessor.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXSPOUSENAMEKEY);
+                    TaxYear = Convert.ToInt32(taxProcessor.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXIDKEY));
+                    var RRSPTaxYear = taxProcessor.Activate(TaxYear);
+                    var nNormal = Convert.ToInt32(taxProcessor.GetData(TAXPROVINCERETURN, TAXIDNORMALKEY));
                     // The spouse's normal ID is filled with this return's number only when it is
                     // still zero.
                     if(nNormal == 0)
                     {
-                        _taxEngine.SetData(TAXPROVINCERETURN, TAXIDNORMALKEY, registrationNumber);
+                        taxProcessor.SetData(TAXPROVINCERETURN, TAXIDNORMALKEY, registrationNumber);
                     }
-                    srcFederalReturns.AddReturn(RRSPRegistrationNumber, TaxYear, NewTaxYear(true, RRSPRegistration));
-                    RRSPCarryForwardTaxYear = _taxEngine.GetValue(FEDSCHEDULE7, FEDCARRYFORWARD);
-                    mediumTaxProcessor.ClaimCredits(true);
-                    mediumTaxProcessor.IsActive = false;
+                    m_explorer.AddReturn(RRSPRegistrationNumber, TaxYear, NewTaxYear(true, RRSPRegistration));
+                    RRSPCarryForwardTaxYear = taxProcessor.GetValue(FEDSCHEDULE7, FEDCARRYFORWARD);
+                    processor.ClaimCredits(true);
+                    processor.IsActive = false;
                 }
                 // Reactivates the new return so the following reads and writes apply to it rather
                 // than the spouse.
-                var nothingDone = _taxEngine.Activate(registrationNumber);
+                var nothingDone = taxProcessor.Activate(registrationNumber);
                 // Copies the spouse's carry-forward into this return's RRSP contribution
                 // reference.
-                if(_taxEngine.IsLinkedReturns) { _taxEngine.SetData(TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear); }
+                if(taxProcessor.IsLinkedReturns) { taxProcessor.SetData(TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear); }
                 OperationsMode(true);
-                var RegistrationNumberText = _taxEngine.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + _taxEngine.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY); 
+                var RegistrationNumberText = taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY); 
                 Text = TAXPROGRAMNAME + RegistrationNumberText;
-                if(_taxEngine.IsLinkedReturns)
+                if(taxProcessor.IsLinkedReturns)
                 {
-                    srcFederalReturns.LinkReturn(_taxEngine.ReturnName, RegistrationNumberText, registrationNumber, mediumTaxProcessor);
+                    m_explorer.LinkReturn(taxProcessor.ReturnName, RegistrationNumberText, registrationNumber, processor);
                 }
                 else
                 {
-                    srcFederalReturns.AddReturn(RegistrationNumberText, registrationNumber, mediumTaxProcessor);        
+                    m_explorer.AddReturn(RegistrationNumberText, registrationNumber, processor);        
                 }
                 // Provincial credits are claimed here only for returns where IsMaried is false.
-                if(!mediumTaxProcessor.IsMaried) { mediumTaxProcessor.ClaimProvincialCredits(true); }
+                if(!processor.IsMaried) { processor.ClaimProvincialCredits(true); }
                 grdInputs.Enabled = true;
                 EnableToolBars(true);
                 // Clearing the file name makes the next save go through Save As.
-                _taxFileName = null;
-                if(_taxEngine.IsLinkedReturns)
+                m_currentFile = null;
+                if(taxProcessor.IsLinkedReturns)
                 {
-                    var RRSPContribCurrentAvailableInSpouseIncome = _taxEngine.GetValue(FEDSCHEDULE7, FEDCARRYFORWARD);
-                    _taxEngine.SetData(_taxEngine.SpouseReturnId, TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear);
+                    var RRSPContribCurrentAvailableInSpouseIncome = taxProcessor.GetValue(FEDSCHEDULE7, FEDCARRYFORWARD);
+                    taxProcessor.SetData(taxProcessor.SpouseReturnId, TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear);
                     // Credits are claimed again only when this return's carry-forward exceeds the
                     // spouse's captured value.
                     if(RRSPContribCurrentAvailableInSpouseIncome > RRSPCarryForwardTaxYear)
                     {
-                        mediumTaxProcessor.ClaimCredits(true);
+                        processor.ClaimCredits(true);
                     }
                 }
-                if(_taxEngine.GetValue(TAXPAGE1SECTION, TAXISLANDFROM) > 0) { _taxEngine.RefreshTable(TAXPAGE1SECTION); }
+                if(taxProcessor.GetValue(TAXPAGE1SECTION, TAXISLANDFROM) > 0) { taxProcessor.RefreshTable(TAXPAGE1SECTION); }
                 Cursor = Cursors.Default;
             }
         }
@@ -200,16 +200,16 @@ namespace ZenleRex
         /// </summary>
         public void ErrorExit()
         {
-            if(_taxEngine.DataSaved) { return; }
-            var clientName = (_taxEngine.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY)).ToString();
-            var spouseName = (_taxEngine.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY)).ToString();
+            if(taxProcessor.DataSaved) { return; }
+            var clientName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY)).ToString();
+            var spouseName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY)).ToString();
             if((clientName.Equals(TAXEMPTYFIELD)) || (spouseName.Equals(TAXEMPTYFIELD))) { return; }
             var rc = MessageBox.Show(TaxEngineNLS.ErrorMessage(MSGID.SaveDataOnExit), THETAXPROGRAM, MessageBoxButtons.YesNo, MessageBoxIcon.Question); // Save data?
             if(rc == DialogResult.No) { return; }
             if(rc == DialogResult.Yes)
             {
                 // save file
-                if((_taxFileName == null) || (_taxFileName.Length == 0)) 
+                if((m_currentFile == null) || (m_currentFile.Length == 0)) 
                 {
                     OnTaxFileSaveAs(null, null);
                     return;
@@ -224,16 +224,16 @@ namespace ZenleRex
         /// </summary>
         private bool CheckDataSaved()
         {
-            if(_taxEngine.DataSaved) { return true; }
-            var clientName = (_taxEngine.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY)).ToString();
-            var spouseName = (_taxEngine.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY)).ToString();
+            if(taxProcessor.DataSaved) { return true; }
+            var clientName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY)).ToString();
+            var spouseName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY)).ToString();
             if((clientName.Equals(TAXEMPTYFIELD)) || (spouseName.Equals(TAXEMPTYFIELD))) { return true; } // no data input so exit without saving anything
             var rc = MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.SaveDataPrompt), THETAXPROGRAM, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); // Save data?
             if(rc == DialogResult.Cancel) { return false; }
             if(rc == DialogResult.Yes)
             {
                 // save file
-                if((_taxFileName == null) || (_taxFileName.Length == 0)) 
+                if((m_currentFile == null) || (m_currentFile.Length == 0)) 
                 {
                     OnTaxFileSaveAs(null, null);
                 }

@@ -26,18 +26,18 @@ namespace ZenleRex
             if (!File.Exists(fileToOpen))
             {
                 Cursor = Cursors.Default;
-                MsgBox(this, "File " + fileToOpen + " is not present.", "File " + fileToOpen + " is not present.", TaxEngineSeverity.tseError);
+                DisplayEngineError(this, "File " + fileToOpen + " is not present.", "File " + fileToOpen + " is not present.", TaxEngineSeverity.tseError);
                 return;
             }
 
-            if (openedFilesCollection == null)
+            if (m_stringCollection == null)
             {
-                openedFilesCollection = new StringCollection();
+                m_stringCollection = new StringCollection();
             }
 
             // The match is exact and case-sensitive. A path that is already open returns silently,
             // before any password prompt or cursor change.
-            foreach (String file in openedFilesCollection)
+            foreach (String file in m_stringCollection)
             {
                 if (file.Equals(fileToOpen))
                 {
@@ -47,7 +47,7 @@ namespace ZenleRex
 
             string password = string.Empty;
             // Check security settings
-            if (ManagerClassMembers.PasswordProtected(fileToOpen))
+            if (taxProcessor.PasswordProtected(fileToOpen))
             {
                 // set password here
                 GetPassword getPassword = new GetPassword();
@@ -67,36 +67,36 @@ namespace ZenleRex
             {
                 try
                 {
-                    int previousReturnID = Convert.ToInt32(ManagerClassMembers.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                    int previousReturnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
                     // Call the engine-level open.
-                    if (objTaxProcessor != null)
+                    if (processor != null)
                     {
                         // The current return's processor is made inactive before the engine loads
                         // the new file. The duplicate-SIN branch below makes it active again, so
                         // the previously open return stays current.
-                        objTaxProcessor.IsActive = false;
+                        processor.IsActive = false;
                     }
-                    iManagerReturnId = ManagerClassMembers.Load(fileToOpen, password);
+                    iManagerReturnId = taxProcessor.Load(fileToOpen, password);
 
                     //find the id of the first tax return (if this is a linked return, this will be the primary)
-                    int loadedReturnID = Convert.ToInt32(ManagerClassMembers.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                    int loadedReturnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
 
                     // Check if a SIN already exists (since no duplicate SINs are allowed) and close file then display error message
-                    if (explorerNavigator != null)
+                    if (m_explorer != null)
                     {
                         // A duplicate SIN closes the file that was just loaded and reports the
                         // error. OnDeleteMe then gets the loaded return's id, and the method
                         // returns before the file is recorded as opened.
-                        if (explorerNavigator.SinExists(loadedReturnID))
+                        if (m_explorer.SinExists(loadedReturnID))
                         {
                             Cursor = Cursors.Default;
-                            ManagerClassMembers.Close();
-                            ManagerClassMembers.ReportError(TaxEngineSeverity.tseError, MSGID.ID_SIN_EXISTS);
-                            if (objTaxProcessor != null)
+                            taxProcessor.Close();
+                            taxProcessor.ReportError(TaxEngineSeverity.tseError, MSGID.ID_SIN_EXISTS);
+                            if (processor != null)
                             {
-                                objTaxProcessor.IsActive = true;
+                                processor.IsActive = true;
                             }
-                            this.OnDeleteMe(this, loadedReturnID, objTaxProcessor);
+                            this.OnDeleteMe(this, loadedReturnID, processor);
                             return;
                         }
                     }
@@ -109,15 +109,15 @@ namespace ZenleRex
                     string sSubExt = fileToOpen.Substring(fileToOpen.Length - 4).ToUpper();
                     if (sSubExt.Equals(".NIT"))
                     {
-                        MsgBox(this, "Unknown Error", "The .NIT file you selected contains an unknown data structure.", TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unknown Error", "The .NIT file you selected contains an unknown data structure.", TaxEngineSeverity.tseError);
                     }
                     else if (argumentException.Message.Equals("File is password protected"))
                     { // Check if the intended password was a wrong password
-                        MsgBox(this, "Invalid Password", "The password you entered is incorrect. You do not have permission to open this .tax file.", TaxEngineSeverity.tseWarning);
+                        DisplayEngineError(this, "Invalid Password", "The password you entered is incorrect. You do not have permission to open this .tax file.", TaxEngineSeverity.tseWarning);
                     }
                     else
                     {
-                        MsgBox(this, "Unsupported Version", "The inputted .tax file is not supported by this application version. You can only open .tax files that were last saved using version 3.0 and higher.", TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unsupported Version", "The inputted .tax file is not supported by this application version. You can only open .tax files that were last saved using version 3.0 and higher.", TaxEngineSeverity.tseError);
                     }
                     // Every failure returns before the Add at the end, so the path is not recorded
                     // and the file can be tried again.
@@ -129,77 +129,77 @@ namespace ZenleRex
                     string sSubExt = fileToOpen.Substring(fileToOpen.Length - 4).ToUpper();
                     if (sSubExt.Equals(".NIT"))
                     {
-                        MsgBox(this, "Unknown Error", "Please ensure that the .NIT file you selected contains an expect tax data structure.", TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unknown Error", "Please ensure that the .NIT file you selected contains an expect tax data structure.", TaxEngineSeverity.tseError);
                     }
                     else
                     {
-                        MsgBox(this, "Unknown Error: " + exception.Message, "Unknown Error: " + exception.Message, TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unknown Error: " + exception.Message, "Unknown Error: " + exception.Message, TaxEngineSeverity.tseError);
                     }
                     return;
                 }
 
                 // Set the open file name to the input file
-                OpenProjectFileName = fileToOpen;
+                m_currentFile = fileToOpen;
                 OnProjectFileOpened();
 
-                string returnName = ManagerClassMembers.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + ManagerClassMembers.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
-                this.Text = FRM_TITLE.ToString() + returnName + " - " + this.OpenProjectFileName;
+                string returnName = taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
+                this.Text = FRM_TITLE.ToString() + returnName + " - " + this.m_currentFile;
 
                 // returnID applies to the primary return in the case of a linked (primary and spouse) file
-                int returnID = Convert.ToInt32(ManagerClassMembers.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                int returnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
                 // Check if the saved TaxProcessor is also a linked return
                 // If so, call Activate for spouse return followed by the primary to get everything in the correct state
-                if (ManagerClassMembers.IsLinkedReturns)
+                if (taxProcessor.IsLinkedReturns)
                 {
                     // For a linked file, the spouse is activated first and the primary last, as
                     // the comment above requires.
-                    int spouseReturnID = ManagerClassMembers.SpouseReturnId;
-                    string spouseReturnName = ManagerClassMembers.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + ManagerClassMembers.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
-                    int lastReturnID = Convert.ToInt32(ManagerClassMembers.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                    int spouseReturnID = taxProcessor.SpouseReturnId;
+                    string spouseReturnName = taxProcessor.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + taxProcessor.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
+                    int lastReturnID = Convert.ToInt32(taxProcessor.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
 
-                    iManagerReturnId = ManagerClassMembers.Activate(lastReturnID);
+                    iManagerReturnId = taxProcessor.Activate(lastReturnID);
 
-                    int savedPrimaryReturnID = Convert.ToInt32(ManagerClassMembers.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID));
+                    int savedPrimaryReturnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID));
 
                     // This runs after the spouse was activated. The primary id read here is
                     // rewritten only when it differs from the primary id loaded from this file.
                     if (savedPrimaryReturnID != returnID)
                     {
-                        ManagerClassMembers.SetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID, returnID);
+                        taxProcessor.SetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID, returnID);
                     }
 
                     AddReturns(false);
 
                     // Add the spouse and then the primary to the Tree View control so they appear in the correct order
-                    explorerNavigator.AddReturn(spouseReturnName, lastReturnID, objTaxProcessor);
+                    m_explorer.AddReturn(spouseReturnName, lastReturnID, processor);
                     // The spouse's processor is left inactive so that only the primary's processor
                     // is active after the Activate below.
-                    objTaxProcessor.IsActive = false;
+                    processor.IsActive = false;
                 }
                 // Activate the initial return
-                iManagerReturnId = ManagerClassMembers.Activate(returnID);
+                iManagerReturnId = taxProcessor.Activate(returnID);
 
                 // Refresh everything and disable the tree
                 AddReturns(false);
 
 
                 // Add the primary and primary spouse returns (returnID)
-                if (ManagerClassMembers.IsLinkedReturns)
+                if (taxProcessor.IsLinkedReturns)
                 {
                     // Linked files go through LinkReturn, which also takes
-                    // ManagerClassMembers.ReturnName. Single files only get AddReturn.
-                    explorerNavigator.LinkReturn(ManagerClassMembers.ReturnName, returnName, returnID, objTaxProcessor);
+                    // taxProcessor.ReturnName. Single files only get AddReturn.
+                    m_explorer.LinkReturn(taxProcessor.ReturnName, returnName, returnID, processor);
                 }
                 else
                 {
-                    explorerNavigator.AddReturn(returnName, returnID, objTaxProcessor);
+                    m_explorer.AddReturn(returnName, returnID, processor);
                 }
 
-                this.glassPanel1.Enabled = true;
-                this.MenuOpenTreeView(true);
+                this._panelPageSelection.Enabled = true;
+                this.ProcessHtmlControl(true);
             }
             // Adds fileToOpen to opened files if it doesn't exist in the collection already
-            int addingInt = openedFilesCollection.Add(fileToOpen);
+            int addingInt = m_stringCollection.Add(fileToOpen);
             this.Cursor = Cursors.Default;
         }
 
@@ -212,17 +212,17 @@ namespace ZenleRex
         protected void OnTaxFileOpen(Object sender, System.EventArgs e)
         {
             // A false result from CheckSave means the user cancelled, so no dialog is shown.
-            if (!CheckSave())
+            if (!CheckDataSaved())
             { // Checks if user wants to save TaxReturn
                 return;
             }
 
-            openFileDialogFile.InitialDirectory = ApplicationStorage.TaxFileSaveDir;
-            DialogResult result = openFileDialogFile.ShowDialog();
+            openFileDialog.InitialDirectory = ApplicationStorage.TaxFileSaveDir;
+            DialogResult result = openFileDialog.ShowDialog();
 
             if (result == DialogResult.OK)
             {
-                OpenFile(openFileDialogFile.FileName);
+                OpenFile(openFileDialog.FileName);
             }
         }
 
@@ -245,7 +245,7 @@ namespace ZenleRex
         /// <returns>false - canceled by user.</returns>
         private bool OnFileClose()
         {
-            if (!CheckSave())
+            if (!CheckDataSaved())
             { // Checks if user wants to save taxreturn file
                 return false;
             }
@@ -258,42 +258,42 @@ namespace ZenleRex
                 ReturnCounterReset = false;
             }
 
-            if (objTaxProcessor != null)
+            if (processor != null)
             {
-                objTaxProcessor.IsActive = false;
+                processor.IsActive = false;
             }
 
             Cursor = Cursors.WaitCursor;
 
             // close the active return
-            ManagerClassMembers.Close();
+            taxProcessor.Close();
             // remove it from the list and as a minimum select another active one
-            explorerNavigator.RemoveReturn();
+            m_explorer.RemoveReturn();
             // remove the open file from the collection
-            if (openedFilesCollection != null)
+            if (m_stringCollection != null)
             {
                 // Only the active file's path is removed, so that file can be opened again.
-                if (openedFilesCollection.Contains(OpenProjectFileName))
+                if (m_stringCollection.Contains(m_currentFile))
                 {
-                    openedFilesCollection.Remove(OpenProjectFileName);
+                    m_stringCollection.Remove(m_currentFile);
                 }
             }
             // With no returns left, the forms are greyed, the title is reset and the per-file
             // state is cleared. Otherwise the first entry in the navigator becomes active.
-            if (ManagerClassMembers.NumberOfReturns() == 0)
+            if (taxProcessor.NumberOfReturns() == 0)
             {
                 // reset the forms to grey out
-                ResetForms();
+                ClearPageFromUI();
                 this.Text = FRM_TITLE.ToString();
                 // Blank out project file related data
-                OpenProjectFileName = string.Empty;
-                objZenleRexForms = null;
-                objZenleRexProvForms = null;
+                m_currentFile = string.Empty;
+                fedForms = null;
+                provForms = null;
             }
             else
             {
                 // activate the next return on the list
-                explorerNavigator.Select(0);
+                m_explorer.Select(0);
             }
             Cursor = Cursors.Default;
             return true;

@@ -23,29 +23,29 @@ namespace ZenleRex
 		{
 			// The "as" cast gives null if the first item in the root sequence is not a
 			// TabGroupLeaf. Only the first four cases below use it.
-			TabGroupLeaf first = this.tabbedGroups.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf first = this.tabbedGroups1.RootSequence[0] as TabGroupLeaf;
 
 			switch (toForm)
 			{
 				case TaxEngine.Constants.FORM_T1:
-					tabControlLeader.SelectedTab = tabPageOntario;
+					tabControl.SelectedTab = tabPage1;
 					first.TabPages[0].Selected = true;
 					break;
 				case TaxEngine.Constants.FORM_UTILITIES:
-					tabControlLeader.SelectedTab = tabPageOntario;
+					tabControl.SelectedTab = tabPage1;
 					first.TabPages[1].Selected = true;
 					break;
 				case TaxEngine.Constants.FORM_TUITIONCALCFED:
-					tabControlLeader.SelectedTab = tabPageOntario;
+					tabControl.SelectedTab = tabPage1;
 					first.TabPages[2].Selected = true;
 					break;
 				case TaxEngine.Constants.FORM_TUITIONCALCPROV:
-					tabControlLeader.SelectedTab = tabPageOntario;
+					tabControl.SelectedTab = tabPage1;
 					first.TabPages[3].Selected = true;
 					break;
 
 				case TaxEngine.Constants.FORM_NAMEADDRESS:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					// Each client-page form is tied to a button by its position in
 					// panelClientInfo.Controls. Reordering or inserting controls in that panel
@@ -53,100 +53,100 @@ namespace ZenleRex
 					dynamicButtonClick(panelClientInfo.Controls[0], null);
 					break;
 				case TaxEngine.Constants.FORM_RETURNINFO:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[1], null);
 					break;
 				case TaxEngine.Constants.FORM_ADDITIONALINFO:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[2], null);
 					break;
 				case TaxEngine.Constants.FORM_T1_ICON:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[3], null);
 					break;
 				case TaxEngine.Constants.FORM_TRAVELINFO:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[4], null);
 					break;
 				case TaxEngine.Constants.FORM_TRAVELRATES:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[5], null);
 					break;
 				case TaxEngine.Constants.FORM_T776:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[6], null);
 					break;
 				case TaxEngine.Constants.FORM_RENTALINFO:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[7], null);
 					break;
 				case TaxEngine.Constants.FORM_FAMILYLAWFORM:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[8], null);
 					break;
 				case TaxEngine.Constants.FORM_RCCFORM:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[9], null);
 					break;
 				case TaxEngine.Constants.FORM_STATUSINDIANINFO:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[10], null);
 					break;
 				case TaxEngine.Constants.FORM_CA_PAYMENT:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[11], null);
 					break;
 				case TaxEngine.Constants.FORM_COMMUNICATION:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[12], null);
 					break;
 				case TaxEngine.Constants.FORM_CALLFORMS:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
 					dynamicButtonClick(panelClientInfo.Controls[13], null);
 					break;
 				// Clicks the same first button as FORM_NAMEADDRESS. The only difference is that
 				// btnT1 is checked before the click.
 				case TaxEngine.Constants.FORM_LINKED:
-					tabControlLeader.SelectedTab = tabPageClients;
+					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = true;
 					dynamicButtonClick(panelClientInfo.Controls[0], null);
 					break;
 
 				case TaxEngine.Constants.FORM_LINE104:
-					T1Line104 line104 = new T1Line104(tPtaxFormProcessor);
+					T1Line104 line104 = new T1Line104(taxProcessor);
 					line104.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE130:
-					T1Line130 line130 = new T1Line130(tPtaxFormProcessor);
+					T1Line130 line130 = new T1Line130(taxProcessor);
 					DialogResult dr130 = line130.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE115:
-					T1Line115 line115 = new T1Line115(tPtaxFormProcessor);
+					T1Line115 line115 = new T1Line115(taxProcessor);
 					DialogResult dr115 = line115.ShowDialog(this);
 					break;
 
 				case TaxEngine.Constants.FORM_LINE121:
-					if ((tPtaxFormProcessor.IsChecked(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.COLUMN_EIBENEFITS)) && !(tPtaxFormProcessor.IsLinkedReturns))
+					if ((taxProcessor.IsChecked(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.COLUMN_EIBENEFITS)) && !(taxProcessor.IsLinkedReturns))
 					{
-						T1Line6802 line6802 = new T1Line6802(tPtaxFormProcessor);
+						T1Line6802 line6802 = new T1Line6802(taxProcessor);
 						line6802.ShowDialog(this);
 					}
 					else
 					{
-						if (tPtaxFormProcessor.IsLinkedReturns)
+						if (taxProcessor.IsLinkedReturns)
 						{
 							FormHelp fServ = new FormHelp(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.FORM_LINE121);
 							DialogResult result2 = fServ.ShowDialog(this);
@@ -155,39 +155,39 @@ namespace ZenleRex
 					}
 					break;
 				case TaxEngine.Constants.FORM_LINE207:
-					T1Line207 line207 = new T1Line207(tPtaxFormProcessor);
+					T1Line207 line207 = new T1Line207(taxProcessor);
 					DialogResult dr207 = line207.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE256:
-					T1Line256 line256 = new T1Line256(tPtaxFormProcessor);
+					T1Line256 line256 = new T1Line256(taxProcessor);
 					DialogResult dr256 = line256.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE330:
-					MedicalExpenses medic = new MedicalExpenses(tPtaxFormProcessor);
+					MedicalExpenses medic = new MedicalExpenses(taxProcessor);
 					medic.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE252:
-					T1AdditionalInputManager.Show_Line252(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Line252(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_LINE380:
-					DependantsInfo deps = new DependantsInfo(tPtaxFormProcessor);
+					DependantsInfo deps = new DependantsInfo(taxProcessor);
 					DialogResult r = deps.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE229:
-					T1Line229 line229 = new T1Line229(tPtaxFormProcessor);
+					T1Line229 line229 = new T1Line229(taxProcessor);
 					// A FormName of FORM_NONE, or a cancelled dialog, opens nothing further.
 					if (line229.ShowDialog() == DialogResult.OK && !line229.FormName.Equals(TaxEngine.Constants.FORM_NONE))
 						ShowForm(line229.FormName);
 					break;
 				case TaxEngine.Constants.FORM_CHAPTER4NLS:
-					T776Forms T776Form = new T776Forms(tPtaxFormProcessor);
+					T776Forms T776Form = new T776Forms(taxProcessor);
 					if (T776Form.ShowDialog() == DialogResult.OK)
 					{
 						// FORM_CALLFORMS opens the fourteenth client-panel button in place.
 						// FORM_NONE means nothing was chosen and opens nothing.
 						if (T776Form.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
 						{
-							tabControlLeader.SelectedTab = tabPageClients;
+							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
 							dynamicButtonClick(panelClientInfo.Controls[13], null);
 						}
@@ -198,12 +198,12 @@ namespace ZenleRex
 					break;
 
 				case TaxEngine.Constants.FORM_FARMFORMS:
-					FarmForms frmForm = new FarmForms(tPtaxFormProcessor);
+					FarmForms frmForm = new FarmForms(taxProcessor);
 					if (frmForm.ShowDialog() == DialogResult.OK)
 					{
 						if (frmForm.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
 						{
-							tabControlLeader.SelectedTab = tabPageClients;
+							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
 							dynamicButtonClick(panelClientInfo.Controls[13], null);
 						}
@@ -215,12 +215,12 @@ namespace ZenleRex
 
 					break;
 				case TaxEngine.Constants.FORM_FORMST2125:
-					BusinessForms mBusinessForm = new BusinessForms(tPtaxFormProcessor, 0);
+					BusinessForms mBusinessForm = new BusinessForms(taxProcessor, 0);
 					if (mBusinessForm.ShowDialog() == DialogResult.OK)
 					{
 						if (mBusinessForm.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
 						{
-							tabControlLeader.SelectedTab = tabPageClients;
+							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
 							dynamicButtonClick(panelClientInfo.Controls[13], null);
 						}
@@ -229,12 +229,12 @@ namespace ZenleRex
 					}
 					break;
 				case TaxEngine.Constants.FORM_FORMST2042:
-					BusinessForms mBusinessForm2 = new BusinessForms(tPtaxFormProcessor, 6);
+					BusinessForms mBusinessForm2 = new BusinessForms(taxProcessor, 6);
 					if (mBusinessForm2.ShowDialog() == DialogResult.OK)
 					{
 						if (mBusinessForm2.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
 						{
-							tabControlLeader.SelectedTab = tabPageClients;
+							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
 							dynamicButtonClick(panelClientInfo.Controls[13], null);
 						}
@@ -243,12 +243,12 @@ namespace ZenleRex
 					}
 					break;
 				case TaxEngine.Constants.FORM_FORMST2016:
-					BusinessForms mBusinessForm3 = new BusinessForms(tPtaxFormProcessor, 12);
+					BusinessForms mBusinessForm3 = new BusinessForms(taxProcessor, 12);
 					if (mBusinessForm3.ShowDialog() == DialogResult.OK)
 					{
 						if (mBusinessForm3.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
 						{
-							tabControlLeader.SelectedTab = tabPageClients;
+							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
 							dynamicButtonClick(panelClientInfo.Controls[13], null);
 						}
@@ -257,12 +257,12 @@ namespace ZenleRex
 					}
 					break;
 				case TaxEngine.Constants.FORM_FORMST2036:
-					BusinessForms mBusinessForm4 = new BusinessForms(tPtaxFormProcessor, 18);
+					BusinessForms mBusinessForm4 = new BusinessForms(taxProcessor, 18);
 					if (mBusinessForm4.ShowDialog() == DialogResult.OK)
 					{
 						if (mBusinessForm4.SelectedForm.Equals(TaxEngine.Constants.FORM_CALLFORMS))
 						{
-							tabControlLeader.SelectedTab = tabPageClients;
+							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
 							dynamicButtonClick(panelClientInfo.Controls[13], null);
 						}
@@ -271,7 +271,7 @@ namespace ZenleRex
 					}
 					break;
 				case TaxEngine.Constants.FORM_ADULTDEPENDINFO:
-					DependantPicker adultPicker = new DependantPicker(tPtaxFormProcessor);
+					DependantPicker adultPicker = new DependantPicker(taxProcessor);
 					if (adultPicker.ShowDialog() != DialogResult.OK)
 						break;
 
@@ -316,68 +316,68 @@ namespace ZenleRex
 							string end = "";
 							// The first and last name are written in one transaction so they
 							// commit together. The table is refreshed only after the commit.
-							tPtaxFormProcessor.StartTransaction();
+							taxProcessor.StartTransaction();
 							if (id > 0)
 								end = Convert.ToString(id);
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
 								headval + "FNAME" + end,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
 								headval + "LNAME" + end,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
-							tPtaxFormProcessor.CommitTransaction();
-							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
+							taxProcessor.CommitTransaction();
+							taxProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
 							break;
 						case TaxEngine.Constants.TABLE_DISABILITYAMOUNT:
-							tPtaxFormProcessor.StartTransaction();
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+							taxProcessor.StartTransaction();
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
 								TaxEngine.Constants.COLUMN_4117FNAME,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
 								TaxEngine.Constants.COLUMN_4117LNAME,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
 								TaxEngine.Constants.COLUMN_4117SIN,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
 								TaxEngine.Constants.COLUMN_4117RELATIONSHIP,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_ROLEDECEASED, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_ROLEDECEASED, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_DISABILITYAMOUNT,
 								TaxEngine.Constants.COLUMN_4117DATEONSHEET,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_DATEOFFILING, idIntex));
-							tPtaxFormProcessor.CommitTransaction();
-							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_DISABILITYAMOUNT);
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_DATEOFFILING, idIntex));
+							taxProcessor.CommitTransaction();
+							taxProcessor.RefreshTable(TaxEngine.Constants.TABLE_DISABILITYAMOUNT);
 							break;
 						case TaxEngine.Constants.TABLE_CREDITS:
-							tPtaxFormProcessor.StartTransaction();
+							taxProcessor.StartTransaction();
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
 							TaxEngine.Constants.COLUMN_4199FNAME,
-							0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
+							0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
 								TaxEngine.Constants.COLUMN_4199LNAME,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
 								TaxEngine.Constants.COLUMN_4199SIN,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
 								TaxEngine.Constants.COLUMN_4199RELATIONSHIP,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_ROLEDECEASED, idIntex));
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_ROLEDECEASED, idIntex));
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_CREDITS,
 								TaxEngine.Constants.COLUMN_4199DATEONSHEET,
-								0, tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_DATEOFFILING, idIntex));
-							tPtaxFormProcessor.CommitTransaction();
-							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_CREDITS);
+								0, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_DATEOFFILING, idIntex));
+							taxProcessor.CommitTransaction();
+							taxProcessor.RefreshTable(TaxEngine.Constants.TABLE_CREDITS);
 							break;
 						default:
 							break;
@@ -401,78 +401,78 @@ namespace ZenleRex
 						}
 						try
 						{
-							tPtaxFormProcessor.StartTransaction();
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+							taxProcessor.StartTransaction();
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
 								head + "FNAME" + columnName,
 								0, "");
 
-							tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
+							taxProcessor.SetData(TaxEngine.Constants.TABLE_T1FEDERALCREDIT,
 								head + "LNAME" + columnName,
 								0, "");
 
-							tPtaxFormProcessor.CommitTransaction();
-							tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
+							taxProcessor.CommitTransaction();
+							taxProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
 						}
 						catch (Exception)
 						{
 							// Commits even after a failure so that no transaction is left open.
 							// The refresh is skipped in that case.
-							tPtaxFormProcessor.CommitTransaction();
+							taxProcessor.CommitTransaction();
 						}
 					}
 					break;
 				case TaxEngine.Constants.FORM_LINE135:
-					T1AdditionalInputManager.Show_T778EarnedIncome(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_T778EarnedIncome(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_LINE232:
-					T1AdditionalInputManager.Show_Line232(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Line232(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_LINE251:
-					T1AdditionalInputManager.Show_Line251(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Line251(taxProcessor);
 					break;
                 case TaxEngine.Constants.FORM_LINE129:
-                    T1AdditionalInputManager.Show_Line129(tPtaxFormProcessor);
+                    T1AdditionalInputManager.Show_Line129(taxProcessor);
                     break;
 				case TaxEngine.Constants.FORM_DONATIONS:
-					CharitableDonations donation = new CharitableDonations(tPtaxFormProcessor);
+					CharitableDonations donation = new CharitableDonations(taxProcessor);
 					DialogResult dn = donation.ShowDialog();
 					break;
 				case TaxEngine.Constants.FORM_FOREIGNINC:
-					T1AdditionalInputManager.Show_ForeignInc(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_ForeignInc(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_LOGGINGINC:
 					// The logging income input opens only for AB or BC. For other provinces this
 					// request does nothing.
-					if (mTaxFormProcessor.ProvSymbol.Equals(TaxEngine.Constants.PROV_AB) || mTaxFormProcessor.ProvSymbol.Equals(TaxEngine.Constants.PROV_BC))
-						T1AdditionalInputManager.Show_LoggingInc(tPtaxFormProcessor);
+					if (processor.ProvSymbol.Equals(TaxEngine.Constants.PROV_AB) || processor.ProvSymbol.Equals(TaxEngine.Constants.PROV_BC))
+						T1AdditionalInputManager.Show_LoggingInc(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_FISHINC:
-					T1AdditionalInputManager.Show_FishInc(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_FishInc(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_PRIORCAPITALGAINS:
-					T1AdditionalInputManager.Show_PiorCapitalGains(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_PiorCapitalGains(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_BUSINESSINC:
 					TaxFormWinFormComponent bus = sender as TaxFormWinFormComponent;
 					// Returning here has the same effect as break, since nothing follows the
 					// switch.
 					if (bus == null) return;
-					T1AdditionalInputManager.Show_BusInc(tPtaxFormProcessor, bus.Row);
+					T1AdditionalInputManager.Show_BusInc(taxProcessor, bus.Row);
 					break;
 				case TaxEngine.Constants.FORM_LINE212:
-					T1AdditionalInputManager.Show_Line212(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Line212(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_T1OTHERINC:
-					T1AdditionalInputManager.Show_Line249(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Line249(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_T936LINE11:
-					T1AdditionalInputManager.Show_T936Line11(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_T936Line11(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_T936LINE12:
-					T1AdditionalInputManager.Show_T936Line12(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_T936Line12(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_NLINS:
-					NlInsert nlI = new NlInsert(tPtaxFormProcessor);
+					NlInsert nlI = new NlInsert(taxProcessor);
 					DialogResult nlD = nlI.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_PAYINFO:
@@ -480,50 +480,50 @@ namespace ZenleRex
 					// placeholder or No. The spouse check runs only when isRSA is true and the
 					// member extra-contributions answer is No.
 					bool isRSA = true;
-					string st = tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_MEMBERADULTBENEFITS).ToString();
+					string st = taxProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_MEMBERADULTBENEFITS).ToString();
 					if (st.Equals(TaxEngine.Constants.PAYMENTS_SELECT) ||  st.Equals(TaxEngine.Constants.PAYMENTS_NO))
 						isRSA = false;
 
-					st = tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_RRSP_RPP, TaxEngine.Constants.COLUMN_MEMBEREXTRACONTRIBUTIONS).ToString();
+					st = taxProcessor.GetData(TaxEngine.Constants.TABLE_RRSP_RPP, TaxEngine.Constants.COLUMN_MEMBEREXTRACONTRIBUTIONS).ToString();
 					if (st.Equals(TaxEngine.Constants.PAYMENTS_NO))
 					{
 						if (isRSA)
 						{
-							T1AdditionalInputManager.Show_SpouceInc(tPtaxFormProcessor);
+							T1AdditionalInputManager.Show_SpouceInc(taxProcessor);
 							// Reopens the spouse dialog after an error message until the spouse
 							// has no INS account or the spouse extra-contributions answer is No.
 							// Cancelling the dialog without changing those answers brings it back
 							// again, so there is no other way out of the loop.
-							while (ToBool(tPtaxFormProcessor.GetValue(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEHASINSACCOUNT)) && !tPtaxFormProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEEXTRACONTRIBUTIONS).ToString().Equals(TaxEngine.Constants.PAYMENTS_NO))
+							while (ToBool(taxProcessor.GetValue(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEHASINSACCOUNT)) && !taxProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEEXTRACONTRIBUTIONS).ToString().Equals(TaxEngine.Constants.PAYMENTS_NO))
 							{
 								DialogResult r1 = MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MBID_SPOUSETF70), TaxEngine.Constants.MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
-								T1AdditionalInputManager.Show_SpouceInc(tPtaxFormProcessor);
+								T1AdditionalInputManager.Show_SpouceInc(taxProcessor);
 							}
 						}
 					}
 					// When isRSA is false, the federal credit table is not refreshed.
 					if (!isRSA) return;
 
-					tPtaxFormProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
+					taxProcessor.RefreshTable(TaxEngine.Constants.TABLE_T1FEDERALCREDIT);
 					break;
 				case TaxEngine.Constants.FORM_TUITIONTRANFSER:
-					TuitionTranfser f776 = new TuitionTranfser(tPtaxFormProcessor.GetValue(TaxEngine.Constants.TABLE_T2202A, TaxEngine.Constants.COLUMN_MONTHS),
-															   mTaxFormProcessor.Line5860,
-															   mTaxFormProcessor.Line5860Max);
+					TuitionTranfser f776 = new TuitionTranfser(taxProcessor.GetValue(TaxEngine.Constants.TABLE_T2202A, TaxEngine.Constants.COLUMN_MONTHS),
+															   processor.Line5860,
+															   processor.Line5860Max);
 					// Cancel leaves both the federal and the provincial amounts unchanged.
 					if (f776.ShowDialog() != DialogResult.OK)
 						break;
 					// On OK, the federal amount goes back into the T2202A months column and the
 					// provincial amount into Line5860.
-					tPtaxFormProcessor.SetData(TaxEngine.Constants.TABLE_T2202A, TaxEngine.Constants.COLUMN_MONTHS, f776.FederalAmount);
-					mTaxFormProcessor.Line5860 = f776.ProvincialAmount;
+					taxProcessor.SetData(TaxEngine.Constants.TABLE_T2202A, TaxEngine.Constants.COLUMN_MONTHS, f776.FederalAmount);
+					processor.Line5860 = f776.ProvincialAmount;
 					break;
 				case TaxEngine.Constants.FORM_MBL6130INFO:
-					MBL6130Info mbL6130 = new MBL6130Info(tPtaxFormProcessor);
+					MBL6130Info mbL6130 = new MBL6130Info(taxProcessor);
 					DialogResult mbl = mbL6130.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_NETFILE5347:
-					T1AdditionalInputManager.Show_Netfile5347(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Netfile5347(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_HELP:
 					TaxFormWinFormComponent sss = sender as TaxFormWinFormComponent;
@@ -534,19 +534,19 @@ namespace ZenleRex
 					f1.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_FS10_LINE1:
-					T1AdditionalInputManager.Show_FS10Line1(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_FS10Line1(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_FS10_LINE3:
-					T1AdditionalInputManager.Show_FS10Line3(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_FS10Line3(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_FS10_LINE9:
-					T1AdditionalInputManager.Show_FS10Line9(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_FS10Line9(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_FS10_LINE379:
-					T1AdditionalInputManager.Show_FS10Line379(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_FS10Line379(taxProcessor);
 					break;
 				case TaxEngine.Constants.FORM_LINE364:
-					T1AdditionalInputManager.Show_Line364(tPtaxFormProcessor);
+					T1AdditionalInputManager.Show_Line364(taxProcessor);
 					break;
 				// Any form id without its own case is handed to ShowForm unchanged.
 				default:

@@ -21,32 +21,32 @@ namespace ZenleRex
 		protected void OnFormsClick(object sender, EventArgs e)
 		{
 			bool bFormsChange=false;
-			TaxFormList formList = new TaxFormList(m_TaxForms,m_ProvForms);
+			TaxFormList formList = new TaxFormList(fedForms,provForms);
 			DialogResult res = formList.ShowDialog();
 			if (res==DialogResult.OK)
 			{
-				for (int loop=0;loop<m_TaxForms.AllForms.Length;loop++)
+				for (int loop=0;loop<fedForms.AllForms.Length;loop++)
 				{
-					if (m_TaxForms.AllForms[loop].changed)
+					if (fedForms.AllForms[loop].changed)
 					{
-						if (m_TaxForms.AllForms[loop].loaded==false)
-							m_TaxForms.AddForm(m_TaxForms.AllForms[loop].name);
+						if (fedForms.AllForms[loop].loaded==false)
+							fedForms.AddForm(fedForms.AllForms[loop].name);
 						else
-							m_TaxForms.RemoveForm(m_TaxForms.AllForms[loop].name);
+							fedForms.RemoveForm(fedForms.AllForms[loop].name);
 						// Clearing the flag lets the next dialog start with no pending changes.
-						m_TaxForms.AllForms[loop].changed=false;
+						fedForms.AllForms[loop].changed=false;
 						bFormsChange=true;
 					}
 				}
-				for (int loop=0;loop<m_ProvForms.AllForms.Length;loop++)
+				for (int loop=0;loop<provForms.AllForms.Length;loop++)
 				{
-					if (m_ProvForms.AllForms[loop].changed)
+					if (provForms.AllForms[loop].changed)
 					{
-						if (m_ProvForms.AllForms[loop].loaded==false)
-							m_ProvForms.AddForm(m_ProvForms.AllForms[loop].name);
+						if (provForms.AllForms[loop].loaded==false)
+							provForms.AddForm(provForms.AllForms[loop].name);
 						else
-							m_ProvForms.RemoveForm(m_ProvForms.AllForms[loop].name);
-						m_ProvForms.AllForms[loop].changed=false;
+							provForms.RemoveForm(provForms.AllForms[loop].name);
+						provForms.AllForms[loop].changed=false;
 						bFormsChange=true;
 					}
 				}
@@ -54,7 +54,7 @@ namespace ZenleRex
 			// The tree is rebuilt only after OK with at least one change. Cancel leaves both form
 			// sets and the tree as they were.
 			if (bFormsChange)
-				m_Browser.BuildFormTree(m_TaxForms, m_ProvForms);
+				m_explorer.BuildFormTree(fedForms, provForms);
 		}
 
 		private void GoToForm(string strForm)
@@ -62,16 +62,16 @@ namespace ZenleRex
 			bool b = false;
 			// Federal forms are searched first. A name found there never switches to the
 			// provincial tab, and only that call's flag decides the rebuild.
-			if (m_TaxForms.GoToForms(strForm, out b))
+			if (fedForms.GoToForms(strForm, out b))
 			{
 				tabPage1.Selected = true;
 			}
-			else if (m_ProvForms.GoToForms(strForm, out b))
+			else if (provForms.GoToForms(strForm, out b))
 			{
 				tabPage2.Selected = true;
 			}
 			if (b)
-				m_Browser.BuildFormTree(m_TaxForms, m_ProvForms);
+				m_explorer.BuildFormTree(fedForms, provForms);
 		}
 
 		private bool IsZero(double dValue)
@@ -146,39 +146,39 @@ namespace ZenleRex
 			try
 			{
 				// A remembered path saves in place. Otherwise the user is sent through Save As.
-				if (m_FilePath!=null&&m_FilePath.Length>0)
+				if (m_currentFile!=null&&m_currentFile.Length>0)
 				{
 					//Check count
 					bool qq=false;
 					// Only a changed SIN uses up one of the limited saves. Re-saving the same
 					// return costs nothing.
-					if (m_CurrentTax.SinChanged)
+					if (processor.SinChanged)
 					{
 						//Can we save it?
 						int i = GetRemainingTaxFiles();
 						// With a limit of 5 and 5 saves used, this save is refused before anything
 						// is written.
-						if (m_ReturnCounter>=i)
+						if (recentReturnsCounter>=i)
 						{
 							string cc = Convert.ToString(i);
 							DisplayEngineError(this, "You can only save "+cc+" income tax files. You must" + 
 								" upgrade to ZenleRex Professional to save this return", "Vous Ne Pouvez Sauvegarder que "+cc+" déclarations de revenus.  Vous aurez besoin d'upgrader à ZenleRex Professionel afin de sauvegarder cet record.", TaxEngineSeverity.critical);
 							return;
 						}
-						m_ReturnCounter++;
-						m_CurrentTax.SinChanged=false;
+						recentReturnsCounter++;
+						processor.SinChanged=false;
 						// Marks the counter for persisting at exit in CheckPrompt.
 						bReturnCounter=true;
 						qq=true;
 					}
-					m_EngineManager.Save(m_FilePath);
+					taxProcessor.Save(m_currentFile);
 					// The count has already been raised, so with a limit of 5 and a counter now at
 					// 3 this reports 2 remaining.
 					if (qq)
 						DisplayEngineError(this, "Your tax file has been saved. You have "+
-							Convert.ToString(GetRemainingTaxFiles()-m_ReturnCounter)+" tax files remaining. Please upgrade to"+
+							Convert.ToString(GetRemainingTaxFiles()-recentReturnsCounter)+" tax files remaining. Please upgrade to"+
 							" ZenleRex Professional for unlimited saves", "Votre fichier de déclaration d'impot "+
-							" a été sauvegardé. Il vous reste "+Convert.ToString(GetRemainingTaxFiles()-m_ReturnCounter)+
+							" a été sauvegardé. Il vous reste "+Convert.ToString(GetRemainingTaxFiles()-recentReturnsCounter)+
 							"  enregistrements de déclaration d'impot.. Veuillez upgrader à ZenleRex Professionel afin de sauvegarder des dossiers illimités",
 							TaxEngineSeverity.information);
 				}
@@ -195,10 +195,10 @@ namespace ZenleRex
 		}
 		protected void OnReturnsUnlink(object sender, EventArgs e)
 		{
-			m_Browser.UnlinkReturns();
-			m_EngineManager.UnlinkReturns();
-			m_EngineManager.RefreshTable("returns");
-			m_FilePath="";
+			m_explorer.UnlinkReturns();
+			taxProcessor.UnlinkReturns();
+			taxProcessor.RefreshTable("returns");
+			m_currentFile="";
 		}
 	
 		string PathTax
@@ -207,12 +207,12 @@ namespace ZenleRex
 			{
 				// The default name joins first and last name without spaces or dots. For example
 				// "Anne" and "Le Blanc." give "AnneLeBlanc.tax".
-				string strFirst = ((object)m_EngineManager.GetData("returns", "firstname")).ToString();
-				string strLast = ((object)m_EngineManager.GetData("returns", "lastname")).ToString();
+				string strFirst = ((object)taxProcessor.GetData("returns", "firstname")).ToString();
+				string strLast = ((object)taxProcessor.GetData("returns", "lastname")).ToString();
 				// Linked returns take the spouse's last name instead.
-				if (m_EngineManager.IsLinkedReturns)
+				if (taxProcessor.IsLinkedReturns)
 				{
-					strLast = m_EngineManager.GetString("returns", "spouselastname");
+					strLast = taxProcessor.GetString("returns", "spouselastname");
 				}
 				string strOut = strFirst+strLast;
 				strOut = strOut.Replace(" ",String.Empty);
@@ -241,11 +241,11 @@ namespace ZenleRex
 		{
 			try
 			{
-				saveFileName.FileName = PathTax;
-				DialogResult res = saveFileName.ShowDialog();
+				saveFileDialog.FileName = PathTax;
+				DialogResult res = saveFileDialog.ShowDialog();
 				if (res==DialogResult.OK)
 				{
-					string strPath = saveFileName.FileName;
+					string strPath = saveFileDialog.FileName;
 					if (strPath!=null&&strPath.Length>0)
 					{
 						string strExt = strPath.Substring(strPath.Length-4).ToUpper();
@@ -266,42 +266,42 @@ namespace ZenleRex
 						bool qq=false;
 						// A first save with no path yet, or a changed SIN, counts against the save
 						// limit.
-						if (m_FilePath==null||m_CurrentTax.SinChanged)
+						if (m_currentFile==null||processor.SinChanged)
 						{
 							//Can we save it?
 							int i = GetRemainingTaxFiles();
-							if (m_ReturnCounter>=i)
+							if (recentReturnsCounter>=i)
 							{
 								string cc = Convert.ToString(i);
 								DisplayEngineError(this, "You can only save "+cc+" income tax files. You must" + 
 									" upgrade to ZenleRex Professional to save this return", "Vous Ne Pouvez Sauvegarder que "+cc+" déclarations de revenus.  Vous aurez besoin d'upgrader à ZenleRex Professionel afin de sauvegarder cet record.", TaxEngineSeverity.critical);
 								return;
 							}
-							m_ReturnCounter++;
-							m_CurrentTax.SinChanged=false;
+							recentReturnsCounter++;
+							processor.SinChanged=false;
 							bReturnCounter=true;
 							qq=true;
 						}
 						// Stored before saving so the error message below can name the path.
-						m_FilePath = strPath;
-						m_EngineManager.Save(m_FilePath);
-						if (m_FilesUsed==null)
+						m_currentFile = strPath;
+						taxProcessor.Save(m_currentFile);
+						if (m_stringCollection==null)
 						{
-							m_FilesUsed = new StringCollection();
+							m_stringCollection = new StringCollection();
 						}
-						int iQ = m_FilesUsed.Add(m_FilePath);
+						int iQ = m_stringCollection.Add(m_currentFile);
 
 						// Remembers the folder so PathTax proposes it next time.
-						ApplicationStorage.TaxFileSaveDir = m_FilePath.Substring(0,m_FilePath.LastIndexOf("\\"));
-						string strFirst = ((object)m_EngineManager.GetData("returns", "firstname")).ToString();
-						string strLast = ((object)m_EngineManager.GetData("returns", "lastname")).ToString();
-						Text = "ZenleRex Deluxe - "+strFirst+" "+strLast+ " - "+m_FilePath;
+						ApplicationStorage.TaxFileSaveDir = m_currentFile.Substring(0,m_currentFile.LastIndexOf("\\"));
+						string strFirst = ((object)taxProcessor.GetData("returns", "firstname")).ToString();
+						string strLast = ((object)taxProcessor.GetData("returns", "lastname")).ToString();
+						Text = "ZenleRex Deluxe - "+strFirst+" "+strLast+ " - "+m_currentFile;
 						if (qq)
 						{
 							DisplayEngineError(this, "Your tax file has been saved. You have "+
-								Convert.ToString(GetRemainingTaxFiles()-m_ReturnCounter)+" tax files remaining. Please upgrade to"+
+								Convert.ToString(GetRemainingTaxFiles()-recentReturnsCounter)+" tax files remaining. Please upgrade to"+
 								" ZenleRex Professional for unlimited saves", "Votre fichier de déclaration d'impot "+
-								" a été sauvegardé. Il vous reste "+Convert.ToString(GetRemainingTaxFiles()-m_ReturnCounter)+
+								" a été sauvegardé. Il vous reste "+Convert.ToString(GetRemainingTaxFiles()-recentReturnsCounter)+
 								"  enregistrements de déclaration d'impot.. Veuillez upgrader à ZenleRex Professionel afin de sauvegarder des dossiers illimités",
 								TaxEngineSeverity.information);
 						}
@@ -310,7 +310,7 @@ namespace ZenleRex
 			}
 			catch (System.Exception ex)
 			{
-				DisplayEngineError(this, "Error Saving Tax File ("+( m_FilePath!=null?m_FilePath:"No Existing File Name")+"):  "+ex.Message, "Erreur dans la sauvegarde du fichier d'impot:"+ex.Message, TaxEngineSeverity.critical);
+				DisplayEngineError(this, "Error Saving Tax File ("+( m_currentFile!=null?m_currentFile:"No Existing File Name")+"):  "+ex.Message, "Erreur dans la sauvegarde du fichier d'impot:"+ex.Message, TaxEngineSeverity.critical);
 			}
 		}
 
@@ -346,7 +346,7 @@ namespace ZenleRex
 			}
 			// Every open return must be handled before exit. A false result cancels the exit and
 			// leaves the counter unpersisted.
-			while (m_EngineManager.NumberOfReturns()!=0)
+			while (taxProcessor.NumberOfReturns()!=0)
 			{
 				if (!HandleReturnSave())
 					return false;
@@ -354,7 +354,7 @@ namespace ZenleRex
 			// The counter is written only when a counted save happened since the last write.
 			if (bReturnCounter)
 			{
-				ApplicationStorage.ReturnCounter = m_ReturnCounter;
+				ApplicationStorage.ReturnCounter = recentReturnsCounter;
 				bReturnCounter = false;
 			}
 			return true;
@@ -422,7 +422,7 @@ namespace ZenleRex
 
 		protected void HandleHelp(object sender, System.EventArgs e)
 		{
-			tabPages.SelectedTab = tabPage4 ;
+			tabControl.SelectedTab = tabPageHelp ;
 		}
 
 
@@ -477,11 +477,11 @@ namespace ZenleRex
 				}
 				// Drawing objects are released only on an explicit dispose, not from the finalizer
 				// path.
-				m_Pen.Dispose();
-				m_SelectedTabBack.Dispose();
-				for (int loop=0;loop<m_HeavyCols.Length;loop++)
+				highlightPen.Dispose();
+				highlightBrush.Dispose();
+				for (int loop=0;loop<pensColor.Length;loop++)
 				{
-					m_HeavyCols[loop].Dispose();
+					pensColor[loop].Dispose();
 				}
 			}
 			base.Dispose( disposing );

@@ -25,260 +25,260 @@ namespace ZenleRex
         {
             this.components = new System.ComponentModel.Container();
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ZenleRex));
-            this.m_menuControl = new Crownwood.Magic.Menus.MenuControl();
-            this.statusBar1 = new System.Windows.Forms.StatusBar();
-            this.m_tabControl = new Crownwood.Magic.Controls.TabControl();
-            this.tabImageList = new System.Windows.Forms.ImageList(this.components);
-            this.mainTabPage = new Crownwood.Magic.Controls.TabPage();
-            this.mainTabGroup = new Crownwood.Magic.Controls.TabbedGroups();
-            this.forms1040Tab = new Crownwood.Magic.Controls.TabPage();
-            this.forms1040TabGroups = new Crownwood.Magic.Controls.TabbedGroups();
-            this.forms1041Tab = new Crownwood.Magic.Controls.TabPage();
-            this.forms1041TabGroups = new Crownwood.Magic.Controls.TabbedGroups();
-            this.announcementsTab = new Crownwood.Magic.Controls.TabPage();
-            this.announcementBox = new System.Windows.Forms.GroupBox();
-            this.sharedFormsTab = new Crownwood.Magic.Controls.TabPage();
-            this.taxPlanningTab = new Crownwood.Magic.Controls.TabPage();
-            this.m_menu = new System.Windows.Forms.MainMenu();
-            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            this.m_progressTimer = new System.Windows.Forms.Timer(this.components);
-            this.glassPanel1 = new GlassPanel();
-            this.announcementBoxCheck = new System.Windows.Forms.CheckBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.m_tabControl.SuspendLayout();
-            this.mainTabPage.SuspendLayout();
-            this.mainTabGroup.BeginInit();
-            this.forms1040Tab.SuspendLayout();
-            this.forms1040TabGroups.BeginInit();
-            this.forms1041Tab.SuspendLayout();
-            this.forms1041TabGroups.BeginInit();
-            this.announcementsTab.SuspendLayout();
+            this.MainMenu = new Crownwood.Magic.Menus.MenuControl();
+            this.statusBar = new System.Windows.Forms.StatusBar();
+            this.tabControl = new Crownwood.Magic.Controls.TabControl();
+            this.imageList = new System.Windows.Forms.ImageList(this.components);
+            this.tabPage1 = new Crownwood.Magic.Controls.TabPage();
+            this.tabbedGroups1 = new Crownwood.Magic.Controls.TabbedGroups();
+            this.tabPage2 = new Crownwood.Magic.Controls.TabPage();
+            this.tabbedGroups2 = new Crownwood.Magic.Controls.TabbedGroups();
+            this.tabPage3 = new Crownwood.Magic.Controls.TabPage();
+            this.tabbedGroups3 = new Crownwood.Magic.Controls.TabbedGroups();
+            this.tabPageStartPage = new Crownwood.Magic.Controls.TabPage();
+            this.groupBox_HotBar = new System.Windows.Forms.GroupBox();
+            this.tabPageFedPrint = new Crownwood.Magic.Controls.TabPage();
+            this.tabPageHelp = new Crownwood.Magic.Controls.TabPage();
+            this.mainMenu1 = new System.Windows.Forms.MainMenu();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.timer = new System.Windows.Forms.Timer(this.components);
+            this._panelPageSelection = new GlassPanel();
+            this.checkBox = new System.Windows.Forms.CheckBox();
+            this.groupBox_PageSelection = new System.Windows.Forms.GroupBox();
+            this.tabControl.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            this.tabbedGroups1.BeginInit();
+            this.tabPage2.SuspendLayout();
+            this.tabbedGroups2.BeginInit();
+            this.tabPage3.SuspendLayout();
+            this.tabbedGroups3.BeginInit();
+            this.tabPageStartPage.SuspendLayout();
             this.SuspendLayout();
             // 
-            // m_menuControl
+            // MainMenu
             // 
-            this.m_menuControl.AnimateStyle = Crownwood.Magic.Menus.Animation.System;
-            this.m_menuControl.AnimateTime = 100;
-            this.m_menuControl.Cursor = System.Windows.Forms.Cursors.Arrow;
-            this.m_menuControl.Direction = Crownwood.Magic.Common.Direction.Horizontal;
-            this.m_menuControl.Dock = System.Windows.Forms.DockStyle.Top;
-            this.m_menuControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
-            this.m_menuControl.HighlightTextColor = System.Drawing.SystemColors.MenuText;
-            this.m_menuControl.Location = new System.Drawing.Point(0, 0);
-            this.m_menuControl.Name = "m_menuControl";
-            this.m_menuControl.Size = new System.Drawing.Size(m_formWidth, 25);
-            this.m_menuControl.Style = VisualStyle.IDE;
-            this.m_menuControl.TabIndex = 0;
-            this.m_menuControl.TabStop = false;
-            this.m_menuControl.Text = "m_menuControl";
+            this.MainMenu.AnimateStyle = Crownwood.Magic.Menus.Animation.System;
+            this.MainMenu.AnimateTime = 100;
+            this.MainMenu.Cursor = System.Windows.Forms.Cursors.Arrow;
+            this.MainMenu.Direction = Crownwood.Magic.Common.Direction.Horizontal;
+            this.MainMenu.Dock = System.Windows.Forms.DockStyle.Top;
+            this.MainMenu.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
+            this.MainMenu.HighlightTextColor = System.Drawing.SystemColors.MenuText;
+            this.MainMenu.Location = new System.Drawing.Point(0, 0);
+            this.MainMenu.Name = "m_menuControl";
+            this.MainMenu.Size = new System.Drawing.Size(m_formWidth, 25);
+            this.MainMenu.Style = VisualStyle.IDE;
+            this.MainMenu.TabIndex = 0;
+            this.MainMenu.TabStop = false;
+            this.MainMenu.Text = "m_menuControl";
             // 
-            // statusBar1
+            // statusBar
             // 
-            this.statusBar1.Location = new System.Drawing.Point(0, 903);
-            this.statusBar1.Name = "statusBar1";
-            this.statusBar1.Size = new System.Drawing.Size(m_formWidth, 22);
-            this.statusBar1.TabIndex = 1;
-            this.statusBar1.Text = "statusBar1";
+            this.statusBar.Location = new System.Drawing.Point(0, 903);
+            this.statusBar.Name = "statusBar1";
+            this.statusBar.Size = new System.Drawing.Size(m_formWidth, 22);
+            this.statusBar.TabIndex = 1;
+            this.statusBar.Text = "statusBar1";
             // 
-            // m_tabControl
+            // tabControl
             // 
-            this.m_tabControl.BackColor = System.Drawing.SystemColors.Window;
-            this.m_tabControl.AutoScroll = true;
-            this.m_tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_tabControl.IDEPixelArea = true;
-            this.m_tabControl.ImageList = this.tabImageList;
-            this.m_tabControl.Location = new System.Drawing.Point(0, 64);
-            this.m_tabControl.Name = "m_tabControl";
-            this.m_tabControl.SelectedIndex = 0;
-            this.m_tabControl.SelectedTab = this.mainTabPage;
-            this.m_tabControl.Size = new System.Drawing.Size(m_formWidth, 839);
-            this.m_tabControl.TabIndex = 2;
-            this.m_tabControl.TabPages.AddRange(new Crownwood.Magic.Controls.TabPage[] {
-                                                                                            this.mainTabPage,
-                                                                                            this.forms1040Tab,
-                                                                                            this.forms1041Tab,
-                                                                                            this.announcementsTab,
-                                                                                            this.sharedFormsTab,
-                                                                                            this.taxPlanningTab});
+            this.tabControl.BackColor = System.Drawing.SystemColors.Window;
+            this.tabControl.AutoScroll = true;
+            this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.IDEPixelArea = true;
+            this.tabControl.ImageList = this.imageList;
+            this.tabControl.Location = new System.Drawing.Point(0, 64);
+            this.tabControl.Name = "m_tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.SelectedTab = this.tabPage1;
+            this.tabControl.Size = new System.Drawing.Size(m_formWidth, 839);
+            this.tabControl.TabIndex = 2;
+            this.tabControl.TabPages.AddRange(new Crownwood.Magic.Controls.TabPage[] {
+                                                                                            this.tabPage1,
+                                                                                            this.tabPage2,
+                                                                                            this.tabPage3,
+                                                                                            this.tabPageStartPage,
+                                                                                            this.tabPageFedPrint,
+                                                                                            this.tabPageHelp});
             // 
-            // tabImageList
+            // imageList
             // 
-            this.tabImageList.ImageSize = new System.Drawing.Size(16, 16);
-            this.tabImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("tabImageList.ImageStream")));
-            this.tabImageList.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList.ImageSize = new System.Drawing.Size(16, 16);
+            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("tabImageList.ImageStream")));
+            this.imageList.TransparentColor = System.Drawing.Color.Transparent;
             // 
-            // mainTabPage
+            // tabPage1
             // 
-            this.mainTabPage.AutoScroll=true;
-            this.mainTabPage.Controls.Add(this.mainTabGroup);
-            this.mainTabPage.ImageIndex = 4;
-            this.mainTabPage.Location = new System.Drawing.Point(0, 0);
-            this.mainTabPage.Name = "mainTabPage";
-            this.mainTabPage.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.mainTabPage.TabIndex = 0;
-            this.mainTabPage.Title = "Main Tab Page";
+            this.tabPage1.AutoScroll=true;
+            this.tabPage1.Controls.Add(this.tabbedGroups1);
+            this.tabPage1.ImageIndex = 4;
+            this.tabPage1.Location = new System.Drawing.Point(0, 0);
+            this.tabPage1.Name = "mainTabPage";
+            this.tabPage1.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Title = "Main Tab Page";
             // 
-            // mainTabGroup
+            // tabbedGroups1
             // 
-            this.mainTabGroup.AllowDrop = true;
-            this.mainTabGroup.AtLeastOneLeaf = true;
-            this.mainTabGroup.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.mainTabGroup.Location = new System.Drawing.Point(0, 0);
-            this.mainTabGroup.Name = "mainTabGroup";
-            this.mainTabGroup.ProminentLeaf = null;
-            this.mainTabGroup.ResizeBarColor = System.Drawing.SystemColors.Control;
-            this.mainTabGroup.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.mainTabGroup.TabIndex = 0;
+            this.tabbedGroups1.AllowDrop = true;
+            this.tabbedGroups1.AtLeastOneLeaf = true;
+            this.tabbedGroups1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabbedGroups1.Location = new System.Drawing.Point(0, 0);
+            this.tabbedGroups1.Name = "mainTabGroup";
+            this.tabbedGroups1.ProminentLeaf = null;
+            this.tabbedGroups1.ResizeBarColor = System.Drawing.SystemColors.Control;
+            this.tabbedGroups1.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabbedGroups1.TabIndex = 0;
             // 
-            // forms1040Tab
+            // tabPage2
             // 
-            this.forms1040Tab.AutoScroll = true;
-            this.forms1040Tab.Controls.Add(this.forms1040TabGroups);
-            this.forms1040Tab.ImageIndex = 4;
-            this.forms1040Tab.Location = new System.Drawing.Point(0, 0);
-            this.forms1040Tab.Name = "forms1040Tab";
-            this.forms1040Tab.Selected = false;
-            this.forms1040Tab.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.forms1040Tab.TabIndex = 1;
-            this.forms1040Tab.Title = "1040";
+            this.tabPage2.AutoScroll = true;
+            this.tabPage2.Controls.Add(this.tabbedGroups2);
+            this.tabPage2.ImageIndex = 4;
+            this.tabPage2.Location = new System.Drawing.Point(0, 0);
+            this.tabPage2.Name = "forms1040Tab";
+            this.tabPage2.Selected = false;
+            this.tabPage2.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabPage2.TabIndex = 1;
+            this.tabPage2.Title = "1040";
             // 
-            // forms1040TabGroups
+            // tabbedGroups2
             // 
-            this.forms1040TabGroups.AllowDrop = true;
-            this.forms1040TabGroups.AtLeastOneLeaf = true;
-            this.forms1040TabGroups.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.forms1040TabGroups.Location = new System.Drawing.Point(0, 0);
-            this.forms1040TabGroups.Name = "forms1040TabGroups";
-            this.forms1040TabGroups.ProminentLeaf = null;
-            this.forms1040TabGroups.ResizeBarColor = System.Drawing.SystemColors.Control;
-            this.forms1040TabGroups.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.forms1040TabGroups.TabIndex = 0;
+            this.tabbedGroups2.AllowDrop = true;
+            this.tabbedGroups2.AtLeastOneLeaf = true;
+            this.tabbedGroups2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabbedGroups2.Location = new System.Drawing.Point(0, 0);
+            this.tabbedGroups2.Name = "forms1040TabGroups";
+            this.tabbedGroups2.ProminentLeaf = null;
+            this.tabbedGroups2.ResizeBarColor = System.Drawing.SystemColors.Control;
+            this.tabbedGroups2.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabbedGroups2.TabIndex = 0;
             // 
-            // forms1041Tab
+            // tabPage3
             // 
-            this.forms1041Tab.AutoScroll = true;
-            this.forms1041Tab.Controls.Add(this.forms1041TabGroups);
-            this.forms1041Tab.ImageIndex = 5;
-            this.forms1041Tab.Location = new System.Drawing.Point(0, 0);
-            this.forms1041Tab.Name = "forms1041Tab";
-            this.forms1041Tab.Selected = false;
-            this.forms1041Tab.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.forms1041Tab.TabIndex = 2;
-            this.forms1041Tab.Title = "1041";
+            this.tabPage3.AutoScroll = true;
+            this.tabPage3.Controls.Add(this.tabbedGroups3);
+            this.tabPage3.ImageIndex = 5;
+            this.tabPage3.Location = new System.Drawing.Point(0, 0);
+            this.tabPage3.Name = "forms1041Tab";
+            this.tabPage3.Selected = false;
+            this.tabPage3.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabPage3.TabIndex = 2;
+            this.tabPage3.Title = "1041";
             // 
-            // forms1041TabGroups
+            // tabbedGroups3
             // 
-            this.forms1041TabGroups.AllowDrop = true;
-            this.forms1041TabGroups.AtLeastOneLeaf = true;
-            this.forms1041TabGroups.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.forms1041TabGroups.Location = new System.Drawing.Point(0, 0);
-            this.forms1041TabGroups.Name = "forms1041TabGroups";
-            this.forms1041TabGroups.ProminentLeaf = null;
-            this.forms1041TabGroups.ResizeBarColor = System.Drawing.SystemColors.Control;
-            this.forms1041TabGroups.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.forms1041TabGroups.TabIndex = 0;
+            this.tabbedGroups3.AllowDrop = true;
+            this.tabbedGroups3.AtLeastOneLeaf = true;
+            this.tabbedGroups3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabbedGroups3.Location = new System.Drawing.Point(0, 0);
+            this.tabbedGroups3.Name = "forms1041TabGroups";
+            this.tabbedGroups3.ProminentLeaf = null;
+            this.tabbedGroups3.ResizeBarColor = System.Drawing.SystemColors.Control;
+            this.tabbedGroups3.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabbedGroups3.TabIndex = 0;
             // 
-            // announcementsTab
+            // tabPageStartPage
             // 
-            this.announcementsTab.BackColor = System.Drawing.SystemColors.Window;
-            this.announcementsTab.Controls.Add(this.announcementBox);
-            this.announcementsTab.Icon = ((System.Drawing.Icon)(resources.GetObject("announcementsTab.Icon")));
-            this.announcementsTab.Location = new System.Drawing.Point(0, 0);
-            this.announcementsTab.Name = "announcementsTab";
-            this.announcementsTab.Selected = false;
-            this.announcementsTab.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.announcementsTab.TabIndex = 3;
-            this.announcementsTab.Title = "Announcements";
+            this.tabPageStartPage.BackColor = System.Drawing.SystemColors.Window;
+            this.tabPageStartPage.Controls.Add(this.groupBox_HotBar);
+            this.tabPageStartPage.Icon = ((System.Drawing.Icon)(resources.GetObject("announcementsTab.Icon")));
+            this.tabPageStartPage.Location = new System.Drawing.Point(0, 0);
+            this.tabPageStartPage.Name = "announcementsTab";
+            this.tabPageStartPage.Selected = false;
+            this.tabPageStartPage.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabPageStartPage.TabIndex = 3;
+            this.tabPageStartPage.Title = "Announcements";
             // 
-            // announcementBox
+            // groupBox_HotBar
             // 
-            this.announcementBox.Controls.Add(this.groupBox1);
-            this.announcementBox.Controls.Add(this.announcementBoxCheck);
-            this.announcementBox.Dock = DockStyle.Left;
-            this.announcementBox.Location = new System.Drawing.Point(0, 0);
-            this.announcementBox.Name = "announcementBox";
-            this.announcementBox.Size = new System.Drawing.Size(112 , 814);
-            this.announcementBox.TabIndex = 0;
-            this.announcementBox.TabStop = false;
-            this.announcementBox.Paint += new PaintEventHandler(AnnouncementBox_Paint);
+            this.groupBox_HotBar.Controls.Add(this.groupBox_PageSelection);
+            this.groupBox_HotBar.Controls.Add(this.checkBox);
+            this.groupBox_HotBar.Dock = DockStyle.Left;
+            this.groupBox_HotBar.Location = new System.Drawing.Point(0, 0);
+            this.groupBox_HotBar.Name = "announcementBox";
+            this.groupBox_HotBar.Size = new System.Drawing.Size(112 , 814);
+            this.groupBox_HotBar.TabIndex = 0;
+            this.groupBox_HotBar.TabStop = false;
+            this.groupBox_HotBar.Paint += new PaintEventHandler(AnnouncementBox_Paint);
             // 
-            // sharedFormsTab
+            // tabPageFedPrint
             // 
-            this.sharedFormsTab.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.sharedFormsTab.Location = new System.Drawing.Point(0, 0);
-            this.sharedFormsTab.Name = "sharedFormsTab";
-            this.sharedFormsTab.Selected = false;
-            this.sharedFormsTab.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.sharedFormsTab.TabIndex = 4;
-            this.sharedFormsTab.Title = "Shared Forms";
+            this.tabPageFedPrint.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.tabPageFedPrint.Location = new System.Drawing.Point(0, 0);
+            this.tabPageFedPrint.Name = "sharedFormsTab";
+            this.tabPageFedPrint.Selected = false;
+            this.tabPageFedPrint.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabPageFedPrint.TabIndex = 4;
+            this.tabPageFedPrint.Title = "Shared Forms";
             // 
-            // taxPlanningTab
+            // tabPageHelp
             // 
-            this.taxPlanningTab.Location = new System.Drawing.Point(0, 0);
-            this.taxPlanningTab.Name = "taxPlanningTab";
-            this.taxPlanningTab.Selected = false;
-            this.taxPlanningTab.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.taxPlanningTab.TabIndex = 5;
-            this.taxPlanningTab.Title = "Tax Planning";
+            this.tabPageHelp.Location = new System.Drawing.Point(0, 0);
+            this.tabPageHelp.Name = "taxPlanningTab";
+            this.tabPageHelp.Selected = false;
+            this.tabPageHelp.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.tabPageHelp.TabIndex = 5;
+            this.tabPageHelp.Title = "Tax Planning";
 
             Assembly myAssembly = Assembly.GetExecutingAssembly();
             string myname = myAssembly.GetName().Name;
             System.IO.Stream myStream = myAssembly.GetManifestResourceStream(myname + ".Resource.ST.png");
             // 
-            // glassPanel1
+            // _panelPageSelection
             // 
-            this.glassPanel1.Dock = DockStyle.Top;
-            this.glassPanel1.Location = new System.Drawing.Point(0, 25);
-            this.glassPanel1.Name = "glassPanel1";
-            this.glassPanel1.Size = new System.Drawing.Size(m_formWidth, 66);
-            this.glassPanel1.TabIndex = 5;
-            this.glassPanel1.TabStop = false;
-            this.glassPanel1.CornerRadius = 1;
-            this.glassPanel1.BackColor = System.Drawing.Color.RoyalBlue;
-            this.glassPanel1.ShineColor = System.Drawing.Color.White;
-            this.glassPanel1.BackgroundImage = (Bitmap)Bitmap.FromStream(myStream);
-            this.glassPanel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.glassPanel1.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this._panelPageSelection.Dock = DockStyle.Top;
+            this._panelPageSelection.Location = new System.Drawing.Point(0, 25);
+            this._panelPageSelection.Name = "glassPanel1";
+            this._panelPageSelection.Size = new System.Drawing.Size(m_formWidth, 66);
+            this._panelPageSelection.TabIndex = 5;
+            this._panelPageSelection.TabStop = false;
+            this._panelPageSelection.CornerRadius = 1;
+            this._panelPageSelection.BackColor = System.Drawing.Color.RoyalBlue;
+            this._panelPageSelection.ShineColor = System.Drawing.Color.White;
+            this._panelPageSelection.BackgroundImage = (Bitmap)Bitmap.FromStream(myStream);
+            this._panelPageSelection.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this._panelPageSelection.BorderStyle = System.Windows.Forms.BorderStyle.None;
             // 
-            // announcementBoxCheck
+            // checkBox
             // 
-            this.announcementBoxCheck.Location = new System.Drawing.Point(8, 16);
-            this.announcementBoxCheck.Name = "announcementBoxCheck";
-            this.announcementBoxCheck.Size = new System.Drawing.Size(88, 40);
-            this.announcementBoxCheck.TabIndex = 0;
-            this.announcementBoxCheck.Text = "Always Show";
-            this.announcementBoxCheck.BackColor = Color.Transparent;
-            this.announcementBoxCheck.CheckedChanged += new System.EventHandler(this.Checkbox_CheckedChanged);
+            this.checkBox.Location = new System.Drawing.Point(8, 16);
+            this.checkBox.Name = "announcementBoxCheck";
+            this.checkBox.Size = new System.Drawing.Size(88, 40);
+            this.checkBox.TabIndex = 0;
+            this.checkBox.Text = "Always Show";
+            this.checkBox.BackColor = Color.Transparent;
+            this.checkBox.CheckedChanged += new System.EventHandler(this.Checkbox_CheckedChanged);
             // 
-            // groupBox1
+            // groupBox_PageSelection
             // 
-            this.groupBox1.Location = new System.Drawing.Point(0, 55);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(112, 300);
-            this.groupBox1.TabIndex = 1;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Paint += new PaintEventHandler(groupBox1_Paint);
+            this.groupBox_PageSelection.Location = new System.Drawing.Point(0, 55);
+            this.groupBox_PageSelection.Name = "groupBox1";
+            this.groupBox_PageSelection.Size = new System.Drawing.Size(112, 300);
+            this.groupBox_PageSelection.TabIndex = 1;
+            this.groupBox_PageSelection.TabStop = false;
+            this.groupBox_PageSelection.Paint += new PaintEventHandler(groupBox1_Paint);
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(m_formWidth, 925);
-            this.Controls.Add(this.m_tabControl);
-            this.Controls.Add(this.statusBar1);
-            this.Controls.Add(this.glassPanel1);
-            this.Controls.Add(this.m_menuControl);
+            this.Controls.Add(this.tabControl);
+            this.Controls.Add(this.statusBar);
+            this.Controls.Add(this._panelPageSelection);
+            this.Controls.Add(this.MainMenu);
             this.BackColor = System.Drawing.Color.White;
-            this.Menu = this.m_menu;
+            this.Menu = this.mainMenu1;
             this.Name = "ZenleRex";
             this.Text = "ZenleRex for Windows";
             this.Load += new System.EventHandler(this.ZenleRex_Load);
-            this.m_tabControl.ResumeLayout(false);
-            this.mainTabPage.ResumeLayout(false);
-            this.mainTabGroup.EndInit();
-            this.forms1040Tab.ResumeLayout(false);
-            this.forms1040TabGroups.EndInit();
-            this.forms1041Tab.ResumeLayout(false);
-            this.forms1041TabGroups.EndInit();
-            this.announcementsTab.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
+            this.tabPage1.ResumeLayout(false);
+            this.tabbedGroups1.EndInit();
+            this.tabPage2.ResumeLayout(false);
+            this.tabbedGroups2.EndInit();
+            this.tabPage3.ResumeLayout(false);
+            this.tabbedGroups3.EndInit();
+            this.tabPageStartPage.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -348,9 +348,9 @@ namespace ZenleRex
         #endregion
         private void groupBox1_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
+            System.Drawing.Graphics g = e.Graphics;
             Rectangle gradientRectangle = new Rectangle(0, 0,
-                groupBox1.Size.Width,groupBox1.Size.Height);
+                groupBox_PageSelection.Size.Width,groupBox_PageSelection.Size.Height);
             // The gradient spans the whole box, light blue at the left edge to white at the right.
             Brush gradientBrush = new LinearGradientBrush(
                 gradientRectangle,
@@ -362,9 +362,9 @@ namespace ZenleRex
         }
         private void AnnouncementBox_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
+            System.Drawing.Graphics g = e.Graphics;
             Rectangle gradientRectangle = new Rectangle(0, 0,
-                announcementBox.Size.Width,announcementBox.Size.Height);
+                groupBox_HotBar.Size.Width,groupBox_HotBar.Size.Height);
             Brush gradientBrush = new LinearGradientBrush(
                 gradientRectangle,
                 Color.LightSkyBlue,

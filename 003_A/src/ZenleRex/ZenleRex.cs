@@ -148,14 +148,14 @@ using System.Diagnostics;
 
 			// create an instance of the tax engine
 			taxProcessor							= new TaxEngineManager();
-			// These handlers are attached before OpenTaxReturn below, which can already raise
+			// These handlers are attached before OpenFile below, which can already raise
 			// them.
 			taxProcessor.ProcessChangeForm			+= new TaxEngineManager.ProcessChangeFormEventHandler(this.GotoForm);
-			taxProcessor.ProcessError				+= new TaxEngineManager.ProcessErrorEventHandler(this.ProcessError);
+			taxProcessor.ProcessError				+= new TaxEngineManager.ProcessErrorEventHandler(this.DisplayEngineError);
 			taxProcessor.RefreshLinkedReturns		+= new TaxEngineManager.ProcessRefreshLinkedReturnsHandler(this.ProcessRefreshLinkedReturns);
 
 			// GetSupportedPixelResoution
-			Graphics graphics						= CreateGraphics();
+			System.Drawing.Graphics graphics						= CreateGraphics();
 			// US letter size in device pixels. At 96 DPI this gives 816 by 1056.
 			width									= (int) (8.5 * graphics.DpiX);
 			height									= (int) (11 * graphics.DpiY);
@@ -168,11 +168,11 @@ using System.Diagnostics;
 
 			startPageCtrl								= new StartPageCtrl(taxProcessor);
 			tabPageStartPage.Controls.Add(startPageCtrl);
-			startPageCtrl.ProcessRecent					+= new StartPageCtrl.ProcessRecentEventHandler(this.ProcessRecent);
-			startPageCtrl.ProcessNewReturnLink			+= new StartPageCtrl.ProcessNewReturnLinkEventHandler(this.ProcessNewReturnLink);
-			startPageCtrl.ProcessOpenReturnLink			+= new StartPageCtrl.ProcessOpenReturnLinkEventHandler(this.ProcessOpenReturnLink);
-			startPageCtrl.ProcessLanguage				+= new StartPageCtrl.ProcessLanguageHandler(this.ProcessLanguage);
-			startPageCtrl.ProcessUpdate					+= new StartPageCtrl.ProcessUpdateHandler(this.ProcessUpdate);
+			startPageCtrl.ProcessRecent					+= new StartPageCtrl.ProcessRecentEventHandler(this.OnRecentClick);
+			startPageCtrl.ProcessNewReturnLink			+= new StartPageCtrl.ProcessNewReturnLinkEventHandler(this.OnSelectTaxProcNew);
+			startPageCtrl.ProcessOpenReturnLink			+= new StartPageCtrl.ProcessOpenReturnLinkEventHandler(this.OnSelectTaxProc);
+			startPageCtrl.ProcessLanguage				+= new StartPageCtrl.ProcessLanguageHandler(this.OnLanguageChanged);
+			startPageCtrl.ProcessUpdate					+= new StartPageCtrl.ProcessUpdateHandler(this.HandleCheckForUpdate);
 			#endregion
 
 			// Must run before ProcessHtmlControl, which indexes into the menus this builds.
@@ -192,7 +192,7 @@ using System.Diagnostics;
 
 			#endregion
 
-			CreateDockingManager();
+			CreateDockingWindows();
 
 			tabPageFedPrint.AutoScroll					= true;
 			tpsm = new TSlipManager(taxProcessor, tabPageFedPrint);
@@ -205,7 +205,7 @@ using System.Diagnostics;
 			// Only exactly one argument is taken as a file to open. Zero or several arguments
 			// leave the start page shown.
 			if (args!=null && args.Length == 1)
-				OpenTaxReturn(args[0]);
+				OpenFile(args[0]);
 
 			// -----------------------------------------------------------------------
 			// Check that the needed font is available
@@ -220,7 +220,7 @@ using System.Diagnostics;
 			}
 			catch (System.Exception ex)
 			{
-				this.ProcessError(this, "The Applications needed Font: Verdana" + " is not available." + ex.Message, "The needed Font: Verdana" + " is not available.\n\nError message: " + ex.Message, TaxEngineSeverity.FatalError);
+				this.DisplayEngineError(this, "The Applications needed Font: Verdana" + " is not available." + ex.Message, "The needed Font: Verdana" + " is not available.\n\nError message: " + ex.Message, TaxEngineSeverity.FatalError);
 			}
 		}
 

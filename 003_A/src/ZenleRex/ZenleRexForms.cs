@@ -181,7 +181,7 @@ namespace ZenleRex
 			}
 		}
 
-		public void PrintForm(Graphics grph, string frm, int paperWidth, int paperHeight) 
+		public void PrintForm(System.Drawing.Graphics grph, string frm, int paperWidth, int paperHeight) 
 		{
 			string frmName = "";
 			int row=0;
