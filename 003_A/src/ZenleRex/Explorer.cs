@@ -626,7 +626,7 @@ namespace ZenleRex
 
         private void Explorer_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
+            System.Drawing.Graphics g = e.Graphics;
             Rectangle rect = new Rectangle(0, 0, this.Size.Width, this.Size.Height);
             Brush brush = new LinearGradientBrush(rect, Color.LightSkyBlue, Color.White, LinearGradientMode.Horizontal);
             g.FillRectangle(brush, rect);

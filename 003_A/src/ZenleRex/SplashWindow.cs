@@ -4,7 +4,7 @@ namespace ZenleRex {
   using System.Drawing;
   using System.ComponentModel;
   using System.Windows.Forms;
-  using ZenleRex.TaxEngine;
+  using global::ZenleRex.TaxEngine;
   using TaxFormGraphics;
 
   /// <summary>
@@ -58,21 +58,21 @@ namespace ZenleRex {
       // year
       // 
       this.year.BackColor = System.Drawing.Color.Transparent;
-      this.year.Font = new System.Drawing.Font(A.T285, 48F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+      this.year.Font = new System.Drawing.Font(A.c63b63ed8e67b13918f611d6b38bb55c1(285), 48F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
       this.year.ForeColor = System.Drawing.Color.MediumBlue;
       this.year.Location = new System.Drawing.Point(48, 40);
       this.year.Name = "year";
       this.year.Size = new System.Drawing.Size(504, 72);
       this.year.TabIndex = 1;
-      this.year.Text = A.T290+TaxEngineManager.TAX_YEARST;
+      this.year.Text = A.c63b63ed8e67b13918f611d6b38bb55c1(290)+TaxEngineManager.TAX_YEARST;
       // 
       // logo
       // 
       this.logo.BackColor = System.Drawing.Color.Transparent;
       this.logo.ForeColor = System.Drawing.SystemColors.Window;
-      this.logo.Image = ((System.Drawing.Image)(resources.GetObject(A.T375)));
+      this.logo.Image = ((System.Drawing.Image)(resources.GetObject(A.c63b63ed8e67b13918f611d6b38bb55c1(375))));
       this.logo.Location = new System.Drawing.Point(144, 120);
-      this.logo.Name = A.T380;
+      this.logo.Name = A.c63b63ed8e67b13918f611d6b38bb55c1(380);
       this.logo.Size = new System.Drawing.Size(264, 144);
       this.logo.TabIndex = 0;
       this.logo.TabStop = false;
@@ -81,13 +81,13 @@ namespace ZenleRex {
       // bestTax
       // 
       this.bestTax.BackColor = System.Drawing.Color.Transparent;
-      this.bestTax.Font = new System.Drawing.Font(A.T281, 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+      this.bestTax.Font = new System.Drawing.Font(A.c63b63ed8e67b13918f611d6b38bb55c1(281), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
       this.bestTax.ForeColor = System.Drawing.Color.MediumBlue;
       this.bestTax.Location = new System.Drawing.Point(64, 280);
-      this.bestTax.Name = A.T385;
+      this.bestTax.Name = A.c63b63ed8e67b13918f611d6b38bb55c1(385);
       this.bestTax.Size = new System.Drawing.Size(520, 23);
       this.bestTax.TabIndex = 2;
-      this.bestTax.Text = A.T298;
+      this.bestTax.Text = A.c63b63ed8e67b13918f611d6b38bb55c1(298);
       // 
       // SplashWindow
       // 
@@ -99,9 +99,9 @@ namespace ZenleRex {
       this.Controls.Add(this.logo);
       this.ForeColor = System.Drawing.SystemColors.Window;
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-      this.Name = A.T395;
+      this.Name = A.c63b63ed8e67b13918f611d6b38bb55c1(395);
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-      this.Text = A.T395;
+      this.Text = A.c63b63ed8e67b13918f611d6b38bb55c1(395);
       this.TopMost = true;
       this.TransparencyKey = System.Drawing.Color.White;
       this.Load += new System.EventHandler(this.LoadCB);

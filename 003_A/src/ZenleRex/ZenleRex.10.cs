@@ -171,7 +171,7 @@ namespace ZenleRex
                         int spouseid = taxProcessor.SpouseReturnId;
                         int spousesinnum = Convert.ToInt32(taxProcessor.GetData(spouseid, "T1", "2023"));
                         taxProcessor.Activate(spousesinnum);
-                        processor = loadForms(true, spouseid);
+                        processor = NewTaxYear(true, spouseid);
                         // Notification stays off only while input fields are cleared and the form
                         // list is trimmed, and is turned back on before the explorer and form list
                         // are updated.
@@ -186,7 +186,7 @@ namespace ZenleRex
                         }
                         taxProcessor.DisableNotification = false;
                         m_explorer.UpdateReturn(spousesinnum, processor);
-                        UpdateFormList(this, spousesinnum, processor);
+                        OnListChanged(this, spousesinnum, processor);
                         processor.IsActive = false;
                         
                         // need to reset other return to current after all done
@@ -208,7 +208,7 @@ namespace ZenleRex
         // must make sure current return is visible to for UpdateFormList to work
         private void UpdateCurrentReturnData()
         {
-            updateCurrentReturn(true);
+            ProcessHtmlControl(true);
             taxProcessor.DisableNotification = true; // this should prevent any changes unless realy needed, ie, resvserve or on
             processor.ClearInputFields();
             // remove the provincial form when the province has no forms of its own
@@ -220,7 +220,7 @@ namespace ZenleRex
             taxProcessor.DisableNotification = false;
             int sinnumber = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
             m_explorer.UpdateCurrentReturn(sinnumber, processor);
-            UpdateFormList(this, sinnumber, processor);
+            OnListChanged(this, sinnumber, processor);
 
         }
 

@@ -332,7 +332,7 @@ namespace ZenleRex
 
 			m_explorer.BuildFormTree(fedForms, provForms);
 
-			SaveTaxDoc(true);
+			ProcessHtmlControl(true);
 
 			if (c2950128c3ec76b4a96762901926f4b82 != null)
 				OnButtonClicked(c2950128c3ec76b4a96762901926f4b82, null);

@@ -277,7 +277,7 @@ namespace ZenleRex
         private void ResetProject(bool forceClear)
         {
 
-            this.processor = createTaxProcessor(forceClear, this.version);
+            this.processor = NewTaxYear(forceClear, this.iManagerReturnId);
 
             // The print mapping table must come from the processor just created, so this line
             // follows it.

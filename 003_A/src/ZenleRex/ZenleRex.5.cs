@@ -129,7 +129,7 @@ namespace ZenleRex
                 // wait cursor and disabled controls are set.
                 if((clientName.ToString().Length == 0) || (spouseName.ToString().Length == 0) || (registrationNumber == 0)) { return; }
                 Cursor = Cursors.WaitCursor;
-                DisableControls();
+                ProcessHtmlControl(false);
                 var RRSPCarryForwardTaxYear = 0.0;
                 var RRSPRegistration = 0;
                 var RRSPRegistrationNumber = "";
@@ -161,9 +161,9 @@ namespace ZenleRex
                 // Copies the spouse's carry-forward into this return's RRSP contribution
                 // reference.
                 if(taxProcessor.IsLinkedReturns) { taxProcessor.SetData(TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear); }
-                OperationsMode(true);
+                CreatePageHistory();
                 var RegistrationNumberText = taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY); 
-                Text = TAXPROGRAMNAME + RegistrationNumberText;
+                Text = FRM_TITLE + RegistrationNumberText;
                 if(taxProcessor.IsLinkedReturns)
                 {
                     m_explorer.LinkReturn(taxProcessor.ReturnName, RegistrationNumberText, registrationNumber, processor);
@@ -174,8 +174,8 @@ namespace ZenleRex
                 }
                 // Provincial credits are claimed here only for returns where IsMaried is false.
                 if(!processor.IsMaried) { processor.ClaimProvincialCredits(true); }
-                grdInputs.Enabled = true;
-                EnableToolBars(true);
+                tabControl.Enabled = true;
+                ProcessHtmlControl(true);
                 // Clearing the file name makes the next save go through Save As.
                 m_currentFile = null;
                 if(taxProcessor.IsLinkedReturns)

@@ -85,7 +85,7 @@ namespace ZenleRex
                     if (m_explorer != null)
                     {
                         // A duplicate SIN closes the file that was just loaded and reports the
-                        // error. OnDeleteMe then gets the loaded return's id, and the method
+                        // error. OnListChanged then gets the loaded return's id, and the method
                         // returns before the file is recorded as opened.
                         if (m_explorer.SinExists(loadedReturnID))
                         {
@@ -96,7 +96,7 @@ namespace ZenleRex
                             {
                                 processor.IsActive = true;
                             }
-                            this.OnDeleteMe(this, loadedReturnID, processor);
+                            this.OnListChanged(this, loadedReturnID, processor);
                             return;
                         }
                     }
@@ -140,7 +140,7 @@ namespace ZenleRex
 
                 // Set the open file name to the input file
                 m_currentFile = fileToOpen;
-                OnProjectFileOpened();
+                CreatePageHistory();
 
                 string returnName = taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
                 this.Text = FRM_TITLE.ToString() + returnName + " - " + this.m_currentFile;
@@ -168,7 +168,7 @@ namespace ZenleRex
                         taxProcessor.SetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID, returnID);
                     }
 
-                    AddReturns(false);
+                    ProcessHtmlControl(false);
 
                     // Add the spouse and then the primary to the Tree View control so they appear in the correct order
                     m_explorer.AddReturn(spouseReturnName, lastReturnID, processor);
@@ -180,7 +180,7 @@ namespace ZenleRex
                 iManagerReturnId = taxProcessor.Activate(returnID);
 
                 // Refresh everything and disable the tree
-                AddReturns(false);
+                ProcessHtmlControl(false);
 
 
                 // Add the primary and primary spouse returns (returnID)

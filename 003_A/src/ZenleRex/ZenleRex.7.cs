@@ -16,7 +16,7 @@ namespace ZenleRex
 	{
 		/// <summary>
 		/// Routes a form id to the place that edits it: a tab of the first tab group, a button on
-		/// the client page, or a modal dialog. Any id without a case goes to ShowForm. Some cases
+		/// the client page, or a modal dialog. Any id without a case goes to GoToForm. Some cases
 		/// need sender to be a TaxFormWinFormComponent and do nothing when it is not.
 		/// </summary>
 		public void GotoForm(object sender, string toForm)
@@ -50,79 +50,79 @@ namespace ZenleRex
 					// Each client-page form is tied to a button by its position in
 					// panelClientInfo.Controls. Reordering or inserting controls in that panel
 					// changes which form these cases open.
-					dynamicButtonClick(panelClientInfo.Controls[0], null);
+					OnButtonClicked(panelClientInfo.Controls[0], null);
 					break;
 				case TaxEngine.Constants.FORM_RETURNINFO:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[1], null);
+					OnButtonClicked(panelClientInfo.Controls[1], null);
 					break;
 				case TaxEngine.Constants.FORM_ADDITIONALINFO:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[2], null);
+					OnButtonClicked(panelClientInfo.Controls[2], null);
 					break;
 				case TaxEngine.Constants.FORM_T1_ICON:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[3], null);
+					OnButtonClicked(panelClientInfo.Controls[3], null);
 					break;
 				case TaxEngine.Constants.FORM_TRAVELINFO:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[4], null);
+					OnButtonClicked(panelClientInfo.Controls[4], null);
 					break;
 				case TaxEngine.Constants.FORM_TRAVELRATES:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[5], null);
+					OnButtonClicked(panelClientInfo.Controls[5], null);
 					break;
 				case TaxEngine.Constants.FORM_T776:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[6], null);
+					OnButtonClicked(panelClientInfo.Controls[6], null);
 					break;
 				case TaxEngine.Constants.FORM_RENTALINFO:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[7], null);
+					OnButtonClicked(panelClientInfo.Controls[7], null);
 					break;
 				case TaxEngine.Constants.FORM_FAMILYLAWFORM:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[8], null);
+					OnButtonClicked(panelClientInfo.Controls[8], null);
 					break;
 				case TaxEngine.Constants.FORM_RCCFORM:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[9], null);
+					OnButtonClicked(panelClientInfo.Controls[9], null);
 					break;
 				case TaxEngine.Constants.FORM_STATUSINDIANINFO:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[10], null);
+					OnButtonClicked(panelClientInfo.Controls[10], null);
 					break;
 				case TaxEngine.Constants.FORM_CA_PAYMENT:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[11], null);
+					OnButtonClicked(panelClientInfo.Controls[11], null);
 					break;
 				case TaxEngine.Constants.FORM_COMMUNICATION:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[12], null);
+					OnButtonClicked(panelClientInfo.Controls[12], null);
 					break;
 				case TaxEngine.Constants.FORM_CALLFORMS:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = false;
-					dynamicButtonClick(panelClientInfo.Controls[13], null);
+					OnButtonClicked(panelClientInfo.Controls[13], null);
 					break;
 				// Clicks the same first button as FORM_NAMEADDRESS. The only difference is that
 				// btnT1 is checked before the click.
 				case TaxEngine.Constants.FORM_LINKED:
 					tabControl.SelectedTab = tabPageClients;
 					btnT1.Checked = true;
-					dynamicButtonClick(panelClientInfo.Controls[0], null);
+					OnButtonClicked(panelClientInfo.Controls[0], null);
 					break;
 
 				case TaxEngine.Constants.FORM_LINE104:
@@ -151,7 +151,7 @@ namespace ZenleRex
 							FormHelp fServ = new FormHelp(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.FORM_LINE121);
 							DialogResult result2 = fServ.ShowDialog(this);
 						}
-						else ShowForm(TaxEngine.Constants.FORM_ADULTBENEFITS);
+						else GoToForm(TaxEngine.Constants.FORM_ADULTBENEFITS);
 					}
 					break;
 				case TaxEngine.Constants.FORM_LINE207:
@@ -177,7 +177,7 @@ namespace ZenleRex
 					T1Line229 line229 = new T1Line229(taxProcessor);
 					// A FormName of FORM_NONE, or a cancelled dialog, opens nothing further.
 					if (line229.ShowDialog() == DialogResult.OK && !line229.FormName.Equals(TaxEngine.Constants.FORM_NONE))
-						ShowForm(line229.FormName);
+						GoToForm(line229.FormName);
 					break;
 				case TaxEngine.Constants.FORM_CHAPTER4NLS:
 					T776Forms T776Form = new T776Forms(taxProcessor);
@@ -189,11 +189,11 @@ namespace ZenleRex
 						{
 							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
-							dynamicButtonClick(panelClientInfo.Controls[13], null);
+							OnButtonClicked(panelClientInfo.Controls[13], null);
 						}
 						else
 							if (!T776Form.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
-							ShowForm(T776Form.SelectedForm);
+							GoToForm(T776Form.SelectedForm);
 					}
 					break;
 
@@ -205,12 +205,12 @@ namespace ZenleRex
 						{
 							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
-							dynamicButtonClick(panelClientInfo.Controls[13], null);
+							OnButtonClicked(panelClientInfo.Controls[13], null);
 						}
 						// Unlike the T776 case, this is not an else. A FORM_CALLFORMS choice first
-						// opens the client button and then also reaches ShowForm.
+						// opens the client button and then also reaches GoToForm.
 						if (!frmForm.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
-							ShowForm(frmForm.SelectedForm);
+							GoToForm(frmForm.SelectedForm);
 					}
 
 					break;
@@ -222,10 +222,10 @@ namespace ZenleRex
 						{
 							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
-							dynamicButtonClick(panelClientInfo.Controls[13], null);
+							OnButtonClicked(panelClientInfo.Controls[13], null);
 						}
 						if (!mBusinessForm.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
-							ShowForm(mBusinessForm.SelectedForm);
+							GoToForm(mBusinessForm.SelectedForm);
 					}
 					break;
 				case TaxEngine.Constants.FORM_FORMST2042:
@@ -236,10 +236,10 @@ namespace ZenleRex
 						{
 							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
-							dynamicButtonClick(panelClientInfo.Controls[13], null);
+							OnButtonClicked(panelClientInfo.Controls[13], null);
 						}
 						if (!mBusinessForm2.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
-							ShowForm(mBusinessForm2.SelectedForm);
+							GoToForm(mBusinessForm2.SelectedForm);
 					}
 					break;
 				case TaxEngine.Constants.FORM_FORMST2016:
@@ -250,10 +250,10 @@ namespace ZenleRex
 						{
 							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
-							dynamicButtonClick(panelClientInfo.Controls[13], null);
+							OnButtonClicked(panelClientInfo.Controls[13], null);
 						}
 						if (!mBusinessForm3.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
-							ShowForm(mBusinessForm3.SelectedForm);
+							GoToForm(mBusinessForm3.SelectedForm);
 					}
 					break;
 				case TaxEngine.Constants.FORM_FORMST2036:
@@ -264,10 +264,10 @@ namespace ZenleRex
 						{
 							tabControl.SelectedTab = tabPageClients;
 							btnT1.Checked = false;
-							dynamicButtonClick(panelClientInfo.Controls[13], null);
+							OnButtonClicked(panelClientInfo.Controls[13], null);
 						}
 						if (!mBusinessForm4.SelectedForm.Equals(TaxEngine.Constants.FORM_NONE))
-							ShowForm(mBusinessForm4.SelectedForm);
+							GoToForm(mBusinessForm4.SelectedForm);
 					}
 					break;
 				case TaxEngine.Constants.FORM_ADULTDEPENDINFO:
@@ -494,7 +494,7 @@ namespace ZenleRex
 							// has no INS account or the spouse extra-contributions answer is No.
 							// Cancelling the dialog without changing those answers brings it back
 							// again, so there is no other way out of the loop.
-							while (ToBool(taxProcessor.GetValue(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEHASINSACCOUNT)) && !taxProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEEXTRACONTRIBUTIONS).ToString().Equals(TaxEngine.Constants.PAYMENTS_NO))
+							while (Convert.ToBoolean(taxProcessor.GetValue(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEHASINSACCOUNT)) && !taxProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEEXTRACONTRIBUTIONS).ToString().Equals(TaxEngine.Constants.PAYMENTS_NO))
 							{
 								DialogResult r1 = MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MBID_SPOUSETF70), TaxEngine.Constants.MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 								T1AdditionalInputManager.Show_SpouceInc(taxProcessor);
@@ -548,9 +548,9 @@ namespace ZenleRex
 				case TaxEngine.Constants.FORM_LINE364:
 					T1AdditionalInputManager.Show_Line364(taxProcessor);
 					break;
-				// Any form id without its own case is handed to ShowForm unchanged.
+				// Any form id without its own case is handed to GoToForm unchanged.
 				default:
-					ShowForm(toForm);
+					GoToForm(toForm);
 					break;
 			}
 		}

@@ -348,7 +348,7 @@ namespace ZenleRex
 			// leaves the counter unpersisted.
 			while (taxProcessor.NumberOfReturns()!=0)
 			{
-				if (!HandleReturnSave())
+				if (!OnFileClose())
 					return false;
 			}
 			// The counter is written only when a counted save happened since the last write.

@@ -51,7 +51,7 @@ using System.Diagnostics;
 		private MenuCommand									m_mcRecentReturns;
 		private UtilityCtrl									utilityCtrl;
 		private ZenleRexProvForms							provForms;
-		private ZenleRexForms								fedForms;
+		private ZenleRexFedForms							fedForms;
 		private MenuControl									MainMenu;
 		private System.Windows.Forms.StatusBar				statusBar;
 		private Crownwood.Magic.Controls.TabControl			tabControl;
@@ -81,6 +81,44 @@ using System.Diagnostics;
 		/// Filled with three brushes in the constructor.
 		/// </summary>
 		private SolidBrush[]								pensColor			= new SolidBrush[3];
+		/// <summary>
+		/// Width of the window as InitializeComponent lays it out.
+		/// </summary>
+		private int											m_formWidth			= 1000;
+		private MenuCommand									m_ZoomCommand;
+		private MenuCommand									cac8ab9bf18a2fe83598fc9670d249f74;
+		private MenuCommand									c66c5faeb1c481f00d6579349290578a8;
+		private MenuCommand									cedb28ddeb9c90999831f12e10bcd2e7d;
+		private GlassButton									c2950128c3ec76b4a96762901926f4b82;
+		/// <summary>
+		/// The language button that UpdateLanguage relabels; no toolbar of these files shows it.
+		/// </summary>
+		private GlassButton									c2f98030477d53f4c17aa71cbab74dfd4	= new GlassButton();
+		private GlassButton									m_aliasButton;
+		private bool										m_suspendChecking;
+		private float										priorScaleFactor;
+		private int											iManagerReturnId;
+		private bool										bReturnCounter;
+		private bool										ReturnCounterReset;
+		private int											savedTaxDataReturnCounter;
+		private int											_taxYear;
+		private int											_taxYears;
+		/// <summary>
+		/// The edition limits stay in force, as the save limit of GetRemainingTaxFiles does.
+		/// </summary>
+		private bool										isLite				= true;
+		private bool										isShareware			= true;
+		private Crownwood.Magic.Controls.TabPage			tabPageClients;
+		private Panel										panelClientInfo;
+		private CheckBox									btnT1;
+		private const string								FRM_TITLE			= "ZenleRex - ";
+		private const string								THETAXPROGRAM		= "ZenleRex";
+		private enum pageTabs { FEDERAL }
+		/// <summary>
+		/// The lists NetFileErrors shows; it keeps its heading about format errors for these codes
+		/// (1 and 2 are its printing codes).
+		/// </summary>
+		private enum ErrorType { Eligibility = 3, Must_Fix, Warning }
 
 		public ZenleRex(string[] args) {
 
@@ -222,6 +260,22 @@ using System.Diagnostics;
 			{
 				this.DisplayEngineError(this, "The Applications needed Font: Verdana" + " is not available." + ex.Message, "The needed Font: Verdana" + " is not available.\n\nError message: " + ex.Message, TaxEngineSeverity.FatalError);
 			}
+		}
+
+		/// <summary>
+		/// Closing the window asks what Exit asks; a cancel there keeps the window open.
+		/// </summary>
+		private void OnExit(object sender, CancelEventArgs e)
+		{
+			e.Cancel = !CheckPrompt();
+		}
+
+		/// <summary>
+		/// The named strings' table was not shipped, so a name gives itself back.
+		/// </summary>
+		private static string SR(string name)
+		{
+			return name;
 		}
 
 		// for details printing	
@@ -392,15 +446,15 @@ using System.Diagnostics;
 			MenuCommand mcSaveAs			= new MenuCommand("Save &As...", new EventHandler(this.OnTaxFileSaveAs));
 			mcSaveAs.Tag					= new LanguageString("Save &As...", "&Speichern unter...");
 
-			MenuCommand mcPrintSetup		= new MenuCommand("Printer Setup...", new EventHandler(this.ProcessPrintSetup));
+			MenuCommand mcPrintSetup		= new MenuCommand("Printer Setup...", new EventHandler(this.formToolPrint_Click));
 			mcPrintSetup.Tag				= new LanguageString("Printer Setup...", "Drucker einrichten...");
 
-			MenuCommand mcPrintPreview		= new MenuCommand("&Preview", new EventHandler(this.ProcessPrintSetup));
+			MenuCommand mcPrintPreview		= new MenuCommand("&Preview", new EventHandler(this.formToolPrint_Click));
 			mcPrintPreview.ImageList		= utilityCtrl.MenuImgList;
 			mcPrintPreview.ImageIndex		= 1;
 			mcPrintPreview.Tag				= new LanguageString("&Preview", "&Drucken");
 
-			MenuCommand mcPrintDetails_LVL2	= new MenuCommand("Details Level 2", new EventHandler(this.OnDetailsLVL2));
+			MenuCommand mcPrintDetails_LVL2	= new MenuCommand("Details Level 2", new EventHandler(this.formToolPrint_Click));
 			mcPrintDetails_LVL2.ImageList	= utilityCtrl.MenuImgList;
 			mcPrintDetails_LVL2.ImageIndex	= 7;
 			mcPrintDetails_LVL2.Tag			= new LanguageString("Details Level 2", "Ausdruck der Detail-Erklärung Stufe 2");

@@ -84,14 +84,14 @@ namespace ZenleRex
 
 				// Reads from allForms[2], which is "T-ABOV-2"; reordering allForms changes which
 				// form these lines are read from.
-				if(PrintAll || GetValue(allForms[2].FormName,"Line_121")!=0 ||GetValue(allForms[2].FormName,"Line_79")!=0) 
+				if(PrintAll || GetValue(allForms[2].name,"Line_121")!=0 ||GetValue(allForms[2].name,"Line_79")!=0) 
 				{
 					strings1.Add("T-ABOV-2");
 
 				}
 				// Reads from allForms[3], which is "T-ELECT"; any one of these five lines being
 				// non-zero is enough to print it.
-				if(PrintAll || (GetValue(allForms[3].FormName,"Line_30")!=0 || GetValue(allForms[3].FormName,"Line_33")!=0 || GetValue(allForms[3].FormName,"Line_85")!=0 ||GetValue(allForms[3].FormName,"Line_124")!=0 || GetValue(allForms[3].FormName,"Line_107")!=0))
+				if(PrintAll || (GetValue(allForms[3].name,"Line_30")!=0 || GetValue(allForms[3].name,"Line_33")!=0 || GetValue(allForms[3].name,"Line_85")!=0 ||GetValue(allForms[3].name,"Line_124")!=0 || GetValue(allForms[3].name,"Line_107")!=0))
 				{
 					strings1.Add("T-ELECT");
 				}

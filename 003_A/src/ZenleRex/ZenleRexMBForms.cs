@@ -24,6 +24,17 @@ namespace ZenleRex
         private static string[] s1bEnIds = new string[] { "", "", "" };
 
         /// <summary>
+        /// Names and files of the schedules, after the pattern of the other provinces (S2PE, "PE-S2").
+        /// </summary>
+        private const string s1Form = "S1MB", s2Form = "S2MB", s7Form = "S7MB", s9Form = "S9MB";
+        private const string s10Form = "S10MB", s11Form = "S11MB", s12Form = "S12MB", wrkForm = "WRKMB";
+        private const string s2EnIds = "MB-S2", s7EnIds = "MB-S7", s9EnIds = "MB-S9", s10EnIds = "MB-S10", s11EnIds = "MB-S11";
+        private static string[] s12EnIds = new string[] { "", "", "" };
+        private static string[] wrkEnIds = new string[] { "", "", "" };
+        private const int Schedule12Index = -1, AccountantCopyIndex = -1;
+        private const string s1Enlabel = "Schedule 1 / annexe 1", s1Frlabel = "Schedule 1 / annexe 1";
+
+        /// <summary>
         /// Static, so every instance shares this one array, built once.
         /// </summary>
         private static ZenleRexForm[] provincialForms = new ZenleRexForm[]

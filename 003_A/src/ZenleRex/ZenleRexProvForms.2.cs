@@ -10,9 +10,15 @@ namespace ZenleRex {
   /// English and French titles.
   /// </summary>
   public class ZenleRexPEIForms:ZenleRexProvForms {
-      public ZenleRexPEIForms (ZenleRex.TaxEngine.TaxEngineManager taxEngine, Crownwood.Magic.Controls.TabGroupLeaf tabG, int deviceWidth, int deviceHeight)
+      public ZenleRexPEIForms (global::ZenleRex.TaxEngine.TaxEngineManager taxEngine, Crownwood.Magic.Controls.TabGroupLeaf tabG, int deviceWidth, int deviceHeight)
         : base(taxEngine, tabG, deviceWidth, deviceHeight){
       }
+
+    /// <summary>
+    /// Names of schedules 2 and 11, after the pattern of ISPE and F61PE.
+    /// </summary>
+    private const string S2PE = "S2PE";
+    private const string S11PE = "S11PE";
 
     /// <summary>
     /// These control-name arrays are static because the allForms field initializer cannot refer to
@@ -64,9 +70,12 @@ namespace ZenleRex {
   /// Alberta forms, built the same way as the Prince Edward Island set.
   /// </summary>
   public class ZenleRexABForms:ZenleRexProvForms {
-      public ZenleRexABForms (ZenleRex.TaxEngine.TaxEngineManager taxEngine, Crownwood.Magic.Controls.TabGroupLeaf tabG, int deviceWidth, int deviceHeight)
+      public ZenleRexABForms (global::ZenleRex.TaxEngine.TaxEngineManager taxEngine, Crownwood.Magic.Controls.TabGroupLeaf tabG, int deviceWidth, int deviceHeight)
         : base(taxEngine, tabG, deviceWidth, deviceHeight)  {
       }
+
+    private const string S2AB = "S2AB";
+    private const string S11AB = "S11AB";
 
     static private string[] wrkFormIS = new string[] {"ISABNature1",
                                                         "ISABNature2",

@@ -1,6 +1,6 @@
 namespace ZenleRex {
   using System.Collections.Specialized;
-  using ZenleRex.TaxEngine;
+  using global::ZenleRex.TaxEngine;
   using Crownwood.Magic.Controls;
   using A=global::A.cd1513f1cf64ea6130e36d6f37e4ff492;
   using System.Drawing;
@@ -10,14 +10,14 @@ namespace ZenleRex {
     /// Only one entry, built from the provFormsQC page list.
     /// </summary>
     private ZenleRexForm[] allForms = {
-        new ZenleRexForm(A.T3618, -1, provFormsQC, A.T3631, A.T3686, false)
+        new ZenleRexForm(A.c63b63ed8e67b13918f611d6b38bb55c1(3618), -1, provFormsQC, A.c63b63ed8e67b13918f611d6b38bb55c1(3631), A.c63b63ed8e67b13918f611d6b38bb55c1(3686), false)
     };
     public ZenleRexQCForms(TaxEngineManager taxEngine, TabGroupLeaf tabG,
                             int deviceWidth, int deviceHeight)
       : base(taxEngine, tabG, deviceWidth, deviceHeight) {
     }
     private static string[] provFormsQC = {
-        A.T3747, A.T3784, A.T3821, A.T3858
+        A.c63b63ed8e67b13918f611d6b38bb55c1(3747), A.c63b63ed8e67b13918f611d6b38bb55c1(3784), A.c63b63ed8e67b13918f611d6b38bb55c1(3821), A.c63b63ed8e67b13918f611d6b38bb55c1(3858)
     };
 
     public override ZenleRexForm[] AllForms {
@@ -25,15 +25,15 @@ namespace ZenleRex {
     }
 
     public override string T1P1 {
-      get { return A.T3414; }
+      get { return A.c63b63ed8e67b13918f611d6b38bb55c1(3414); }
     }
 
     public override string T1P3 {
-      get { return A.T3451; }
+      get { return A.c63b63ed8e67b13918f611d6b38bb55c1(3451); }
     }
 
     public override string T1P4 {
-      get { return A.T3488; }
+      get { return A.c63b63ed8e67b13918f611d6b38bb55c1(3488); }
     }
 
 
@@ -88,8 +88,8 @@ namespace ZenleRex {
     /// null.
     /// </summary>
     public override void ReplaceFedForms(ZenleRexForms forms) {
-      ZenleRexForm federalForm = forms.FindForm(A.T3333);
-      if (federalForm != null) federalForm.TaxForms = new string[]{A.T3340, A.T3383};
+      ZenleRexForm federalForm = forms.FindForm(A.c63b63ed8e67b13918f611d6b38bb55c1(3333));
+      if (federalForm != null) federalForm.TaxForms = new string[]{A.c63b63ed8e67b13918f611d6b38bb55c1(3340), A.c63b63ed8e67b13918f611d6b38bb55c1(3383)};
     }
   }
 }

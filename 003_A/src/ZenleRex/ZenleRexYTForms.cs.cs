@@ -16,6 +16,23 @@ namespace ZenleRex
   public class ZenleRexYTForms : ZenleRexProvForms
   {
     /// <summary>
+    /// Names of the Yukon forms and of the fields PrintForms reads; each name is its own key.
+    /// </summary>
+    private static class T1Data
+    {
+      public const string FED_FORMS = "FED_FORMS", T1_INFO_FORM = "T1_INFO_FORM", T1_WORK_FORM = "T1_WORK_FORM";
+      public const string BBF_FORMS = "BBF_FORMS", YUK_STATE = "YUK_STATE", YUK_WK_FORM = "YUK_WK_FORM";
+    }
+
+    private static class T1Fields
+    {
+      public const string BBF_A = "BBF_A", BBF_C = "BBF_C", YKTOTCRD = "YKTOTCRD", CE_YK = "CE_YK";
+      public const string CE_YU = "CE_YU", FSYSTOT = "FSYSTOT", PFWFE = "PFWFE";
+    }
+
+    private const string T1P1pagePr = "T1P1pagePr", T1D2pagePr = "T1D2pagePr";
+
+    /// <summary>
     /// Referencing m_HelpURLs, which is declared below, works because static fields are initialized
     /// before any instance field initializer runs.
     /// </summary>
