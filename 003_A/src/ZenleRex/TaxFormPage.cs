@@ -52,7 +52,7 @@ namespace ZenleRex
 			} 
 			catch (Exception) 
 			{
-				taxEngine.ReportError1 (TaxEngineSeverity.Fatal, MSGID.MSGUNABLE_LOAD_PAGE, fileName);
+				taxEngine.ReportError1 (TaxEngineSeverity.Error, MSGID.MSGUNABLE_LOAD_PAGE, fileName);
 				return;
 			}
 

@@ -206,7 +206,7 @@ namespace ZenleRex
                     string v3 = ">> does not have CreateTabGroup code supporting it";
                     string v4 = "";
                     string v5 = "";
-                    this.DisplayEngineError(this, v1 + v2 + v3, v4 + v2 + v5, TaxEngineSeverity.ERROR);
+                    this.DisplayEngineError(this, v1 + v2 + v3, v4 + v2 + v5, TaxEngineSeverity.Error);
                     break;
             }
             if (provForms != null)

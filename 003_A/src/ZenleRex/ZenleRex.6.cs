@@ -26,7 +26,7 @@ namespace ZenleRex
             if (!File.Exists(fileToOpen))
             {
                 Cursor = Cursors.Default;
-                DisplayEngineError(this, "File " + fileToOpen + " is not present.", "File " + fileToOpen + " is not present.", TaxEngineSeverity.tseError);
+                DisplayEngineError(this, "File " + fileToOpen + " is not present.", "File " + fileToOpen + " is not present.", TaxEngineSeverity.Error);
                 return;
             }
 
@@ -91,7 +91,7 @@ namespace ZenleRex
                         {
                             Cursor = Cursors.Default;
                             taxProcessor.Close();
-                            taxProcessor.ReportError(TaxEngineSeverity.tseError, MSGID.ID_SIN_EXISTS);
+                            taxProcessor.ReportError(TaxEngineSeverity.Error, MSGID.ID_SIN_EXISTS);
                             if (processor != null)
                             {
                                 processor.IsActive = true;
@@ -109,15 +109,15 @@ namespace ZenleRex
                     string sSubExt = fileToOpen.Substring(fileToOpen.Length - 4).ToUpper();
                     if (sSubExt.Equals(".NIT"))
                     {
-                        DisplayEngineError(this, "Unknown Error", "The .NIT file you selected contains an unknown data structure.", TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unknown Error", "The .NIT file you selected contains an unknown data structure.", TaxEngineSeverity.Error);
                     }
                     else if (argumentException.Message.Equals("File is password protected"))
                     { // Check if the intended password was a wrong password
-                        DisplayEngineError(this, "Invalid Password", "The password you entered is incorrect. You do not have permission to open this .tax file.", TaxEngineSeverity.tseWarning);
+                        DisplayEngineError(this, "Invalid Password", "The password you entered is incorrect. You do not have permission to open this .tax file.", TaxEngineSeverity.warning);
                     }
                     else
                     {
-                        DisplayEngineError(this, "Unsupported Version", "The inputted .tax file is not supported by this application version. You can only open .tax files that were last saved using version 3.0 and higher.", TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unsupported Version", "The inputted .tax file is not supported by this application version. You can only open .tax files that were last saved using version 3.0 and higher.", TaxEngineSeverity.Error);
                     }
                     // Every failure returns before the Add at the end, so the path is not recorded
                     // and the file can be tried again.
@@ -129,11 +129,11 @@ namespace ZenleRex
                     string sSubExt = fileToOpen.Substring(fileToOpen.Length - 4).ToUpper();
                     if (sSubExt.Equals(".NIT"))
                     {
-                        DisplayEngineError(this, "Unknown Error", "Please ensure that the .NIT file you selected contains an expect tax data structure.", TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unknown Error", "Please ensure that the .NIT file you selected contains an expect tax data structure.", TaxEngineSeverity.Error);
                     }
                     else
                     {
-                        DisplayEngineError(this, "Unknown Error: " + exception.Message, "Unknown Error: " + exception.Message, TaxEngineSeverity.tseError);
+                        DisplayEngineError(this, "Unknown Error: " + exception.Message, "Unknown Error: " + exception.Message, TaxEngineSeverity.Error);
                     }
                     return;
                 }

@@ -162,7 +162,7 @@ namespace ZenleRex
 						{
 							string cc = Convert.ToString(i);
 							DisplayEngineError(this, "You can only save "+cc+" income tax files. You must" + 
-								" upgrade to ZenleRex Professional to save this return", "Vous Ne Pouvez Sauvegarder que "+cc+" déclarations de revenus.  Vous aurez besoin d'upgrader à ZenleRex Professionel afin de sauvegarder cet record.", TaxEngineSeverity.critical);
+								" upgrade to ZenleRex Professional to save this return", "Vous Ne Pouvez Sauvegarder que "+cc+" déclarations de revenus.  Vous aurez besoin d'upgrader à ZenleRex Professionel afin de sauvegarder cet record.", TaxEngineSeverity.Error);
 							return;
 						}
 						recentReturnsCounter++;
@@ -189,7 +189,7 @@ namespace ZenleRex
 			}
 			catch (System.Exception ex)
 			{
-				DisplayEngineError(this, "Error Saving Tax File:"+ex.Message, "Erreur dans la sauvegarde du fichier d'impot:"+ex.Message, TaxEngineSeverity.critical);
+				DisplayEngineError(this, "Error Saving Tax File:"+ex.Message, "Erreur dans la sauvegarde du fichier d'impot:"+ex.Message, TaxEngineSeverity.Error);
 			}
 
 		}
@@ -252,7 +252,7 @@ namespace ZenleRex
 						if (strExt.Equals(".ACI"))
 						{
 							DisplayEngineError(this,"File Extension .ACI can only be used with ZenleRex Professional",
-								"L'extension .ACT ne peut être utiliser qu'avec le logiciel ZenleRex Professional", TaxEngineSeverity.critical);
+								"L'extension .ACT ne peut être utiliser qu'avec le logiciel ZenleRex Professional", TaxEngineSeverity.Error);
 							return;
 						}
 						// ".tax" is added only when the path holds no dot anywhere.
@@ -274,7 +274,7 @@ namespace ZenleRex
 							{
 								string cc = Convert.ToString(i);
 								DisplayEngineError(this, "You can only save "+cc+" income tax files. You must" + 
-									" upgrade to ZenleRex Professional to save this return", "Vous Ne Pouvez Sauvegarder que "+cc+" déclarations de revenus.  Vous aurez besoin d'upgrader à ZenleRex Professionel afin de sauvegarder cet record.", TaxEngineSeverity.critical);
+									" upgrade to ZenleRex Professional to save this return", "Vous Ne Pouvez Sauvegarder que "+cc+" déclarations de revenus.  Vous aurez besoin d'upgrader à ZenleRex Professionel afin de sauvegarder cet record.", TaxEngineSeverity.Error);
 								return;
 							}
 							recentReturnsCounter++;
@@ -310,7 +310,7 @@ namespace ZenleRex
 			}
 			catch (System.Exception ex)
 			{
-				DisplayEngineError(this, "Error Saving Tax File ("+( m_currentFile!=null?m_currentFile:"No Existing File Name")+"):  "+ex.Message, "Erreur dans la sauvegarde du fichier d'impot:"+ex.Message, TaxEngineSeverity.critical);
+				DisplayEngineError(this, "Error Saving Tax File ("+( m_currentFile!=null?m_currentFile:"No Existing File Name")+"):  "+ex.Message, "Erreur dans la sauvegarde du fichier d'impot:"+ex.Message, TaxEngineSeverity.Error);
 			}
 		}
 

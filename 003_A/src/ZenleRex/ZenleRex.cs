@@ -258,7 +258,7 @@ using System.Diagnostics;
 			}
 			catch (System.Exception ex)
 			{
-				this.DisplayEngineError(this, "The Applications needed Font: Verdana" + " is not available." + ex.Message, "The needed Font: Verdana" + " is not available.\n\nError message: " + ex.Message, TaxEngineSeverity.FatalError);
+				this.DisplayEngineError(this, "The Applications needed Font: Verdana" + " is not available." + ex.Message, "The needed Font: Verdana" + " is not available.\n\nError message: " + ex.Message, TaxEngineSeverity.Error);
 			}
 		}
 
