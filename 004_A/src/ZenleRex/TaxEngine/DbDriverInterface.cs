@@ -90,7 +90,7 @@ namespace ZenleRex.TaxEngine
 	{
 		public static ProductVersionType ProductType;
 
-		public static TaxFormLanguage taxFormLanguage
+		public static ZenleRex.Graphics.TaxFormLanguage taxFormLanguage
 		{
 			get { return ApplicationStorage.Language; }
 		}
@@ -110,7 +110,6 @@ namespace ZenleRex
 		public const string DB_TYPE_UINT32 = "System.UInt32";
 		public const string DB_TYPE_INT64 = "System.Int64";
 		public const string DB_GENERIC_ERR_STRING = "SQL logic error";
-		public const string SUBDIR_NOTES = "Notes";
 	}
 }
 
@@ -121,7 +120,7 @@ namespace ZenleRex.TaxEngine2022.Library
 	/// </summary>
 	public static class TaxFormLanguages
 	{
-		public const ZenleRex.TaxEngine.TaxFormLanguage ENGLISH = ZenleRex.TaxEngine.TaxFormLanguage.ENGLISH;
+		public const ZenleRex.Graphics.TaxFormLanguage ENGLISH = ZenleRex.Graphics.TaxFormLanguage.ENGLISH;
 	}
 }
 

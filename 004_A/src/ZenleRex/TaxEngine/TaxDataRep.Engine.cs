@@ -26,6 +26,20 @@ namespace ZenleRex.TaxEngine
             get { return this.tableF17906; }
         }
 
+        private FilingsTabDataTable tableFilingsTab;
+
+        public FilingsTabDataTable FilingsTab
+        {
+            get { return this.tableFilingsTab; }
+        }
+
+        private FilingsValuesDataTable tableFilingsValues;
+
+        public FilingsValuesDataTable FilingsValues
+        {
+            get { return this.tableFilingsValues; }
+        }
+
         private ForeignAddressDataTable tableForeignAddress;
 
         public ForeignAddressDataTable ForeignAddress
@@ -138,6 +152,13 @@ namespace ZenleRex.TaxEngine
             get { return this.tableRL1; }
         }
 
+        private SequenceNumbDataTable tableSequenceNumb;
+
+        public SequenceNumbDataTable SequenceNumb
+        {
+            get { return this.tableSequenceNumb; }
+        }
+
         private T1032DataTable tableT1032;
 
         public T1032DataTable T1032
@@ -213,6 +234,20 @@ namespace ZenleRex.TaxEngine
         public TL2DataTable TL2
         {
             get { return this.tableTL2; }
+        }
+
+        private USER5013DataTable tableUSER5013;
+
+        public USER5013DataTable USER5013
+        {
+            get { return this.tableUSER5013; }
+        }
+
+        private USERRETURNINFODataTable tableUSERRETURNINFO;
+
+        public USERRETURNINFODataTable USERRETURNINFO
+        {
+            get { return this.tableUSERRETURNINFO; }
         }
 
         private UserCapitalGainDataTable tableUserCapitalGain;
@@ -360,6 +395,20 @@ namespace ZenleRex.TaxEngine
         public UserTaxableIncomeDataTable UserTaxableIncome
         {
             get { return this.tableUserTaxableIncome; }
+        }
+
+        private actvtableDataTable tableactvtable;
+
+        public actvtableDataTable actvtable
+        {
+            get { return this.tableactvtable; }
+        }
+
+        private t5013_infoDataTable tablet5013_info;
+
+        public t5013_infoDataTable t5013_info
+        {
+            get { return this.tablet5013_info; }
         }
 
         /// <summary>
@@ -667,11 +716,17 @@ namespace ZenleRex.TaxEngine
         ///</summary>
         public partial class F17906DataTable : DataTable, System.Collections.IEnumerable
         {
+            private DataColumn columnField;
 
             public F17906DataTable()
             {
                 this.TableName = "F17906";
                 this.InitClass();
+            }
+
+            public DataColumn FieldColumn
+            {
+                get { return this.columnField; }
             }
 
             public int Count
@@ -711,6 +766,8 @@ namespace ZenleRex.TaxEngine
 
             private void InitClass()
             {
+                this.columnField = new DataColumn("Field", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnField);
             }
         }
 
@@ -725,6 +782,148 @@ namespace ZenleRex.TaxEngine
                 : base(rb)
             {
                 this.tableF17906 = ((F17906DataTable)(this.Table));
+            }
+
+            public string Field
+            {
+                get
+                {
+                    if (this.IsNull(this.tableF17906.FieldColumn)) return string.Empty;
+                    return ((string)(this[this.tableF17906.FieldColumn]));
+                }
+                set { this[this.tableF17906.FieldColumn] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class FilingsTabDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public FilingsTabDataTable()
+            {
+                this.TableName = "FilingsTab";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public FilingsTabRow this[int index]
+            {
+                get { return ((FilingsTabRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public FilingsTabRow NewFilingsTabRow()
+            {
+                return ((FilingsTabRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new FilingsTabDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new FilingsTabRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(FilingsTabRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class FilingsTabRow : DataRow
+        {
+            private FilingsTabDataTable tableFilingsTab;
+
+            internal FilingsTabRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableFilingsTab = ((FilingsTabDataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class FilingsValuesDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public FilingsValuesDataTable()
+            {
+                this.TableName = "FilingsValues";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public FilingsValuesRow this[int index]
+            {
+                get { return ((FilingsValuesRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public FilingsValuesRow NewFilingsValuesRow()
+            {
+                return ((FilingsValuesRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new FilingsValuesDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new FilingsValuesRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(FilingsValuesRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class FilingsValuesRow : DataRow
+        {
+            private FilingsValuesDataTable tableFilingsValues;
+
+            internal FilingsValuesRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableFilingsValues = ((FilingsValuesDataTable)(this.Table));
             }
         }
 
@@ -837,12 +1036,129 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnGSTB;
             private DataColumn columnGSTB1;
             private DataColumn columnGSTB2;
+            private DataColumn columnGSTC1;
+            private DataColumn columnGSTC10;
+            private DataColumn columnGSTC11;
+            private DataColumn columnGSTC12;
+            private DataColumn columnGSTC13;
+            private DataColumn columnGSTC14;
+            private DataColumn columnGSTC15;
+            private DataColumn columnGSTC16;
+            private DataColumn columnGSTC17;
+            private DataColumn columnGSTC18;
+            private DataColumn columnGSTC19;
+            private DataColumn columnGSTC2;
+            private DataColumn columnGSTC3;
+            private DataColumn columnGSTC4;
+            private DataColumn columnGSTC5;
+            private DataColumn columnGSTC6;
+            private DataColumn columnGSTC7;
+            private DataColumn columnGSTC8;
+            private DataColumn columnGSTC9;
+            private DataColumn columnGSTE1;
+            private DataColumn columnGSTE10;
+            private DataColumn columnGSTE11;
+            private DataColumn columnGSTE12;
+            private DataColumn columnGSTE13;
+            private DataColumn columnGSTE14;
+            private DataColumn columnGSTE15;
+            private DataColumn columnGSTE16;
+            private DataColumn columnGSTE17;
+            private DataColumn columnGSTE18;
+            private DataColumn columnGSTE19;
+            private DataColumn columnGSTE2;
+            private DataColumn columnGSTE3;
+            private DataColumn columnGSTE4;
+            private DataColumn columnGSTE5;
+            private DataColumn columnGSTE6;
+            private DataColumn columnGSTE7;
+            private DataColumn columnGSTE8;
+            private DataColumn columnGSTE9;
+            private DataColumn columnGSTF1;
+            private DataColumn columnGSTF10;
+            private DataColumn columnGSTF11;
+            private DataColumn columnGSTF12;
+            private DataColumn columnGSTF13;
+            private DataColumn columnGSTF14;
+            private DataColumn columnGSTF15;
+            private DataColumn columnGSTF16;
+            private DataColumn columnGSTF17;
+            private DataColumn columnGSTF18;
+            private DataColumn columnGSTF19;
+            private DataColumn columnGSTF2;
+            private DataColumn columnGSTF3;
+            private DataColumn columnGSTF4;
+            private DataColumn columnGSTF5;
+            private DataColumn columnGSTF6;
+            private DataColumn columnGSTF7;
+            private DataColumn columnGSTF8;
+            private DataColumn columnGSTF9;
             private DataColumn columnHSTB;
             private DataColumn columnHSTC;
+            private DataColumn columnHSTC1;
+            private DataColumn columnHSTC10;
+            private DataColumn columnHSTC11;
+            private DataColumn columnHSTC12;
+            private DataColumn columnHSTC13;
+            private DataColumn columnHSTC14;
+            private DataColumn columnHSTC15;
+            private DataColumn columnHSTC16;
+            private DataColumn columnHSTC17;
+            private DataColumn columnHSTC18;
+            private DataColumn columnHSTC19;
+            private DataColumn columnHSTC2;
+            private DataColumn columnHSTC20;
+            private DataColumn columnHSTC3;
+            private DataColumn columnHSTC4;
+            private DataColumn columnHSTC5;
+            private DataColumn columnHSTC6;
+            private DataColumn columnHSTC7;
+            private DataColumn columnHSTC8;
+            private DataColumn columnHSTC9;
             private DataColumn columnHSTD;
             private DataColumn columnHSTD1;
             private DataColumn columnHSTD2;
             private DataColumn columnHSTE;
+            private DataColumn columnHSTE1;
+            private DataColumn columnHSTE10;
+            private DataColumn columnHSTE11;
+            private DataColumn columnHSTE12;
+            private DataColumn columnHSTE13;
+            private DataColumn columnHSTE14;
+            private DataColumn columnHSTE15;
+            private DataColumn columnHSTE16;
+            private DataColumn columnHSTE17;
+            private DataColumn columnHSTE18;
+            private DataColumn columnHSTE19;
+            private DataColumn columnHSTE2;
+            private DataColumn columnHSTE20;
+            private DataColumn columnHSTE3;
+            private DataColumn columnHSTE4;
+            private DataColumn columnHSTE5;
+            private DataColumn columnHSTE6;
+            private DataColumn columnHSTE7;
+            private DataColumn columnHSTE8;
+            private DataColumn columnHSTE9;
+            private DataColumn columnHSTF1;
+            private DataColumn columnHSTF10;
+            private DataColumn columnHSTF11;
+            private DataColumn columnHSTF12;
+            private DataColumn columnHSTF13;
+            private DataColumn columnHSTF14;
+            private DataColumn columnHSTF15;
+            private DataColumn columnHSTF16;
+            private DataColumn columnHSTF17;
+            private DataColumn columnHSTF18;
+            private DataColumn columnHSTF19;
+            private DataColumn columnHSTF2;
+            private DataColumn columnHSTF20;
+            private DataColumn columnHSTF3;
+            private DataColumn columnHSTF4;
+            private DataColumn columnHSTF5;
+            private DataColumn columnHSTF6;
+            private DataColumn columnHSTF7;
+            private DataColumn columnHSTF8;
+            private DataColumn columnHSTF9;
             private DataColumn columnL6486;
             private DataColumn columnLine1;
             private DataColumn columnLine10;
@@ -1058,6 +1374,291 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnGSTB2; }
             }
 
+            public DataColumn GSTC1Column
+            {
+                get { return this.columnGSTC1; }
+            }
+
+            public DataColumn GSTC10Column
+            {
+                get { return this.columnGSTC10; }
+            }
+
+            public DataColumn GSTC11Column
+            {
+                get { return this.columnGSTC11; }
+            }
+
+            public DataColumn GSTC12Column
+            {
+                get { return this.columnGSTC12; }
+            }
+
+            public DataColumn GSTC13Column
+            {
+                get { return this.columnGSTC13; }
+            }
+
+            public DataColumn GSTC14Column
+            {
+                get { return this.columnGSTC14; }
+            }
+
+            public DataColumn GSTC15Column
+            {
+                get { return this.columnGSTC15; }
+            }
+
+            public DataColumn GSTC16Column
+            {
+                get { return this.columnGSTC16; }
+            }
+
+            public DataColumn GSTC17Column
+            {
+                get { return this.columnGSTC17; }
+            }
+
+            public DataColumn GSTC18Column
+            {
+                get { return this.columnGSTC18; }
+            }
+
+            public DataColumn GSTC19Column
+            {
+                get { return this.columnGSTC19; }
+            }
+
+            public DataColumn GSTC2Column
+            {
+                get { return this.columnGSTC2; }
+            }
+
+            public DataColumn GSTC3Column
+            {
+                get { return this.columnGSTC3; }
+            }
+
+            public DataColumn GSTC4Column
+            {
+                get { return this.columnGSTC4; }
+            }
+
+            public DataColumn GSTC5Column
+            {
+                get { return this.columnGSTC5; }
+            }
+
+            public DataColumn GSTC6Column
+            {
+                get { return this.columnGSTC6; }
+            }
+
+            public DataColumn GSTC7Column
+            {
+                get { return this.columnGSTC7; }
+            }
+
+            public DataColumn GSTC8Column
+            {
+                get { return this.columnGSTC8; }
+            }
+
+            public DataColumn GSTC9Column
+            {
+                get { return this.columnGSTC9; }
+            }
+
+            public DataColumn GSTE1Column
+            {
+                get { return this.columnGSTE1; }
+            }
+
+            public DataColumn GSTE10Column
+            {
+                get { return this.columnGSTE10; }
+            }
+
+            public DataColumn GSTE11Column
+            {
+                get { return this.columnGSTE11; }
+            }
+
+            public DataColumn GSTE12Column
+            {
+                get { return this.columnGSTE12; }
+            }
+
+            public DataColumn GSTE13Column
+            {
+                get { return this.columnGSTE13; }
+            }
+
+            public DataColumn GSTE14Column
+            {
+                get { return this.columnGSTE14; }
+            }
+
+            public DataColumn GSTE15Column
+            {
+                get { return this.columnGSTE15; }
+            }
+
+            public DataColumn GSTE16Column
+            {
+                get { return this.columnGSTE16; }
+            }
+
+            public DataColumn GSTE17Column
+            {
+                get { return this.columnGSTE17; }
+            }
+
+            public DataColumn GSTE18Column
+            {
+                get { return this.columnGSTE18; }
+            }
+
+            public DataColumn GSTE19Column
+            {
+                get { return this.columnGSTE19; }
+            }
+
+            public DataColumn GSTE2Column
+            {
+                get { return this.columnGSTE2; }
+            }
+
+            public DataColumn GSTE3Column
+            {
+                get { return this.columnGSTE3; }
+            }
+
+            public DataColumn GSTE4Column
+            {
+                get { return this.columnGSTE4; }
+            }
+
+            public DataColumn GSTE5Column
+            {
+                get { return this.columnGSTE5; }
+            }
+
+            public DataColumn GSTE6Column
+            {
+                get { return this.columnGSTE6; }
+            }
+
+            public DataColumn GSTE7Column
+            {
+                get { return this.columnGSTE7; }
+            }
+
+            public DataColumn GSTE8Column
+            {
+                get { return this.columnGSTE8; }
+            }
+
+            public DataColumn GSTE9Column
+            {
+                get { return this.columnGSTE9; }
+            }
+
+            public DataColumn GSTF1Column
+            {
+                get { return this.columnGSTF1; }
+            }
+
+            public DataColumn GSTF10Column
+            {
+                get { return this.columnGSTF10; }
+            }
+
+            public DataColumn GSTF11Column
+            {
+                get { return this.columnGSTF11; }
+            }
+
+            public DataColumn GSTF12Column
+            {
+                get { return this.columnGSTF12; }
+            }
+
+            public DataColumn GSTF13Column
+            {
+                get { return this.columnGSTF13; }
+            }
+
+            public DataColumn GSTF14Column
+            {
+                get { return this.columnGSTF14; }
+            }
+
+            public DataColumn GSTF15Column
+            {
+                get { return this.columnGSTF15; }
+            }
+
+            public DataColumn GSTF16Column
+            {
+                get { return this.columnGSTF16; }
+            }
+
+            public DataColumn GSTF17Column
+            {
+                get { return this.columnGSTF17; }
+            }
+
+            public DataColumn GSTF18Column
+            {
+                get { return this.columnGSTF18; }
+            }
+
+            public DataColumn GSTF19Column
+            {
+                get { return this.columnGSTF19; }
+            }
+
+            public DataColumn GSTF2Column
+            {
+                get { return this.columnGSTF2; }
+            }
+
+            public DataColumn GSTF3Column
+            {
+                get { return this.columnGSTF3; }
+            }
+
+            public DataColumn GSTF4Column
+            {
+                get { return this.columnGSTF4; }
+            }
+
+            public DataColumn GSTF5Column
+            {
+                get { return this.columnGSTF5; }
+            }
+
+            public DataColumn GSTF6Column
+            {
+                get { return this.columnGSTF6; }
+            }
+
+            public DataColumn GSTF7Column
+            {
+                get { return this.columnGSTF7; }
+            }
+
+            public DataColumn GSTF8Column
+            {
+                get { return this.columnGSTF8; }
+            }
+
+            public DataColumn GSTF9Column
+            {
+                get { return this.columnGSTF9; }
+            }
+
             public DataColumn HSTBColumn
             {
                 get { return this.columnHSTB; }
@@ -1066,6 +1667,106 @@ namespace ZenleRex.TaxEngine
             public DataColumn HSTCColumn
             {
                 get { return this.columnHSTC; }
+            }
+
+            public DataColumn HSTC1Column
+            {
+                get { return this.columnHSTC1; }
+            }
+
+            public DataColumn HSTC10Column
+            {
+                get { return this.columnHSTC10; }
+            }
+
+            public DataColumn HSTC11Column
+            {
+                get { return this.columnHSTC11; }
+            }
+
+            public DataColumn HSTC12Column
+            {
+                get { return this.columnHSTC12; }
+            }
+
+            public DataColumn HSTC13Column
+            {
+                get { return this.columnHSTC13; }
+            }
+
+            public DataColumn HSTC14Column
+            {
+                get { return this.columnHSTC14; }
+            }
+
+            public DataColumn HSTC15Column
+            {
+                get { return this.columnHSTC15; }
+            }
+
+            public DataColumn HSTC16Column
+            {
+                get { return this.columnHSTC16; }
+            }
+
+            public DataColumn HSTC17Column
+            {
+                get { return this.columnHSTC17; }
+            }
+
+            public DataColumn HSTC18Column
+            {
+                get { return this.columnHSTC18; }
+            }
+
+            public DataColumn HSTC19Column
+            {
+                get { return this.columnHSTC19; }
+            }
+
+            public DataColumn HSTC2Column
+            {
+                get { return this.columnHSTC2; }
+            }
+
+            public DataColumn HSTC20Column
+            {
+                get { return this.columnHSTC20; }
+            }
+
+            public DataColumn HSTC3Column
+            {
+                get { return this.columnHSTC3; }
+            }
+
+            public DataColumn HSTC4Column
+            {
+                get { return this.columnHSTC4; }
+            }
+
+            public DataColumn HSTC5Column
+            {
+                get { return this.columnHSTC5; }
+            }
+
+            public DataColumn HSTC6Column
+            {
+                get { return this.columnHSTC6; }
+            }
+
+            public DataColumn HSTC7Column
+            {
+                get { return this.columnHSTC7; }
+            }
+
+            public DataColumn HSTC8Column
+            {
+                get { return this.columnHSTC8; }
+            }
+
+            public DataColumn HSTC9Column
+            {
+                get { return this.columnHSTC9; }
             }
 
             public DataColumn HSTDColumn
@@ -1086,6 +1787,206 @@ namespace ZenleRex.TaxEngine
             public DataColumn HSTEColumn
             {
                 get { return this.columnHSTE; }
+            }
+
+            public DataColumn HSTE1Column
+            {
+                get { return this.columnHSTE1; }
+            }
+
+            public DataColumn HSTE10Column
+            {
+                get { return this.columnHSTE10; }
+            }
+
+            public DataColumn HSTE11Column
+            {
+                get { return this.columnHSTE11; }
+            }
+
+            public DataColumn HSTE12Column
+            {
+                get { return this.columnHSTE12; }
+            }
+
+            public DataColumn HSTE13Column
+            {
+                get { return this.columnHSTE13; }
+            }
+
+            public DataColumn HSTE14Column
+            {
+                get { return this.columnHSTE14; }
+            }
+
+            public DataColumn HSTE15Column
+            {
+                get { return this.columnHSTE15; }
+            }
+
+            public DataColumn HSTE16Column
+            {
+                get { return this.columnHSTE16; }
+            }
+
+            public DataColumn HSTE17Column
+            {
+                get { return this.columnHSTE17; }
+            }
+
+            public DataColumn HSTE18Column
+            {
+                get { return this.columnHSTE18; }
+            }
+
+            public DataColumn HSTE19Column
+            {
+                get { return this.columnHSTE19; }
+            }
+
+            public DataColumn HSTE2Column
+            {
+                get { return this.columnHSTE2; }
+            }
+
+            public DataColumn HSTE20Column
+            {
+                get { return this.columnHSTE20; }
+            }
+
+            public DataColumn HSTE3Column
+            {
+                get { return this.columnHSTE3; }
+            }
+
+            public DataColumn HSTE4Column
+            {
+                get { return this.columnHSTE4; }
+            }
+
+            public DataColumn HSTE5Column
+            {
+                get { return this.columnHSTE5; }
+            }
+
+            public DataColumn HSTE6Column
+            {
+                get { return this.columnHSTE6; }
+            }
+
+            public DataColumn HSTE7Column
+            {
+                get { return this.columnHSTE7; }
+            }
+
+            public DataColumn HSTE8Column
+            {
+                get { return this.columnHSTE8; }
+            }
+
+            public DataColumn HSTE9Column
+            {
+                get { return this.columnHSTE9; }
+            }
+
+            public DataColumn HSTF1Column
+            {
+                get { return this.columnHSTF1; }
+            }
+
+            public DataColumn HSTF10Column
+            {
+                get { return this.columnHSTF10; }
+            }
+
+            public DataColumn HSTF11Column
+            {
+                get { return this.columnHSTF11; }
+            }
+
+            public DataColumn HSTF12Column
+            {
+                get { return this.columnHSTF12; }
+            }
+
+            public DataColumn HSTF13Column
+            {
+                get { return this.columnHSTF13; }
+            }
+
+            public DataColumn HSTF14Column
+            {
+                get { return this.columnHSTF14; }
+            }
+
+            public DataColumn HSTF15Column
+            {
+                get { return this.columnHSTF15; }
+            }
+
+            public DataColumn HSTF16Column
+            {
+                get { return this.columnHSTF16; }
+            }
+
+            public DataColumn HSTF17Column
+            {
+                get { return this.columnHSTF17; }
+            }
+
+            public DataColumn HSTF18Column
+            {
+                get { return this.columnHSTF18; }
+            }
+
+            public DataColumn HSTF19Column
+            {
+                get { return this.columnHSTF19; }
+            }
+
+            public DataColumn HSTF2Column
+            {
+                get { return this.columnHSTF2; }
+            }
+
+            public DataColumn HSTF20Column
+            {
+                get { return this.columnHSTF20; }
+            }
+
+            public DataColumn HSTF3Column
+            {
+                get { return this.columnHSTF3; }
+            }
+
+            public DataColumn HSTF4Column
+            {
+                get { return this.columnHSTF4; }
+            }
+
+            public DataColumn HSTF5Column
+            {
+                get { return this.columnHSTF5; }
+            }
+
+            public DataColumn HSTF6Column
+            {
+                get { return this.columnHSTF6; }
+            }
+
+            public DataColumn HSTF7Column
+            {
+                get { return this.columnHSTF7; }
+            }
+
+            public DataColumn HSTF8Column
+            {
+                get { return this.columnHSTF8; }
+            }
+
+            public DataColumn HSTF9Column
+            {
+                get { return this.columnHSTF9; }
             }
 
             public DataColumn L6486Column
@@ -1328,12 +2229,243 @@ namespace ZenleRex.TaxEngine
                 this.columnGSTB2 = new DataColumn("GSTB2", typeof(double), null, MappingType.Element);
                 this.columnGSTB2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnGSTB2);
+                this.columnGSTC1 = new DataColumn("GSTC1", typeof(double), null, MappingType.Element);
+                this.columnGSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC1);
+                this.columnGSTC10 = new DataColumn("GSTC10", typeof(double), null, MappingType.Element);
+                this.columnGSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC10);
+                this.columnGSTC11 = new DataColumn("GSTC11", typeof(double), null, MappingType.Element);
+                this.columnGSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC11);
+                this.columnGSTC12 = new DataColumn("GSTC12", typeof(double), null, MappingType.Element);
+                this.columnGSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC12);
+                this.columnGSTC13 = new DataColumn("GSTC13", typeof(double), null, MappingType.Element);
+                this.columnGSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC13);
+                this.columnGSTC14 = new DataColumn("GSTC14", typeof(double), null, MappingType.Element);
+                this.columnGSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC14);
+                this.columnGSTC15 = new DataColumn("GSTC15", typeof(double), null, MappingType.Element);
+                this.columnGSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC15);
+                this.columnGSTC16 = new DataColumn("GSTC16", typeof(double), null, MappingType.Element);
+                this.columnGSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC16);
+                this.columnGSTC17 = new DataColumn("GSTC17", typeof(double), null, MappingType.Element);
+                this.columnGSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC17);
+                this.columnGSTC18 = new DataColumn("GSTC18", typeof(double), null, MappingType.Element);
+                this.columnGSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC18);
+                this.columnGSTC19 = new DataColumn("GSTC19", typeof(double), null, MappingType.Element);
+                this.columnGSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC19);
+                this.columnGSTC2 = new DataColumn("GSTC2", typeof(double), null, MappingType.Element);
+                this.columnGSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC2);
+                this.columnGSTC3 = new DataColumn("GSTC3", typeof(double), null, MappingType.Element);
+                this.columnGSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC3);
+                this.columnGSTC4 = new DataColumn("GSTC4", typeof(double), null, MappingType.Element);
+                this.columnGSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC4);
+                this.columnGSTC5 = new DataColumn("GSTC5", typeof(double), null, MappingType.Element);
+                this.columnGSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC5);
+                this.columnGSTC6 = new DataColumn("GSTC6", typeof(double), null, MappingType.Element);
+                this.columnGSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC6);
+                this.columnGSTC7 = new DataColumn("GSTC7", typeof(double), null, MappingType.Element);
+                this.columnGSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC7);
+                this.columnGSTC8 = new DataColumn("GSTC8", typeof(double), null, MappingType.Element);
+                this.columnGSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC8);
+                this.columnGSTC9 = new DataColumn("GSTC9", typeof(double), null, MappingType.Element);
+                this.columnGSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTC9);
+                this.columnGSTE1 = new DataColumn("GSTE1", typeof(double), null, MappingType.Element);
+                this.columnGSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE1);
+                this.columnGSTE10 = new DataColumn("GSTE10", typeof(double), null, MappingType.Element);
+                this.columnGSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE10);
+                this.columnGSTE11 = new DataColumn("GSTE11", typeof(double), null, MappingType.Element);
+                this.columnGSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE11);
+                this.columnGSTE12 = new DataColumn("GSTE12", typeof(double), null, MappingType.Element);
+                this.columnGSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE12);
+                this.columnGSTE13 = new DataColumn("GSTE13", typeof(double), null, MappingType.Element);
+                this.columnGSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE13);
+                this.columnGSTE14 = new DataColumn("GSTE14", typeof(double), null, MappingType.Element);
+                this.columnGSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE14);
+                this.columnGSTE15 = new DataColumn("GSTE15", typeof(double), null, MappingType.Element);
+                this.columnGSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE15);
+                this.columnGSTE16 = new DataColumn("GSTE16", typeof(double), null, MappingType.Element);
+                this.columnGSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE16);
+                this.columnGSTE17 = new DataColumn("GSTE17", typeof(double), null, MappingType.Element);
+                this.columnGSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE17);
+                this.columnGSTE18 = new DataColumn("GSTE18", typeof(double), null, MappingType.Element);
+                this.columnGSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE18);
+                this.columnGSTE19 = new DataColumn("GSTE19", typeof(double), null, MappingType.Element);
+                this.columnGSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE19);
+                this.columnGSTE2 = new DataColumn("GSTE2", typeof(double), null, MappingType.Element);
+                this.columnGSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE2);
+                this.columnGSTE3 = new DataColumn("GSTE3", typeof(double), null, MappingType.Element);
+                this.columnGSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE3);
+                this.columnGSTE4 = new DataColumn("GSTE4", typeof(double), null, MappingType.Element);
+                this.columnGSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE4);
+                this.columnGSTE5 = new DataColumn("GSTE5", typeof(double), null, MappingType.Element);
+                this.columnGSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE5);
+                this.columnGSTE6 = new DataColumn("GSTE6", typeof(double), null, MappingType.Element);
+                this.columnGSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE6);
+                this.columnGSTE7 = new DataColumn("GSTE7", typeof(double), null, MappingType.Element);
+                this.columnGSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE7);
+                this.columnGSTE8 = new DataColumn("GSTE8", typeof(double), null, MappingType.Element);
+                this.columnGSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE8);
+                this.columnGSTE9 = new DataColumn("GSTE9", typeof(double), null, MappingType.Element);
+                this.columnGSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTE9);
+                this.columnGSTF1 = new DataColumn("GSTF1", typeof(double), null, MappingType.Element);
+                this.columnGSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF1);
+                this.columnGSTF10 = new DataColumn("GSTF10", typeof(double), null, MappingType.Element);
+                this.columnGSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF10);
+                this.columnGSTF11 = new DataColumn("GSTF11", typeof(double), null, MappingType.Element);
+                this.columnGSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF11);
+                this.columnGSTF12 = new DataColumn("GSTF12", typeof(double), null, MappingType.Element);
+                this.columnGSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF12);
+                this.columnGSTF13 = new DataColumn("GSTF13", typeof(double), null, MappingType.Element);
+                this.columnGSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF13);
+                this.columnGSTF14 = new DataColumn("GSTF14", typeof(double), null, MappingType.Element);
+                this.columnGSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF14);
+                this.columnGSTF15 = new DataColumn("GSTF15", typeof(double), null, MappingType.Element);
+                this.columnGSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF15);
+                this.columnGSTF16 = new DataColumn("GSTF16", typeof(double), null, MappingType.Element);
+                this.columnGSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF16);
+                this.columnGSTF17 = new DataColumn("GSTF17", typeof(double), null, MappingType.Element);
+                this.columnGSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF17);
+                this.columnGSTF18 = new DataColumn("GSTF18", typeof(double), null, MappingType.Element);
+                this.columnGSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF18);
+                this.columnGSTF19 = new DataColumn("GSTF19", typeof(double), null, MappingType.Element);
+                this.columnGSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF19);
+                this.columnGSTF2 = new DataColumn("GSTF2", typeof(double), null, MappingType.Element);
+                this.columnGSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF2);
+                this.columnGSTF3 = new DataColumn("GSTF3", typeof(double), null, MappingType.Element);
+                this.columnGSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF3);
+                this.columnGSTF4 = new DataColumn("GSTF4", typeof(double), null, MappingType.Element);
+                this.columnGSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF4);
+                this.columnGSTF5 = new DataColumn("GSTF5", typeof(double), null, MappingType.Element);
+                this.columnGSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF5);
+                this.columnGSTF6 = new DataColumn("GSTF6", typeof(double), null, MappingType.Element);
+                this.columnGSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF6);
+                this.columnGSTF7 = new DataColumn("GSTF7", typeof(double), null, MappingType.Element);
+                this.columnGSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF7);
+                this.columnGSTF8 = new DataColumn("GSTF8", typeof(double), null, MappingType.Element);
+                this.columnGSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF8);
+                this.columnGSTF9 = new DataColumn("GSTF9", typeof(double), null, MappingType.Element);
+                this.columnGSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnGSTF9);
                 this.columnHSTB = new DataColumn("HSTB", typeof(double), null, MappingType.Element);
                 this.columnHSTB.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTB);
                 this.columnHSTC = new DataColumn("HSTC", typeof(double), null, MappingType.Element);
                 this.columnHSTC.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTC);
+                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
+                this.columnHSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC1);
+                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
+                this.columnHSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC10);
+                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
+                this.columnHSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC11);
+                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
+                this.columnHSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC12);
+                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
+                this.columnHSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC13);
+                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
+                this.columnHSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC14);
+                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
+                this.columnHSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC15);
+                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
+                this.columnHSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC16);
+                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
+                this.columnHSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC17);
+                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
+                this.columnHSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC18);
+                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
+                this.columnHSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC19);
+                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
+                this.columnHSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC2);
+                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
+                this.columnHSTC20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC20);
+                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
+                this.columnHSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC3);
+                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
+                this.columnHSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC4);
+                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
+                this.columnHSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC5);
+                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
+                this.columnHSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC6);
+                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
+                this.columnHSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC7);
+                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
+                this.columnHSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC8);
+                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
+                this.columnHSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC9);
                 this.columnHSTD = new DataColumn("HSTD", typeof(double), null, MappingType.Element);
                 this.columnHSTD.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTD);
@@ -1346,6 +2478,126 @@ namespace ZenleRex.TaxEngine
                 this.columnHSTE = new DataColumn("HSTE", typeof(double), null, MappingType.Element);
                 this.columnHSTE.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnHSTE);
+                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
+                this.columnHSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE1);
+                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
+                this.columnHSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE10);
+                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
+                this.columnHSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE11);
+                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
+                this.columnHSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE12);
+                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
+                this.columnHSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE13);
+                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
+                this.columnHSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE14);
+                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
+                this.columnHSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE15);
+                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
+                this.columnHSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE16);
+                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
+                this.columnHSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE17);
+                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
+                this.columnHSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE18);
+                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
+                this.columnHSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE19);
+                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
+                this.columnHSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE2);
+                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
+                this.columnHSTE20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE20);
+                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
+                this.columnHSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE3);
+                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
+                this.columnHSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE4);
+                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
+                this.columnHSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE5);
+                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
+                this.columnHSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE6);
+                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
+                this.columnHSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE7);
+                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
+                this.columnHSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE8);
+                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
+                this.columnHSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE9);
+                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
+                this.columnHSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF1);
+                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
+                this.columnHSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF10);
+                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
+                this.columnHSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF11);
+                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
+                this.columnHSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF12);
+                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
+                this.columnHSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF13);
+                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
+                this.columnHSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF14);
+                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
+                this.columnHSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF15);
+                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
+                this.columnHSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF16);
+                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
+                this.columnHSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF17);
+                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
+                this.columnHSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF18);
+                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
+                this.columnHSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF19);
+                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
+                this.columnHSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF2);
+                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
+                this.columnHSTF20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF20);
+                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
+                this.columnHSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF3);
+                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
+                this.columnHSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF4);
+                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
+                this.columnHSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF5);
+                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
+                this.columnHSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF6);
+                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
+                this.columnHSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF7);
+                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
+                this.columnHSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF8);
+                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
+                this.columnHSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF9);
                 this.columnL6486 = new DataColumn("L6486", typeof(double), null, MappingType.Element);
                 this.columnL6486.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL6486);
@@ -2017,6 +3269,918 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableGST370.GSTB2Column] = value; }
             }
 
+            public double GSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC1Column] = value; }
+            }
+
+            public double GSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC10Column] = value; }
+            }
+
+            public double GSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC11Column] = value; }
+            }
+
+            public double GSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC12Column] = value; }
+            }
+
+            public double GSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC13Column] = value; }
+            }
+
+            public double GSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC14Column] = value; }
+            }
+
+            public double GSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC15Column] = value; }
+            }
+
+            public double GSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC16Column] = value; }
+            }
+
+            public double GSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC17Column] = value; }
+            }
+
+            public double GSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC18Column] = value; }
+            }
+
+            public double GSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC19Column] = value; }
+            }
+
+            public double GSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC2Column] = value; }
+            }
+
+            public double GSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC3Column] = value; }
+            }
+
+            public double GSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC4Column] = value; }
+            }
+
+            public double GSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC5Column] = value; }
+            }
+
+            public double GSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC6Column] = value; }
+            }
+
+            public double GSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC7Column] = value; }
+            }
+
+            public double GSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC8Column] = value; }
+            }
+
+            public double GSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTC9Column] = value; }
+            }
+
+            public double GSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE1Column] = value; }
+            }
+
+            public double GSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE10Column] = value; }
+            }
+
+            public double GSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE11Column] = value; }
+            }
+
+            public double GSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE12Column] = value; }
+            }
+
+            public double GSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE13Column] = value; }
+            }
+
+            public double GSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE14Column] = value; }
+            }
+
+            public double GSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE15Column] = value; }
+            }
+
+            public double GSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE16Column] = value; }
+            }
+
+            public double GSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE17Column] = value; }
+            }
+
+            public double GSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE18Column] = value; }
+            }
+
+            public double GSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE19Column] = value; }
+            }
+
+            public double GSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE2Column] = value; }
+            }
+
+            public double GSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE3Column] = value; }
+            }
+
+            public double GSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE4Column] = value; }
+            }
+
+            public double GSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE5Column] = value; }
+            }
+
+            public double GSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE6Column] = value; }
+            }
+
+            public double GSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE7Column] = value; }
+            }
+
+            public double GSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE8Column] = value; }
+            }
+
+            public double GSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTE9Column] = value; }
+            }
+
+            public double GSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF1Column] = value; }
+            }
+
+            public double GSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF10Column] = value; }
+            }
+
+            public double GSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF11Column] = value; }
+            }
+
+            public double GSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF12Column] = value; }
+            }
+
+            public double GSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF13Column] = value; }
+            }
+
+            public double GSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF14Column] = value; }
+            }
+
+            public double GSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF15Column] = value; }
+            }
+
+            public double GSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF16Column] = value; }
+            }
+
+            public double GSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF17Column] = value; }
+            }
+
+            public double GSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF18Column] = value; }
+            }
+
+            public double GSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF19Column] = value; }
+            }
+
+            public double GSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF2Column] = value; }
+            }
+
+            public double GSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF3Column] = value; }
+            }
+
+            public double GSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF4Column] = value; }
+            }
+
+            public double GSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF5Column] = value; }
+            }
+
+            public double GSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF6Column] = value; }
+            }
+
+            public double GSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF7Column] = value; }
+            }
+
+            public double GSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF8Column] = value; }
+            }
+
+            public double GSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.GSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.GSTF9Column] = value; }
+            }
+
             public double HSTB
             {
                 get
@@ -2047,6 +4211,326 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableGST370.HSTCColumn] = value; }
+            }
+
+            public double HSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC1Column] = value; }
+            }
+
+            public double HSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC10Column] = value; }
+            }
+
+            public double HSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC11Column] = value; }
+            }
+
+            public double HSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC12Column] = value; }
+            }
+
+            public double HSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC13Column] = value; }
+            }
+
+            public double HSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC14Column] = value; }
+            }
+
+            public double HSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC15Column] = value; }
+            }
+
+            public double HSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC16Column] = value; }
+            }
+
+            public double HSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC17Column] = value; }
+            }
+
+            public double HSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC18Column] = value; }
+            }
+
+            public double HSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC19Column] = value; }
+            }
+
+            public double HSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC2Column] = value; }
+            }
+
+            public double HSTC20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC20Column] = value; }
+            }
+
+            public double HSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC3Column] = value; }
+            }
+
+            public double HSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC4Column] = value; }
+            }
+
+            public double HSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC5Column] = value; }
+            }
+
+            public double HSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC6Column] = value; }
+            }
+
+            public double HSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC7Column] = value; }
+            }
+
+            public double HSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC8Column] = value; }
+            }
+
+            public double HSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTC9Column] = value; }
             }
 
             public double HSTD
@@ -2111,6 +4595,646 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableGST370.HSTEColumn] = value; }
+            }
+
+            public double HSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE1Column] = value; }
+            }
+
+            public double HSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE10Column] = value; }
+            }
+
+            public double HSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE11Column] = value; }
+            }
+
+            public double HSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE12Column] = value; }
+            }
+
+            public double HSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE13Column] = value; }
+            }
+
+            public double HSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE14Column] = value; }
+            }
+
+            public double HSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE15Column] = value; }
+            }
+
+            public double HSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE16Column] = value; }
+            }
+
+            public double HSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE17Column] = value; }
+            }
+
+            public double HSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE18Column] = value; }
+            }
+
+            public double HSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE19Column] = value; }
+            }
+
+            public double HSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE2Column] = value; }
+            }
+
+            public double HSTE20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE20Column] = value; }
+            }
+
+            public double HSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE3Column] = value; }
+            }
+
+            public double HSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE4Column] = value; }
+            }
+
+            public double HSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE5Column] = value; }
+            }
+
+            public double HSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE6Column] = value; }
+            }
+
+            public double HSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE7Column] = value; }
+            }
+
+            public double HSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE8Column] = value; }
+            }
+
+            public double HSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTE9Column] = value; }
+            }
+
+            public double HSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF1Column] = value; }
+            }
+
+            public double HSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF10Column] = value; }
+            }
+
+            public double HSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF11Column] = value; }
+            }
+
+            public double HSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF12Column] = value; }
+            }
+
+            public double HSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF13Column] = value; }
+            }
+
+            public double HSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF14Column] = value; }
+            }
+
+            public double HSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF15Column] = value; }
+            }
+
+            public double HSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF16Column] = value; }
+            }
+
+            public double HSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF17Column] = value; }
+            }
+
+            public double HSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF18Column] = value; }
+            }
+
+            public double HSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF19Column] = value; }
+            }
+
+            public double HSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF2Column] = value; }
+            }
+
+            public double HSTF20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF20Column] = value; }
+            }
+
+            public double HSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF3Column] = value; }
+            }
+
+            public double HSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF4Column] = value; }
+            }
+
+            public double HSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF5Column] = value; }
+            }
+
+            public double HSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF6Column] = value; }
+            }
+
+            public double HSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF7Column] = value; }
+            }
+
+            public double HSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF8Column] = value; }
+            }
+
+            public double HSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableGST370.HSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableGST370.HSTF9Column] = value; }
             }
 
             public double L6486
@@ -2469,6 +5593,66 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnCCA_1;
             private DataColumn columnCCA_2;
+            private DataColumn columnHSTC1;
+            private DataColumn columnHSTC10;
+            private DataColumn columnHSTC11;
+            private DataColumn columnHSTC12;
+            private DataColumn columnHSTC13;
+            private DataColumn columnHSTC14;
+            private DataColumn columnHSTC15;
+            private DataColumn columnHSTC16;
+            private DataColumn columnHSTC17;
+            private DataColumn columnHSTC18;
+            private DataColumn columnHSTC19;
+            private DataColumn columnHSTC2;
+            private DataColumn columnHSTC20;
+            private DataColumn columnHSTC3;
+            private DataColumn columnHSTC4;
+            private DataColumn columnHSTC5;
+            private DataColumn columnHSTC6;
+            private DataColumn columnHSTC7;
+            private DataColumn columnHSTC8;
+            private DataColumn columnHSTC9;
+            private DataColumn columnHSTE1;
+            private DataColumn columnHSTE10;
+            private DataColumn columnHSTE11;
+            private DataColumn columnHSTE12;
+            private DataColumn columnHSTE13;
+            private DataColumn columnHSTE14;
+            private DataColumn columnHSTE15;
+            private DataColumn columnHSTE16;
+            private DataColumn columnHSTE17;
+            private DataColumn columnHSTE18;
+            private DataColumn columnHSTE19;
+            private DataColumn columnHSTE2;
+            private DataColumn columnHSTE20;
+            private DataColumn columnHSTE3;
+            private DataColumn columnHSTE4;
+            private DataColumn columnHSTE5;
+            private DataColumn columnHSTE6;
+            private DataColumn columnHSTE7;
+            private DataColumn columnHSTE8;
+            private DataColumn columnHSTE9;
+            private DataColumn columnHSTF1;
+            private DataColumn columnHSTF10;
+            private DataColumn columnHSTF11;
+            private DataColumn columnHSTF12;
+            private DataColumn columnHSTF13;
+            private DataColumn columnHSTF14;
+            private DataColumn columnHSTF15;
+            private DataColumn columnHSTF16;
+            private DataColumn columnHSTF17;
+            private DataColumn columnHSTF18;
+            private DataColumn columnHSTF19;
+            private DataColumn columnHSTF2;
+            private DataColumn columnHSTF20;
+            private DataColumn columnHSTF3;
+            private DataColumn columnHSTF4;
+            private DataColumn columnHSTF5;
+            private DataColumn columnHSTF6;
+            private DataColumn columnHSTF7;
+            private DataColumn columnHSTF8;
+            private DataColumn columnHSTF9;
 
             public HST370_13DataTable()
             {
@@ -2484,6 +5668,306 @@ namespace ZenleRex.TaxEngine
             public DataColumn CCA_2Column
             {
                 get { return this.columnCCA_2; }
+            }
+
+            public DataColumn HSTC1Column
+            {
+                get { return this.columnHSTC1; }
+            }
+
+            public DataColumn HSTC10Column
+            {
+                get { return this.columnHSTC10; }
+            }
+
+            public DataColumn HSTC11Column
+            {
+                get { return this.columnHSTC11; }
+            }
+
+            public DataColumn HSTC12Column
+            {
+                get { return this.columnHSTC12; }
+            }
+
+            public DataColumn HSTC13Column
+            {
+                get { return this.columnHSTC13; }
+            }
+
+            public DataColumn HSTC14Column
+            {
+                get { return this.columnHSTC14; }
+            }
+
+            public DataColumn HSTC15Column
+            {
+                get { return this.columnHSTC15; }
+            }
+
+            public DataColumn HSTC16Column
+            {
+                get { return this.columnHSTC16; }
+            }
+
+            public DataColumn HSTC17Column
+            {
+                get { return this.columnHSTC17; }
+            }
+
+            public DataColumn HSTC18Column
+            {
+                get { return this.columnHSTC18; }
+            }
+
+            public DataColumn HSTC19Column
+            {
+                get { return this.columnHSTC19; }
+            }
+
+            public DataColumn HSTC2Column
+            {
+                get { return this.columnHSTC2; }
+            }
+
+            public DataColumn HSTC20Column
+            {
+                get { return this.columnHSTC20; }
+            }
+
+            public DataColumn HSTC3Column
+            {
+                get { return this.columnHSTC3; }
+            }
+
+            public DataColumn HSTC4Column
+            {
+                get { return this.columnHSTC4; }
+            }
+
+            public DataColumn HSTC5Column
+            {
+                get { return this.columnHSTC5; }
+            }
+
+            public DataColumn HSTC6Column
+            {
+                get { return this.columnHSTC6; }
+            }
+
+            public DataColumn HSTC7Column
+            {
+                get { return this.columnHSTC7; }
+            }
+
+            public DataColumn HSTC8Column
+            {
+                get { return this.columnHSTC8; }
+            }
+
+            public DataColumn HSTC9Column
+            {
+                get { return this.columnHSTC9; }
+            }
+
+            public DataColumn HSTE1Column
+            {
+                get { return this.columnHSTE1; }
+            }
+
+            public DataColumn HSTE10Column
+            {
+                get { return this.columnHSTE10; }
+            }
+
+            public DataColumn HSTE11Column
+            {
+                get { return this.columnHSTE11; }
+            }
+
+            public DataColumn HSTE12Column
+            {
+                get { return this.columnHSTE12; }
+            }
+
+            public DataColumn HSTE13Column
+            {
+                get { return this.columnHSTE13; }
+            }
+
+            public DataColumn HSTE14Column
+            {
+                get { return this.columnHSTE14; }
+            }
+
+            public DataColumn HSTE15Column
+            {
+                get { return this.columnHSTE15; }
+            }
+
+            public DataColumn HSTE16Column
+            {
+                get { return this.columnHSTE16; }
+            }
+
+            public DataColumn HSTE17Column
+            {
+                get { return this.columnHSTE17; }
+            }
+
+            public DataColumn HSTE18Column
+            {
+                get { return this.columnHSTE18; }
+            }
+
+            public DataColumn HSTE19Column
+            {
+                get { return this.columnHSTE19; }
+            }
+
+            public DataColumn HSTE2Column
+            {
+                get { return this.columnHSTE2; }
+            }
+
+            public DataColumn HSTE20Column
+            {
+                get { return this.columnHSTE20; }
+            }
+
+            public DataColumn HSTE3Column
+            {
+                get { return this.columnHSTE3; }
+            }
+
+            public DataColumn HSTE4Column
+            {
+                get { return this.columnHSTE4; }
+            }
+
+            public DataColumn HSTE5Column
+            {
+                get { return this.columnHSTE5; }
+            }
+
+            public DataColumn HSTE6Column
+            {
+                get { return this.columnHSTE6; }
+            }
+
+            public DataColumn HSTE7Column
+            {
+                get { return this.columnHSTE7; }
+            }
+
+            public DataColumn HSTE8Column
+            {
+                get { return this.columnHSTE8; }
+            }
+
+            public DataColumn HSTE9Column
+            {
+                get { return this.columnHSTE9; }
+            }
+
+            public DataColumn HSTF1Column
+            {
+                get { return this.columnHSTF1; }
+            }
+
+            public DataColumn HSTF10Column
+            {
+                get { return this.columnHSTF10; }
+            }
+
+            public DataColumn HSTF11Column
+            {
+                get { return this.columnHSTF11; }
+            }
+
+            public DataColumn HSTF12Column
+            {
+                get { return this.columnHSTF12; }
+            }
+
+            public DataColumn HSTF13Column
+            {
+                get { return this.columnHSTF13; }
+            }
+
+            public DataColumn HSTF14Column
+            {
+                get { return this.columnHSTF14; }
+            }
+
+            public DataColumn HSTF15Column
+            {
+                get { return this.columnHSTF15; }
+            }
+
+            public DataColumn HSTF16Column
+            {
+                get { return this.columnHSTF16; }
+            }
+
+            public DataColumn HSTF17Column
+            {
+                get { return this.columnHSTF17; }
+            }
+
+            public DataColumn HSTF18Column
+            {
+                get { return this.columnHSTF18; }
+            }
+
+            public DataColumn HSTF19Column
+            {
+                get { return this.columnHSTF19; }
+            }
+
+            public DataColumn HSTF2Column
+            {
+                get { return this.columnHSTF2; }
+            }
+
+            public DataColumn HSTF20Column
+            {
+                get { return this.columnHSTF20; }
+            }
+
+            public DataColumn HSTF3Column
+            {
+                get { return this.columnHSTF3; }
+            }
+
+            public DataColumn HSTF4Column
+            {
+                get { return this.columnHSTF4; }
+            }
+
+            public DataColumn HSTF5Column
+            {
+                get { return this.columnHSTF5; }
+            }
+
+            public DataColumn HSTF6Column
+            {
+                get { return this.columnHSTF6; }
+            }
+
+            public DataColumn HSTF7Column
+            {
+                get { return this.columnHSTF7; }
+            }
+
+            public DataColumn HSTF8Column
+            {
+                get { return this.columnHSTF8; }
+            }
+
+            public DataColumn HSTF9Column
+            {
+                get { return this.columnHSTF9; }
             }
 
             public int Count
@@ -2529,6 +6013,186 @@ namespace ZenleRex.TaxEngine
                 this.columnCCA_2 = new DataColumn("CCA_2", typeof(double), null, MappingType.Element);
                 this.columnCCA_2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnCCA_2);
+                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
+                this.columnHSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC1);
+                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
+                this.columnHSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC10);
+                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
+                this.columnHSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC11);
+                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
+                this.columnHSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC12);
+                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
+                this.columnHSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC13);
+                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
+                this.columnHSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC14);
+                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
+                this.columnHSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC15);
+                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
+                this.columnHSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC16);
+                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
+                this.columnHSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC17);
+                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
+                this.columnHSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC18);
+                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
+                this.columnHSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC19);
+                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
+                this.columnHSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC2);
+                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
+                this.columnHSTC20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC20);
+                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
+                this.columnHSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC3);
+                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
+                this.columnHSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC4);
+                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
+                this.columnHSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC5);
+                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
+                this.columnHSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC6);
+                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
+                this.columnHSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC7);
+                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
+                this.columnHSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC8);
+                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
+                this.columnHSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC9);
+                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
+                this.columnHSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE1);
+                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
+                this.columnHSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE10);
+                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
+                this.columnHSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE11);
+                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
+                this.columnHSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE12);
+                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
+                this.columnHSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE13);
+                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
+                this.columnHSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE14);
+                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
+                this.columnHSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE15);
+                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
+                this.columnHSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE16);
+                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
+                this.columnHSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE17);
+                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
+                this.columnHSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE18);
+                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
+                this.columnHSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE19);
+                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
+                this.columnHSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE2);
+                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
+                this.columnHSTE20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE20);
+                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
+                this.columnHSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE3);
+                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
+                this.columnHSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE4);
+                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
+                this.columnHSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE5);
+                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
+                this.columnHSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE6);
+                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
+                this.columnHSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE7);
+                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
+                this.columnHSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE8);
+                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
+                this.columnHSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE9);
+                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
+                this.columnHSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF1);
+                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
+                this.columnHSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF10);
+                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
+                this.columnHSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF11);
+                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
+                this.columnHSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF12);
+                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
+                this.columnHSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF13);
+                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
+                this.columnHSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF14);
+                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
+                this.columnHSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF15);
+                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
+                this.columnHSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF16);
+                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
+                this.columnHSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF17);
+                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
+                this.columnHSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF18);
+                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
+                this.columnHSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF19);
+                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
+                this.columnHSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF2);
+                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
+                this.columnHSTF20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF20);
+                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
+                this.columnHSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF3);
+                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
+                this.columnHSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF4);
+                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
+                this.columnHSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF5);
+                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
+                this.columnHSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF6);
+                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
+                this.columnHSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF7);
+                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
+                this.columnHSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF8);
+                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
+                this.columnHSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF9);
             }
         }
 
@@ -2576,6 +6240,966 @@ namespace ZenleRex.TaxEngine
                 }
                 set { this[this.tableHST370_13.CCA_2Column] = value; }
             }
+
+            public double HSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC1Column] = value; }
+            }
+
+            public double HSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC10Column] = value; }
+            }
+
+            public double HSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC11Column] = value; }
+            }
+
+            public double HSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC12Column] = value; }
+            }
+
+            public double HSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC13Column] = value; }
+            }
+
+            public double HSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC14Column] = value; }
+            }
+
+            public double HSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC15Column] = value; }
+            }
+
+            public double HSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC16Column] = value; }
+            }
+
+            public double HSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC17Column] = value; }
+            }
+
+            public double HSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC18Column] = value; }
+            }
+
+            public double HSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC19Column] = value; }
+            }
+
+            public double HSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC2Column] = value; }
+            }
+
+            public double HSTC20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC20Column] = value; }
+            }
+
+            public double HSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC3Column] = value; }
+            }
+
+            public double HSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC4Column] = value; }
+            }
+
+            public double HSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC5Column] = value; }
+            }
+
+            public double HSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC6Column] = value; }
+            }
+
+            public double HSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC7Column] = value; }
+            }
+
+            public double HSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC8Column] = value; }
+            }
+
+            public double HSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTC9Column] = value; }
+            }
+
+            public double HSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE1Column] = value; }
+            }
+
+            public double HSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE10Column] = value; }
+            }
+
+            public double HSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE11Column] = value; }
+            }
+
+            public double HSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE12Column] = value; }
+            }
+
+            public double HSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE13Column] = value; }
+            }
+
+            public double HSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE14Column] = value; }
+            }
+
+            public double HSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE15Column] = value; }
+            }
+
+            public double HSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE16Column] = value; }
+            }
+
+            public double HSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE17Column] = value; }
+            }
+
+            public double HSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE18Column] = value; }
+            }
+
+            public double HSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE19Column] = value; }
+            }
+
+            public double HSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE2Column] = value; }
+            }
+
+            public double HSTE20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE20Column] = value; }
+            }
+
+            public double HSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE3Column] = value; }
+            }
+
+            public double HSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE4Column] = value; }
+            }
+
+            public double HSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE5Column] = value; }
+            }
+
+            public double HSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE6Column] = value; }
+            }
+
+            public double HSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE7Column] = value; }
+            }
+
+            public double HSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE8Column] = value; }
+            }
+
+            public double HSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTE9Column] = value; }
+            }
+
+            public double HSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF1Column] = value; }
+            }
+
+            public double HSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF10Column] = value; }
+            }
+
+            public double HSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF11Column] = value; }
+            }
+
+            public double HSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF12Column] = value; }
+            }
+
+            public double HSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF13Column] = value; }
+            }
+
+            public double HSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF14Column] = value; }
+            }
+
+            public double HSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF15Column] = value; }
+            }
+
+            public double HSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF16Column] = value; }
+            }
+
+            public double HSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF17Column] = value; }
+            }
+
+            public double HSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF18Column] = value; }
+            }
+
+            public double HSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF19Column] = value; }
+            }
+
+            public double HSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF2Column] = value; }
+            }
+
+            public double HSTF20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF20Column] = value; }
+            }
+
+            public double HSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF3Column] = value; }
+            }
+
+            public double HSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF4Column] = value; }
+            }
+
+            public double HSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF5Column] = value; }
+            }
+
+            public double HSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF6Column] = value; }
+            }
+
+            public double HSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF7Column] = value; }
+            }
+
+            public double HSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF8Column] = value; }
+            }
+
+            public double HSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_13.HSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_13.HSTF9Column] = value; }
+            }
         }
 
         /// <summary>
@@ -2585,6 +7209,66 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnCCA_1;
             private DataColumn columnCCA_2;
+            private DataColumn columnHSTC1;
+            private DataColumn columnHSTC10;
+            private DataColumn columnHSTC11;
+            private DataColumn columnHSTC12;
+            private DataColumn columnHSTC13;
+            private DataColumn columnHSTC14;
+            private DataColumn columnHSTC15;
+            private DataColumn columnHSTC16;
+            private DataColumn columnHSTC17;
+            private DataColumn columnHSTC18;
+            private DataColumn columnHSTC19;
+            private DataColumn columnHSTC2;
+            private DataColumn columnHSTC20;
+            private DataColumn columnHSTC3;
+            private DataColumn columnHSTC4;
+            private DataColumn columnHSTC5;
+            private DataColumn columnHSTC6;
+            private DataColumn columnHSTC7;
+            private DataColumn columnHSTC8;
+            private DataColumn columnHSTC9;
+            private DataColumn columnHSTE1;
+            private DataColumn columnHSTE10;
+            private DataColumn columnHSTE11;
+            private DataColumn columnHSTE12;
+            private DataColumn columnHSTE13;
+            private DataColumn columnHSTE14;
+            private DataColumn columnHSTE15;
+            private DataColumn columnHSTE16;
+            private DataColumn columnHSTE17;
+            private DataColumn columnHSTE18;
+            private DataColumn columnHSTE19;
+            private DataColumn columnHSTE2;
+            private DataColumn columnHSTE20;
+            private DataColumn columnHSTE3;
+            private DataColumn columnHSTE4;
+            private DataColumn columnHSTE5;
+            private DataColumn columnHSTE6;
+            private DataColumn columnHSTE7;
+            private DataColumn columnHSTE8;
+            private DataColumn columnHSTE9;
+            private DataColumn columnHSTF1;
+            private DataColumn columnHSTF10;
+            private DataColumn columnHSTF11;
+            private DataColumn columnHSTF12;
+            private DataColumn columnHSTF13;
+            private DataColumn columnHSTF14;
+            private DataColumn columnHSTF15;
+            private DataColumn columnHSTF16;
+            private DataColumn columnHSTF17;
+            private DataColumn columnHSTF18;
+            private DataColumn columnHSTF19;
+            private DataColumn columnHSTF2;
+            private DataColumn columnHSTF20;
+            private DataColumn columnHSTF3;
+            private DataColumn columnHSTF4;
+            private DataColumn columnHSTF5;
+            private DataColumn columnHSTF6;
+            private DataColumn columnHSTF7;
+            private DataColumn columnHSTF8;
+            private DataColumn columnHSTF9;
 
             public HST370_14DataTable()
             {
@@ -2600,6 +7284,306 @@ namespace ZenleRex.TaxEngine
             public DataColumn CCA_2Column
             {
                 get { return this.columnCCA_2; }
+            }
+
+            public DataColumn HSTC1Column
+            {
+                get { return this.columnHSTC1; }
+            }
+
+            public DataColumn HSTC10Column
+            {
+                get { return this.columnHSTC10; }
+            }
+
+            public DataColumn HSTC11Column
+            {
+                get { return this.columnHSTC11; }
+            }
+
+            public DataColumn HSTC12Column
+            {
+                get { return this.columnHSTC12; }
+            }
+
+            public DataColumn HSTC13Column
+            {
+                get { return this.columnHSTC13; }
+            }
+
+            public DataColumn HSTC14Column
+            {
+                get { return this.columnHSTC14; }
+            }
+
+            public DataColumn HSTC15Column
+            {
+                get { return this.columnHSTC15; }
+            }
+
+            public DataColumn HSTC16Column
+            {
+                get { return this.columnHSTC16; }
+            }
+
+            public DataColumn HSTC17Column
+            {
+                get { return this.columnHSTC17; }
+            }
+
+            public DataColumn HSTC18Column
+            {
+                get { return this.columnHSTC18; }
+            }
+
+            public DataColumn HSTC19Column
+            {
+                get { return this.columnHSTC19; }
+            }
+
+            public DataColumn HSTC2Column
+            {
+                get { return this.columnHSTC2; }
+            }
+
+            public DataColumn HSTC20Column
+            {
+                get { return this.columnHSTC20; }
+            }
+
+            public DataColumn HSTC3Column
+            {
+                get { return this.columnHSTC3; }
+            }
+
+            public DataColumn HSTC4Column
+            {
+                get { return this.columnHSTC4; }
+            }
+
+            public DataColumn HSTC5Column
+            {
+                get { return this.columnHSTC5; }
+            }
+
+            public DataColumn HSTC6Column
+            {
+                get { return this.columnHSTC6; }
+            }
+
+            public DataColumn HSTC7Column
+            {
+                get { return this.columnHSTC7; }
+            }
+
+            public DataColumn HSTC8Column
+            {
+                get { return this.columnHSTC8; }
+            }
+
+            public DataColumn HSTC9Column
+            {
+                get { return this.columnHSTC9; }
+            }
+
+            public DataColumn HSTE1Column
+            {
+                get { return this.columnHSTE1; }
+            }
+
+            public DataColumn HSTE10Column
+            {
+                get { return this.columnHSTE10; }
+            }
+
+            public DataColumn HSTE11Column
+            {
+                get { return this.columnHSTE11; }
+            }
+
+            public DataColumn HSTE12Column
+            {
+                get { return this.columnHSTE12; }
+            }
+
+            public DataColumn HSTE13Column
+            {
+                get { return this.columnHSTE13; }
+            }
+
+            public DataColumn HSTE14Column
+            {
+                get { return this.columnHSTE14; }
+            }
+
+            public DataColumn HSTE15Column
+            {
+                get { return this.columnHSTE15; }
+            }
+
+            public DataColumn HSTE16Column
+            {
+                get { return this.columnHSTE16; }
+            }
+
+            public DataColumn HSTE17Column
+            {
+                get { return this.columnHSTE17; }
+            }
+
+            public DataColumn HSTE18Column
+            {
+                get { return this.columnHSTE18; }
+            }
+
+            public DataColumn HSTE19Column
+            {
+                get { return this.columnHSTE19; }
+            }
+
+            public DataColumn HSTE2Column
+            {
+                get { return this.columnHSTE2; }
+            }
+
+            public DataColumn HSTE20Column
+            {
+                get { return this.columnHSTE20; }
+            }
+
+            public DataColumn HSTE3Column
+            {
+                get { return this.columnHSTE3; }
+            }
+
+            public DataColumn HSTE4Column
+            {
+                get { return this.columnHSTE4; }
+            }
+
+            public DataColumn HSTE5Column
+            {
+                get { return this.columnHSTE5; }
+            }
+
+            public DataColumn HSTE6Column
+            {
+                get { return this.columnHSTE6; }
+            }
+
+            public DataColumn HSTE7Column
+            {
+                get { return this.columnHSTE7; }
+            }
+
+            public DataColumn HSTE8Column
+            {
+                get { return this.columnHSTE8; }
+            }
+
+            public DataColumn HSTE9Column
+            {
+                get { return this.columnHSTE9; }
+            }
+
+            public DataColumn HSTF1Column
+            {
+                get { return this.columnHSTF1; }
+            }
+
+            public DataColumn HSTF10Column
+            {
+                get { return this.columnHSTF10; }
+            }
+
+            public DataColumn HSTF11Column
+            {
+                get { return this.columnHSTF11; }
+            }
+
+            public DataColumn HSTF12Column
+            {
+                get { return this.columnHSTF12; }
+            }
+
+            public DataColumn HSTF13Column
+            {
+                get { return this.columnHSTF13; }
+            }
+
+            public DataColumn HSTF14Column
+            {
+                get { return this.columnHSTF14; }
+            }
+
+            public DataColumn HSTF15Column
+            {
+                get { return this.columnHSTF15; }
+            }
+
+            public DataColumn HSTF16Column
+            {
+                get { return this.columnHSTF16; }
+            }
+
+            public DataColumn HSTF17Column
+            {
+                get { return this.columnHSTF17; }
+            }
+
+            public DataColumn HSTF18Column
+            {
+                get { return this.columnHSTF18; }
+            }
+
+            public DataColumn HSTF19Column
+            {
+                get { return this.columnHSTF19; }
+            }
+
+            public DataColumn HSTF2Column
+            {
+                get { return this.columnHSTF2; }
+            }
+
+            public DataColumn HSTF20Column
+            {
+                get { return this.columnHSTF20; }
+            }
+
+            public DataColumn HSTF3Column
+            {
+                get { return this.columnHSTF3; }
+            }
+
+            public DataColumn HSTF4Column
+            {
+                get { return this.columnHSTF4; }
+            }
+
+            public DataColumn HSTF5Column
+            {
+                get { return this.columnHSTF5; }
+            }
+
+            public DataColumn HSTF6Column
+            {
+                get { return this.columnHSTF6; }
+            }
+
+            public DataColumn HSTF7Column
+            {
+                get { return this.columnHSTF7; }
+            }
+
+            public DataColumn HSTF8Column
+            {
+                get { return this.columnHSTF8; }
+            }
+
+            public DataColumn HSTF9Column
+            {
+                get { return this.columnHSTF9; }
             }
 
             public int Count
@@ -2645,6 +7629,186 @@ namespace ZenleRex.TaxEngine
                 this.columnCCA_2 = new DataColumn("CCA_2", typeof(double), null, MappingType.Element);
                 this.columnCCA_2.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnCCA_2);
+                this.columnHSTC1 = new DataColumn("HSTC1", typeof(double), null, MappingType.Element);
+                this.columnHSTC1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC1);
+                this.columnHSTC10 = new DataColumn("HSTC10", typeof(double), null, MappingType.Element);
+                this.columnHSTC10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC10);
+                this.columnHSTC11 = new DataColumn("HSTC11", typeof(double), null, MappingType.Element);
+                this.columnHSTC11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC11);
+                this.columnHSTC12 = new DataColumn("HSTC12", typeof(double), null, MappingType.Element);
+                this.columnHSTC12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC12);
+                this.columnHSTC13 = new DataColumn("HSTC13", typeof(double), null, MappingType.Element);
+                this.columnHSTC13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC13);
+                this.columnHSTC14 = new DataColumn("HSTC14", typeof(double), null, MappingType.Element);
+                this.columnHSTC14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC14);
+                this.columnHSTC15 = new DataColumn("HSTC15", typeof(double), null, MappingType.Element);
+                this.columnHSTC15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC15);
+                this.columnHSTC16 = new DataColumn("HSTC16", typeof(double), null, MappingType.Element);
+                this.columnHSTC16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC16);
+                this.columnHSTC17 = new DataColumn("HSTC17", typeof(double), null, MappingType.Element);
+                this.columnHSTC17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC17);
+                this.columnHSTC18 = new DataColumn("HSTC18", typeof(double), null, MappingType.Element);
+                this.columnHSTC18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC18);
+                this.columnHSTC19 = new DataColumn("HSTC19", typeof(double), null, MappingType.Element);
+                this.columnHSTC19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC19);
+                this.columnHSTC2 = new DataColumn("HSTC2", typeof(double), null, MappingType.Element);
+                this.columnHSTC2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC2);
+                this.columnHSTC20 = new DataColumn("HSTC20", typeof(double), null, MappingType.Element);
+                this.columnHSTC20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC20);
+                this.columnHSTC3 = new DataColumn("HSTC3", typeof(double), null, MappingType.Element);
+                this.columnHSTC3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC3);
+                this.columnHSTC4 = new DataColumn("HSTC4", typeof(double), null, MappingType.Element);
+                this.columnHSTC4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC4);
+                this.columnHSTC5 = new DataColumn("HSTC5", typeof(double), null, MappingType.Element);
+                this.columnHSTC5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC5);
+                this.columnHSTC6 = new DataColumn("HSTC6", typeof(double), null, MappingType.Element);
+                this.columnHSTC6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC6);
+                this.columnHSTC7 = new DataColumn("HSTC7", typeof(double), null, MappingType.Element);
+                this.columnHSTC7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC7);
+                this.columnHSTC8 = new DataColumn("HSTC8", typeof(double), null, MappingType.Element);
+                this.columnHSTC8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC8);
+                this.columnHSTC9 = new DataColumn("HSTC9", typeof(double), null, MappingType.Element);
+                this.columnHSTC9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTC9);
+                this.columnHSTE1 = new DataColumn("HSTE1", typeof(double), null, MappingType.Element);
+                this.columnHSTE1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE1);
+                this.columnHSTE10 = new DataColumn("HSTE10", typeof(double), null, MappingType.Element);
+                this.columnHSTE10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE10);
+                this.columnHSTE11 = new DataColumn("HSTE11", typeof(double), null, MappingType.Element);
+                this.columnHSTE11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE11);
+                this.columnHSTE12 = new DataColumn("HSTE12", typeof(double), null, MappingType.Element);
+                this.columnHSTE12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE12);
+                this.columnHSTE13 = new DataColumn("HSTE13", typeof(double), null, MappingType.Element);
+                this.columnHSTE13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE13);
+                this.columnHSTE14 = new DataColumn("HSTE14", typeof(double), null, MappingType.Element);
+                this.columnHSTE14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE14);
+                this.columnHSTE15 = new DataColumn("HSTE15", typeof(double), null, MappingType.Element);
+                this.columnHSTE15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE15);
+                this.columnHSTE16 = new DataColumn("HSTE16", typeof(double), null, MappingType.Element);
+                this.columnHSTE16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE16);
+                this.columnHSTE17 = new DataColumn("HSTE17", typeof(double), null, MappingType.Element);
+                this.columnHSTE17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE17);
+                this.columnHSTE18 = new DataColumn("HSTE18", typeof(double), null, MappingType.Element);
+                this.columnHSTE18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE18);
+                this.columnHSTE19 = new DataColumn("HSTE19", typeof(double), null, MappingType.Element);
+                this.columnHSTE19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE19);
+                this.columnHSTE2 = new DataColumn("HSTE2", typeof(double), null, MappingType.Element);
+                this.columnHSTE2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE2);
+                this.columnHSTE20 = new DataColumn("HSTE20", typeof(double), null, MappingType.Element);
+                this.columnHSTE20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE20);
+                this.columnHSTE3 = new DataColumn("HSTE3", typeof(double), null, MappingType.Element);
+                this.columnHSTE3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE3);
+                this.columnHSTE4 = new DataColumn("HSTE4", typeof(double), null, MappingType.Element);
+                this.columnHSTE4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE4);
+                this.columnHSTE5 = new DataColumn("HSTE5", typeof(double), null, MappingType.Element);
+                this.columnHSTE5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE5);
+                this.columnHSTE6 = new DataColumn("HSTE6", typeof(double), null, MappingType.Element);
+                this.columnHSTE6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE6);
+                this.columnHSTE7 = new DataColumn("HSTE7", typeof(double), null, MappingType.Element);
+                this.columnHSTE7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE7);
+                this.columnHSTE8 = new DataColumn("HSTE8", typeof(double), null, MappingType.Element);
+                this.columnHSTE8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE8);
+                this.columnHSTE9 = new DataColumn("HSTE9", typeof(double), null, MappingType.Element);
+                this.columnHSTE9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTE9);
+                this.columnHSTF1 = new DataColumn("HSTF1", typeof(double), null, MappingType.Element);
+                this.columnHSTF1.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF1);
+                this.columnHSTF10 = new DataColumn("HSTF10", typeof(double), null, MappingType.Element);
+                this.columnHSTF10.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF10);
+                this.columnHSTF11 = new DataColumn("HSTF11", typeof(double), null, MappingType.Element);
+                this.columnHSTF11.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF11);
+                this.columnHSTF12 = new DataColumn("HSTF12", typeof(double), null, MappingType.Element);
+                this.columnHSTF12.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF12);
+                this.columnHSTF13 = new DataColumn("HSTF13", typeof(double), null, MappingType.Element);
+                this.columnHSTF13.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF13);
+                this.columnHSTF14 = new DataColumn("HSTF14", typeof(double), null, MappingType.Element);
+                this.columnHSTF14.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF14);
+                this.columnHSTF15 = new DataColumn("HSTF15", typeof(double), null, MappingType.Element);
+                this.columnHSTF15.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF15);
+                this.columnHSTF16 = new DataColumn("HSTF16", typeof(double), null, MappingType.Element);
+                this.columnHSTF16.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF16);
+                this.columnHSTF17 = new DataColumn("HSTF17", typeof(double), null, MappingType.Element);
+                this.columnHSTF17.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF17);
+                this.columnHSTF18 = new DataColumn("HSTF18", typeof(double), null, MappingType.Element);
+                this.columnHSTF18.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF18);
+                this.columnHSTF19 = new DataColumn("HSTF19", typeof(double), null, MappingType.Element);
+                this.columnHSTF19.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF19);
+                this.columnHSTF2 = new DataColumn("HSTF2", typeof(double), null, MappingType.Element);
+                this.columnHSTF2.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF2);
+                this.columnHSTF20 = new DataColumn("HSTF20", typeof(double), null, MappingType.Element);
+                this.columnHSTF20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF20);
+                this.columnHSTF3 = new DataColumn("HSTF3", typeof(double), null, MappingType.Element);
+                this.columnHSTF3.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF3);
+                this.columnHSTF4 = new DataColumn("HSTF4", typeof(double), null, MappingType.Element);
+                this.columnHSTF4.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF4);
+                this.columnHSTF5 = new DataColumn("HSTF5", typeof(double), null, MappingType.Element);
+                this.columnHSTF5.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF5);
+                this.columnHSTF6 = new DataColumn("HSTF6", typeof(double), null, MappingType.Element);
+                this.columnHSTF6.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF6);
+                this.columnHSTF7 = new DataColumn("HSTF7", typeof(double), null, MappingType.Element);
+                this.columnHSTF7.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF7);
+                this.columnHSTF8 = new DataColumn("HSTF8", typeof(double), null, MappingType.Element);
+                this.columnHSTF8.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF8);
+                this.columnHSTF9 = new DataColumn("HSTF9", typeof(double), null, MappingType.Element);
+                this.columnHSTF9.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnHSTF9);
             }
         }
 
@@ -2691,6 +7855,966 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableHST370_14.CCA_2Column] = value; }
+            }
+
+            public double HSTC1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC1Column] = value; }
+            }
+
+            public double HSTC10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC10Column] = value; }
+            }
+
+            public double HSTC11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC11Column] = value; }
+            }
+
+            public double HSTC12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC12Column] = value; }
+            }
+
+            public double HSTC13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC13Column] = value; }
+            }
+
+            public double HSTC14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC14Column] = value; }
+            }
+
+            public double HSTC15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC15Column] = value; }
+            }
+
+            public double HSTC16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC16Column] = value; }
+            }
+
+            public double HSTC17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC17Column] = value; }
+            }
+
+            public double HSTC18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC18Column] = value; }
+            }
+
+            public double HSTC19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC19Column] = value; }
+            }
+
+            public double HSTC2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC2Column] = value; }
+            }
+
+            public double HSTC20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC20Column] = value; }
+            }
+
+            public double HSTC3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC3Column] = value; }
+            }
+
+            public double HSTC4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC4Column] = value; }
+            }
+
+            public double HSTC5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC5Column] = value; }
+            }
+
+            public double HSTC6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC6Column] = value; }
+            }
+
+            public double HSTC7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC7Column] = value; }
+            }
+
+            public double HSTC8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC8Column] = value; }
+            }
+
+            public double HSTC9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTC9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTC9Column] = value; }
+            }
+
+            public double HSTE1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE1Column] = value; }
+            }
+
+            public double HSTE10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE10Column] = value; }
+            }
+
+            public double HSTE11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE11Column] = value; }
+            }
+
+            public double HSTE12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE12Column] = value; }
+            }
+
+            public double HSTE13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE13Column] = value; }
+            }
+
+            public double HSTE14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE14Column] = value; }
+            }
+
+            public double HSTE15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE15Column] = value; }
+            }
+
+            public double HSTE16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE16Column] = value; }
+            }
+
+            public double HSTE17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE17Column] = value; }
+            }
+
+            public double HSTE18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE18Column] = value; }
+            }
+
+            public double HSTE19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE19Column] = value; }
+            }
+
+            public double HSTE2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE2Column] = value; }
+            }
+
+            public double HSTE20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE20Column] = value; }
+            }
+
+            public double HSTE3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE3Column] = value; }
+            }
+
+            public double HSTE4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE4Column] = value; }
+            }
+
+            public double HSTE5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE5Column] = value; }
+            }
+
+            public double HSTE6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE6Column] = value; }
+            }
+
+            public double HSTE7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE7Column] = value; }
+            }
+
+            public double HSTE8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE8Column] = value; }
+            }
+
+            public double HSTE9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTE9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTE9Column] = value; }
+            }
+
+            public double HSTF1
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF1Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF1Column] = value; }
+            }
+
+            public double HSTF10
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF10Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF10Column] = value; }
+            }
+
+            public double HSTF11
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF11Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF11Column] = value; }
+            }
+
+            public double HSTF12
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF12Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF12Column] = value; }
+            }
+
+            public double HSTF13
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF13Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF13Column] = value; }
+            }
+
+            public double HSTF14
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF14Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF14Column] = value; }
+            }
+
+            public double HSTF15
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF15Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF15Column] = value; }
+            }
+
+            public double HSTF16
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF16Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF16Column] = value; }
+            }
+
+            public double HSTF17
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF17Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF17Column] = value; }
+            }
+
+            public double HSTF18
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF18Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF18Column] = value; }
+            }
+
+            public double HSTF19
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF19Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF19Column] = value; }
+            }
+
+            public double HSTF2
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF2Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF2Column] = value; }
+            }
+
+            public double HSTF20
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF20Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF20Column] = value; }
+            }
+
+            public double HSTF3
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF3Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF3Column] = value; }
+            }
+
+            public double HSTF4
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF4Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF4Column] = value; }
+            }
+
+            public double HSTF5
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF5Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF5Column] = value; }
+            }
+
+            public double HSTF6
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF6Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF6Column] = value; }
+            }
+
+            public double HSTF7
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF7Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF7Column] = value; }
+            }
+
+            public double HSTF8
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF8Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF8Column] = value; }
+            }
+
+            public double HSTF9
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableHST370_14.HSTF9Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableHST370_14.HSTF9Column] = value; }
             }
         }
 
@@ -3029,8 +9153,7 @@ namespace ZenleRex.TaxEngine
                 this.columnL6326 = new DataColumn("L6326", typeof(double), null, MappingType.Element);
                 this.columnL6326.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL6326);
-                this.columnL6327 = new DataColumn("L6327", typeof(double), null, MappingType.Element);
-                this.columnL6327.DefaultValue = ((double)(0D));
+                this.columnL6327 = new DataColumn("L6327", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnL6327);
                 this.columnL8001 = new DataColumn("L8001", typeof(double), null, MappingType.Element);
                 this.columnL8001.DefaultValue = ((double)(0D));
@@ -3499,18 +9622,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableNETFILE.L6326Column] = value; }
             }
 
-            public double L6327
+            public string L6327
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableNETFILE.L6327Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableNETFILE.L6327Column)) return string.Empty;
+                    return ((string)(this[this.tableNETFILE.L6327Column]));
                 }
                 set { this[this.tableNETFILE.L6327Column] = value; }
             }
@@ -4669,6 +10786,72 @@ namespace ZenleRex.TaxEngine
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
+        public partial class SequenceNumbDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public SequenceNumbDataTable()
+            {
+                this.TableName = "SequenceNumb";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public SequenceNumbRow this[int index]
+            {
+                get { return ((SequenceNumbRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public SequenceNumbRow NewSequenceNumbRow()
+            {
+                return ((SequenceNumbRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new SequenceNumbDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new SequenceNumbRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(SequenceNumbRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class SequenceNumbRow : DataRow
+        {
+            private SequenceNumbDataTable tableSequenceNumb;
+
+            internal SequenceNumbRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableSequenceNumb = ((SequenceNumbDataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
         public partial class T1032DataTable : DataTable, System.Collections.IEnumerable
         {
 
@@ -5186,8 +11369,7 @@ namespace ZenleRex.TaxEngine
                 this.columnL9954 = new DataColumn("L9954", typeof(double), null, MappingType.Element);
                 this.columnL9954.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL9954);
-                this.columnL9955 = new DataColumn("L9955", typeof(double), null, MappingType.Element);
-                this.columnL9955.DefaultValue = ((double)(0D));
+                this.columnL9955 = new DataColumn("L9955", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnL9955);
                 this.columnL9956 = new DataColumn("L9956", typeof(double), null, MappingType.Element);
                 this.columnL9956.DefaultValue = ((double)(0D));
@@ -5469,18 +11651,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableT2091.L9954Column] = value; }
             }
 
-            public double L9955
+            public string L9955
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableT2091.L9955Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableT2091.L9955Column)) return string.Empty;
+                    return ((string)(this[this.tableT2091.L9955Column]));
                 }
                 set { this[this.tableT2091.L9955Column] = value; }
             }
@@ -6265,8 +12441,7 @@ namespace ZenleRex.TaxEngine
 
             private void InitClass()
             {
-                this.columnCapG = new DataColumn("CapG", typeof(double), null, MappingType.Element);
-                this.columnCapG.DefaultValue = ((double)(0D));
+                this.columnCapG = new DataColumn("CapG", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnCapG);
                 this.columnExRate = new DataColumn("ExRate", typeof(double), null, MappingType.Element);
                 this.columnExRate.DefaultValue = ((double)(0D));
@@ -6305,18 +12480,12 @@ namespace ZenleRex.TaxEngine
                 this.tableT5008 = ((T5008DataTable)(this.Table));
             }
 
-            public double CapG
+            public string CapG
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableT5008.CapGColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableT5008.CapGColumn)) return string.Empty;
+                    return ((string)(this[this.tableT5008.CapGColumn]));
                 }
                 set { this[this.tableT5008.CapGColumn] = value; }
             }
@@ -6564,8 +12733,7 @@ namespace ZenleRex.TaxEngine
                 this.columnLine22 = new DataColumn("Line22", typeof(double), null, MappingType.Element);
                 this.columnLine22.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnLine22);
-                this.columnLine3 = new DataColumn("Line3", typeof(double), null, MappingType.Element);
-                this.columnLine3.DefaultValue = ((double)(0D));
+                this.columnLine3 = new DataColumn("Line3", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnLine3);
                 this.columnLine35 = new DataColumn("Line35", typeof(double), null, MappingType.Element);
                 this.columnLine35.DefaultValue = ((double)(0D));
@@ -6659,18 +12827,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableT5013.Line22Column] = value; }
             }
 
-            public double Line3
+            public string Line3
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableT5013.Line3Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableT5013.Line3Column)) return string.Empty;
+                    return ((string)(this[this.tableT5013.Line3Column]));
                 }
                 set { this[this.tableT5013.Line3Column] = value; }
             }
@@ -8062,6 +14224,156 @@ namespace ZenleRex.TaxEngine
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
+        public partial class USER5013DataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public USER5013DataTable()
+            {
+                this.TableName = "USER5013";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public USER5013Row this[int index]
+            {
+                get { return ((USER5013Row)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public USER5013Row NewUSER5013Row()
+            {
+                return ((USER5013Row)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new USER5013DataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new USER5013Row(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(USER5013Row);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class USER5013Row : DataRow
+        {
+            private USER5013DataTable tableUSER5013;
+
+            internal USER5013Row(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableUSER5013 = ((USER5013DataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class USERRETURNINFODataTable : DataTable, System.Collections.IEnumerable
+        {
+            private DataColumn columnKEYQDY;
+
+            public USERRETURNINFODataTable()
+            {
+                this.TableName = "USERRETURNINFO";
+                this.InitClass();
+            }
+
+            public DataColumn KEYQDYColumn
+            {
+                get { return this.columnKEYQDY; }
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public USERRETURNINFORow this[int index]
+            {
+                get { return ((USERRETURNINFORow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public USERRETURNINFORow NewUSERRETURNINFORow()
+            {
+                return ((USERRETURNINFORow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new USERRETURNINFODataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new USERRETURNINFORow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(USERRETURNINFORow);
+            }
+
+            private void InitClass()
+            {
+                this.columnKEYQDY = new DataColumn("KEYQDY", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnKEYQDY);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class USERRETURNINFORow : DataRow
+        {
+            private USERRETURNINFODataTable tableUSERRETURNINFO;
+
+            internal USERRETURNINFORow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableUSERRETURNINFO = ((USERRETURNINFODataTable)(this.Table));
+            }
+
+            public string KEYQDY
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUSERRETURNINFO.KEYQDYColumn)) return string.Empty;
+                    return ((string)(this[this.tableUSERRETURNINFO.KEYQDYColumn]));
+                }
+                set { this[this.tableUSERRETURNINFO.KEYQDYColumn] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
         public partial class UserCapitalGainDataTable : DataTable, System.Collections.IEnumerable
         {
             private DataColumn columnAC_8;
@@ -8077,6 +14389,44 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnLine20;
             private DataColumn columnLine21;
             private DataColumn columnLine21_1;
+            private DataColumn columnLine2211;
+            private DataColumn columnLine22110;
+            private DataColumn columnLine2212;
+            private DataColumn columnLine2213;
+            private DataColumn columnLine2214;
+            private DataColumn columnLine2215;
+            private DataColumn columnLine2216;
+            private DataColumn columnLine2217;
+            private DataColumn columnLine2218;
+            private DataColumn columnLine2219;
+            private DataColumn columnLine2221;
+            private DataColumn columnLine22210;
+            private DataColumn columnLine2222;
+            private DataColumn columnLine2223;
+            private DataColumn columnLine2224;
+            private DataColumn columnLine2225;
+            private DataColumn columnLine2226;
+            private DataColumn columnLine2227;
+            private DataColumn columnLine2228;
+            private DataColumn columnLine2229;
+            private DataColumn columnLine223;
+            private DataColumn columnLine224;
+            private DataColumn columnLine2411;
+            private DataColumn columnLine2412;
+            private DataColumn columnLine2413;
+            private DataColumn columnLine2414;
+            private DataColumn columnLine2415;
+            private DataColumn columnLine2416;
+            private DataColumn columnLine2417;
+            private DataColumn columnLine2418;
+            private DataColumn columnLine2421;
+            private DataColumn columnLine2422;
+            private DataColumn columnLine2423;
+            private DataColumn columnLine2424;
+            private DataColumn columnLine2425;
+            private DataColumn columnLine2426;
+            private DataColumn columnLine2427;
+            private DataColumn columnLine2428;
             private DataColumn columnOE_8;
             private DataColumn columnOE_9;
             private DataColumn columnPerc;
@@ -8152,6 +14502,196 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLine21_1; }
             }
 
+            public DataColumn Line2211Column
+            {
+                get { return this.columnLine2211; }
+            }
+
+            public DataColumn Line22110Column
+            {
+                get { return this.columnLine22110; }
+            }
+
+            public DataColumn Line2212Column
+            {
+                get { return this.columnLine2212; }
+            }
+
+            public DataColumn Line2213Column
+            {
+                get { return this.columnLine2213; }
+            }
+
+            public DataColumn Line2214Column
+            {
+                get { return this.columnLine2214; }
+            }
+
+            public DataColumn Line2215Column
+            {
+                get { return this.columnLine2215; }
+            }
+
+            public DataColumn Line2216Column
+            {
+                get { return this.columnLine2216; }
+            }
+
+            public DataColumn Line2217Column
+            {
+                get { return this.columnLine2217; }
+            }
+
+            public DataColumn Line2218Column
+            {
+                get { return this.columnLine2218; }
+            }
+
+            public DataColumn Line2219Column
+            {
+                get { return this.columnLine2219; }
+            }
+
+            public DataColumn Line2221Column
+            {
+                get { return this.columnLine2221; }
+            }
+
+            public DataColumn Line22210Column
+            {
+                get { return this.columnLine22210; }
+            }
+
+            public DataColumn Line2222Column
+            {
+                get { return this.columnLine2222; }
+            }
+
+            public DataColumn Line2223Column
+            {
+                get { return this.columnLine2223; }
+            }
+
+            public DataColumn Line2224Column
+            {
+                get { return this.columnLine2224; }
+            }
+
+            public DataColumn Line2225Column
+            {
+                get { return this.columnLine2225; }
+            }
+
+            public DataColumn Line2226Column
+            {
+                get { return this.columnLine2226; }
+            }
+
+            public DataColumn Line2227Column
+            {
+                get { return this.columnLine2227; }
+            }
+
+            public DataColumn Line2228Column
+            {
+                get { return this.columnLine2228; }
+            }
+
+            public DataColumn Line2229Column
+            {
+                get { return this.columnLine2229; }
+            }
+
+            public DataColumn Line223Column
+            {
+                get { return this.columnLine223; }
+            }
+
+            public DataColumn Line224Column
+            {
+                get { return this.columnLine224; }
+            }
+
+            public DataColumn Line2411Column
+            {
+                get { return this.columnLine2411; }
+            }
+
+            public DataColumn Line2412Column
+            {
+                get { return this.columnLine2412; }
+            }
+
+            public DataColumn Line2413Column
+            {
+                get { return this.columnLine2413; }
+            }
+
+            public DataColumn Line2414Column
+            {
+                get { return this.columnLine2414; }
+            }
+
+            public DataColumn Line2415Column
+            {
+                get { return this.columnLine2415; }
+            }
+
+            public DataColumn Line2416Column
+            {
+                get { return this.columnLine2416; }
+            }
+
+            public DataColumn Line2417Column
+            {
+                get { return this.columnLine2417; }
+            }
+
+            public DataColumn Line2418Column
+            {
+                get { return this.columnLine2418; }
+            }
+
+            public DataColumn Line2421Column
+            {
+                get { return this.columnLine2421; }
+            }
+
+            public DataColumn Line2422Column
+            {
+                get { return this.columnLine2422; }
+            }
+
+            public DataColumn Line2423Column
+            {
+                get { return this.columnLine2423; }
+            }
+
+            public DataColumn Line2424Column
+            {
+                get { return this.columnLine2424; }
+            }
+
+            public DataColumn Line2425Column
+            {
+                get { return this.columnLine2425; }
+            }
+
+            public DataColumn Line2426Column
+            {
+                get { return this.columnLine2426; }
+            }
+
+            public DataColumn Line2427Column
+            {
+                get { return this.columnLine2427; }
+            }
+
+            public DataColumn Line2428Column
+            {
+                get { return this.columnLine2428; }
+            }
+
             public DataColumn OE_8Column
             {
                 get { return this.columnOE_8; }
@@ -8210,8 +14750,7 @@ namespace ZenleRex.TaxEngine
                 this.columnAC_9 = new DataColumn("AC_9", typeof(double), null, MappingType.Element);
                 this.columnAC_9.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnAC_9);
-                this.columnCapG = new DataColumn("CapG", typeof(double), null, MappingType.Element);
-                this.columnCapG.DefaultValue = ((double)(0D));
+                this.columnCapG = new DataColumn("CapG", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnCapG);
                 this.columnExRate = new DataColumn("ExRate", typeof(double), null, MappingType.Element);
                 this.columnExRate.DefaultValue = ((double)(0D));
@@ -8243,6 +14782,120 @@ namespace ZenleRex.TaxEngine
                 this.columnLine21_1 = new DataColumn("Line21_1", typeof(double), null, MappingType.Element);
                 this.columnLine21_1.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnLine21_1);
+                this.columnLine2211 = new DataColumn("Line2211", typeof(double), null, MappingType.Element);
+                this.columnLine2211.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2211);
+                this.columnLine22110 = new DataColumn("Line22110", typeof(double), null, MappingType.Element);
+                this.columnLine22110.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine22110);
+                this.columnLine2212 = new DataColumn("Line2212", typeof(double), null, MappingType.Element);
+                this.columnLine2212.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2212);
+                this.columnLine2213 = new DataColumn("Line2213", typeof(double), null, MappingType.Element);
+                this.columnLine2213.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2213);
+                this.columnLine2214 = new DataColumn("Line2214", typeof(double), null, MappingType.Element);
+                this.columnLine2214.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2214);
+                this.columnLine2215 = new DataColumn("Line2215", typeof(double), null, MappingType.Element);
+                this.columnLine2215.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2215);
+                this.columnLine2216 = new DataColumn("Line2216", typeof(double), null, MappingType.Element);
+                this.columnLine2216.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2216);
+                this.columnLine2217 = new DataColumn("Line2217", typeof(double), null, MappingType.Element);
+                this.columnLine2217.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2217);
+                this.columnLine2218 = new DataColumn("Line2218", typeof(double), null, MappingType.Element);
+                this.columnLine2218.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2218);
+                this.columnLine2219 = new DataColumn("Line2219", typeof(double), null, MappingType.Element);
+                this.columnLine2219.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2219);
+                this.columnLine2221 = new DataColumn("Line2221", typeof(double), null, MappingType.Element);
+                this.columnLine2221.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2221);
+                this.columnLine22210 = new DataColumn("Line22210", typeof(double), null, MappingType.Element);
+                this.columnLine22210.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine22210);
+                this.columnLine2222 = new DataColumn("Line2222", typeof(double), null, MappingType.Element);
+                this.columnLine2222.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2222);
+                this.columnLine2223 = new DataColumn("Line2223", typeof(double), null, MappingType.Element);
+                this.columnLine2223.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2223);
+                this.columnLine2224 = new DataColumn("Line2224", typeof(double), null, MappingType.Element);
+                this.columnLine2224.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2224);
+                this.columnLine2225 = new DataColumn("Line2225", typeof(double), null, MappingType.Element);
+                this.columnLine2225.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2225);
+                this.columnLine2226 = new DataColumn("Line2226", typeof(double), null, MappingType.Element);
+                this.columnLine2226.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2226);
+                this.columnLine2227 = new DataColumn("Line2227", typeof(double), null, MappingType.Element);
+                this.columnLine2227.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2227);
+                this.columnLine2228 = new DataColumn("Line2228", typeof(double), null, MappingType.Element);
+                this.columnLine2228.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2228);
+                this.columnLine2229 = new DataColumn("Line2229", typeof(double), null, MappingType.Element);
+                this.columnLine2229.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2229);
+                this.columnLine223 = new DataColumn("Line223", typeof(double), null, MappingType.Element);
+                this.columnLine223.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine223);
+                this.columnLine224 = new DataColumn("Line224", typeof(double), null, MappingType.Element);
+                this.columnLine224.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine224);
+                this.columnLine2411 = new DataColumn("Line2411", typeof(double), null, MappingType.Element);
+                this.columnLine2411.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2411);
+                this.columnLine2412 = new DataColumn("Line2412", typeof(double), null, MappingType.Element);
+                this.columnLine2412.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2412);
+                this.columnLine2413 = new DataColumn("Line2413", typeof(double), null, MappingType.Element);
+                this.columnLine2413.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2413);
+                this.columnLine2414 = new DataColumn("Line2414", typeof(double), null, MappingType.Element);
+                this.columnLine2414.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2414);
+                this.columnLine2415 = new DataColumn("Line2415", typeof(double), null, MappingType.Element);
+                this.columnLine2415.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2415);
+                this.columnLine2416 = new DataColumn("Line2416", typeof(double), null, MappingType.Element);
+                this.columnLine2416.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2416);
+                this.columnLine2417 = new DataColumn("Line2417", typeof(double), null, MappingType.Element);
+                this.columnLine2417.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2417);
+                this.columnLine2418 = new DataColumn("Line2418", typeof(double), null, MappingType.Element);
+                this.columnLine2418.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2418);
+                this.columnLine2421 = new DataColumn("Line2421", typeof(double), null, MappingType.Element);
+                this.columnLine2421.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2421);
+                this.columnLine2422 = new DataColumn("Line2422", typeof(double), null, MappingType.Element);
+                this.columnLine2422.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2422);
+                this.columnLine2423 = new DataColumn("Line2423", typeof(double), null, MappingType.Element);
+                this.columnLine2423.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2423);
+                this.columnLine2424 = new DataColumn("Line2424", typeof(double), null, MappingType.Element);
+                this.columnLine2424.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2424);
+                this.columnLine2425 = new DataColumn("Line2425", typeof(double), null, MappingType.Element);
+                this.columnLine2425.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2425);
+                this.columnLine2426 = new DataColumn("Line2426", typeof(double), null, MappingType.Element);
+                this.columnLine2426.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2426);
+                this.columnLine2427 = new DataColumn("Line2427", typeof(double), null, MappingType.Element);
+                this.columnLine2427.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2427);
+                this.columnLine2428 = new DataColumn("Line2428", typeof(double), null, MappingType.Element);
+                this.columnLine2428.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine2428);
                 this.columnOE_8 = new DataColumn("OE_8", typeof(double), null, MappingType.Element);
                 this.columnOE_8.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnOE_8);
@@ -8300,18 +14953,12 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableUserCapitalGain.AC_9Column] = value; }
             }
 
-            public double CapG
+            public string CapG
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableUserCapitalGain.CapGColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableUserCapitalGain.CapGColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserCapitalGain.CapGColumn]));
                 }
                 set { this[this.tableUserCapitalGain.CapGColumn] = value; }
             }
@@ -8484,6 +15131,614 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableUserCapitalGain.Line21_1Column] = value; }
+            }
+
+            public double Line2211
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2211Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2211Column] = value; }
+            }
+
+            public double Line22110
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line22110Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line22110Column] = value; }
+            }
+
+            public double Line2212
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2212Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2212Column] = value; }
+            }
+
+            public double Line2213
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2213Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2213Column] = value; }
+            }
+
+            public double Line2214
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2214Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2214Column] = value; }
+            }
+
+            public double Line2215
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2215Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2215Column] = value; }
+            }
+
+            public double Line2216
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2216Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2216Column] = value; }
+            }
+
+            public double Line2217
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2217Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2217Column] = value; }
+            }
+
+            public double Line2218
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2218Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2218Column] = value; }
+            }
+
+            public double Line2219
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2219Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2219Column] = value; }
+            }
+
+            public double Line2221
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2221Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2221Column] = value; }
+            }
+
+            public double Line22210
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line22210Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line22210Column] = value; }
+            }
+
+            public double Line2222
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2222Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2222Column] = value; }
+            }
+
+            public double Line2223
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2223Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2223Column] = value; }
+            }
+
+            public double Line2224
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2224Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2224Column] = value; }
+            }
+
+            public double Line2225
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2225Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2225Column] = value; }
+            }
+
+            public double Line2226
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2226Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2226Column] = value; }
+            }
+
+            public double Line2227
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2227Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2227Column] = value; }
+            }
+
+            public double Line2228
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2228Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2228Column] = value; }
+            }
+
+            public double Line2229
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2229Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2229Column] = value; }
+            }
+
+            public double Line223
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line223Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line223Column] = value; }
+            }
+
+            public double Line224
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line224Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line224Column] = value; }
+            }
+
+            public double Line2411
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2411Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2411Column] = value; }
+            }
+
+            public double Line2412
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2412Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2412Column] = value; }
+            }
+
+            public double Line2413
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2413Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2413Column] = value; }
+            }
+
+            public double Line2414
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2414Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2414Column] = value; }
+            }
+
+            public double Line2415
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2415Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2415Column] = value; }
+            }
+
+            public double Line2416
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2416Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2416Column] = value; }
+            }
+
+            public double Line2417
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2417Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2417Column] = value; }
+            }
+
+            public double Line2418
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2418Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2418Column] = value; }
+            }
+
+            public double Line2421
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2421Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2421Column] = value; }
+            }
+
+            public double Line2422
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2422Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2422Column] = value; }
+            }
+
+            public double Line2423
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2423Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2423Column] = value; }
+            }
+
+            public double Line2424
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2424Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2424Column] = value; }
+            }
+
+            public double Line2425
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2425Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2425Column] = value; }
+            }
+
+            public double Line2426
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2426Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2426Column] = value; }
+            }
+
+            public double Line2427
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2427Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2427Column] = value; }
+            }
+
+            public double Line2428
+            {
+                get
+                {
+                    try
+                    {
+                        return ((double)(this[this.tableUserCapitalGain.Line2428Column]));
+                    }
+                    catch (InvalidCastException e)
+                    {
+                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
+                    }
+                }
+                set { this[this.tableUserCapitalGain.Line2428Column] = value; }
             }
 
             public double OE_8
@@ -9235,9 +16490,14 @@ namespace ZenleRex.TaxEngine
         public partial class UserInfoDataTable : DataTable, System.Collections.IEnumerable
         {
             private DataColumn columnAptNumb;
+            private DataColumn columnBankrupt;
             private DataColumn columnDateOfBirth;
+            private DataColumn columnDeceased;
             private DataColumn columnFirstName;
+            private DataColumn columnLastName;
+            private DataColumn columnMaritalStatus;
             private DataColumn columnPoBox;
+            private DataColumn columnProvince;
             private DataColumn columnRR;
             private DataColumn columnSIN;
             private DataColumn columnSpouseDOB;
@@ -9256,9 +16516,19 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnAptNumb; }
             }
 
+            public DataColumn BankruptColumn
+            {
+                get { return this.columnBankrupt; }
+            }
+
             public DataColumn DateOfBirthColumn
             {
                 get { return this.columnDateOfBirth; }
+            }
+
+            public DataColumn DeceasedColumn
+            {
+                get { return this.columnDeceased; }
             }
 
             public DataColumn FirstNameColumn
@@ -9266,9 +16536,24 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnFirstName; }
             }
 
+            public DataColumn LastNameColumn
+            {
+                get { return this.columnLastName; }
+            }
+
+            public DataColumn MaritalStatusColumn
+            {
+                get { return this.columnMaritalStatus; }
+            }
+
             public DataColumn PoBoxColumn
             {
                 get { return this.columnPoBox; }
+            }
+
+            public DataColumn ProvinceColumn
+            {
+                get { return this.columnProvince; }
             }
 
             public DataColumn RRColumn
@@ -9340,16 +16625,25 @@ namespace ZenleRex.TaxEngine
             {
                 this.columnAptNumb = new DataColumn("AptNumb", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnAptNumb);
+                this.columnBankrupt = new DataColumn("Bankrupt", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnBankrupt);
                 this.columnDateOfBirth = new DataColumn("DateOfBirth", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnDateOfBirth);
+                this.columnDeceased = new DataColumn("Deceased", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnDeceased);
                 this.columnFirstName = new DataColumn("FirstName", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnFirstName);
+                this.columnLastName = new DataColumn("LastName", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnLastName);
+                this.columnMaritalStatus = new DataColumn("MaritalStatus", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnMaritalStatus);
                 this.columnPoBox = new DataColumn("PoBox", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnPoBox);
+                this.columnProvince = new DataColumn("Province", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnProvince);
                 this.columnRR = new DataColumn("RR", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnRR);
-                this.columnSIN = new DataColumn("SIN", typeof(int), null, MappingType.Element);
-                this.columnSIN.DefaultValue = ((int)(0));
+                this.columnSIN = new DataColumn("SIN", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnSIN);
                 this.columnSpouseDOB = new DataColumn("SpouseDOB", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnSpouseDOB);
@@ -9391,6 +16685,16 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.AptNumbColumn);
             }
 
+            public string Bankrupt
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.BankruptColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.BankruptColumn]));
+                }
+                set { this[this.tableUserInfo.BankruptColumn] = value; }
+            }
+
             public string DateOfBirth
             {
                 get
@@ -9406,6 +16710,16 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.DateOfBirthColumn);
             }
 
+            public string Deceased
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.DeceasedColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.DeceasedColumn]));
+                }
+                set { this[this.tableUserInfo.DeceasedColumn] = value; }
+            }
+
             public string FirstName
             {
                 get
@@ -9414,6 +16728,26 @@ namespace ZenleRex.TaxEngine
                     return ((string)(this[this.tableUserInfo.FirstNameColumn]));
                 }
                 set { this[this.tableUserInfo.FirstNameColumn] = value; }
+            }
+
+            public string LastName
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.LastNameColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.LastNameColumn]));
+                }
+                set { this[this.tableUserInfo.LastNameColumn] = value; }
+            }
+
+            public string MaritalStatus
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.MaritalStatusColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.MaritalStatusColumn]));
+                }
+                set { this[this.tableUserInfo.MaritalStatusColumn] = value; }
             }
 
             public string PoBox
@@ -9431,6 +16765,16 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.PoBoxColumn);
             }
 
+            public string Province
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.ProvinceColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.ProvinceColumn]));
+                }
+                set { this[this.tableUserInfo.ProvinceColumn] = value; }
+            }
+
             public string RR
             {
                 get
@@ -9446,18 +16790,12 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserInfo.RRColumn);
             }
 
-            public int SIN
+            public string SIN
             {
                 get
                 {
-                    try
-                    {
-                        return ((int)(this[this.tableUserInfo.SINColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableUserInfo.SINColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.SINColumn]));
                 }
                 set { this[this.tableUserInfo.SINColumn] = value; }
             }
@@ -10834,8 +18172,7 @@ namespace ZenleRex.TaxEngine
                 this.columnL17905 = new DataColumn("L17905", typeof(double), null, MappingType.Element);
                 this.columnL17905.DefaultValue = ((double)(0D));
                 this.Columns.Add(this.columnL17905);
-                this.columnL17906 = new DataColumn("L17906", typeof(double), null, MappingType.Element);
-                this.columnL17906.DefaultValue = ((double)(0D));
+                this.columnL17906 = new DataColumn("L17906", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnL17906);
                 this.columnLine106 = new DataColumn("Line106", typeof(double), null, MappingType.Element);
                 this.columnLine106.DefaultValue = ((double)(0D));
@@ -11207,18 +18544,12 @@ namespace ZenleRex.TaxEngine
                 return this.IsNull(this.tableUserSchedule3.L17905Column);
             }
 
-            public double L17906
+            public string L17906
             {
                 get
                 {
-                    try
-                    {
-                        return ((double)(this[this.tableUserSchedule3.L17906Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
+                    if (this.IsNull(this.tableUserSchedule3.L17906Column)) return string.Empty;
+                    return ((string)(this[this.tableUserSchedule3.L17906Column]));
                 }
                 set { this[this.tableUserSchedule3.L17906Column] = value; }
             }
@@ -13954,6 +21285,138 @@ namespace ZenleRex.TaxEngine
                     }
                 }
                 set { this[this.tableUserTaxableIncome.L6792Column] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class actvtableDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public actvtableDataTable()
+            {
+                this.TableName = "actvtable";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public actvtableRow this[int index]
+            {
+                get { return ((actvtableRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public actvtableRow NewactvtableRow()
+            {
+                return ((actvtableRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new actvtableDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new actvtableRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(actvtableRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class actvtableRow : DataRow
+        {
+            private actvtableDataTable tableactvtable;
+
+            internal actvtableRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableactvtable = ((actvtableDataTable)(this.Table));
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class t5013_infoDataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public t5013_infoDataTable()
+            {
+                this.TableName = "t5013_info";
+                this.InitClass();
+            }
+
+            public int Count
+            {
+                get { return this.Rows.Count; }
+            }
+
+            public t5013_infoRow this[int index]
+            {
+                get { return ((t5013_infoRow)(this.Rows[index])); }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            public t5013_infoRow Newt5013_infoRow()
+            {
+                return ((t5013_infoRow)(this.NewRow()));
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new t5013_infoDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new t5013_infoRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(t5013_infoRow);
+            }
+
+            private void InitClass()
+            {
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class t5013_infoRow : DataRow
+        {
+            private t5013_infoDataTable tablet5013_info;
+
+            internal t5013_infoRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tablet5013_info = ((t5013_infoDataTable)(this.Table));
             }
         }
 

@@ -1,0 +1,97 @@
+using System.Data;
+using System.Windows.Forms;
+using A;
+using Xunit;
+
+namespace ZenleRex.Tests
+{
+    /// <summary>Tests of the US-return program (003 namespace A) and its engine build (TUB, ZUB).</summary>
+    public class UsProgramTests
+    {
+        private static DataTable Table(DataSet data, string name, params object[] columnsAndValues)
+        {
+            DataTable table = data.Tables.Add(name);
+            DataRow row = table.NewRow();
+            for (int i = 0; i < columnsAndValues.Length; i += 2)
+            {
+                table.Columns.Add((string)columnsAndValues[i], columnsAndValues[i + 1].GetType());
+                row[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            }
+            table.Rows.Add(row);
+            return table;
+        }
+
+        [Fact]
+        public void ReturnDataLoaderFillsTheReturnAndWritesTheGap()
+        {
+            DataSet source = new DataSet();
+            Table(source, PWB.B(104534), PWB.B(104551), 42);
+            Table(source, PWB.B(105784), PWB.B(105791), 10.5, PWB.B(105159), 9.0);
+            ZUB target = new ZUB(false);
+            new ReturnDataLoader(target).Load(source);
+            Assert.Equal(42, target.Z);
+            Assert.Equal(42, target.NE(PWB.B(104534), PWB.B(104551)));
+            Assert.Equal(1.5, target.LE(PWB.B(105784), PWB.B(104764)));
+        }
+
+        [Fact]
+        public void ReturnDataLoaderSkipsAGapOfOneUnitOrLess()
+        {
+            DataSet source = new DataSet();
+            Table(source, PWB.B(104534), PWB.B(104551), 1);
+            Table(source, PWB.B(105784), PWB.B(105791), 10.0, PWB.B(105159), 9.0);
+            ZUB target = new ZUB(false);
+            new ReturnDataLoader(target).Load(source);
+            Assert.Equal(0, target.YD(PWB.B(105784)));
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) return (T)c;
+                T inner = Find<T>(c);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AmountControlChecksItsOptionAndStoresTheTypedAmount()
+        {
+            ZUB data = new ZUB(false);
+            using (IC control = new IC(data))
+            {
+                Assert.True(Find<CheckBox>(control).Checked);
+                Assert.NotEqual("", data.ME("IK5414", "IK5423"));
+                Find<TextBox>(control).Text = "1250.5";
+                Assert.Equal(1250.5, data.LE("IK5414", "IK5444"));
+            }
+        }
+
+        [Fact]
+        public void AddOnSettingsLoadStoredOptionsAndLockThreeWhenTheReturnForbidsThem()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK207462", "IK207471", "IK5436");
+            data.OB = false;
+            using (AddOnSettingsControl control = new AddOnSettingsControl(data))
+            {
+                var boxes = new System.Collections.Generic.List<CheckBox>();
+                Collect(control, boxes);
+                Assert.Equal(4, boxes.Count);
+                Assert.Single(boxes.FindAll(b => b.Checked));
+                Assert.Equal(3, boxes.FindAll(b => !b.Enabled).Count);
+            }
+        }
+
+        private static void Collect(Control parent, System.Collections.Generic.List<CheckBox> boxes)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is CheckBox) boxes.Add((CheckBox)c);
+                Collect(c, boxes);
+            }
+        }
+    }
+}
