@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Xunit;
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 
 namespace ZenleRex.Tests
@@ -44,11 +45,21 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void NewReturnHoldsARowInEachTypedTableForTheCalculators()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      Assert.Equal(0, engine.DataCache.UserInfo.Rows[0]["SIN"]);
+      engine.SetData("USERINFO", "FirstName", "Ann");
+      Assert.Equal("Ann", engine.DataCache.UserInfo.Rows[0]["FirstName"]);
+    }
+
+    [Fact]
     public void WrongPasswordIsRefusedOnLoad()
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
-      engine.SetData("USERINFO", "SIN", "046454286");
+      engine.SetData("USERINFO", "FirstName", "Ann");
       engine.Password = "secret";
       string file = Path.Combine(dir, "locked.tax");
       engine.Save(file);
@@ -59,7 +70,7 @@ namespace ZenleRex.Tests
       Assert.Equal("File is password protected", ex.Message);
       Assert.Equal(0, other.NumberOfReturns());
       other.Load(file, "secret");
-      Assert.Equal("046454286", other.GetString("USERINFO", "SIN"));
+      Assert.Equal("Ann", other.GetString("USERINFO", "FirstName"));
     }
 
     [Fact]
@@ -70,7 +81,7 @@ namespace ZenleRex.Tests
       engine.SetData("USERINFO", "SIN", "046454286");
       int spouse = engine.NewSpouseReturn();
       engine.SetData(spouse, "USERINFO", "SIN", "193456787");
-      engine.ActivateSpouseReturn();
+      Assert.Equal(spouse, engine.Activate(193456787));
       Assert.True(engine.SinExists(46454286));
       engine.ActivateSpouseReturn();
       string file = Path.Combine(dir, "couple.tax");
@@ -81,7 +92,7 @@ namespace ZenleRex.Tests
       reopened.RefreshLinkedReturns += s => unlinked++;
       reopened.Load(file, "");
       Assert.True(reopened.IsLinkedReturns);
-      Assert.Equal("193456787", reopened.GetData(reopened.SpouseReturnId, "USERINFO", "SIN"));
+      Assert.Equal(193456787, Convert.ToInt32(reopened.GetData(reopened.SpouseReturnId, "USERINFO", "SIN")));
       reopened.UnlinkReturns();
       Assert.False(reopened.IsLinkedReturns);
       Assert.Equal(1, unlinked);
@@ -102,6 +113,17 @@ namespace ZenleRex.Tests
       engine.CommitTransaction();
       Assert.Equal(1, refreshes);
       Assert.Equal(0.0, engine.GetData("T1", "L101"));
+    }
+
+    [Fact]
+    public void LanguageChosenIsKeptForTheNextStart()
+    {
+      ApplicationStorage.Language = TaxFormLanguage.FRENCH;
+      TaxEngineNLS.InitMsg();
+      Assert.True(TaxEngineNLS.IsFrensh);
+      ApplicationStorage.Language = TaxFormLanguage.ENGLISH;
+      TaxEngineNLS.InitMsg();
+      Assert.False(TaxEngineNLS.IsFrensh);
     }
 
     [Fact]

@@ -4,11 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 
-using UserProfile;
 using ZenleRex.TaxEngine;
-using ProCtrl;
-using TaxFormGraphics;
-using PrintEngine;
 
 namespace ZenleRex
 {
@@ -409,7 +405,7 @@ namespace ZenleRex
 		{
 			int i = 0;
 
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.Francais)
+			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
 			{
 				i = 1;
 				while (i < m_infoList.GetLength(0) )

@@ -18,8 +18,8 @@ namespace ZenleRex.TaxEngine
 	/// </summary>
 	public partial class TaxEngineManager
 	{
-		public const int TAX_YEAR = 2022;
-		public const string TAX_YEARST = "2022";
+		public const int TAX_YEAR = 2023;
+		public const string TAX_YEARST = "2023";
 
 		public static bool DesignMode;
 
@@ -72,6 +72,7 @@ namespace ZenleRex.TaxEngine
 		private int nextId = 1;
 		private int transactionDepth;
 		private bool disableNotification;
+		private bool enableInMemDbNotification;
 		private bool loading;
 		private DataTable printMappingTable;
 
@@ -125,6 +126,23 @@ namespace ZenleRex.TaxEngine
 
 		partial void CreateData(ref DataSet data);
 
+		/// <summary>
+		/// The data of a new return: one row in each table, its numbers at 0.
+		/// </summary>
+		private DataSet NewReturnData()
+		{
+			DataSet data = NewData();
+			foreach (DataTable table in data.Tables)
+			{
+				DataRow row = table.NewRow();
+				foreach (DataColumn column in table.Columns)
+					if (column.DataType == typeof(double) || column.DataType == typeof(int))
+						row[column] = ToColumnType(0, column.DataType);
+				table.Rows.Add(row);
+			}
+			return data;
+		}
+
 		#region returns
 
 		/// <summary>
@@ -132,7 +150,7 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public int NewReturn()
 		{
-			TaxReturn r = AddReturn(NewData());
+			TaxReturn r = AddReturn(NewReturnData());
 			r.Saved = false;
 			current = r;
 			return r.Id;
@@ -144,8 +162,8 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
-		/// Makes the return with the given id the active one and returns that id, or -1 when no
-		/// open return has it.
+		/// Makes the return with the given id, or else the one with the given SIN, the active
+		/// one and returns its id; -1 when no open return has it.
 		/// </summary>
 		public int Activate(int returnId)
 		{
@@ -157,7 +175,29 @@ namespace ZenleRex.TaxEngine
 					return r.Id;
 				}
 			}
+			foreach (TaxReturn r in returns)
+			{
+				if (HasSin(r, returnId))
+				{
+					current = r;
+					return r.Id;
+				}
+			}
 			return -1;
+		}
+
+		/// <summary>
+		/// True when a column named SIN in the first row of one of the return's tables holds it.
+		/// </summary>
+		private static bool HasSin(TaxReturn r, int sin)
+		{
+			foreach (DataTable table in r.Data.Tables)
+			{
+				DataColumn column = table.Columns["SIN"];
+				if (column != null && table.Rows.Count != 0 && ToDouble(table.Rows[0][column]) == sin)
+					return true;
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -175,7 +215,7 @@ namespace ZenleRex.TaxEngine
 
 		public bool DataSaved
 		{
-			get { return current == null || current.Saved; }
+			get { return current == null || (current.Saved && (current.Spouse == null || current.Spouse.Saved)); }
 		}
 
 		public bool Loading
@@ -206,16 +246,8 @@ namespace ZenleRex.TaxEngine
 		public bool SinExists(int sin)
 		{
 			foreach (TaxReturn r in returns)
-			{
-				if (r == current)
-					continue;
-				foreach (DataTable table in r.Data.Tables)
-				{
-					DataColumn column = table.Columns["SIN"];
-					if (column != null && table.Rows.Count != 0 && ToDouble(table.Rows[0][column]) == sin)
-						return true;
-				}
-			}
+				if (r != current && HasSin(r, sin))
+					return true;
 			return false;
 		}
 
@@ -254,7 +286,7 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public int NewSpouseReturn()
 		{
-			TaxReturn spouse = AddReturn(NewData());
+			TaxReturn spouse = AddReturn(NewReturnData());
 			spouse.Saved = false;
 			Link(Current, spouse);
 			return spouse.Id;
@@ -393,6 +425,11 @@ namespace ZenleRex.TaxEngine
 			return ToDouble(GetData(tableName, columnName, row));
 		}
 
+		public int GetNumber(string tableName, string columnName)
+		{
+			return GetNumber(tableName, columnName, 0);
+		}
+
 		public int GetNumber(string tableName, string columnName, int row)
 		{
 			return (int)Math.Round(GetValue(tableName, columnName, row));
@@ -403,10 +440,47 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public double GetMultiValue(string tableName, string columnName)
 		{
+			return GetMultiValue(FindTable(tableName), columnName);
+		}
+
+		public double GetMultiValue(DataTable table, string columnName)
+		{
 			double total = 0.0;
-			for (int i = 0; i < RowCount(tableName); i++)
-				total += GetValue(tableName, columnName, i);
+			if (table != null && table.Columns.Contains(columnName))
+				foreach (DataRow row in table.Rows)
+					total += ToDouble(row[columnName]);
 			return total;
+		}
+
+		/// <summary>
+		/// The total of a column over the T3 slips, or over the T5 slips.
+		/// </summary>
+		public double GetT3Value(string columnName)
+		{
+			return GetMultiValue("T3", columnName);
+		}
+
+		public double GetT3Value(DataColumn column)
+		{
+			return GetT3Value(column.ColumnName);
+		}
+
+		public double GetT5Value(string columnName)
+		{
+			return GetMultiValue("T5", columnName);
+		}
+
+		public double GetT5Value(DataColumn column)
+		{
+			return GetT5Value(column.ColumnName);
+		}
+
+		/// <summary>
+		/// The data of the active return.
+		/// </summary>
+		public DataSet DataRep
+		{
+			get { return Current.Data; }
 		}
 
 		/// <summary>
@@ -454,6 +528,11 @@ namespace ZenleRex.TaxEngine
 		public void SetData(int returnId, string tableName, string columnName, object value)
 		{
 			Write(Find(returnId), tableName, columnName, 0, value);
+		}
+
+		public void SetData(int returnId, string tableName, string columnName, int row, object value)
+		{
+			Write(Find(returnId), tableName, columnName, row, value);
 		}
 
 		/// <summary>
@@ -520,6 +599,15 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
+		/// Set, changes are announced even while DisableNotification is set.
+		/// </summary>
+		public bool EnableInMemDbNotification
+		{
+			get { return enableInMemDbNotification; }
+			set { enableInMemDbNotification = value; }
+		}
+
+		/// <summary>
 		/// Changes made until the matching CommitTransaction are announced once, at the commit.
 		/// </summary>
 		public void StartTransaction()
@@ -536,7 +624,7 @@ namespace ZenleRex.TaxEngine
 
 		private void EndProcessing()
 		{
-			if (disableNotification || loading || transactionDepth != 0)
+			if ((disableNotification && !enableInMemDbNotification) || loading || transactionDepth != 0)
 				return;
 			if (ProcessEndProcessing != null)
 				ProcessEndProcessing(this);
@@ -583,6 +671,25 @@ namespace ZenleRex.TaxEngine
 				string status = GetString("USERINFO", "MaritalStatus");
 				return status == "01" || status == "02";
 			}
+		}
+
+		public int SIN
+		{
+			get { return (int)GetValue("USERINFO", "SIN"); }
+			set { SetData("USERINFO", "SIN", value.ToString("000000000")); }
+		}
+
+		/// <summary>
+		/// Died in the tax year: USERRETURNINFO.KEYQDY is 2.
+		/// </summary>
+		public bool IsDeceased
+		{
+			get { return GetString("USERRETURNINFO", "KEYQDY") == "2"; }
+		}
+
+		public bool IsBankrupt
+		{
+			get { return IsChecked("USERRETURNINFO", "Bankrupt"); }
 		}
 
 		private static readonly string[,] Provinces = {
@@ -671,6 +778,14 @@ namespace ZenleRex.TaxEngine
 				}
 				return recent;
 			}
+		}
+
+		/// <summary>
+		/// The returns to look among for last year's: the recent ones, newest first.
+		/// </summary>
+		public StringCollection Year2005Returns
+		{
+			get { return RecentReturns; }
 		}
 
 		private void AddRecent(string fileName)
@@ -809,8 +924,10 @@ namespace ZenleRex.TaxEngine
 			{
 				if (password.Length != 0)
 					bytes = Cipher(password, false).TransformFinalBlock(bytes, 0, bytes.Length);
+				DataSet saved = new DataSet();
+				saved.ReadXml(new MemoryStream(bytes), XmlReadMode.ReadSchema);
 				DataSet data = NewData();
-				data.ReadXml(new MemoryStream(bytes), XmlReadMode.ReadSchema);
+				data.Merge(saved, false, MissingSchemaAction.Add);
 				return data;
 			}
 			catch (Exception ex) when (password.Length != 0 && (ex is CryptographicException || ex is System.Xml.XmlException))
