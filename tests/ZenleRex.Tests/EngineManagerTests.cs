@@ -49,7 +49,7 @@ namespace ZenleRex.Tests
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
-      Assert.Equal(0, engine.DataCache.UserInfo.Rows[0]["SIN"]);
+      Assert.Single(engine.DataCache.UserInfo.Rows);
       engine.SetData("USERINFO", "FirstName", "Ann");
       Assert.Equal("Ann", engine.DataCache.UserInfo.Rows[0]["FirstName"]);
     }

@@ -20,28 +20,6 @@ namespace ZenleRex.TaxEngine
 			ProcessorTypes["GST370"] = typeof(TaxFormGST370Processor);
 		}
 
-		partial void CreateData(ref DataSet data)
-		{
-			data = new TaxDataRep();
-		}
-
-		/// <summary>
-		/// The active return's data as its typed DataSet; each of its forms holds at least the
-		/// return's one row, which the processors read and write.
-		/// </summary>
-		public TaxDataRep DataCache
-		{
-			get
-			{
-				TaxDataRep rep = Current.Data as TaxDataRep;
-				if (rep != null)
-					foreach (DataTable table in rep.Tables)
-						if (table.Rows.Count == 0 && table is IEnumerable)
-							table.Rows.Add(table.NewRow());
-				return rep;
-			}
-		}
-
 		/// <summary>
 		/// The processor of form name (copy index) for the active return, made on first use;
 		/// null for a form the engine holds no processor for.
@@ -59,41 +37,6 @@ namespace ZenleRex.TaxEngine
 				processors[key] = processor;
 			}
 			return processor;
-		}
-
-		/// <summary>
-		/// The other side of DisableNotification.
-		/// </summary>
-		public bool EnableInMemDbNotification
-		{
-			get { return !DisableNotification; }
-			set { DisableNotification = !value; }
-		}
-
-		/// <summary>
-		/// The column's total over the T3 slips.
-		/// </summary>
-		public double GetT3Value(string columnName)
-		{
-			return GetMultiValue("UserT3", columnName);
-		}
-
-		public double GetT3Value(DataColumn column)
-		{
-			return GetT3Value(column.ColumnName);
-		}
-
-		/// <summary>
-		/// The column's total over the T5 slips.
-		/// </summary>
-		public double GetT5Value(string columnName)
-		{
-			return GetMultiValue("UserT5", columnName);
-		}
-
-		public double GetT5Value(DataColumn column)
-		{
-			return GetT5Value(column.ColumnName);
 		}
 
 		/// <summary>
@@ -115,16 +58,6 @@ namespace ZenleRex.TaxEngine
 		public void SetData(DataTable table, DataColumn column, int row, object value)
 		{
 			SetData(table.TableName, column.ColumnName, row, value);
-		}
-
-		public bool IsBankrupt
-		{
-			get { return IsChecked("USERINFO", "Bankrupt"); }
-		}
-
-		public bool IsDeceased
-		{
-			get { return IsChecked("USERINFO", "Deceased"); }
 		}
 	}
 }

@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.IO;
 using System.Security.Cryptography;
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine.CRAXML;
 using NetfileProgress = ZenleRex.TaxEngine.XMLCreator.NETFILE.XMLCreatorFactory.XMLCreatorProgress;
 using ZenleRex.TaxEngine.XMLCreator.NETFILE;
