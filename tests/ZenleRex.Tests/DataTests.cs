@@ -24,5 +24,23 @@ namespace ZenleRex.Tests
       Assert.Equal("046454286", back.TP_D[0].SIN);
       Assert.Equal(1250.5, back.TP_D[0].Line98);
     }
+
+    [Fact]
+    public void NewReturnTakesTheFilerOfLastYearsReturn()
+    {
+      var lastYear = new ZenleRex.TaxEngine2020.TaxEngineManager();
+      lastYear.NewReturn();
+      lastYear.SetData("Filer", "sin", 46454286);
+      lastYear.SetData("Filer", "addr_line_1", "12 Main St");
+      string file = Path.GetTempFileName();
+      lastYear.Save(file);
+
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.InitFrom2005Return(file, "");
+
+      Assert.Equal("12 Main St", engine.GetString("Filer", "addr_line_1"));
+      Assert.Equal(46454286, engine.GetNumber("Filer", "sin", 0));
+    }
   }
 }

@@ -6389,6 +6389,8 @@ namespace ZenleRex.TaxEngine
 
             private void InitClass()
             {
+                base.Columns.Add("Section", typeof(int)).DefaultValue = 0;
+                base.Columns.Add("sin", typeof(int)).DefaultValue = 0;
             }
         }
 
@@ -6953,8 +6955,6 @@ namespace ZenleRex.TaxEngine
                 this.columnTaxYear = new DataColumn("TaxYear", typeof(int), null, MappingType.Element);
                 this.columnTaxYear.DefaultValue = ((int)(0));
                 this.Columns.Add(this.columnTaxYear);
-                base.Columns.Add("Bankrupt", typeof(string)).DefaultValue = DBNull.Value;
-                base.Columns.Add("Deceased", typeof(string)).DefaultValue = DBNull.Value;
             }
         }
 
@@ -7419,6 +7419,8 @@ namespace ZenleRex.TaxEngine
 
             private void InitClass()
             {
+                base.Columns.Add("Section", typeof(int)).DefaultValue = 0;
+                base.Columns.Add("sin", typeof(int)).DefaultValue = 0;
             }
         }
 

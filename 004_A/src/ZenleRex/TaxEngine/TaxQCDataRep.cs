@@ -40,12 +40,21 @@ namespace ZenleRex.TaxEngine
 
         public partial class TP_DDataTable
         {
+            private DataColumn columnSex;
+
             public TP_DDataTable()
             {
                 this.TableName = "TP_D";
                 this.BeginInit();
                 this.InitClass();
+                this.columnSex = new DataColumn("Sex", typeof(string), null, MappingType.Element);
+                base.Columns.Add(this.columnSex);
                 this.EndInit();
+            }
+
+            internal DataColumn SexColumn
+            {
+                get { return this.columnSex; }
             }
 
             private DataColumn columnSIN;
@@ -178,6 +187,19 @@ namespace ZenleRex.TaxEngine
             internal DataColumn Line481Column
             {
                 get { return this.columnLine481; }
+            }
+        }
+
+        public partial class TP_DRow
+        {
+            public string Sex
+            {
+                get
+                {
+                    if (this.IsNull(this.tableTP_D.SexColumn)) return string.Empty;
+                    return ((string)(this[this.tableTP_D.SexColumn]));
+                }
+                set { this[this.tableTP_D.SexColumn] = value; }
             }
         }
 

@@ -19,6 +19,41 @@ namespace ZenleRex.TaxEngine
             get { return this.tableRL1O; }
         }
 
+        private TP59DataTable tableTP59;
+
+        public TP59DataTable TP59
+        {
+            get { return this.tableTP59; }
+        }
+
+        private TP_MDataTable tableTP_M;
+
+        public TP_MDataTable TP_M
+        {
+            get { return this.tableTP_M; }
+        }
+
+        private TP_TDataTable tableTP_T;
+
+        public TP_TDataTable TP_T
+        {
+            get { return this.tableTP_T; }
+        }
+
+        private TP1029_BFDataTable tableTP1029_BF;
+
+        public TP1029_BFDataTable TP1029_BF
+        {
+            get { return this.tableTP1029_BF; }
+        }
+
+        private TP_D_Y1DataTable tableTP_D_Y1;
+
+        public TP_D_Y1DataTable TP_D_Y1
+        {
+            get { return this.tableTP_D_Y1; }
+        }
+
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
@@ -157,24 +192,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLineR2; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public RL1Row this[int index]
-            {
-                get { return ((RL1Row)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public RL1Row NewRL1Row()
-            {
-                return ((RL1Row)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -275,337 +295,127 @@ namespace ZenleRex.TaxEngine
 
             public double L211
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.L211Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.L211Column])); }
                 set { this[this.tableRL1.L211Column] = value; }
             }
 
             public double LO10
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LO10Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LO10Column])); }
                 set { this[this.tableRL1.LO10Column] = value; }
             }
 
             public double LO5
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LO5Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LO5Column])); }
                 set { this[this.tableRL1.LO5Column] = value; }
             }
 
             public double LO6
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LO6Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LO6Column])); }
                 set { this[this.tableRL1.LO6Column] = value; }
             }
 
             public double LO7
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LO7Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LO7Column])); }
                 set { this[this.tableRL1.LO7Column] = value; }
             }
 
             public double LO8
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LO8Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LO8Column])); }
                 set { this[this.tableRL1.LO8Column] = value; }
             }
 
             public double LO9
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LO9Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LO9Column])); }
                 set { this[this.tableRL1.LO9Column] = value; }
             }
 
             public double LineA
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineAColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineAColumn])); }
                 set { this[this.tableRL1.LineAColumn] = value; }
             }
 
             public double LineD
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineDColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineDColumn])); }
                 set { this[this.tableRL1.LineDColumn] = value; }
             }
 
             public double LineD1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineD1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineD1Column])); }
                 set { this[this.tableRL1.LineD1Column] = value; }
             }
 
             public double LineE
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineEColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineEColumn])); }
                 set { this[this.tableRL1.LineEColumn] = value; }
             }
 
             public double LineH
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineHColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineHColumn])); }
                 set { this[this.tableRL1.LineHColumn] = value; }
             }
 
             public double LineJ
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineJColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineJColumn])); }
                 set { this[this.tableRL1.LineJColumn] = value; }
             }
 
             public double LineK
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineKColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineKColumn])); }
                 set { this[this.tableRL1.LineKColumn] = value; }
             }
 
             public double LineK1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineK1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineK1Column])); }
                 set { this[this.tableRL1.LineK1Column] = value; }
             }
 
             public double LineM
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineMColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineMColumn])); }
                 set { this[this.tableRL1.LineMColumn] = value; }
             }
 
             public double LineN
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineNColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineNColumn])); }
                 set { this[this.tableRL1.LineNColumn] = value; }
             }
 
             public double LineO
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineOColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineOColumn])); }
                 set { this[this.tableRL1.LineOColumn] = value; }
             }
 
             public double LineP
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LinePColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LinePColumn])); }
                 set { this[this.tableRL1.LinePColumn] = value; }
             }
 
             public double LineR1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineR1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineR1Column])); }
                 set { this[this.tableRL1.LineR1Column] = value; }
             }
 
             public double LineR2
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1.LineR2Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1.LineR2Column])); }
                 set { this[this.tableRL1.LineR2Column] = value; }
             }
         }
@@ -795,24 +605,9 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnLineSE; }
             }
 
-            public int Count
-            {
-                get { return this.Rows.Count; }
-            }
-
-            public RL1ORow this[int index]
-            {
-                get { return ((RL1ORow)(this.Rows[index])); }
-            }
-
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
-            }
-
-            public RL1ORow NewRL1ORow()
-            {
-                return ((RL1ORow)(this.NewRow()));
             }
 
             protected override DataTable CreateInstance()
@@ -925,401 +720,151 @@ namespace ZenleRex.TaxEngine
 
             public double LineARQ
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineARQColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineARQColumn])); }
                 set { this[this.tableRL1O.LineARQColumn] = value; }
             }
 
             public double LineCA
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineCAColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineCAColumn])); }
                 set { this[this.tableRL1O.LineCAColumn] = value; }
             }
 
             public double LineCC
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineCCColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineCCColumn])); }
                 set { this[this.tableRL1O.LineCCColumn] = value; }
             }
 
             public double LineCD
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineCDColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineCDColumn])); }
                 set { this[this.tableRL1O.LineCDColumn] = value; }
             }
 
             public double LineRA
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRAColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRAColumn])); }
                 set { this[this.tableRL1O.LineRAColumn] = value; }
             }
 
             public double LineRB
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRBColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRBColumn])); }
                 set { this[this.tableRL1O.LineRBColumn] = value; }
             }
 
             public double LineRC
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRCColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRCColumn])); }
                 set { this[this.tableRL1O.LineRCColumn] = value; }
             }
 
             public double LineRD
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRDColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRDColumn])); }
                 set { this[this.tableRL1O.LineRDColumn] = value; }
             }
 
             public double LineRG
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRGColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRGColumn])); }
                 set { this[this.tableRL1O.LineRGColumn] = value; }
             }
 
             public double LineRH
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRHColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRHColumn])); }
                 set { this[this.tableRL1O.LineRHColumn] = value; }
             }
 
             public double LineRI
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRIColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRIColumn])); }
                 set { this[this.tableRL1O.LineRIColumn] = value; }
             }
 
             public double LineRJ
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRJColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRJColumn])); }
                 set { this[this.tableRL1O.LineRJColumn] = value; }
             }
 
             public double LineRK
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRKColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRKColumn])); }
                 set { this[this.tableRL1O.LineRKColumn] = value; }
             }
 
             public double LineRL
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRLColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRLColumn])); }
                 set { this[this.tableRL1O.LineRLColumn] = value; }
             }
 
             public double LineRN
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRNColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRNColumn])); }
                 set { this[this.tableRL1O.LineRNColumn] = value; }
             }
 
             public double LineRQ
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRQColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRQColumn])); }
                 set { this[this.tableRL1O.LineRQColumn] = value; }
             }
 
             public double LineRS
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRSColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRSColumn])); }
                 set { this[this.tableRL1O.LineRSColumn] = value; }
             }
 
             public double LineRS1
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRS1Column]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRS1Column])); }
                 set { this[this.tableRL1O.LineRS1Column] = value; }
             }
 
             public double LineRT
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRTColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRTColumn])); }
                 set { this[this.tableRL1O.LineRTColumn] = value; }
             }
 
             public double LineRU
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRUColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRUColumn])); }
                 set { this[this.tableRL1O.LineRUColumn] = value; }
             }
 
             public double LineRV
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRVColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRVColumn])); }
                 set { this[this.tableRL1O.LineRVColumn] = value; }
             }
 
             public double LineRX
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRXColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRXColumn])); }
                 set { this[this.tableRL1O.LineRXColumn] = value; }
             }
 
             public double LineRY
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRYColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRYColumn])); }
                 set { this[this.tableRL1O.LineRYColumn] = value; }
             }
 
             public double LineRZ
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineRZColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineRZColumn])); }
                 set { this[this.tableRL1O.LineRZColumn] = value; }
             }
 
             public double LineSE
             {
-                get
-                {
-                    try
-                    {
-                        return ((double)(this[this.tableRL1O.LineSEColumn]));
-                    }
-                    catch (InvalidCastException e)
-                    {
-                        throw new StrongTypingException("StrongTyping_CannotAccessDBNull", e);
-                    }
-                }
+                get { return ((double)(this[this.tableRL1O.LineSEColumn])); }
                 set { this[this.tableRL1O.LineSEColumn] = value; }
             }
         }
@@ -1344,6 +889,397 @@ namespace ZenleRex.TaxEngine
             public DataRowAction Action
             {
                 get { return this.eventAction; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class TP59DataTable : DataTable, System.Collections.IEnumerable
+        {
+            private DataColumn columnLine58;
+
+            public TP59DataTable()
+            {
+                this.TableName = "TP59";
+                this.InitClass();
+            }
+
+            public DataColumn Line58Column
+            {
+                get { return this.columnLine58; }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new TP59DataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new TP59Row(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(TP59Row);
+            }
+
+            private void InitClass()
+            {
+                this.columnLine58 = new DataColumn("Line58", typeof(double), null, MappingType.Element);
+                this.columnLine58.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine58);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class TP59Row : DataRow
+        {
+            private TP59DataTable tableTP59;
+
+            internal TP59Row(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableTP59 = ((TP59DataTable)(this.Table));
+            }
+
+            public double Line58
+            {
+                get { return ((double)(this[this.tableTP59.Line58Column])); }
+                set { this[this.tableTP59.Line58Column] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class TP_MDataTable : DataTable, System.Collections.IEnumerable
+        {
+            private DataColumn columnLine46;
+
+            public TP_MDataTable()
+            {
+                this.TableName = "TP_M";
+                this.InitClass();
+            }
+
+            public DataColumn Line46Column
+            {
+                get { return this.columnLine46; }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new TP_MDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new TP_MRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(TP_MRow);
+            }
+
+            private void InitClass()
+            {
+                this.columnLine46 = new DataColumn("Line46", typeof(double), null, MappingType.Element);
+                this.columnLine46.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine46);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class TP_MRow : DataRow
+        {
+            private TP_MDataTable tableTP_M;
+
+            internal TP_MRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableTP_M = ((TP_MDataTable)(this.Table));
+            }
+
+            public double Line46
+            {
+                get { return ((double)(this[this.tableTP_M.Line46Column])); }
+                set { this[this.tableTP_M.Line46Column] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class TP_TDataTable : DataTable, System.Collections.IEnumerable
+        {
+            private DataColumn columnLine34;
+
+            public TP_TDataTable()
+            {
+                this.TableName = "TP_T";
+                this.InitClass();
+            }
+
+            public DataColumn Line34Column
+            {
+                get { return this.columnLine34; }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new TP_TDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new TP_TRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(TP_TRow);
+            }
+
+            private void InitClass()
+            {
+                this.columnLine34 = new DataColumn("Line34", typeof(double), null, MappingType.Element);
+                this.columnLine34.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine34);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class TP_TRow : DataRow
+        {
+            private TP_TDataTable tableTP_T;
+
+            internal TP_TRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableTP_T = ((TP_TDataTable)(this.Table));
+            }
+
+            public double Line34
+            {
+                get { return ((double)(this[this.tableTP_T.Line34Column])); }
+                set { this[this.tableTP_T.Line34Column] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class TP1029_BFDataTable : DataTable, System.Collections.IEnumerable
+        {
+            private DataColumn columnLine20;
+            private DataColumn columnLine21;
+            private DataColumn columnLine22;
+            private DataColumn columnLine23;
+            private DataColumn columnLine24;
+            private DataColumn columnLine56;
+
+            public TP1029_BFDataTable()
+            {
+                this.TableName = "TP1029_BF";
+                this.InitClass();
+            }
+
+            public DataColumn Line20Column
+            {
+                get { return this.columnLine20; }
+            }
+
+            public DataColumn Line21Column
+            {
+                get { return this.columnLine21; }
+            }
+
+            public DataColumn Line22Column
+            {
+                get { return this.columnLine22; }
+            }
+
+            public DataColumn Line23Column
+            {
+                get { return this.columnLine23; }
+            }
+
+            public DataColumn Line24Column
+            {
+                get { return this.columnLine24; }
+            }
+
+            public DataColumn Line56Column
+            {
+                get { return this.columnLine56; }
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new TP1029_BFDataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new TP1029_BFRow(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(TP1029_BFRow);
+            }
+
+            private void InitClass()
+            {
+                this.columnLine20 = new DataColumn("Line20", typeof(double), null, MappingType.Element);
+                this.columnLine20.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine20);
+                this.columnLine21 = new DataColumn("Line21", typeof(double), null, MappingType.Element);
+                this.columnLine21.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine21);
+                this.columnLine22 = new DataColumn("Line22", typeof(double), null, MappingType.Element);
+                this.columnLine22.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine22);
+                this.columnLine23 = new DataColumn("Line23", typeof(double), null, MappingType.Element);
+                this.columnLine23.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine23);
+                this.columnLine24 = new DataColumn("Line24", typeof(double), null, MappingType.Element);
+                this.columnLine24.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine24);
+                this.columnLine56 = new DataColumn("Line56", typeof(double), null, MappingType.Element);
+                this.columnLine56.DefaultValue = ((double)(0D));
+                this.Columns.Add(this.columnLine56);
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class TP1029_BFRow : DataRow
+        {
+            private TP1029_BFDataTable tableTP1029_BF;
+
+            internal TP1029_BFRow(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableTP1029_BF = ((TP1029_BFDataTable)(this.Table));
+            }
+
+            public double Line20
+            {
+                get { return ((double)(this[this.tableTP1029_BF.Line20Column])); }
+                set { this[this.tableTP1029_BF.Line20Column] = value; }
+            }
+
+            public double Line21
+            {
+                get { return ((double)(this[this.tableTP1029_BF.Line21Column])); }
+                set { this[this.tableTP1029_BF.Line21Column] = value; }
+            }
+
+            public double Line22
+            {
+                get { return ((double)(this[this.tableTP1029_BF.Line22Column])); }
+                set { this[this.tableTP1029_BF.Line22Column] = value; }
+            }
+
+            public double Line23
+            {
+                get { return ((double)(this[this.tableTP1029_BF.Line23Column])); }
+                set { this[this.tableTP1029_BF.Line23Column] = value; }
+            }
+
+            public double Line24
+            {
+                get { return ((double)(this[this.tableTP1029_BF.Line24Column])); }
+                set { this[this.tableTP1029_BF.Line24Column] = value; }
+            }
+
+            public double Line56
+            {
+                get { return ((double)(this[this.tableTP1029_BF.Line56Column])); }
+                set { this[this.tableTP1029_BF.Line56Column] = value; }
+            }
+        }
+
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        public partial class TP_D_Y1DataTable : DataTable, System.Collections.IEnumerable
+        {
+
+            public TP_D_Y1DataTable()
+            {
+                this.TableName = "TP_D_Y1";
+                this.InitClass();
+            }
+
+            public System.Collections.IEnumerator GetEnumerator()
+            {
+                return this.Rows.GetEnumerator();
+            }
+
+            protected override DataTable CreateInstance()
+            {
+                return new TP_D_Y1DataTable();
+            }
+
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new TP_D_Y1Row(builder);
+            }
+
+            protected override Type GetRowType()
+            {
+                return typeof(TP_D_Y1Row);
+            }
+
+            private void InitClass()
+            {
+                base.Columns.Add("YEAR", typeof(int)).DefaultValue = 0;
+            }
+        }
+
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class TP_D_Y1Row : DataRow
+        {
+            private TP_D_Y1DataTable tableTP_D_Y1;
+
+            internal TP_D_Y1Row(DataRowBuilder rb)
+                : base(rb)
+            {
+                this.tableTP_D_Y1 = ((TP_D_Y1DataTable)(this.Table));
             }
         }
 
