@@ -55,6 +55,21 @@ namespace ZenleRex.TaxEngine
         }
 
         /// <summary>
+        /// The provincial tuition amount transferred (line 5860 of the provincial form) and the
+        /// most it may be.
+        /// </summary>
+        public double Line5860
+        {
+            get { return engMgr.GetValue("P428", "L5860"); }
+            set { engMgr.SetData("P428", "L5860", value); }
+        }
+
+        public double Line5860Max
+        {
+            get { return engMgr.GetValue("P428", "L5860Max"); }
+        }
+
+        /// <summary>
         /// Works the return's forms out again, so no figure is left from input since changed.
         /// </summary>
         public void ClearInputFields()
