@@ -70,6 +70,14 @@ namespace ZenleRex.TaxEngine
         }
 
         /// <summary>
+        /// The netfile lines of the return (its NETFILE table), which printing maps fields to.
+        /// </summary>
+        public DataTable GetProvNetFileTable()
+        {
+            return engMgr.DataCache.NETFILE;
+        }
+
+        /// <summary>
         /// Works the return's forms out again, so no figure is left from input since changed.
         /// </summary>
         public void ClearInputFields()
