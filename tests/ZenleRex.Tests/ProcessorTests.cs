@@ -43,5 +43,19 @@ namespace ZenleRex.Tests
       Assert.Equal("52000.00", xml.SelectSingleNode("/Netfile/UserIncome/Line101").InnerText);
       Assert.NotEqual("", engine.GetString(TaxEngine.TaxEngine.NETFILE_DATA, TaxEngine.TaxEngine.NETFILE_USERPOSTED));
     }
+
+    [Fact]
+    public void ChangingTheSinOfASavedReturnMarksItForTheSaveCount()
+    {
+      var engine = new TaxEngineManager();
+      TaxProcessor processor = new AlbertaTaxProcessor(engine, engine.NewReturn());
+      engine.SetData("USERINFO", "SIN", "046454286");
+      Assert.True(processor.SinChanged);
+
+      processor.SinChanged = false;   // as after a save
+      Assert.False(processor.SinChanged);
+      engine.SetData("USERINFO", "SIN", "193456787");
+      Assert.True(processor.SinChanged);
+    }
   }
 }
