@@ -93,5 +93,13 @@ namespace ZenleRex.Tests
                 Collect(c, boxes);
             }
         }
+
+        [Fact]
+        public void OracleDriverListsNoEntitiesBeforeItHasOpened()
+        {
+            Database.TaxEngine.QB driver = new Database.TaxEngine.QB("db", "user", "secret");
+            Assert.Empty(driver.LoadEntities(null));
+            Assert.DoesNotContain("secret", driver.DBConnectionString);
+        }
     }
 }
