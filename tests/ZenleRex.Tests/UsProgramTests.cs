@@ -30,7 +30,7 @@ namespace ZenleRex.Tests
             ZUB target = new ZUB(false);
             new ReturnDataLoader(target).Load(source);
             Assert.Equal(42, target.Z);
-            Assert.Equal(42, target.NE(PWB.B(104534), PWB.B(104551)));
+            Assert.Equal(42.0, target.LE(PWB.B(104534), PWB.B(104551)));
             Assert.Equal(1.5, target.LE(PWB.B(105784), PWB.B(104764)));
         }
 

@@ -1,7 +1,6 @@
 namespace A {
 using System;
 using System.Data;
-using System.Collections.Specialized;
 
 /// <summary>
 /// Per-return engine of the TUB build (its counterparts in other builds: GLM, ZGD, ZJC, OBB): one
@@ -13,7 +12,6 @@ public static int B = DateTime.Today.Year - 1;
 public static string C = Convert.ToString(B);
 private DataSet data;
 public int Z = -1;
-public int AB = -1;
 public string AC = "";
 public bool OB = true;
 
@@ -21,15 +19,7 @@ public ZUB(bool A) {
 this.data = new DataSet();
 }
 
-/// <summary>Tables are made on first write, so a return holds what was set in it.</summary>
-public DataTableCollection HD {
-get { return this.data.Tables; }
-}
-
-public DataTable JD(string A) {
-return this.data.Tables[A];
-}
-
+/// <summary>Tables, columns and copies are made on first write, so a return holds what was set in it.</summary>
 private DataRow Row(string A, string B, int C) {
 DataTable table = this.data.Tables[A];
 if (table == null) table = this.data.Tables.Add(A);
@@ -61,12 +51,6 @@ return Convert.ToDouble(stored);
 }
 public double LE(string A, string B) {
 return this.LE(A, B, 0);
-}
-public int NE(string A, string B, int C) {
-return (int)Math.Round(this.LE(A, B, C));
-}
-public int NE(string A, string B) {
-return this.NE(A, B, 0);
 }
 /// <summary>The column summed over every copy of the table.</summary>
 public double RE(string A, string B) {
@@ -105,12 +89,12 @@ if (table != null) table.AcceptChanges();
 }
 
 /// <summary>OD opens an edit of the return; PD ends it and keeps what was set.</summary>
-public bool QB = false;
+private bool editing = false;
 public void OD() {
-this.QB = true;
+this.editing = true;
 }
 public void PD() {
-this.QB = false;
+this.editing = false;
 this.data.AcceptChanges();
 }
 }
