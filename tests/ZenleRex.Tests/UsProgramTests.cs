@@ -30,7 +30,7 @@ namespace ZenleRex.Tests
             ZUB target = new ZUB(false);
             new ReturnDataLoader(target).Load(source);
             Assert.Equal(42, target.Z);
-            Assert.Equal(42, target.NE(PWB.B(104534), PWB.B(104551)));
+            Assert.Equal(42.0, target.LE(PWB.B(104534), PWB.B(104551)));
             Assert.Equal(1.5, target.LE(PWB.B(105784), PWB.B(104764)));
         }
 
@@ -92,6 +92,14 @@ namespace ZenleRex.Tests
                 if (c is CheckBox) boxes.Add((CheckBox)c);
                 Collect(c, boxes);
             }
+        }
+
+        [Fact]
+        public void OracleDriverListsNoEntitiesBeforeItHasOpened()
+        {
+            Database.TaxEngine.QB driver = new Database.TaxEngine.QB("db", "user", "secret");
+            Assert.Empty(driver.LoadEntities(null));
+            Assert.DoesNotContain("secret", driver.DBConnectionString);
         }
     }
 }
