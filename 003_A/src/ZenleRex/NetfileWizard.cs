@@ -11,7 +11,7 @@ namespace ZenleRex
     public partial class NetfileWizard : System.Windows.Forms.Form, NetfileProgress
     {
         #region private vars
-        private TaxFormProcessor m_Processor;
+        private TaxProcessor m_Processor;
         private TaxEngineManager m_Engine;
         private StringCollection sc;
         private StringCollection sc2;
@@ -143,7 +143,7 @@ namespace ZenleRex
         /// income-too-high page, and proposes a default output file built from the taxpayer's
         /// names.
         /// </summary>
-        public NetfileWizard(TaxEngineManager engine, TaxFormProcessor txtProc)
+        public NetfileWizard(TaxEngineManager engine, TaxProcessor txtProc)
         {
             // InitializeComponent must run first, because the page container, the income page, the
             // destination text box and label8 used below are created there.

@@ -27,7 +27,7 @@ namespace ZenleRex
 		/// </summary>
 		private const int EM_FORMATRANGE = WM_USER + 57;
 
-		private TaxFormProcessor             tax           ;
+		private TaxProcessor             tax           ;
 		private TaxEngineManager         engine        ;
 		private StringCollection         errors        ;
 		private StringCollection         warnings      ;
@@ -99,7 +99,7 @@ namespace ZenleRex
 		[DllImport("USER32.dll")]
 		private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);
 
-		public PrintWizard(TaxEngineManager engine, TaxFormProcessor    txtProc,
+		public PrintWizard(TaxEngineManager engine, TaxProcessor    txtProc,
 			ZenleRexForms federalForms, ZenleRexProvForms provincialForms, bool notCertifiedYet) 
 		{
 			
