@@ -1628,7 +1628,7 @@ namespace ZenleRex
 		{
 			// English keeps the designer texts and only loads the month names. French replaces the
 			// relation list, so stored relation text is language dependent.
-			if (ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.English){
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English){
 				this.monthComboBox.Items.Clear();
 				this.monthComboBox.Items.AddRange(TaxWizard.labelMONTH);
 				return;

@@ -659,7 +659,7 @@ namespace ZenleRex
         {
             // The French texts set in InitializeComponent are the defaults, and they are replaced
             // only for an English return.
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
             {
                 this.Text = "Medical Expenses";
                 

@@ -164,7 +164,7 @@ namespace ZenleRex
 
         private void HandleInitializeLocalization(object sender, EventArgs e)
         {
-            if (ZenleRex.taxFormLanguage == global::ZenleRex.TaxEngine.TaxFormLanguage.English)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
                 return;
 
             groupBox2.Text = "Select l10n_mono dependant";

@@ -109,7 +109,7 @@ namespace ZenleRex
 		{
 			// English keeps the designer texts; any other language replaces only the Cancel and
 			// title texts.
-			if (ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.English) return;
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English) return;
 			m_btnCancel.Text = "Annuller";
 			this.Text = "Informationen om forsrgede";
 		}

@@ -119,7 +119,7 @@ namespace ZenleRex
 		{
 			// The text variant follows the global taxFormLanguage setting, not secondKey. Both
 			// branches set the same title.
-			if (ZenleRex.taxFormLanguage ==TaxFormLanguage.English)
+			if (ZenleRex.taxFormLanguage ==global::ZenleRex.Graphics.TaxFormLanguage.English)
 			{
 				this.Text = "FRT(2) Round-Trip Miles Increase";
 				// This is a verbatim string, so its line breaks and any leading spaces appear in
@@ -163,7 +163,7 @@ More information can be found only in our Extended HELP system.";
 
 		private void FRT3()
 		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 			{
 				this.Text = "FRT(3) Tax Situation Main Change";
 				// This variant's first paragraph differs from the other branch; the rest of the
@@ -194,7 +194,7 @@ and at Our Store for Convert Excel To ZenleRex files and lorem ipsum Generator."
 
 		private void HelpTopic3()
 		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 			{
 				this.Text = "HELP_TOPIC_3_TITLE";
 				this.label1.Text = "HELP_TOPIC_3_TEXT";

@@ -313,7 +313,7 @@ namespace ZenleRex
             // Each SelectionFont must be set before its SelectedText, because the font applies to
             // the text inserted next. The emphasised font also carries over to the text right
             // after the count.
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
             {
                 
                 rtbGstExplain.SelectionFont = new Font("Arial", 10);
@@ -389,7 +389,7 @@ namespace ZenleRex
             string gstWarn;
             string gstTitle;
             
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
             {
                 gstTitle = "国外居住制限通知用紙";
                 gstWarn = "国外居住の制限が適用されるため、あなたは通知用紙を提出なければいけません。";

@@ -259,7 +259,7 @@ namespace ZenleRex
 					textInput.Text = commissionRate;
             
 
-                if (ZenleRex.taxFormLanguage != TaxFormLanguage.English)
+                if (ZenleRex.taxFormLanguage != global::ZenleRex.Graphics.TaxFormLanguage.English)
                 {
                     radioSemiHigh.Text = "Taxable";
                     radioSemiLow.Text = "Non-taxable";

@@ -83,7 +83,7 @@ namespace ZenleRex
         private void MedicalExpenses_Load(object sender, EventArgs e)
         {
             // The title is chosen when the form loads, from the current form language.
-            if (ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.French)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
                 this.Text = "Dï¿½penses mï¿½dicales";
         }
 

@@ -561,7 +561,7 @@ namespace ZenleRex {
         }
                 
         private void NewformCode() {
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
                 this.Text = CRAConstants.FR_MEDICAL_EXPENSES_TITLE;
                 lable194.Text = CRAConstants.FR_FEDERAL;
                 label195.Text = CRAConstants.FR_NET_CLAIM;

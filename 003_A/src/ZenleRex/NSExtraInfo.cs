@@ -192,7 +192,7 @@ namespace ZenleRex
         }
         private void TranslateText()
         {
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
                 return;
 
             this.groupBox1.Text = "Amount paid for your 2007 California Franchise Tax Board (FTB) Estimated Tax";

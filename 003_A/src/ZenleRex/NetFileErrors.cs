@@ -35,7 +35,7 @@ namespace ZenleRex
             {
                 inform.Visible = false;
                 lblHeading.Text = "";
-                if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+                if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
                 {
                     this.Text = "Form Printing Failed.";
                     lblHeading.Text = "Unable to print your form at this time.\r\nPlease try later or try using a different printer.";
@@ -49,7 +49,7 @@ namespace ZenleRex
             else if (errorCode == 2)
             {
                 abort.Visible = false;
-                if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+                if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
                 {
                     this.Text = "Form Printing Response.";
                     lblHeading.Text = "The Form(s) was interrupted.\r\n";

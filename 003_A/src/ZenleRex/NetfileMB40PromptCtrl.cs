@@ -23,7 +23,7 @@ namespace ZenleRex {
 			InitializeComponent();
 
 			taxEng = taxEngine;
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
 				cmdyes.Text = "Obtenir Nro MFP";
 			}
 		}

@@ -16,7 +16,7 @@ namespace ZenleRex {
         /// already have.
         /// </summary>
         private void NetfileWizard_Load(object sender, System.EventArgs e) {
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
                 label1.Text = Strings.GetItem("HelpPathNetfileWizardFrance");
                 label2.Text = Strings.GetItem("NetfileWizard.wizardPage3.warning_list.Title");
                 label4.Text = Strings.GetItem("WizzardPageError_error_list.Title");
@@ -90,7 +90,7 @@ namespace ZenleRex {
         /// </summary>
         private void linkLabel4_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
             
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
                 Help.ShowHelp(this,Strings.GetItem("HelpPathNetfileWizardFrance"));
             }
             else {
@@ -220,7 +220,7 @@ namespace ZenleRex {
             lstHelpMessages.Items.Clear();
             string outString, tString;
             string[] lines;
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
                 lines = helpFR;
             }
             else {
@@ -325,7 +325,7 @@ namespace ZenleRex {
     }
 
     private void lilWizPrompts_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e){
-      if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+      if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
         Help.ShowHelp(this,Strings.GetItem("HelpPathWizPromptPageFrance"));
       }
       else {

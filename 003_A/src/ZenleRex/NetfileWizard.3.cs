@@ -61,7 +61,7 @@ namespace ZenleRex
 			// loop ends.
 			while ( cbc9646d6851600110b9523eb8d7bc377.Value != cbc9646d6851600110b9523eb8d7bc377.Maximum )
 				cbc9646d6851600110b9523eb8d7bc377.PerformStep();
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Span);
 			else
 				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
@@ -218,7 +218,7 @@ namespace ZenleRex
 		{
 			cf42de4466a33c6643c59295eec43d533.FileName = this.c7a8ca7e39f6ceef09d0345899994d024.Text;
 			cf42de4466a33c6643c59295eec43d533.Filter = TaxEngineNLS.Message(MSGID.NetFileBrowseFilter);
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 				cf42de4466a33c6643c59295eec43d533.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleSpan);
 			else
 				cf42de4466a33c6643c59295eec43d533.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleOl);
@@ -337,7 +337,7 @@ namespace ZenleRex
 
 		private void Link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 				Help.ShowHelp(this,@".\REFILE_GUIDE_23829.pdf");
 			else
 				Help.ShowHelp(this,@".\REFILE_GUIDE_23825.pdf");

@@ -78,7 +78,7 @@ namespace ZenleRex
 			PointF p=new PointF(40,100);
 			// Any language other than English prints the French form, while saving picks French
 			// only when the language is exactly French.
-			if(ZenleRex.taxFormLanguage==TaxFormLanguage.English)
+			if(ZenleRex.taxFormLanguage==global::ZenleRex.Graphics.TaxFormLanguage.English)
 			{
 				printText(e.Graphics,p);
 			}
@@ -192,7 +192,7 @@ namespace ZenleRex
 						{
 							// CreateText overwrites an existing file of the same name.
 							StreamWriter sf=File.CreateText(fname);
-							if(ZenleRex.taxFormLanguage!=TaxFormLanguage.French)
+							if(ZenleRex.taxFormLanguage!=global::ZenleRex.Graphics.TaxFormLanguage.French)
 							{
 								writeTextingStream(sf);
 							}

@@ -30,7 +30,7 @@ namespace ZenleRex
 			// Clearing first keeps repeated calls from appending a second copy.
 			richTextBox2.Clear();
 			 
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				// Each SelectedText insert takes the SelectionColor and SelectionFont set before
 				// it, so every style change must come before the text it styles.

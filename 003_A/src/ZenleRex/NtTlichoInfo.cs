@@ -31,7 +31,7 @@ namespace ZenleRex
 		/// </summary>
 		public void ShowInfo()
 		{
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				label1.Text = " Pour procéder via les formulaires :";
 				pictureBox1.Visible = true;

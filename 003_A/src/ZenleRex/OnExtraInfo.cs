@@ -365,7 +365,7 @@ namespace ZenleRex
         {
             // InitializeComponent already sets the Danish labels, so only the English texts need
             // to be applied here.
-            if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
                 return;
 
             // Group box 

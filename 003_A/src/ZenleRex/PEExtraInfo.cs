@@ -242,7 +242,7 @@ namespace ZenleRex
 		private void SetLanguageText() {
 			// The English labels are set in InitializeComponent; any other language gets the
 			// French text.
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.ENGLISH)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.ENGLISH)
 				return;
 
 			groupBox2.Text = "S'il Ŕtait marié avant 1994";

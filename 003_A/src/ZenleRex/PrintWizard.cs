@@ -132,7 +132,7 @@ namespace ZenleRex
 			this.printDocument.DefaultPageSettings.Margins.Top = 0;
 			this.printDocument.DefaultPageSettings.Margins.Left = 0;
 			this.printDocument.DefaultPageSettings.Margins.Right = 0;
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				// This name is what the print spooler and the preview show for the job.
 				this.printDocument.DocumentName = "High Five® " + this.engine.GetString("GenInfo","TAX_YEAR")
@@ -1036,7 +1036,7 @@ namespace ZenleRex
 			//
 			if (this.notCertifiedYet && !this.chkdoNOTdisplayPrt.Checked)
 			{
-				if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+				if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 				{
 					MessageBox.Show(this,
 						"This version has not been certified yet. The forms can only be previewed until the certification is complete.",
@@ -1056,7 +1056,7 @@ namespace ZenleRex
 
 		private void PrintWizard_Load(object sender, System.EventArgs e)
 		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				this.label3Prt.Text= "Si vous choisissez d'imprimer les formulaires et de les envoyer nous recommandons: "+
 					"Si vous le postez, nous recommandons:"+
@@ -1254,7 +1254,7 @@ namespace ZenleRex
 					}
 				}
 			}
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 			{
 				return string.Format("Code {0} / Pages {1}", servCode, pageCount);
 			}
@@ -1296,7 +1296,7 @@ namespace ZenleRex
 
 				TaxFormPage p;
 
-				bool isEnglish = (ZenleRex.taxFormLanguage == TaxFormLanguage.English);
+				bool isEnglish = (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English);
 
 				// Barcodes need both the "Yes" radio button and the barcode box checked, and
 				// canGenBarCode must also return true.
@@ -1531,7 +1531,7 @@ namespace ZenleRex
 					System.Drawing.Font font=new System.Drawing.Font(new FontFamily("Microsoft Sans Serif"),9,
 						FontStyle.Regular,GraphicsUnit.Point);
 					System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(Color.Black);
-					if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+					if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 					{
 						System.Drawing.PointF PrintMsgPrintPoint = new System.Drawing.PointF(560, hmar-20);
 						e.Graphics.DrawString("DUE DATE", font, brush, PrintMsgPrintPoint);
@@ -1635,7 +1635,7 @@ namespace ZenleRex
 
 		private void GenerateItemizedListPrint()
 		{
-			bool isEnglish = ZenleRex.taxFormLanguage == TaxFormLanguage.English;
+			bool isEnglish = ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English;
 			string nameSuffix = "";
 			try 
 			{
@@ -1809,7 +1809,7 @@ namespace ZenleRex
 			}
 			this.rtbItemizedListPrt.SelectionBullet = false;
 			this.rtbItemizedListPrt.SelectionFont = new Font("Microsoft Sans Serif",10,FontStyle.Bold);
-			if (ZenleRex.taxFormLanguage==TaxFormLanguage.English) 
+			if (ZenleRex.taxFormLanguage==global::ZenleRex.Graphics.TaxFormLanguage.English) 
 			{
 				this.rtbItemizedListPrt.SelectedText = "All the rest\n";
 				this.rtbItemizedListPrt.SelectionBullet = true;
@@ -1970,7 +1970,7 @@ namespace ZenleRex
 
 		private void linkPaymInfP_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				System.Windows.Forms.Help.ShowHelp(this, "FR_PaymentInfo.html");
 				return;
@@ -1982,7 +1982,7 @@ namespace ZenleRex
 		{
 			this.richTextBox1Prt.Clear();
 			string[] PagesText;
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) 
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) 
 			{
 				PagesText=FR_PagesText;
 			}

@@ -600,7 +600,7 @@ namespace ZenleRex
         {
             // The English text comes from InitializeComponent. Every language other than en gets
             // the French labels.
-            if (ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.English) return;
+            if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English) return;
             
             lblTopRow.Text = "Cotisation à un REER déductible maximale admissible selon le revenu d'emploi de l'année précédente - à utiliser si vous n'avez pas fourni la déclaration pour l'année précédente";
             gbxContribToSpouse.Text = "Cotisation au REER de mon époux";

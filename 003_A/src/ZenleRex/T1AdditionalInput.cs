@@ -326,7 +326,7 @@ namespace ZenleRex
 		{
 			string sMessage = TaxEngineNLS.ErrorMessage(msgid);
 
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 			{
 				DialogResult busyDialogResult = MessageBox.Show(this, sMessage,
 					"Studio Financial Software", MessageBoxButtons.OK,
@@ -405,7 +405,7 @@ namespace ZenleRex
 		{
 			int i = 0;
 
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				i = 1;
 				while (i < m_infoList.GetLength(0) )

@@ -746,7 +746,7 @@ namespace ZenleRex
 		
 		void OnFormLoad(object sender, System.EventArgs e)
 		{
-			if ( ZenleRex.taxFormLanguage == TaxFormLanguage.French )
+			if ( ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French )
 			{
 				this.Text = "Form T1 Line 104";
 				labelEmpExp.Text = "Line 3 - TAFTA of taxes";

@@ -402,7 +402,7 @@ namespace ZenleRex {
 		/// value arrives.
 		/// </summary>
 		private void OnFormLoad(object sender, System.EventArgs e) {
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
 				detailsGroupBox.Text = ((string)(McCulture.Gstr(((int)(84791)))));
 				this.Text = ((string)(McCulture.Gstr(((int)(84866)))));
 				amount1Label.Text = ((string)(McCulture.Gstr(((int)(84923)))));

@@ -287,7 +287,7 @@ namespace ZenleRex
 
 		private void T1Line207_Load(object sender, System.EventArgs e)
 		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				this.Text				= "قرض مكتب الانماء الاقتصادي والاجتماعي للمؤسسات العمومية المُلغّى بموجب قانون المالية لسنة2014 ";
 				ATotalLabel.Text		= "دورة-150 مجموع الاموال المدفوعة بموجب الاتفاقات";

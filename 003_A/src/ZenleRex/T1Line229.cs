@@ -335,7 +335,7 @@ namespace ZenleRex
         private void Form_Load(object sender, EventArgs e)
         {
             // Only the texts set below are replaced. Every other control keeps its designer text.
-            if (global::ZenleRex.ZenleRex.taxFormLanguage == global::ZenleRex.TaxEngine.TaxFormLanguage.French)
+            if (global::ZenleRex.ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
             {
                 this.lblDivorcedSpouse.Text = "Cette formule permet de remplir une demande relative à une somme transférée du revenu d’une autre personne ou à un transfert vers une personne à titre de PUGE ou de PFRT en dédommagement de frais de garde d’enfant.";
                 this.CodeLab11a.Text = "Ligne 11a :  Avez-vous fait un choix conjoint?  Cochez-en une seule :";

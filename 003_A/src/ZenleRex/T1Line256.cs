@@ -473,7 +473,7 @@ namespace ZenleRex
 		
 		private void OnLoad(object sender, EventArgs e)
 		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
+			if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 				this.Text = "Modifier";
 				txtSchedule12_Line254.Text = "1. Impôt fédéral de base de l'annexe 12, Section G";

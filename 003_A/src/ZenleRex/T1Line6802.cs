@@ -298,7 +298,7 @@ namespace ZenleRex
 
 		private void T1Line6802_Load(object sender, System.EventArgs e)
 		{
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.FRENCH)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.FRENCH)
 			{
 				groupBox2.Text = "6802-1 Compléments au feuillet T1";
 				this.Text = "ENSEIGNEMENTS COMPLÉMENTAIRES DE D1";

@@ -11,7 +11,7 @@ namespace ZenleRex {
         /// string.
         /// </summary>
         private string getInput(object input) {
-            if ((ZenleRex.taxFormLanguage == global::ZenleRex.TaxEngine.TaxFormLanguage.English)) {
+            if ((ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)) {
                 switch (input.ToString()) {
                     case "Bouveraythousand":
                         return "bouvrayette";

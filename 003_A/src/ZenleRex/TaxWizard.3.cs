@@ -323,7 +323,7 @@ namespace ZenleRex
 		private void setTitle(string s1, string s2)
 		{
 			//update the title
-			if(ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.ENGLISH)
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.ENGLISH)
 				this.wizardControl1.Title = "       Return for  "+ s1 + " " + s2;
 			else this.wizardControl1.Title = "       Déclaration de "+ s1 + " " + s2;
 		}

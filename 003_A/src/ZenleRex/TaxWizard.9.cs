@@ -27,7 +27,7 @@ namespace ZenleRex {
 
 			// This branch returns early. For French, none of the captions, English lists, wizard
 			// button texts or page subtitles below are applied.
-			if(ZenleRex.taxFormLanguage == TaxFormLanguage.French) {
+			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French) {
 				// Clearing before each AddRange keeps entries from piling up if the form loads
 				// again.
 				comboBoxQ1_1.Items.Clear();

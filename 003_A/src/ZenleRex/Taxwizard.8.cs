@@ -459,7 +459,7 @@ namespace ZenleRex
 				{
 					string type;
 					string language;
-					if (ZenleRex.taxFormLanguage == TaxFormLanguage.English)
+					if (ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English)
 					{
 						language = A.Name(64134);
 						type = A.Name(64151);

@@ -321,7 +321,7 @@ namespace ZenleRex
 		private void TuitionTranfser_Load(object sender, System.EventArgs e)
 		{
 			// Translation runs on Load, after the designer has set the English texts.
-			if(ZenleRex.taxFormLanguage==TaxFormLanguage.French)
+			if(ZenleRex.taxFormLanguage==global::ZenleRex.Graphics.TaxFormLanguage.French)
 			{
 					//  Translate French
 				gbTransferTo.Text="Transférer à";
