@@ -2057,7 +2057,7 @@ namespace ZenleRex
 					{
 						// Prompts with NetfilePromptInfoId get a control built from the engine
 						// alone. All others get one bound to their table, column and value.
-						if (CurPrompt.InfoId == NetfilePrompt.NetfilePromptInfoId)
+						if (CurPrompt.InfoId == NetfilePrompt.NetfilePromptForMB)
 						{
 							NetfileMB40PromptCtrl newCtrl = new NetfileMB40PromptCtrl(this.engine);
 							newCtrl.LabelText = CurPrompt.Prompt;

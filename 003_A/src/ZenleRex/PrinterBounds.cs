@@ -1,0 +1,22 @@
+using System.Drawing.Printing;
+
+namespace ZenleRex
+{
+	/// <summary>
+	/// The printable area of the page being printed, in hundredths of an inch from the paper's
+	/// top left corner: the left hard margin and the right and bottom edges the printer reaches.
+	/// </summary>
+	public class PrinterBounds
+	{
+		public readonly int HardMarginLeft;
+		public readonly int HardRight;
+		public readonly int HardBottom;
+
+		public PrinterBounds(PrintPageEventArgs e)
+		{
+			HardMarginLeft = (int)e.PageSettings.HardMarginX;
+			HardRight = HardMarginLeft + (int)e.PageSettings.PrintableArea.Width;
+			HardBottom = (int)e.PageSettings.HardMarginY + (int)e.PageSettings.PrintableArea.Height;
+		}
+	}
+}
