@@ -512,9 +512,9 @@ namespace ZenleRex
 		}
 
 		/// <summary>
-		/// A missing check box value counts as ticked, matching the "1"/"" pair written by
-		/// CommitChanges. The box is set before the text boxes so that the TextChanged
-		/// recalculations they raise see the loaded state.
+		/// A missing check box value counts as ticked; CommitChanges writes "1" or "0". The box is
+		/// set before the text boxes so that the TextChanged recalculations they raise see the
+		/// loaded state.
 		/// </summary>
 		public void Init()
         {
@@ -566,12 +566,12 @@ namespace ZenleRex
             if (double.TryParse(txtCurrrentYear.Text, out temp))
                 _taxEngine.SetData(TagString.TAG1_, Tags.RRSP_current_made, temp);
 
-            // An empty string, not "0", marks the box as unticked. Init treats any value other
-            // than empty or "1" as unticked.
+            // "0" marks the box as unticked. Init treats any value other than empty or "1" as
+            // unticked.
             if (ckbContribBased.Checked)
                 _taxEngine.SetData(TagString.TAG1_, Tags.RRSP_ContrMax_CheckboxIsChecked, 0, "1");
             else 
-                _taxEngine.SetData(TagString.TAG1_, Tags.RRSP_ContrMax_CheckboxIsChecked, 0, "");
+                _taxEngine.SetData(TagString.TAG1_, Tags.RRSP_ContrMax_CheckboxIsChecked, 0, "0");
 
             Cursor = Cursors.Default;
         }
