@@ -69,5 +69,16 @@ namespace ZenleRex.TaxEngine
 		/// Federal limit on adoption expenses (2023).
 		/// </summary>
 		public const double AdoptionExpFedMax = 18210;
+
+		/// <summary>
+		/// Caps on the medical expenses claimed for attendant care, van adaptation and moving
+		/// (federal, and Ontario's, which are the same).
+		/// </summary>
+		public const double MedicalExpAtt = 10000;
+		public const double MedicalExpVan = 5000;
+		public const double MedicalExpMov = 2000;
+		public const double MedicalExpONAtt = MedicalExpAtt;
+		public const double MedicalExpONVan = MedicalExpVan;
+		public const double MedicalExpONMov = MedicalExpMov;
 	}
 }
