@@ -71,6 +71,18 @@ namespace ZenleRex.TaxEngine
 		public const double AdoptionExpFedMax = 18210;
 
 		/// <summary>
+		/// Provincial limits on adoption expenses. Manitoba's is a fixed 10,000 and Yukon's is the
+		/// federal one; the other provinces' own limits were not shipped, so the federal limit
+		/// stands in for them.
+		/// </summary>
+		public const double AdoptionExpMBMax = 10000;
+		public const double AdoptionExpYTMax = AdoptionExpFedMax;
+		public const double AdoptionExpABMax = AdoptionExpFedMax;
+		public const double AdoptionExpBCMax = AdoptionExpFedMax;
+		public const double AdoptionExpONMax = AdoptionExpFedMax;
+		public const double AdoptionExpNLMax = AdoptionExpFedMax;
+
+		/// <summary>
 		/// Caps on the medical expenses claimed for attendant care, van adaptation and moving
 		/// (federal, and Ontario's, which are the same).
 		/// </summary>
