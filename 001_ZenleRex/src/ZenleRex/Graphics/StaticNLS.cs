@@ -27,7 +27,3 @@ namespace ZenleRex.Graphics
 		public const FieldType INCOME = FieldType.InputOnly;
 	}
 }
-
-// Namespaces the form files name in using lines; nothing in them is used.
-namespace ZenleRex.Data { }
-namespace ZenleRex.Language { }
