@@ -1,8 +1,8 @@
 namespace ZenleRex.TaxEngine
 {
 	/// <summary>
-	/// How grave a reported message is. The program's files name the levels in several spellings;
-	/// each spelling is its own member.
+	/// How grave a reported message is. The program's files name a level in several spellings;
+	/// the spellings of one level share its value, so the window's handler treats them alike.
 	/// </summary>
 	public enum TaxEngineSeverity
 	{
@@ -10,16 +10,11 @@ namespace ZenleRex.TaxEngine
 		information,
 		Message,
 		warning,
-		Warning,
-		tseWarning,
+		Warning = warning,
 		Error,
-		ERROR,
-		Err,
-		tseError,
-		critical,
-		Critical,
-		Fatal,
-		FatalError
+		ERROR = Error,
+		Err = Error,
+		Critical
 	}
 
 	/// <summary>
