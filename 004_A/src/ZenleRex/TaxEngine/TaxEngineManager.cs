@@ -488,7 +488,20 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public bool IsChecked(string tableName, string columnName)
 		{
-			string value = GetString(tableName, columnName).Trim().ToUpperInvariant();
+			return IsSet(GetString(tableName, columnName));
+		}
+
+		/// <summary>
+		/// The check box in the given row, which may be another return's (a spouse's form).
+		/// </summary>
+		public bool IsChecked(DataRow row, string columnName)
+		{
+			return row.Table.Columns.Contains(columnName) && IsSet(row[columnName].ToString());
+		}
+
+		private static bool IsSet(string text)
+		{
+			string value = text.Trim().ToUpperInvariant();
 			double d;
 			if (double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d))
 				return d != 0.0;

@@ -48,12 +48,12 @@ namespace ZenleRex.TaxEngine
 
         protected double GetMultiValue(DataTable table, string columnName)
         {
-            return engMgr.GetMultiValue(table.TableName, columnName);
+            return engMgr.GetMultiValue(table, columnName);
         }
 
         protected bool IsChecked(DataRow row, string columnName)
         {
-            return engMgr.IsChecked(row.Table.TableName, columnName);
+            return engMgr.IsChecked(row, columnName);
         }
 
         protected void SetValue(string tableName, string columnName, double value)
