@@ -4,11 +4,6 @@ namespace ZenleRex.TaxEngine
 {
 	public partial class TaxEngineManager
 	{
-		partial void CreateData(ref DataSet data)
-		{
-			data = new TaxDataRep();
-		}
-
 		/// <summary>
 		/// The active return's data as the typed TaxDataRep.
 		/// </summary>

@@ -115,16 +115,12 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
-		/// A new, empty return. The return's data is a TaxDataRep where that class is built in.
+		/// A new, empty return: the typed TaxDataRep.
 		/// </summary>
 		private DataSet NewData()
 		{
-			DataSet data = null;
-			CreateData(ref data);
-			return data ?? new DataSet("TaxReturn");
+			return new TaxDataRep();
 		}
-
-		partial void CreateData(ref DataSet data);
 
 		/// <summary>
 		/// The data of a new return: one row in each table, its numbers at 0.
