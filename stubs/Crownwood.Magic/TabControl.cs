@@ -15,7 +15,8 @@ namespace Crownwood.Magic.Controls
         int imageIndex = -1;
         Control control;
 
-        public enum Property { Title, Control, ImageIndex, Selected }
+        /// <summary>Which property of a page changed (the type of a handler's argument).</summary>
+        public enum Property { }
 
         public TabPage()
         {
