@@ -28,17 +28,7 @@ namespace ZenleRex.TaxEngine
 
         private FilingsTabDataTable tableFilingsTab;
 
-        public FilingsTabDataTable FilingsTab
-        {
-            get { return this.tableFilingsTab; }
-        }
-
         private FilingsValuesDataTable tableFilingsValues;
-
-        public FilingsValuesDataTable FilingsValues
-        {
-            get { return this.tableFilingsValues; }
-        }
 
         private ForeignAddressDataTable tableForeignAddress;
 
@@ -153,11 +143,6 @@ namespace ZenleRex.TaxEngine
         }
 
         private SequenceNumbDataTable tableSequenceNumb;
-
-        public SequenceNumbDataTable SequenceNumb
-        {
-            get { return this.tableSequenceNumb; }
-        }
 
         private T1032DataTable tableT1032;
 
