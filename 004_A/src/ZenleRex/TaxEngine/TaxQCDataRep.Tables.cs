@@ -293,12 +293,6 @@ namespace ZenleRex.TaxEngine
                 this.tableRL1 = ((RL1DataTable)(this.Table));
             }
 
-            public double L211
-            {
-                get { return ((double)(this[this.tableRL1.L211Column])); }
-                set { this[this.tableRL1.L211Column] = value; }
-            }
-
             public double LO10
             {
                 get { return ((double)(this[this.tableRL1.LO10Column])); }
@@ -323,88 +317,16 @@ namespace ZenleRex.TaxEngine
                 set { this[this.tableRL1.LO7Column] = value; }
             }
 
-            public double LO8
-            {
-                get { return ((double)(this[this.tableRL1.LO8Column])); }
-                set { this[this.tableRL1.LO8Column] = value; }
-            }
-
-            public double LO9
-            {
-                get { return ((double)(this[this.tableRL1.LO9Column])); }
-                set { this[this.tableRL1.LO9Column] = value; }
-            }
-
-            public double LineA
-            {
-                get { return ((double)(this[this.tableRL1.LineAColumn])); }
-                set { this[this.tableRL1.LineAColumn] = value; }
-            }
-
             public double LineD
             {
                 get { return ((double)(this[this.tableRL1.LineDColumn])); }
                 set { this[this.tableRL1.LineDColumn] = value; }
             }
 
-            public double LineD1
-            {
-                get { return ((double)(this[this.tableRL1.LineD1Column])); }
-                set { this[this.tableRL1.LineD1Column] = value; }
-            }
-
-            public double LineE
-            {
-                get { return ((double)(this[this.tableRL1.LineEColumn])); }
-                set { this[this.tableRL1.LineEColumn] = value; }
-            }
-
             public double LineH
             {
                 get { return ((double)(this[this.tableRL1.LineHColumn])); }
                 set { this[this.tableRL1.LineHColumn] = value; }
-            }
-
-            public double LineJ
-            {
-                get { return ((double)(this[this.tableRL1.LineJColumn])); }
-                set { this[this.tableRL1.LineJColumn] = value; }
-            }
-
-            public double LineK
-            {
-                get { return ((double)(this[this.tableRL1.LineKColumn])); }
-                set { this[this.tableRL1.LineKColumn] = value; }
-            }
-
-            public double LineK1
-            {
-                get { return ((double)(this[this.tableRL1.LineK1Column])); }
-                set { this[this.tableRL1.LineK1Column] = value; }
-            }
-
-            public double LineM
-            {
-                get { return ((double)(this[this.tableRL1.LineMColumn])); }
-                set { this[this.tableRL1.LineMColumn] = value; }
-            }
-
-            public double LineN
-            {
-                get { return ((double)(this[this.tableRL1.LineNColumn])); }
-                set { this[this.tableRL1.LineNColumn] = value; }
-            }
-
-            public double LineO
-            {
-                get { return ((double)(this[this.tableRL1.LineOColumn])); }
-                set { this[this.tableRL1.LineOColumn] = value; }
-            }
-
-            public double LineP
-            {
-                get { return ((double)(this[this.tableRL1.LinePColumn])); }
-                set { this[this.tableRL1.LinePColumn] = value; }
             }
 
             public double LineR1
@@ -716,156 +638,6 @@ namespace ZenleRex.TaxEngine
                 : base(rb)
             {
                 this.tableRL1O = ((RL1ODataTable)(this.Table));
-            }
-
-            public double LineARQ
-            {
-                get { return ((double)(this[this.tableRL1O.LineARQColumn])); }
-                set { this[this.tableRL1O.LineARQColumn] = value; }
-            }
-
-            public double LineCA
-            {
-                get { return ((double)(this[this.tableRL1O.LineCAColumn])); }
-                set { this[this.tableRL1O.LineCAColumn] = value; }
-            }
-
-            public double LineCC
-            {
-                get { return ((double)(this[this.tableRL1O.LineCCColumn])); }
-                set { this[this.tableRL1O.LineCCColumn] = value; }
-            }
-
-            public double LineCD
-            {
-                get { return ((double)(this[this.tableRL1O.LineCDColumn])); }
-                set { this[this.tableRL1O.LineCDColumn] = value; }
-            }
-
-            public double LineRA
-            {
-                get { return ((double)(this[this.tableRL1O.LineRAColumn])); }
-                set { this[this.tableRL1O.LineRAColumn] = value; }
-            }
-
-            public double LineRB
-            {
-                get { return ((double)(this[this.tableRL1O.LineRBColumn])); }
-                set { this[this.tableRL1O.LineRBColumn] = value; }
-            }
-
-            public double LineRC
-            {
-                get { return ((double)(this[this.tableRL1O.LineRCColumn])); }
-                set { this[this.tableRL1O.LineRCColumn] = value; }
-            }
-
-            public double LineRD
-            {
-                get { return ((double)(this[this.tableRL1O.LineRDColumn])); }
-                set { this[this.tableRL1O.LineRDColumn] = value; }
-            }
-
-            public double LineRG
-            {
-                get { return ((double)(this[this.tableRL1O.LineRGColumn])); }
-                set { this[this.tableRL1O.LineRGColumn] = value; }
-            }
-
-            public double LineRH
-            {
-                get { return ((double)(this[this.tableRL1O.LineRHColumn])); }
-                set { this[this.tableRL1O.LineRHColumn] = value; }
-            }
-
-            public double LineRI
-            {
-                get { return ((double)(this[this.tableRL1O.LineRIColumn])); }
-                set { this[this.tableRL1O.LineRIColumn] = value; }
-            }
-
-            public double LineRJ
-            {
-                get { return ((double)(this[this.tableRL1O.LineRJColumn])); }
-                set { this[this.tableRL1O.LineRJColumn] = value; }
-            }
-
-            public double LineRK
-            {
-                get { return ((double)(this[this.tableRL1O.LineRKColumn])); }
-                set { this[this.tableRL1O.LineRKColumn] = value; }
-            }
-
-            public double LineRL
-            {
-                get { return ((double)(this[this.tableRL1O.LineRLColumn])); }
-                set { this[this.tableRL1O.LineRLColumn] = value; }
-            }
-
-            public double LineRN
-            {
-                get { return ((double)(this[this.tableRL1O.LineRNColumn])); }
-                set { this[this.tableRL1O.LineRNColumn] = value; }
-            }
-
-            public double LineRQ
-            {
-                get { return ((double)(this[this.tableRL1O.LineRQColumn])); }
-                set { this[this.tableRL1O.LineRQColumn] = value; }
-            }
-
-            public double LineRS
-            {
-                get { return ((double)(this[this.tableRL1O.LineRSColumn])); }
-                set { this[this.tableRL1O.LineRSColumn] = value; }
-            }
-
-            public double LineRS1
-            {
-                get { return ((double)(this[this.tableRL1O.LineRS1Column])); }
-                set { this[this.tableRL1O.LineRS1Column] = value; }
-            }
-
-            public double LineRT
-            {
-                get { return ((double)(this[this.tableRL1O.LineRTColumn])); }
-                set { this[this.tableRL1O.LineRTColumn] = value; }
-            }
-
-            public double LineRU
-            {
-                get { return ((double)(this[this.tableRL1O.LineRUColumn])); }
-                set { this[this.tableRL1O.LineRUColumn] = value; }
-            }
-
-            public double LineRV
-            {
-                get { return ((double)(this[this.tableRL1O.LineRVColumn])); }
-                set { this[this.tableRL1O.LineRVColumn] = value; }
-            }
-
-            public double LineRX
-            {
-                get { return ((double)(this[this.tableRL1O.LineRXColumn])); }
-                set { this[this.tableRL1O.LineRXColumn] = value; }
-            }
-
-            public double LineRY
-            {
-                get { return ((double)(this[this.tableRL1O.LineRYColumn])); }
-                set { this[this.tableRL1O.LineRYColumn] = value; }
-            }
-
-            public double LineRZ
-            {
-                get { return ((double)(this[this.tableRL1O.LineRZColumn])); }
-                set { this[this.tableRL1O.LineRZColumn] = value; }
-            }
-
-            public double LineSE
-            {
-                get { return ((double)(this[this.tableRL1O.LineSEColumn])); }
-                set { this[this.tableRL1O.LineSEColumn] = value; }
             }
         }
 
