@@ -11,6 +11,7 @@ namespace MagicLibrary { }
 namespace MagicLocalLibrary { }
 namespace MLTAXGRAPHLib { }
 namespace PDFViewCTLib { }
+namespace PrintEngine { }
 namespace ProCtrl { }
 namespace RDBMSInterface { }
 namespace SeriousBit.Engine { }
@@ -26,6 +27,7 @@ namespace ZenleRex.FormLib { }
 namespace ZenleRex.IO { }
 namespace ZenleRex.MagicLib { }
 namespace ZenleRex.MagicLocalLibrary { }
+namespace ZenleRex.PrintEngine { }
 namespace ZenleRex.Print { }
 namespace ZenleRex.Properties { }
 namespace ZenleRex.Reports { }

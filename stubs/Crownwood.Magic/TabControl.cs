@@ -13,6 +13,7 @@ namespace Crownwood.Magic.Controls
         internal readonly ToolStripButton Button = new ToolStripButton();
         internal TabControl Owner;
         int imageIndex = -1;
+        System.Drawing.Icon icon;
         Control control;
 
         /// <summary>Which property of a page changed (the type of a handler's argument).</summary>
@@ -58,6 +59,13 @@ namespace Crownwood.Magic.Controls
             set { imageIndex = value; UpdateButton(); }
         }
 
+        /// <summary>The icon of the page's tab, shown when no ImageIndex picks one.</summary>
+        public System.Drawing.Icon Icon
+        {
+            get { return icon; }
+            set { icon = value; UpdateButton(); }
+        }
+
         /// <summary>Shows this page in the TabControl that holds it.</summary>
         public bool Selected
         {
@@ -76,6 +84,8 @@ namespace Crownwood.Magic.Controls
             Button.Text = Text;
             ImageList images = Owner != null ? Owner.ImageList : null;
             Button.Image = images != null && imageIndex >= 0 && imageIndex < images.Images.Count ? images.Images[imageIndex] : null;
+            if (Button.Image == null && icon != null)
+                Button.Image = icon.ToBitmap();
         }
     }
 

@@ -56,7 +56,7 @@ namespace ZenleRex
                 HttpWebResponse response;
 
                 HttpWebRequest request;
-                if (ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.PlainChinese)
+                if (ZenleRex.taxFormLanguage == TaxFormLanguage.PlainChinese)
                     request = (HttpWebRequest)WebRequest.Create(configFileChinese);
                 else
 				    request = (HttpWebRequest)WebRequest.Create(configFile);

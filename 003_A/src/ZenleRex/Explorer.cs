@@ -20,7 +20,7 @@ namespace ZenleRex
     {
         #region Delegates
 
-        public delegate void ReturnSelectedHandler(object sender, int returnSin, TaxProcessor processor);
+        public delegate void ReturnSelectedHandler(object sender, int returnSin, TaxFormProcessor processor);
         public delegate void FormSelectedHandler(object sender, string form);
 
         #endregion
@@ -40,7 +40,7 @@ namespace ZenleRex
         private class ReturnInfo
         {
             public int returnSin;
-            public TaxProcessor processor;
+            public TaxFormProcessor processor;
         }
 
         private const string LinkedTag = "Linked";
@@ -85,7 +85,7 @@ namespace ZenleRex
             int nWidth =  (int)((double)8.5 * g.DpiX);
             int nHeight = (int)((double)11 * g.DpiY);
 
-            string sTestPrintFilename = ApplicationStorage.InstallDir + "Samples\\Summer\\summer.txt";
+            string sTestPrintFilename = ApplicationStorage.InstallDir + "\\Samples\\Summer\\summer.txt";
 
             //
             // Initialize the form/schedule panel.
@@ -293,7 +293,7 @@ namespace ZenleRex
             e.Node.ImageIndex = 1;
         }
 
-        public void AddReturn(string name, int sin, TaxProcessor processor)
+        public void AddReturn(string name, int sin, TaxFormProcessor processor)
         {
             ReturnInfo info = new ReturnInfo();
             info.returnSin = sin;
@@ -309,7 +309,7 @@ namespace ZenleRex
             taxReturnsTree.SelectedNode = node;
         }
 
-        public void LinkReturn(string linkName, string name, int sin, TaxProcessor processor)
+        public void LinkReturn(string linkName, string name, int sin, TaxFormProcessor processor)
         {
             ReturnInfo info = new ReturnInfo();
             info.returnSin = sin;
@@ -336,7 +336,7 @@ namespace ZenleRex
             taxReturnsTree.SelectedNode = node;
         }
 
-        public void UpdateCurrentReturn(int sin, TaxProcessor processor)
+        public void UpdateCurrentReturn(int sin, TaxFormProcessor processor)
         {
             // This throws if nothing is selected. It does nothing when the selection is the root
             // or a group node.
@@ -349,7 +349,7 @@ namespace ZenleRex
             }
         }
 
-        public void UpdateReturn(int sin, TaxProcessor processor)
+        public void UpdateReturn(int sin, TaxFormProcessor processor)
         {
             // The first node with a matching SIN wins, and groups are searched one level deep. If
             // nothing matches, nothing changes.
@@ -378,7 +378,7 @@ namespace ZenleRex
             }
         }
 
-        public TaxProcessor GetProcessor(int sin)
+        public TaxFormProcessor GetProcessor(int sin)
         {
             foreach (TreeNode node in taxReturnsTree.Nodes[0].Nodes)
             {
@@ -550,7 +550,7 @@ namespace ZenleRex
             formsTree.SelectedNode = formsTree.Nodes[0];
         }
 
-        private void UpdateProvinceImage(TaxProcessor processor)
+        private void UpdateProvinceImage(TaxFormProcessor processor)
         {
             int imageIndex = 5;
             // This throws if the processor is not a TaxFormProcessor. A null or unlisted symbol

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 
 namespace ZenleRex
@@ -60,6 +59,15 @@ namespace ZenleRex
 
 			Controls.AddRange(new Control[] { newLink, openLink, recentLabel, recentPanel, languageLink, updateLink });
 			SetLanguage();
+		}
+
+		/// <summary>
+		/// In front of its page's docked bars, so that filling takes only the room they leave.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			BringToFront();
 		}
 
 		private LinkLabel CreateLink(int y)

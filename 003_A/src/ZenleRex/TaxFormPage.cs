@@ -250,7 +250,7 @@ namespace ZenleRex
 				// The list is rebuilt on every paint, before it is drawn.
 				m_pageList.ReInitialize();
 
-				m_pageList.Draw(pe.Graphics, pencil, xFac, yFac, ZenleRex.taxFormLanguage, false);
+				m_pageList.Draw(pe.Graphics, pencil, xFac, yFac, (global::ZenleRex.Graphics.TaxFormLanguage)ZenleRex.taxFormLanguage, false);
 			}	
 
 		}
@@ -335,7 +335,7 @@ namespace ZenleRex
 			{
 				// Printing uses the unzoomed factors, so screen zoom never affects the printed
 				// page.
-				m_pageList.Print (grph, pencil, m_xFactor, m_yFactor, x_off, y_off, ZenleRex.taxFormLanguage);
+				m_pageList.Print (grph, pencil, m_xFactor, m_yFactor, x_off, y_off, (global::ZenleRex.Graphics.TaxFormLanguage)ZenleRex.taxFormLanguage);
 			}
 		}
 

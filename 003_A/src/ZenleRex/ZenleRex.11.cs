@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.Magic.Menus;
 using Crownwood.Magic.Docking;
+using Crownwood.Magic.Controls;
 using ZenleRex.TaxEngine;
+using ZenleRex.Graphics;
 using Magic;
 
 namespace ZenleRex
@@ -299,7 +301,7 @@ namespace ZenleRex
 		}
 
 
-		void OnListChanged(object mc, int curItem, TaxProcessor pr)
+		void OnListChanged(object mc, int curItem, TaxFormProcessor pr)
 		{
 			// The wait cursor covers page rebuilding and data loading, and it is reset before the
 			// form tree is rebuilt.

@@ -6,15 +6,39 @@ namespace ZenleRex
 {
     public partial class ZenleRex : Form
     {
-        private TaxProcessor NewTaxYear(bool linked, int returnId)
+        // Province symbols, as CreateProvTabGroup names them; the second symbol of a province is
+        // the other one that CreateProvTabGroup takes for the same forms, or its own key.
+        private const string PROVINCEONTARIO = "ON", PROVINCEALBERTA = "AB", PROVINCEBC = "BC", PROVINCEBCALT = "YT";
+        private const string PROVINCENEWFOUNDLAND = "NL", PROVINCENEWFOUNDLANDALT = "PROVINCENEWFOUNDLANDALT";
+        private const string PROVINCEPEI = "PE", PROVINCEPEIALT = "IT", PROVINCENOVASCOTIA = "NS", PROVINCENOVASCOTIAALT = "PROVINCENOVASCOTIAALT";
+        private const string PROVINCENEWBRUNSWICK = "NB", PROVINCENEWBRUNSWICKALT = "NX", PROVINCEQUEBEC = "QC", PROVINCEMANITOBA = "MN";
+        private const string PROVINCESASKATCHEWAN = "SK", PROVINCENWT = "NT", PROVINCENWTALT = "NW", PROVINCEYUKON = "YU", PROVINCENUNAVUT = "NU";
+        private const string PROVINCEERRORTEXT1 = "The province ", PROVINCEERRORTEXT2 = " has no tax calculator.";
+        private const string PROVINCEERRORTEXT3 = "La province ", PROVINCEERRORTEXT4 = " n'a pas de calcul d'impôt.";
+        private const string YEARLIMITTEXT1 = "This program prepares returns up to the tax year ", YEARLIMITTEXT2 = ".";
+        private const string YEARLIMITTEXT3 = "Ce programme prépare les déclarations jusqu'à l'année d'imposition ", YEARLIMITTEXT4 = ".";
+        // Tables and columns the new return reads; each name is its own key.
+        private const string TAXPROVINCEKEY = "TAXPROVINCEKEY", TAXPROVINCETABLE = "TAXPROVINCETABLE", TAXEMPTYFIELD = "";
+        private const string REFERENCERRSPCONTRIBUTIONS = "REFERENCERRSPCONTRIBUTIONS", FEDSCHEDULE7 = "FEDSCHEDULE7", FEDCARRYFORWARD = "FEDCARRYFORWARD";
+        private const string TAXPAGE1SECTION = "TAXPAGE1SECTION", TAXISLANDFROM = "TAXISLANDFROM";
+
+        /// <summary>
+        /// The tax year this program prepares returns for.
+        /// </summary>
+        private int NewReturn()
+        {
+            return Convert.ToInt32(TaxEngineManager.TAX_YEARST);
+        }
+
+        private TaxFormProcessor NewTaxYear(bool linked, int returnId)
         {
             // Reads the province code of the given return; the switch below maps it to its
             // calculator, with some provinces accepting two codes.
-            var province = (taxProcessor.GetData(returnId, TAXPROVINCERETURN, TAXPROVINCEKEY)).ToString();
+            var province = (taxProcessor.GetData(returnId, TaxEngine.Constants.TABLE_T1GENERALINFO, TAXPROVINCEKEY)).ToString();
             // Loading stays set only while the calculator is built, then the province table is
             // refreshed once it is cleared.
             taxProcessor.Loading = true;
-            TaxProcessor processor = null;
+            TaxFormProcessor processor = null;
             switch(province)
             {
                 case PROVINCEONTARIO:
@@ -98,7 +122,7 @@ namespace ZenleRex
             {
                 if(processor != null) { processor.IsActive = false; }
                 taxYearPreExisting = _taxYear;
-                registrationPreExisting = Convert.ToInt32(taxProcessor.GetData(TAXPROVINCERETURN, TAXIDKEY));
+                registrationPreExisting = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
             }
                                                          
             _taxYear = taxProcessor.NewReturn();
@@ -122,9 +146,9 @@ namespace ZenleRex
             }
             else
             {
-                var registrationNumber = Convert.ToInt32(taxProcessor.GetData(TAXPROVINCERETURN, TAXIDKEY));
-                var clientName = taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY);
-                var spouseName = taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY);
+                var registrationNumber = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
+                var clientName = taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME);
+                var spouseName = taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME);
                 // Stops when either name field is empty or the ID is zero; this happens before the
                 // wait cursor and disabled controls are set.
                 if((clientName.ToString().Length == 0) || (spouseName.ToString().Length == 0) || (registrationNumber == 0)) { return; }
@@ -140,15 +164,15 @@ namespace ZenleRex
                 if(taxProcessor.IsLinkedReturns)
                 {
                     RRSPRegistration = taxProcessor.SpouseReturnId;
-                    RRSPRegistrationNumber = taxProcessor.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + taxProcessor.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXSPOUSENAMEKEY);
-                    TaxYear = Convert.ToInt32(taxProcessor.GetData(RRSPRegistration, TAXPROVINCERETURN, TAXIDKEY));
+                    RRSPRegistrationNumber = taxProcessor.GetData(RRSPRegistration, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME) + " " + taxProcessor.GetData(RRSPRegistration, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME);
+                    TaxYear = Convert.ToInt32(taxProcessor.GetData(RRSPRegistration, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
                     var RRSPTaxYear = taxProcessor.Activate(TaxYear);
-                    var nNormal = Convert.ToInt32(taxProcessor.GetData(TAXPROVINCERETURN, TAXIDNORMALKEY));
+                    var nNormal = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.TAXRETURN_KEY_PRIMARY_ID));
                     // The spouse's normal ID is filled with this return's number only when it is
                     // still zero.
                     if(nNormal == 0)
                     {
-                        taxProcessor.SetData(TAXPROVINCERETURN, TAXIDNORMALKEY, registrationNumber);
+                        taxProcessor.SetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.TAXRETURN_KEY_PRIMARY_ID, registrationNumber);
                     }
                     m_explorer.AddReturn(RRSPRegistrationNumber, TaxYear, NewTaxYear(true, RRSPRegistration));
                     RRSPCarryForwardTaxYear = taxProcessor.GetValue(FEDSCHEDULE7, FEDCARRYFORWARD);
@@ -160,9 +184,9 @@ namespace ZenleRex
                 var nothingDone = taxProcessor.Activate(registrationNumber);
                 // Copies the spouse's carry-forward into this return's RRSP contribution
                 // reference.
-                if(taxProcessor.IsLinkedReturns) { taxProcessor.SetData(TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear); }
+                if(taxProcessor.IsLinkedReturns) { taxProcessor.SetData(TaxEngine.Constants.TABLE_T1GENERALINFO, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear); }
                 CreatePageHistory();
-                var RegistrationNumberText = taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY) + " " + taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY); 
+                var RegistrationNumberText = taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME) + " " + taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME); 
                 Text = FRM_TITLE + RegistrationNumberText;
                 if(taxProcessor.IsLinkedReturns)
                 {
@@ -181,7 +205,7 @@ namespace ZenleRex
                 if(taxProcessor.IsLinkedReturns)
                 {
                     var RRSPContribCurrentAvailableInSpouseIncome = taxProcessor.GetValue(FEDSCHEDULE7, FEDCARRYFORWARD);
-                    taxProcessor.SetData(taxProcessor.SpouseReturnId, TAXPROVINCERETURN, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear);
+                    taxProcessor.SetData(taxProcessor.SpouseReturnId, TaxEngine.Constants.TABLE_T1GENERALINFO, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear);
                     // Credits are claimed again only when this return's carry-forward exceeds the
                     // spouse's captured value.
                     if(RRSPContribCurrentAvailableInSpouseIncome > RRSPCarryForwardTaxYear)
@@ -201,8 +225,8 @@ namespace ZenleRex
         public void ErrorExit()
         {
             if(taxProcessor.DataSaved) { return; }
-            var clientName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY)).ToString();
-            var spouseName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY)).ToString();
+            var clientName = (taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME)).ToString();
+            var spouseName = (taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME)).ToString();
             if((clientName.Equals(TAXEMPTYFIELD)) || (spouseName.Equals(TAXEMPTYFIELD))) { return; }
             var rc = MessageBox.Show(TaxEngineNLS.ErrorMessage(MSGID.SaveDataOnExit), THETAXPROGRAM, MessageBoxButtons.YesNo, MessageBoxIcon.Question); // Save data?
             if(rc == DialogResult.No) { return; }
@@ -225,8 +249,8 @@ namespace ZenleRex
         private bool CheckDataSaved()
         {
             if(taxProcessor.DataSaved) { return true; }
-            var clientName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXCLIENTNAMEKEY)).ToString();
-            var spouseName = (taxProcessor.GetData(TAXPROVINCERETURN, TAXSPOUSENAMEKEY)).ToString();
+            var clientName = (taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME)).ToString();
+            var spouseName = (taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME)).ToString();
             if((clientName.Equals(TAXEMPTYFIELD)) || (spouseName.Equals(TAXEMPTYFIELD))) { return true; } // no data input so exit without saving anything
             var rc = MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.SaveDataPrompt), THETAXPROGRAM, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); // Save data?
             if(rc == DialogResult.Cancel) { return false; }

@@ -67,7 +67,7 @@ namespace ZenleRex
             {
                 try
                 {
-                    int previousReturnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                    int previousReturnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
                     // Call the engine-level open.
                     if (processor != null)
                     {
@@ -79,7 +79,7 @@ namespace ZenleRex
                     iManagerReturnId = taxProcessor.Load(fileToOpen, password);
 
                     //find the id of the first tax return (if this is a linked return, this will be the primary)
-                    int loadedReturnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                    int loadedReturnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
 
                     // Check if a SIN already exists (since no duplicate SINs are allowed) and close file then display error message
                     if (m_explorer != null)
@@ -142,11 +142,11 @@ namespace ZenleRex
                 m_currentFile = fileToOpen;
                 CreatePageHistory();
 
-                string returnName = taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
+                string returnName = taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME) + " (" + taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN);
                 this.Text = FRM_TITLE.ToString() + returnName + " - " + this.m_currentFile;
 
                 // returnID applies to the primary return in the case of a linked (primary and spouse) file
-                int returnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                int returnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
                 // Check if the saved TaxProcessor is also a linked return
                 // If so, call Activate for spouse return followed by the primary to get everything in the correct state
                 if (taxProcessor.IsLinkedReturns)
@@ -154,18 +154,18 @@ namespace ZenleRex
                     // For a linked file, the spouse is activated first and the primary last, as
                     // the comment above requires.
                     int spouseReturnID = taxProcessor.SpouseReturnId;
-                    string spouseReturnName = taxProcessor.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_FULLNAME) + " (" + taxProcessor.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAX_PAYER_KEY_SIN);
-                    int lastReturnID = Convert.ToInt32(taxProcessor.GetData(spouseReturnID, XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_ID));
+                    string spouseReturnName = taxProcessor.GetData(spouseReturnID, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME) + " (" + taxProcessor.GetData(spouseReturnID, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN);
+                    int lastReturnID = Convert.ToInt32(taxProcessor.GetData(spouseReturnID, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
 
                     iManagerReturnId = taxProcessor.Activate(lastReturnID);
 
-                    int savedPrimaryReturnID = Convert.ToInt32(taxProcessor.GetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID));
+                    int savedPrimaryReturnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.TAXRETURN_KEY_PRIMARY_ID));
 
                     // This runs after the spouse was activated. The primary id read here is
                     // rewritten only when it differs from the primary id loaded from this file.
                     if (savedPrimaryReturnID != returnID)
                     {
-                        taxProcessor.SetData(XSD.Keys.TAXRETURN, XSD.Keys.TAXRETURN_KEY_PRIMARY_ID, returnID);
+                        taxProcessor.SetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.TAXRETURN_KEY_PRIMARY_ID, returnID);
                     }
 
                     ProcessHtmlControl(false);

@@ -16,6 +16,7 @@ namespace ZenleRex {
 	using Crownwood.Magic.Docking.Commands;
 
 	using global::ZenleRex.TaxEngine;
+	using global::ZenleRex.Graphics;
 using System.Collections.Specialized;
 using System.Diagnostics;
 
@@ -24,7 +25,7 @@ using System.Diagnostics;
 	/// </summary>
 	public partial class ZenleRex : Form {
 		
-		private TaxProcessor								processor;
+		private TaxFormProcessor							processor;
 		private MenuCommand[]								mainMenuComingFrom;
 		private GlassButton[]								m_NewSlipButton;
 		/// <summary>
@@ -268,6 +269,14 @@ using System.Diagnostics;
 		private void OnExit(object sender, CancelEventArgs e)
 		{
 			e.Cancel = !CheckPrompt();
+		}
+
+		/// <summary>
+		/// After the engine unlinks the returns, the unlink command follows, as in OnListChanged.
+		/// </summary>
+		private void ProcessRefreshLinkedReturns(object sender)
+		{
+			cac8ab9bf18a2fe83598fc9670d249f74.Enabled = taxProcessor.IsLinkedReturns;
 		}
 
 		/// <summary>

@@ -258,9 +258,9 @@ namespace ZenleRex
     #region Component Designer generated code
     private void InitializeComponent()
     {
-        this.panel1 = new ZenleRex.GlassPanel();
-        this.btnCancel = new ZenleRex.GlassButton();
-        this.btnOK = new ZenleRex.GlassButton();
+        this.panel1 = new GlassPanel();
+        this.btnCancel = new GlassButton();
+        this.btnOK = new GlassButton();
         this.panel1.SuspendLayout();
         this.SuspendLayout();
         // 

@@ -126,6 +126,16 @@ namespace ZenleRex.Graphics
 				return m_worldHeight;
 			}
 		}
+		/// <summary>
+		/// A page wider than it is high.
+		/// </summary>
+		public bool IsLandscape
+		{
+			get
+			{
+				return m_worldWidth > m_worldHeight;
+			}
+		}
 		public int StartBorderX
 		{
 			set
@@ -361,6 +371,16 @@ namespace ZenleRex.Graphics
 		/// There are four passes: clear areas, then input lines, then every other part except plain
 		/// lines, then lines last. Lines go last so that they stay visible where parts overlap.
 		/// </summary>
+		/// <summary>
+		/// Prints the page moved by x_off, y_off device units.
+		/// </summary>
+		public void Print(System.Drawing.Graphics grph, Pen pen, float xScale, float yScale, int x_off, int y_off, TaxFormLanguage lg)
+		{
+			grph.TranslateTransform(x_off, y_off);
+			Print(grph, pen, xScale, yScale, lg);
+			grph.TranslateTransform(-x_off, -y_off);
+		}
+
 		public void Print(System.Drawing.Graphics grph,  Pen pen, float xScale, float yScale,TaxFormLanguage lg)
 		{
 			foreach (Object component in this)

@@ -348,6 +348,11 @@ namespace ZenleRex.Graphics
 
     }
 
+    public PointF Location
+    {
+      get { return origin; }
+    }
+
     public string Label
     {
       get { return label; }

@@ -11,7 +11,9 @@ namespace ZenleRex.Graphics
 		BOTH = (FRENCH+1),
 		// The same languages under the names the program's window uses.
 		English = ENGLISH,
-		French = FRENCH
+		French = FRENCH,
+		// The language of another build that CheckForUpdate names.
+		PlainChinese = 3
 	};
 	#endregion
 }

@@ -1,0 +1,110 @@
+namespace ZenleRex.TaxEngine
+{
+	/// <summary>
+	/// The form, table and column names GotoForm routes by. Their table was not shipped, so each
+	/// name is its own key, except the province symbols and the message box title.
+	/// </summary>
+	internal static class Constants
+	{
+		internal const string FORM_ADDITIONALINFO = "FORM_ADDITIONALINFO";
+		internal const string FORM_ADULTBENEFITS = "FORM_ADULTBENEFITS";
+		internal const string FORM_ADULTDEPENDINFO = "FORM_ADULTDEPENDINFO";
+		internal const string FORM_BUSINESSINC = "FORM_BUSINESSINC";
+		internal const string FORM_CALLFORMS = "FORM_CALLFORMS";
+		internal const string FORM_CA_PAYMENT = "FORM_CA_PAYMENT";
+		internal const string FORM_CHAPTER4NLS = "FORM_CHAPTER4NLS";
+		internal const string FORM_COMMUNICATION = "FORM_COMMUNICATION";
+		internal const string FORM_DONATIONS = "FORM_DONATIONS";
+		internal const string FORM_FAMILYLAWFORM = "FORM_FAMILYLAWFORM";
+		internal const string FORM_FARMFORMS = "FORM_FARMFORMS";
+		internal const string FORM_FISHINC = "FORM_FISHINC";
+		internal const string FORM_FOREIGNINC = "FORM_FOREIGNINC";
+		internal const string FORM_FORMST2016 = "FORM_FORMST2016";
+		internal const string FORM_FORMST2036 = "FORM_FORMST2036";
+		internal const string FORM_FORMST2042 = "FORM_FORMST2042";
+		internal const string FORM_FORMST2125 = "FORM_FORMST2125";
+		internal const string FORM_FS10_LINE1 = "FORM_FS10_LINE1";
+		internal const string FORM_FS10_LINE3 = "FORM_FS10_LINE3";
+		internal const string FORM_FS10_LINE379 = "FORM_FS10_LINE379";
+		internal const string FORM_FS10_LINE9 = "FORM_FS10_LINE9";
+		internal const string FORM_FURTHERINFO = "FORM_FURTHERINFO";
+		internal const string FORM_HELP = "FORM_HELP";
+		internal const string FORM_LINE104 = "FORM_LINE104";
+		internal const string FORM_LINE115 = "FORM_LINE115";
+		internal const string FORM_LINE121 = "FORM_LINE121";
+		internal const string FORM_LINE129 = "FORM_LINE129";
+		internal const string FORM_LINE130 = "FORM_LINE130";
+		internal const string FORM_LINE135 = "FORM_LINE135";
+		internal const string FORM_LINE207 = "FORM_LINE207";
+		internal const string FORM_LINE212 = "FORM_LINE212";
+		internal const string FORM_LINE229 = "FORM_LINE229";
+		internal const string FORM_LINE232 = "FORM_LINE232";
+		internal const string FORM_LINE251 = "FORM_LINE251";
+		internal const string FORM_LINE252 = "FORM_LINE252";
+		internal const string FORM_LINE256 = "FORM_LINE256";
+		internal const string FORM_LINE330 = "FORM_LINE330";
+		internal const string FORM_LINE364 = "FORM_LINE364";
+		internal const string FORM_LINE380 = "FORM_LINE380";
+		internal const string FORM_LINKED = "FORM_LINKED";
+		internal const string FORM_LOGGINGINC = "FORM_LOGGINGINC";
+		internal const string FORM_MBL6130INFO = "FORM_MBL6130INFO";
+		internal const string FORM_NAMEADDRESS = "FORM_NAMEADDRESS";
+		internal const string FORM_NETFILE5347 = "FORM_NETFILE5347";
+		internal const string FORM_NLINS = "FORM_NLINS";
+		internal const string FORM_NONE = "FORM_NONE";
+		internal const string FORM_PAYINFO = "FORM_PAYINFO";
+		internal const string FORM_PRIORCAPITALGAINS = "FORM_PRIORCAPITALGAINS";
+		internal const string FORM_RCCFORM = "FORM_RCCFORM";
+		internal const string FORM_RENTALINFO = "FORM_RENTALINFO";
+		internal const string FORM_RETURNINFO = "FORM_RETURNINFO";
+		internal const string FORM_STATUSINDIANINFO = "FORM_STATUSINDIANINFO";
+		internal const string FORM_T1 = "FORM_T1";
+		internal const string FORM_T1OTHERINC = "FORM_T1OTHERINC";
+		internal const string FORM_T1_ICON = "FORM_T1_ICON";
+		internal const string FORM_T776 = "FORM_T776";
+		internal const string FORM_T936LINE11 = "FORM_T936LINE11";
+		internal const string FORM_T936LINE12 = "FORM_T936LINE12";
+		internal const string FORM_TRAVELINFO = "FORM_TRAVELINFO";
+		internal const string FORM_TRAVELRATES = "FORM_TRAVELRATES";
+		internal const string FORM_TUITIONCALCFED = "FORM_TUITIONCALCFED";
+		internal const string FORM_TUITIONCALCPROV = "FORM_TUITIONCALCPROV";
+		internal const string FORM_TUITIONTRANFSER = "FORM_TUITIONTRANFSER";
+		internal const string FORM_UTILITIES = "FORM_UTILITIES";
+		internal const string TABLE_ADULTBENEFIT = "TABLE_ADULTBENEFIT";
+		internal const string TABLE_CREDITS = "TABLE_CREDITS";
+		internal const string TABLE_DISABILITYAMOUNT = "TABLE_DISABILITYAMOUNT";
+		internal const string TABLE_EMPLOYMENTINC = "TABLE_EMPLOYMENTINC";
+		internal const string TABLE_RRSP_RPP = "TABLE_RRSP_RPP";
+		internal const string TABLE_T1FEDERALCREDIT = "TABLE_T1FEDERALCREDIT";
+		internal const string TABLE_T1GENERALINFO = "TABLE_T1GENERALINFO";
+		internal const string TABLE_T2202A = "TABLE_T2202A";
+		internal const string COLUMN_4100DEPCAPFNAME = "COLUMN_4100DEPCAPFNAME";
+		internal const string COLUMN_4117DATEONSHEET = "COLUMN_4117DATEONSHEET";
+		internal const string COLUMN_4117FNAME = "COLUMN_4117FNAME";
+		internal const string COLUMN_4117LNAME = "COLUMN_4117LNAME";
+		internal const string COLUMN_4117RELATIONSHIP = "COLUMN_4117RELATIONSHIP";
+		internal const string COLUMN_4117SIN = "COLUMN_4117SIN";
+		internal const string COLUMN_4199DATEONSHEET = "COLUMN_4199DATEONSHEET";
+		internal const string COLUMN_4199FNAME = "COLUMN_4199FNAME";
+		internal const string COLUMN_4199LNAME = "COLUMN_4199LNAME";
+		internal const string COLUMN_4199RELATIONSHIP = "COLUMN_4199RELATIONSHIP";
+		internal const string COLUMN_4199SIN = "COLUMN_4199SIN";
+		internal const string COLUMN_DATEOFFILING = "COLUMN_DATEOFFILING";
+		internal const string COLUMN_EIBENEFITS = "COLUMN_EIBENEFITS";
+		internal const string COLUMN_FNAME = "COLUMN_FNAME";
+		internal const string COLUMN_LNAME = "COLUMN_LNAME";
+		internal const string COLUMN_MEMBERADULTBENEFITS = "COLUMN_MEMBERADULTBENEFITS";
+		internal const string COLUMN_MEMBEREXTRACONTRIBUTIONS = "COLUMN_MEMBEREXTRACONTRIBUTIONS";
+		internal const string COLUMN_MONTHS = "COLUMN_MONTHS";
+		internal const string COLUMN_ROLEDECEASED = "COLUMN_ROLEDECEASED";
+		internal const string COLUMN_SIN = "COLUMN_SIN";
+		internal const string COLUMN_SPOUSEEXTRACONTRIBUTIONS = "COLUMN_SPOUSEEXTRACONTRIBUTIONS";
+		internal const string COLUMN_SPOUSEHASINSACCOUNT = "COLUMN_SPOUSEHASINSACCOUNT";
+		internal const string TAXRETURN_KEY_PRIMARY_ID = "TAXRETURN_KEY_PRIMARY_ID";
+		internal const string PAYMENTS_NO = "PAYMENTS_NO";
+		internal const string PAYMENTS_SELECT = "PAYMENTS_SELECT";
+		internal const string PROV_AB = "AB";
+		internal const string PROV_BC = "BC";
+		internal const string MESSAGEBOX_TITLE = "ZenleRex";
+	}
+}
