@@ -28,7 +28,7 @@ namespace ZenleRex.Tests
     [Fact]
     public void NewReturnTakesTheFilerOfLastYearsReturn()
     {
-      var lastYear = new ZenleRex.TaxEngine2020.TaxEngineManager();
+      var lastYear = new global::ZenleRex.TaxEngine2020.TaxEngineManager();
       lastYear.NewReturn();
       lastYear.SetData("Filer", "sin", 46454286);
       lastYear.SetData("Filer", "addr_line_1", "12 Main St");

@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 using System.Net;
+using ZenleRex.Graphics;
 
 namespace ZenleRex
 {

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 #endregion
 
@@ -20,7 +21,7 @@ namespace ZenleRex
     {
         #region Delegates
 
-        public delegate void ReturnSelectedHandler(object sender, int returnSin, TaxFormProcessor processor);
+        public delegate void ReturnSelectedHandler(object sender, int returnSin, TaxProcessor processor);
         public delegate void FormSelectedHandler(object sender, string form);
 
         #endregion
@@ -40,7 +41,7 @@ namespace ZenleRex
         private class ReturnInfo
         {
             public int returnSin;
-            public TaxFormProcessor processor;
+            public TaxProcessor processor;
         }
 
         private const string LinkedTag = "Linked";
@@ -293,7 +294,7 @@ namespace ZenleRex
             e.Node.ImageIndex = 1;
         }
 
-        public void AddReturn(string name, int sin, TaxFormProcessor processor)
+        public void AddReturn(string name, int sin, TaxProcessor processor)
         {
             ReturnInfo info = new ReturnInfo();
             info.returnSin = sin;
@@ -309,7 +310,7 @@ namespace ZenleRex
             taxReturnsTree.SelectedNode = node;
         }
 
-        public void LinkReturn(string linkName, string name, int sin, TaxFormProcessor processor)
+        public void LinkReturn(string linkName, string name, int sin, TaxProcessor processor)
         {
             ReturnInfo info = new ReturnInfo();
             info.returnSin = sin;
@@ -336,7 +337,7 @@ namespace ZenleRex
             taxReturnsTree.SelectedNode = node;
         }
 
-        public void UpdateCurrentReturn(int sin, TaxFormProcessor processor)
+        public void UpdateCurrentReturn(int sin, TaxProcessor processor)
         {
             // This throws if nothing is selected. It does nothing when the selection is the root
             // or a group node.
@@ -349,7 +350,7 @@ namespace ZenleRex
             }
         }
 
-        public void UpdateReturn(int sin, TaxFormProcessor processor)
+        public void UpdateReturn(int sin, TaxProcessor processor)
         {
             // The first node with a matching SIN wins, and groups are searched one level deep. If
             // nothing matches, nothing changes.
@@ -378,7 +379,7 @@ namespace ZenleRex
             }
         }
 
-        public TaxFormProcessor GetProcessor(int sin)
+        public TaxProcessor GetProcessor(int sin)
         {
             foreach (TreeNode node in taxReturnsTree.Nodes[0].Nodes)
             {
@@ -550,7 +551,7 @@ namespace ZenleRex
             formsTree.SelectedNode = formsTree.Nodes[0];
         }
 
-        private void UpdateProvinceImage(TaxFormProcessor processor)
+        private void UpdateProvinceImage(TaxProcessor processor)
         {
             int imageIndex = 5;
             // This throws if the processor is not a TaxFormProcessor. A null or unlisted symbol

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 
 namespace ZenleRex

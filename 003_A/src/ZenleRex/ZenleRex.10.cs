@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Collections.Specialized;
 using System.Windows.Forms;
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 namespace ZenleRex
 {

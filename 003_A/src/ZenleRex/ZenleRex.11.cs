@@ -301,7 +301,7 @@ namespace ZenleRex
 		}
 
 
-		void OnListChanged(object mc, int curItem, TaxFormProcessor pr)
+		void OnListChanged(object mc, int curItem, TaxProcessor pr)
 		{
 			// The wait cursor covers page rebuilding and data loading, and it is reset before the
 			// form tree is rebuilt.

@@ -30,7 +30,7 @@ namespace ZenleRex
             return Convert.ToInt32(TaxEngineManager.TAX_YEARST);
         }
 
-        private TaxFormProcessor NewTaxYear(bool linked, int returnId)
+        private TaxProcessor NewTaxYear(bool linked, int returnId)
         {
             // Reads the province code of the given return; the switch below maps it to its
             // calculator, with some provinces accepting two codes.
@@ -38,7 +38,7 @@ namespace ZenleRex
             // Loading stays set only while the calculator is built, then the province table is
             // refreshed once it is cleared.
             taxProcessor.Loading = true;
-            TaxFormProcessor processor = null;
+            TaxProcessor processor = null;
             switch(province)
             {
                 case PROVINCEONTARIO:

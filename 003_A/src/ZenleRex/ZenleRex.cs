@@ -25,7 +25,7 @@ using System.Diagnostics;
 	/// </summary>
 	public partial class ZenleRex : Form {
 		
-		private TaxFormProcessor							processor;
+		private TaxProcessor								processor;
 		private MenuCommand[]								mainMenuComingFrom;
 		private GlassButton[]								m_NewSlipButton;
 		/// <summary>

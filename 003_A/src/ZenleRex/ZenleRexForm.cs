@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 
 using ZenleRex.TaxFormGraphics;
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 using ZenleRex.PrintEngine;
 

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Docking;
 using PrintEngine;
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 
 namespace ZenleRex

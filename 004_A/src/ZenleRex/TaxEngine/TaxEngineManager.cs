@@ -364,9 +364,12 @@ namespace ZenleRex.TaxEngine
 			return GetData(tableName, columnName, 0);
 		}
 
+		/// <summary>
+		/// With no return open (the start page's summary preview), every field reads as DBNull.
+		/// </summary>
 		public object GetData(string tableName, string columnName, int row)
 		{
-			return Read(Current.Data, tableName, columnName, row);
+			return current == null ? DBNull.Value : Read(current.Data, tableName, columnName, row);
 		}
 
 		public object GetData(int returnId, string tableName, string columnName)
