@@ -8,7 +8,7 @@ using ZXing;
 using ZXing.Common;
 using ZXing.PDF417;
 
-namespace PrintEngine.J4L.RBarcode
+namespace ZenleRex.PrintEngine.J4L.RBarcode
 {
     public class RPDF417
     {

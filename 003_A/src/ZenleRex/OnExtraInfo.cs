@@ -7,7 +7,6 @@ using ZenleRex.TaxEngine;
 
 namespace ZenleRex
 {
-	using Strings = A.StringTable;
 
     public class OnExtraInfo : UserControl
 	{

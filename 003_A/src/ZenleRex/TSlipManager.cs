@@ -117,6 +117,15 @@ namespace ZenleRex
             parent.Controls.Add(t4SlipCtrl);
         }
 
+        /// <summary>
+        /// The slips' language, which the slip controls keep in TSlipCtrl.ISFRENCH.
+        /// </summary>
+        public bool IsFrench
+        {
+            get { return TSlipCtrl.ISFRENCH; }
+            set { TSlipCtrl.ISFRENCH = value; }
+        }
+
         public void Show_T4(bool clear) { Show(T4_SLIP_CTRLS, clear); }
         public void Show_T4A(bool clear) { Show(T4A_SLIP_CTRLS, clear); }
         public void Show_T4E(bool clear) { Show(T4E_SLIP_CTRLS, clear); }

@@ -24,32 +24,32 @@ namespace ZenleRex
 			this.flag3 = newRet;
 			// These two fields are checked on every text change, so a value that is pasted in is
 			// checked as well as one that is typed.
-			c8983d03c223039d5e7491323400eef47.TextChanged += new EventHandler(validatePhoneNum);
-			c9ef1511d396d97af4a2ec300300b7284.TextChanged += new EventHandler(validatePhoneNum);
+			textBox4.TextChanged += new EventHandler(textBox_TextChanged);
+			textBox5.TextChanged += new EventHandler(textBox_TextChanged);
 			// SaveData is attached to Closing, so it runs on every close path, including the
 			// window's close box.
 			this.Closing += new System.ComponentModel.CancelEventHandler(SaveData);
-			// Three fields share one NumberKeyPress handler instance; the two phone fields also
-			// get validatePhoneNum above.
-			System.Windows.Forms.KeyPressEventHandler nonNumericEntryHandler = new System.Windows.Forms.KeyPressEventHandler(NumberKeyPress);
-			c9f527cf687a5db8f78d08dc7b91dc33f.KeyPress += nonNumericEntryHandler;
-			c8983d03c223039d5e7491323400eef47.KeyPress += nonNumericEntryHandler;
-			c9ef1511d396d97af4a2ec300300b7284.KeyPress += nonNumericEntryHandler;
-			System.Windows.Forms.KeyPressEventHandler numericEntryHandler = new System.Windows.Forms.KeyPressEventHandler(TextKeyPress);
-			c008dbfcde8e77c87c6445919e4bb9903.KeyPress += numericEntryHandler;
-			cfe899a6828c92372a59544ec1e2f0169.KeyPress += numericEntryHandler;
+			// The three number boxes share one keyPress_Event handler instance; the last two also
+			// get textBox_TextChanged above.
+			System.Windows.Forms.KeyPressEventHandler nonNumericEntryHandler = new System.Windows.Forms.KeyPressEventHandler(keyPress_Event);
+			textBox3.KeyPress += nonNumericEntryHandler;
+			textBox4.KeyPress += nonNumericEntryHandler;
+			textBox5.KeyPress += nonNumericEntryHandler;
+			System.Windows.Forms.KeyPressEventHandler numericEntryHandler = new System.Windows.Forms.KeyPressEventHandler(key_pressEvent);
+			textBox1.KeyPress += numericEntryHandler;
+			textBox2.KeyPress += numericEntryHandler;
 
 			// The engine must be stored before the RRSP and child-care pages are built from it and
 			// before IsLinkedReturns is read below.
 			this.taxEngineManager = taxEngine;
 
 			RRSPForm rrsFormPage = new RRSPForm(this.taxEngineManager);
-			c1b19a6b5d6af40fa9d1edcf42b283cf7.Controls.Add(rrsFormPage);
+			wizardPage4.Controls.Add(rrsFormPage);
 
 			ChildCare childCareFormPage;
 
 			childCareFormPage = new ChildCare(this.taxEngineManager);
-			cf29757a0af02b721c03701cdc4e1e213.Controls.Add(childCareFormPage);
+			wizardPage5.Controls.Add(childCareFormPage);
 
 			// Finish starts disabled whether the return is new or reopened.
 			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
@@ -59,11 +59,11 @@ namespace ZenleRex
 			// stay editable only on a new or unlinked return.
 			if (!newRet)
 			{
-				c0f6c0dbf25f200a55e4b2434b6f7c86e.Enabled = false;
+				comboBox5.Enabled = false;
 				if (taxEngineManager.IsLinkedReturns)
 				{
-					cfb34534b54476b881fad8d1cad5c1af2.Enabled = false;
-					c22956accce9180833f9cb378aebf9d89.Enabled = false;
+					comboBox1.Enabled = false;
+					comboBox6.Enabled = false;
 				}
 			}
 

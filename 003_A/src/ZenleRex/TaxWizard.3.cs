@@ -28,16 +28,16 @@ namespace ZenleRex
 			// Next starts disabled, and every early return below leaves it that way. Only a full
 			// pass reaches the Yes at the end.
 			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-			if((cfc37734aa5cbc5551bdf25041575f9a2.Checked || ceb3c9510221c7f1affd007a8a65f8e55.Checked)
-				&& c008dbfcde8e77c87c6445919e4bb9903.Text.Length > 0
-				&& cfe899a6828c92372a59544ec1e2f0169.Text.Length > 0
-				&& c9f527cf687a5db8f78d08dc7b91dc33f.Text.Length == 3
-				&& c8983d03c223039d5e7491323400eef47.Text.Length == 3
-				&& c9ef1511d396d97af4a2ec300300b7284.Text.Length == 3)
+			if((radioButton1.Checked || radioButton2.Checked)
+				&& textBox1.Text.Length > 0
+				&& textBox2.Text.Length > 0
+				&& textBox3.Text.Length == 3
+				&& textBox4.Text.Length == 3
+				&& textBox5.Text.Length == 3)
 			{
-				int  prim = Convert.ToInt32(taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NUMBR"));
+				int  prim = taxEngineManager.SIN;
 				// The three boxes are joined, so "012"+"345"+"678" becomes 12345678.
-				int id = Convert.ToInt32(c9f527cf687a5db8f78d08dc7b91dc33f.Text + c8983d03c223039d5e7491323400eef47.Text + c9ef1511d396d97af4a2ec300300b7284.Text);
+				int id = Convert.ToInt32(textBox3.Text + textBox4.Text + textBox5.Text);
 				if(prim != id)
 				{
 					// A number other than the primary one that is already on file is rejected,
@@ -47,14 +47,14 @@ namespace ZenleRex
 					{
 						if(flag2)
 						{
-							int spouse = Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,"NUMBR"));
+							int spouse = Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,TaxEngine.Constants.TABLE_T1GENERALINFO,"SIN"));
 							if(spouse == id) return;
 						}
 						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT10);
 						// The chained assignment clears all three boxes before focus goes back to
 						// the first.
-						c9f527cf687a5db8f78d08dc7b91dc33f.Text=c8983d03c223039d5e7491323400eef47.Text=c9ef1511d396d97af4a2ec300300b7284.Text ="";
-						c9f527cf687a5db8f78d08dc7b91dc33f.Focus();
+						textBox3.Text=textBox4.Text=textBox5.Text ="";
+						textBox3.Focus();
 						return;
 					}
 				}
@@ -62,21 +62,21 @@ namespace ZenleRex
 				if( valid == false)
 				{
 						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT01);
-						c9f527cf687a5db8f78d08dc7b91dc33f.Text=c8983d03c223039d5e7491323400eef47.Text=c9ef1511d396d97af4a2ec300300b7284.Text ="";
-						c9f527cf687a5db8f78d08dc7b91dc33f.Focus();
+						textBox3.Text=textBox4.Text=textBox5.Text ="";
+						textBox3.Focus();
 						return;
 				}
 					
-				if(cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex == -1) return;
+				if(comboBox1.SelectedIndex == -1) return;
 
-				if(c2c369051aaedae0436c79b8cb0ac041a.Text.Length == 4 && c874f808158a8dd0b197514488c61d113.SelectedIndex != -1 && this.c2a8fbf5f5b8cb83ae487219bf3de8af1.SelectedIndex != -1)
+				if(textBox6.Text.Length == 4 && comboBox2.SelectedIndex != -1 && this.comboBox3.SelectedIndex != -1)
 				{
-					int year = Convert.ToInt32(c2c369051aaedae0436c79b8cb0ac041a.Text);
+					int year = Convert.ToInt32(textBox6.Text);
 					// Birth years are accepted only from 1900 to 2000 inclusive.
 					if(year < 1900 || year > 2000)
 					{
 						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT03);
-						c2c369051aaedae0436c79b8cb0ac041a.Text="";
+						textBox6.Text="";
 						return;
 					}
 					wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
@@ -90,28 +90,28 @@ namespace ZenleRex
 			// Only digits and control keys such as Backspace reach the box.
 			if(Char.IsDigit(e.KeyChar) || Char.IsControl(e.KeyChar)) e.Handled = false;
 			else e.Handled = true;
-			if(sender.Equals(c9f527cf687a5db8f78d08dc7b91dc33f))
+			if(sender.Equals(textBox3))
 			{
 				// KeyPress fires before the character is added, so length 2 means this key fills
 				// the third position.
-				if(c9f527cf687a5db8f78d08dc7b91dc33f.Text.Length == 2) 
+				if(textBox3.Text.Length == 2) 
 				{
-					c8983d03c223039d5e7491323400eef47.Focus();
+					textBox4.Focus();
 				}
 			}
-			else if(sender.Equals(c8983d03c223039d5e7491323400eef47))
+			else if(sender.Equals(textBox4))
 			{
-				if(c8983d03c223039d5e7491323400eef47.Text.Length == 2) 
+				if(textBox4.Text.Length == 2) 
 				{
-					c9ef1511d396d97af4a2ec300300b7284.Focus();
+					textBox5.Focus();
 				}
 			}
-			else if(sender.Equals(c9ef1511d396d97af4a2ec300300b7284))
+			else if(sender.Equals(textBox5))
 			{
-				if(c9ef1511d396d97af4a2ec300300b7284.Text.Length == 2) 
+				if(textBox5.Text.Length == 2) 
 				{
 					// Focus moves to the year only when it is not already four characters.
-					if(c2c369051aaedae0436c79b8cb0ac041a.Text.Length != 4) c2c369051aaedae0436c79b8cb0ac041a.Focus();
+					if(textBox6.Text.Length != 4) textBox6.Focus();
 				}
 			}
 			// This still sees the text from before the key. The TextChanged handler repeats the
@@ -143,7 +143,7 @@ namespace ZenleRex
 					break;
 				}
 				// From this page the wizard is sent back to page 1 instead of moving forward.
-				if(wizardControl1.SelectedIndex == wizardControl1.WizardPages.IndexOf(c17bd63014686273ba33d9ef3c5b9a054))
+				if(wizardControl1.SelectedIndex == wizardControl1.WizardPages.IndexOf(wizardPage6))
 				{
 					e.Cancel = true;
 					wizardControl1.SelectedIndex = 1;
@@ -204,27 +204,27 @@ namespace ZenleRex
 	
 			string s;
 		
-			this.c008dbfcde8e77c87c6445919e4bb9903.Text  = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NAMEL").ToString();
-			this.cfe899a6828c92372a59544ec1e2f0169.Text = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NAMEF").ToString();
-			this.c7bfe5159d5b633cf5083ad91d21f2dc8.Text    = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"WTELE").ToString();
-			s = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"RESCD").ToString();
+			this.textBox1.Text  = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"LastName").ToString();
+			this.textBox2.Text = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"FirstName").ToString();
+			this.textBox7.Text    = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"WTELE").ToString();
+			s = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"RESCD").ToString();
 	
-			if(s.Equals("1")) this.cfc37734aa5cbc5551bdf25041575f9a2.Checked=true;
-			else if(s.Equals("2")) this.ceb3c9510221c7f1affd007a8a65f8e55.Checked=true;
+			if(s.Equals("1")) this.radioButton1.Checked=true;
+			else if(s.Equals("2")) this.radioButton2.Checked=true;
 			else
 			{
-				this.cfc37734aa5cbc5551bdf25041575f9a2.Checked=false;
-				this.ceb3c9510221c7f1affd007a8a65f8e55.Checked=false;
+				this.radioButton1.Checked=false;
+				this.radioButton2.Checked=false;
 			}
-			cd95a8e63be4d0bd548823094909b1b34.SelectedIndex = this.cd95a8e63be4d0bd548823094909b1b34.Items.IndexOf(taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"BIRTHMM"));
-			int id = System.Convert.ToInt32(taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"NUMBR"));
+			comboBox4.SelectedIndex = this.comboBox4.Items.IndexOf(taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"BIRTHMM"));
+			int id = taxEngineManager.SIN;
 			// The number 555555555 is shown as three empty boxes, so the Next check further down
 			// leaves Next disabled.
 			if(id == 555555555)
 			{
-				this.c9f527cf687a5db8f78d08dc7b91dc33f.Text = "";
-				this.c8983d03c223039d5e7491323400eef47.Text = "";
-				this.c9ef1511d396d97af4a2ec300300b7284.Text = "";
+				this.textBox3.Text = "";
+				this.textBox4.Text = "";
+				this.textBox5.Text = "";
 			}
 			else
 			{
@@ -234,89 +234,89 @@ namespace ZenleRex
 				if(s2.Length == 8) s2 = "0"+s2;
 				if(s2.Length == 9)
 				{
-					this.c9f527cf687a5db8f78d08dc7b91dc33f.Text = s2.Substring(0,3);
-					this.c8983d03c223039d5e7491323400eef47.Text = s2.Substring(3,3);
-					this.c9ef1511d396d97af4a2ec300300b7284.Text = s2.Substring(6,3);			
+					this.textBox3.Text = s2.Substring(0,3);
+					this.textBox4.Text = s2.Substring(3,3);
+					this.textBox5.Text = s2.Substring(6,3);			
 				}
 			}
 			int m,day;
-			string birthyear = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"BIRTH").ToString();
+			string birthyear = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"BIRTH").ToString();
 			if(birthyear.Length != 0)
 			{
 				// BIRTH must hold at least eight characters as yyyymmdd. The month and day lists
 				// are zero-based, so "19650312" gives year 1965, month index 2 and day index 11.
-				this.c2c369051aaedae0436c79b8cb0ac041a.Text = birthyear.Substring(0,4);
+				this.textBox6.Text = birthyear.Substring(0,4);
 				m = System.Convert.ToInt32(birthyear.Substring(4,2));
 				day = System.Convert.ToInt32(birthyear.Substring(6,2));
 		
-				this.c874f808158a8dd0b197514488c61d113.SelectedIndex = m -1;
-				this.c2a8fbf5f5b8cb83ae487219bf3de8af1.SelectedIndex = day -1;
+				this.comboBox2.SelectedIndex = m -1;
+				this.comboBox3.SelectedIndex = day -1;
 			}
 			
-			if(this.c008dbfcde8e77c87c6445919e4bb9903.Text.Length == 0 || 
-				this.cfe899a6828c92372a59544ec1e2f0169.Text.Length == 0 ||
-				this.c9f527cf687a5db8f78d08dc7b91dc33f.Text.Length == 0 ||
-				this.c8983d03c223039d5e7491323400eef47.Text.Length == 0 ||
-				this.c9ef1511d396d97af4a2ec300300b7284.Text.Length == 0)
+			if(this.textBox1.Text.Length == 0 || 
+				this.textBox2.Text.Length == 0 ||
+				this.textBox3.Text.Length == 0 ||
+				this.textBox4.Text.Length == 0 ||
+				this.textBox5.Text.Length == 0)
 				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
 			else wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
 			// This records the name and number as loaded.
-			stringValue1 = c008dbfcde8e77c87c6445919e4bb9903.Text;
-			stringValue2 = cfe899a6828c92372a59544ec1e2f0169.Text;
+			stringValue1 = textBox1.Text;
+			stringValue2 = textBox2.Text;
 			intValue1 = id;
 
-			string exp = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"XEMPT").ToString();
+			string exp = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"MaritalStatus").ToString();
 			//Check if there is a spouse 
-			if(exp.Length == 1)
+			if(exp.Length == 2)
 			{
-				// XEMPT is used as a one-based digit. Any index other than 0 or 1 tags both spouse
+				// MaritalStatus is a one-based two-digit code. Any index other than 0 or 1 tags both spouse
 				// pages NOT_TODO, so navigation skips them, and returns before the spouse checks
 				// below.
-				this.cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex = Convert.ToInt32(exp) - 1;
-				if(cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 0 && cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 1)
+				this.comboBox1.SelectedIndex = Convert.ToInt32(exp) - 1;
+				if(comboBox1.SelectedIndex != 0 && comboBox1.SelectedIndex != 1)
 				{
-					cb4032aed299afda9f0c779b0998714b5.Tag = "NOT_TODO";
-					ce226341bf86b3730a56db4f01e4abed9.Tag = "NOT_TODO";
-					c62b4d14f1688c8ac028b247845a0128b.Enabled = false;
-					c62b4d14f1688c8ac028b247845a0128b.Checked = false;
-					ccda8971101d900763444b4ea97592986.Enabled = false;
+					wizardPage2.Tag = "NOT_TODO";
+					wizardPage3.Tag = "NOT_TODO";
+					checkBox1.Enabled = false;
+					checkBox1.Checked = false;
+					checkBox2.Enabled = false;
 					return;
 				}
 				if(flag3)
 				{
-					c62b4d14f1688c8ac028b247845a0128b.Enabled = true;
-					ccda8971101d900763444b4ea97592986.Enabled = true;
+					checkBox1.Enabled = true;
+					checkBox2.Enabled = true;
 				}
 				else
 				{
-					c62b4d14f1688c8ac028b247845a0128b.Enabled = false;
-					ccda8971101d900763444b4ea97592986.Enabled = false;
+					checkBox1.Enabled = false;
+					checkBox2.Enabled = false;
 				}
 				//Check if spouse is already entered
-				s = taxEngineManager.GetData(TaxEngine.SIRValue.PRIM,"SPOUSE").ToString();
+				s = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"SPOUSE").ToString();
 				// SPOUSE "2", or no flag and no linked returns, forces the box off. "1" forces it
 				// on, and any other value keeps its current state.
 				if(s.Equals("2") || (flag3 == false && taxEngineManager.IsLinkedReturns == false))
-					c62b4d14f1688c8ac028b247845a0128b.Checked = false;
+					checkBox1.Checked = false;
 				else if(s.Equals("1")) 
-					c62b4d14f1688c8ac028b247845a0128b.Checked=true;
+					checkBox1.Checked=true;
 
 				// Exactly one of the two pages is tagged NOT_TODO. A null Tag is where the forward
 				// and back walks stop.
-				if(c62b4d14f1688c8ac028b247845a0128b.Checked)
+				if(checkBox1.Checked)
 				{
-					cb4032aed299afda9f0c779b0998714b5.Tag = "NOT_TODO";
-					ce226341bf86b3730a56db4f01e4abed9.Tag = (string)null;
+					wizardPage2.Tag = "NOT_TODO";
+					wizardPage3.Tag = (string)null;
 				}
 				else
 				{
-					cb4032aed299afda9f0c779b0998714b5.Tag = (string)null;
-					ce226341bf86b3730a56db4f01e4abed9.Tag = "NOT_TODO";
+					wizardPage2.Tag = (string)null;
+					wizardPage3.Tag = "NOT_TODO";
 				}
 			}
 			else
 			{
-				this.cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex = -1;	// -1 means an invalid selection or no selection
+				this.comboBox1.SelectedIndex = -1;	// -1 means an invalid selection or no selection
 			}
 		}
 	

@@ -17,8 +17,8 @@ namespace ZenleRex {
 
             // Only selections 0 and 1 keep spouse data. Any other index, including -1 (nothing
             // selected), wipes the spouse fields on the main return and skips the rest.
-            if (cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 0 &&
-                cfb34534b54476b881fad8d1cad5c1af2.SelectedIndex != 1) {
+            if (comboBox1.SelectedIndex != 0 &&
+                comboBox1.SelectedIndex != 1) {
 
                 taxEngineManager.SetData("TaxPayer", "Related", 0, "N");
                 taxEngineManager.SetData("TaxPayer", "NetAllow", 0, 0d);
@@ -152,8 +152,8 @@ namespace ZenleRex {
                     taxEngineManager.GetString("TaxPayer", "RINIT"));
                 flag2 = true;
                 flag3 = false;
-                cfb34534b54476b881fad8d1cad5c1af2.Enabled = false;
-                c22956accce9180833f9cb378aebf9d89.Enabled = false;
+                comboBox1.Enabled = false;
+                comboBox6.Enabled = false;
             }
         }
 
