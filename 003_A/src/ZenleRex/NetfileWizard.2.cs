@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Runtime;
 using Crownwood.Magic.Controls;
 using ZenleRex.TaxEngine;
+using NetfileProgress = ZenleRex.TaxEngine.XMLCreator.NETFILE.XMLCreatorFactory.XMLCreatorProgress;
 
 namespace ZenleRex {
     /// <summary>

@@ -7,6 +7,7 @@ namespace ZenleRex
 	using Crownwood.Magic.Controls;
 	
 	using global::ZenleRex.TaxEngine;
+	using NetfileProgress = global::ZenleRex.TaxEngine.XMLCreator.NETFILE.XMLCreatorFactory.XMLCreatorProgress;
 
 	public partial class NetfileWizard : System.Windows.Forms.Form, NetfileProgress
 	{

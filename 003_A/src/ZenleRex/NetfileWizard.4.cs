@@ -7,6 +7,7 @@ namespace ZenleRex
 	using System.IO;
 	using Crownwood.Magic.Controls;
 	using global::ZenleRex.TaxEngine;
+	using NetfileProgress = global::ZenleRex.TaxEngine.XMLCreator.NETFILE.XMLCreatorFactory.XMLCreatorProgress;
 
 	/// <summary>
 	/// This is a wizard class which deals with tax forms before sending the forms to tax authority.

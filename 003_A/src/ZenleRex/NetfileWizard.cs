@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using ZenleRex.TaxEngine;
+using NetfileProgress = ZenleRex.TaxEngine.XMLCreator.NETFILE.XMLCreatorFactory.XMLCreatorProgress;
 using System.Collections.Generic;
 namespace ZenleRex
 {
