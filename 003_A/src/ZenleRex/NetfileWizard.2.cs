@@ -164,13 +164,13 @@ namespace ZenleRex {
         private void wizardPage2_PageChanging(object sender, System.EventArgs e) {
   
             if (wizardLicense.Checked) {
-                taxFormData.SetData(XmlSchema.License, @"SF3/Agree",Globals.ANSWER_YES);
+                m_Engine.SetData(XmlSchema.License, @"SF3/Agree",Globals.ANSWER_YES);
             }
             else {
-                taxFormData.SetData(XmlSchema.License, @"SF3/Agree",Globals.ANSWER_NO);
+                m_Engine.SetData(XmlSchema.License, @"SF3/Agree",Globals.ANSWER_NO);
             }
 
-            if (wizardLicense.Checked) {
+            if (!wizardLicense.Checked) {
                 int x = errors.Add(@"Terms of Uses have not been accepted");
             }
             else {
@@ -187,10 +187,10 @@ namespace ZenleRex {
                 warnings = m_Processor.GetNetfileWarnings();
                 // Notification stays off only while ProcessNetfileOnlyLines runs, so its data
                 // changes do not raise notifications.
-                taxFormData.DisableNotification = true;
+                m_Engine.DisableNotification = true;
                 m_Processor.ProcessNetfileOnlyLines();
                 forms = true;
-                taxFormData.DisableNotification = false;
+                m_Engine.DisableNotification = false;
                 validations = m_Processor.ValidateForNetfile();
                 if (validations.Count > 0) {
                     cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPageValidate);
@@ -262,7 +262,7 @@ namespace ZenleRex {
         /// </summary>
         private void wizardPage4_BackBufferChanged(object sender, System.EventArgs e) {
             SetListBoxData();
-            if (taxFormData.GetData(XmlSchema.License, @"SF3/Agree").Equals(Globals.ANSWER_YES)) {
+            if (m_Engine.GetData(XmlSchema.License, @"SF3/Agree").Equals(Globals.ANSWER_YES)) {
                 wizardLicense.Checked = true;
                 wizardNotLicense.Checked = false;
             }

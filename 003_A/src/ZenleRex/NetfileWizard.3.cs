@@ -22,23 +22,23 @@ namespace ZenleRex
 			EFiler_Page_Container.ShowCancelButton = WizardControl.Status.No;
 			EFiler_Page_Container.ShowFinishButton = WizardControl.Status.No;
 
-			cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.refileWaitTimeMsg);
-			cbc9646d6851600110b9523eb8d7bc377.Step = 10;
-			cbc9646d6851600110b9523eb8d7bc377.Maximum = 100;
-			cbc9646d6851600110b9523eb8d7bc377.Minimum = 0;
-			cbc9646d6851600110b9523eb8d7bc377.PerformStep();
+			pleasewait.Text = TaxEngineNLS.Message(MSGID.refileWaitTimeMsg);
+			progressBar1.Step = 10;
+			progressBar1.Maximum = 100;
+			progressBar1.Minimum = 0;
+			progressBar1.PerformStep();
 			try
 			{
-				((TaxFormProcessor)m_Processor).GenNetFile(c7a8ca7e39f6ceef09d0345899994d024.Text,this);
+				((TaxFormProcessor)m_Processor).GenNetFile(txtEFileDestinationFileName.Text,this);
 				// The path is kept here because page5_Print prints it on the reminder sheet.
-				c9e6c288fef227cbcd6b34eb8c6f266a1.Text = c7a8ca7e39f6ceef09d0345899994d024.Text;
+				txtOutFileName.Text = txtEFileDestinationFileName.Text;
 				// Notifications stay off while post-processing runs. They are switched back on
 				// both here and in the catch block, so a throw never leaves them disabled.
 				m_Engine.DisableNotification = true;
 				(m_Processor as TaxFormProcessor).PostProcessNetfile();
 				// Clearing this flag stops the page-exit handlers from running PostProcessNetfile
 				// a second time. Those handlers post-process only while it is still true.
-				c6451314095530c7fe54b021a882fb91f = false;
+				forms = false;
 				m_Engine.DisableNotification = false;
 			}
 			catch(Exception exc)
@@ -50,22 +50,22 @@ namespace ZenleRex
 						TaxEngineNLS.Message(MSGID.NetFileErrTitle),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Hand);
-				// On failure the wizard jumps to page cdca9d9200709079789df98c729079e33 and arms
+				// On failure the wizard jumps to page wizardProblem and arms
 				// the redirect. The page change already in progress then lands there too.
-				c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(cdca9d9200709079789df98c729079e33);
-				EFiler_Page_Container.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
-				cebeaff91b6fa08f3896fdc4bd817174a = true;
+				cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardProblem);
+				EFiler_Page_Container.SelectedIndex = cautionPageIndex;
+				formChecked = true;
 				return;
 			}
 			// This fills the bar to Maximum once generation succeeds. The bar starts at 10 of 100
 			// with Step 10, so nine more steps are needed; PerformStep stops at Maximum, so the
 			// loop ends.
-			while ( cbc9646d6851600110b9523eb8d7bc377.Value != cbc9646d6851600110b9523eb8d7bc377.Maximum )
-				cbc9646d6851600110b9523eb8d7bc377.PerformStep();
+			while ( progressBar1.Value != progressBar1.Maximum )
+				progressBar1.PerformStep();
 			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
-				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Span);
+				pleasewait.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Span);
 			else
-				cbde08d3ae364c47355c051b79f8d110a.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
+				pleasewait.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
 
 			c7ae5f7c77e9b9e08b731223be47116cc.Text = m_Engine.GetData("NF_State","SSN_Cod").ToString();
 			string phoneNum = m_Engine.GetData("NF_State","Phone_Num").ToString();
@@ -82,17 +82,17 @@ namespace ZenleRex
 
 		private void esAfterPage3(object sender, EventArgs e)
 		{
-			c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(c8a1c389011dc9c609d353d742a058c3a);
-			cebeaff91b6fa08f3896fdc4bd817174a = true;
+			cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(c8a1c389011dc9c609d353d742a058c3a);
+			formChecked = true;
 		}
 
 		private void esAfterPage4(object sender, EventArgs e)
 		{
-			if (c6451314095530c7fe54b021a882fb91f)
+			if (forms)
 			{
 				m_Engine.DisableNotification = true;
 				(m_Processor as TaxFormProcessor).PostProcessNetfile();
-				c6451314095530c7fe54b021a882fb91f = false;
+				forms = false;
 				m_Engine.DisableNotification = false;
 			}
 			this.Hide();
@@ -101,79 +101,79 @@ namespace ZenleRex
 		private void esBeforePage(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// When the redirect flag is set, this page change is cancelled and the wizard goes to
-			// page index c06dcd58b13a82fc40a2a25fd1152c120 instead. Both flags are cleared right
+			// page index cautionPageIndex instead. Both flags are cleared right
 			// after, so a redirect applies to one transition only.
-			if (cebeaff91b6fa08f3896fdc4bd817174a)
+			if (formChecked)
 			{
-				EFiler_Page_Container.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				EFiler_Page_Container.SelectedIndex = cautionPageIndex;
 				e.Cancel = true;
 			}
-			cebeaff91b6fa08f3896fdc4bd817174a = false;
+			formChecked = false;
 			cbf57c7f46ff959515c83bed913eeb020 = false;
-			// Arriving on page c94136d540f5e229ce14ec41b5bf644a1 re-checks the prompts, because
+			// Arriving on page wizardPagePrompts re-checks the prompts, because
 			// Next may have been left disabled.
-			if (EFiler_Page_Container.SelectedIndex == EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
+			if (EFiler_Page_Container.SelectedIndex == EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts))
 				EnableFinish();
 		}
 		
 		private void esBeforeSteppingBack(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Back navigation is rerouted by the recorded index. It skips any page whose list is
-			// empty and falls back to c905b546677e422546a5a451dc0a08bad. Each branch cancels the
+			// empty and falls back to wizardPage4. Each branch cancels the
 			// wizard's own back step.
-			if (cbef4bc94c0b2a4705c4e85716b9992f6 == EFiler_Page_Container.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f))
+			if (returnPageIndex == EFiler_Page_Container.WizardPages.IndexOf(wizardPage3))
 			{
-				if (c0a3d1dc83d0496d6a7ba001c241edb27.Count > 0)
+				if (prompts.Count > 0)
 				{
-					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts);
 					EnableFinish();
 				}
 				else
 				{
-					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage4);
 				}
 				e.Cancel = true;
 			}
-			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == EFiler_Page_Container.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb))
+			else if (returnPageIndex == EFiler_Page_Container.WizardPages.IndexOf(wizardCancel))
 			{
-				if (c05355c406b2116fc8e615c980221f22e.Count > 0)
+				if (warnings.Count > 0)
 				{
-					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage3);
 				}
-				else if (c0a3d1dc83d0496d6a7ba001c241edb27.Count > 0)
+				else if (prompts.Count > 0)
 				{
-					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts);
 					EnableFinish();
 				}
 				else
 				{
-					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+					EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage4);
 				}
 				e.Cancel = true;
 			}
-			else if (cbef4bc94c0b2a4705c4e85716b9992f6 == EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1))
+			else if (returnPageIndex == EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts))
 			{
-				EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(c905b546677e422546a5a451dc0a08bad);
+				EFiler_Page_Container.SelectedIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage4);
 				e.Cancel = true;
 			}
 			// A pending forced return overrides the back target chosen above. Both flags are reset
 			// at the end, so neither carries into the next navigation.
 			if (cbf57c7f46ff959515c83bed913eeb020)
 			{
-				EFiler_Page_Container.SelectedIndex = c06dcd58b13a82fc40a2a25fd1152c120;
+				EFiler_Page_Container.SelectedIndex = cautionPageIndex;
 				e.Cancel = true;
 			}
 			cbf57c7f46ff959515c83bed913eeb020 = false;
-			cebeaff91b6fa08f3896fdc4bd817174a = false;
+			formChecked = false;
 		}
 
 		private void esAfterPage2(object sender, EventArgs e)
 		{
-			if (c6451314095530c7fe54b021a882fb91f)
+			if (forms)
 			{
 				m_Engine.DisableNotification = true;
 				(m_Processor as TaxFormProcessor).PostProcessNetfile();
-				c6451314095530c7fe54b021a882fb91f = false;
+				forms = false;
 				m_Engine.DisableNotification = false;
 			}
 			this.Hide();
@@ -181,11 +181,11 @@ namespace ZenleRex
 
 		private void esOn2(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (c6451314095530c7fe54b021a882fb91f)
+			if (forms)
 			{
 				m_Engine.DisableNotification = true;
 				(m_Processor as TaxFormProcessor).PostProcessNetfile();
-				c6451314095530c7fe54b021a882fb91f = false;
+				forms = false;
 				m_Engine.DisableNotification = false;
 			}
 		}
@@ -217,21 +217,21 @@ namespace ZenleRex
 
 		private void esBrowse(object sender, EventArgs e)
 		{
-			cf42de4466a33c6643c59295eec43d533.FileName = this.c7a8ca7e39f6ceef09d0345899994d024.Text;
-			cf42de4466a33c6643c59295eec43d533.Filter = TaxEngineNLS.Message(MSGID.NetFileBrowseFilter);
+			saveFileDialog1.FileName = this.txtEFileDestinationFileName.Text;
+			saveFileDialog1.Filter = TaxEngineNLS.Message(MSGID.NetFileBrowseFilter);
 			if(ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French)
-				cf42de4466a33c6643c59295eec43d533.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleSpan);
+				saveFileDialog1.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleSpan);
 			else
-				cf42de4466a33c6643c59295eec43d533.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleOl);
-			cf42de4466a33c6643c59295eec43d533.CheckPathExists = true;
-			cf42de4466a33c6643c59295eec43d533.ValidateNames = true;
-			DialogResult result = cf42de4466a33c6643c59295eec43d533.ShowDialog(this);
+				saveFileDialog1.Title = TaxEngineNLS.Message(MSGID.NetfileWizTitleOl);
+			saveFileDialog1.CheckPathExists = true;
+			saveFileDialog1.ValidateNames = true;
+			DialogResult result = saveFileDialog1.ShowDialog(this);
 			if (result == DialogResult.OK)
 			{
-				String file = cf42de4466a33c6643c59295eec43d533.FileName;
+				String file = saveFileDialog1.FileName;
 				if (file != null && file.Length > 0)
 				{
-					c7a8ca7e39f6ceef09d0345899994d024.Text = file;
+					txtEFileDestinationFileName.Text = file;
 					// The chosen folder is remembered. This relies on the path containing a
 					// backslash; with none, LastIndexOf gives -1 and Substring throws.
 					ApplicationStorage.NetFileSaveDir = file.Substring(0,file.LastIndexOf(@"\"));
@@ -268,7 +268,7 @@ namespace ZenleRex
 		private void esBeforePage3(object sender, System.EventArgs e)
 		{
 			// With no list, the panel keeps whatever controls it already had.
-			if (c0a3d1dc83d0496d6a7ba001c241edb27 == null)
+			if (prompts == null)
 			{
 				return;
 			}
@@ -282,19 +282,19 @@ namespace ZenleRex
 			// controls land at y 0 and y 40.
 			int nextY = 0;
 			int offSetX = 8;
-			foreach (Object o in c0a3d1dc83d0496d6a7ba001c241edb27)
+			foreach (Object o in prompts)
 			{
 				NetfilePrompt np = o as NetfilePrompt;
 				if (np == null)
 				{
 					continue;
 				}
-				// Entries with NetfilePromptInfoId get an MB40 control that reports through
+				// Entries with NetfilePromptForMB get an MB40 control that reports through
 				// ProcessMB40Set. All other entries are bound to their TabName, ColName and Val.
 				// Both kinds re-run EnableFinish when they change.
 				switch (np.InfoId)
 				{
-					case (NetfilePrompt.NetfilePromptInfoId):
+					case (NetfilePrompt.NetfilePromptForMB):
 					{
 						NetfileMB40PromptCtrl ctrl = new NetfileMB40PromptCtrl( m_Engine );
 						ctrl.LabelText = np.Prompt;
@@ -321,19 +321,19 @@ namespace ZenleRex
 
 		private void esAfterPage0(object sender, EventArgs e)
 		{
-			// The back target becomes page c94136d540f5e229ce14ec41b5bf644a1. The next page is
-			// c271858990431fd5ff894e67b8694933f when c05355c406b2116fc8e615c980221f22e has items,
-			// otherwise c83b8f2d2ecb591398bbeb8acc4f70ffb. esBeforePage applies that choice
+			// The back target becomes page wizardPagePrompts. The next page is
+			// wizardPage3 when warnings has items,
+			// otherwise wizardCancel. esBeforePage applies that choice
 			// through the redirect flag.
-			cbef4bc94c0b2a4705c4e85716b9992f6 = EFiler_Page_Container.WizardPages.IndexOf(c94136d540f5e229ce14ec41b5bf644a1);
-			if (c05355c406b2116fc8e615c980221f22e.Count > 0)
+			returnPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts);
+			if (warnings.Count > 0)
 			{
-				c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(c271858990431fd5ff894e67b8694933f);
-				cebeaff91b6fa08f3896fdc4bd817174a = true;
+				cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardPage3);
+				formChecked = true;
 				return;
 			}
-			c06dcd58b13a82fc40a2a25fd1152c120 = EFiler_Page_Container.WizardPages.IndexOf(c83b8f2d2ecb591398bbeb8acc4f70ffb);
-			cebeaff91b6fa08f3896fdc4bd817174a = true;
+			cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(wizardCancel);
+			formChecked = true;
 		}
 
 		private void Link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -403,7 +403,7 @@ namespace ZenleRex
 			loc = new PointF(origin.X+30.00f, origin.Y + totalOffset);
 
 			//string providing save location
-			g.DrawString(this.c9e6c288fef227cbcd6b34eb8c6f266a1.Text, f, b, loc);
+			g.DrawString(this.txtOutFileName.Text, f, b, loc);
 			totalOffset += lineHeight*2.0f;
 			loc = new PointF(origin.X, origin.Y + totalOffset);
 

@@ -47,7 +47,7 @@ namespace ZenleRex
 			p1=new PointF(p.X+10,p.Y+offset);
 			// userPosted must hold at least 9 characters or Substring throws; it is split 3-3-3,
 			// so "123456789" prints as "123-456-789". The exception reaches printButton_Click
-			// through pd.Print.
+			// through printDocument1.Print.
 			g.DrawString("User posted date: " + userPosted.Substring(0,3) + "-" + userPosted.Substring(3,3) + "-" +userPosted.Substring(6,3),drawFont,sBurgundy,p1);
 			offset+=linesize;
 			p1=new PointF(p.X+10,p.Y+offset);
@@ -63,7 +63,7 @@ namespace ZenleRex
 			g.DrawString("=============================",drawFont,sBurgundy,p1);
 			offset+=linesize;
 			p1=new PointF(p.X+30,p.Y+offset);
-			g.DrawString(errors.Text,drawFont,sBurgundy,p1);
+			g.DrawString(txtUserName.Text,drawFont,sBurgundy,p1);
 				
 			offset+=2*linesize;
 			p1=new PointF(p.X,p.Y+offset);
@@ -93,14 +93,14 @@ namespace ZenleRex
 
 		private void printButton_Click(object sender, EventArgs e)
 		{
-			pdlg.UseEXDialog=true;
-			pdlg.Document=pd;
-			DialogResult r=pdlg.ShowDialog();
+			printDialog1.UseEXDialog=true;
+			printDialog1.Document=printDocument1;
+			DialogResult r=printDialog1.ShowDialog();
 			if(r==System.Windows.Forms.DialogResult.OK)
 			{
 				try
 				{
-					pd.Print();
+					printDocument1.Print();
 				}
 				catch(System.Exception ex)
 				{
@@ -135,7 +135,7 @@ namespace ZenleRex
 			sf.WriteLine("User Name");
 			sf.Write(sf.NewLine);
 			sf.WriteLine("=============================");
-			sf.WriteLine(errors.Text);
+			sf.WriteLine(txtUserName.Text);
 			// WriteLine(NewLine) leaves two blank lines, matching the 2*linesize gaps on the
 			// printed page. Write(NewLine) after WriteLine leaves one.
 			sf.WriteLine(sf.NewLine);
@@ -164,7 +164,7 @@ namespace ZenleRex
 			sf.WriteLine("Pr&eacute;parateur");
 			sf.Write(sf.NewLine);
 			sf.WriteLine("=============================");
-			sf.WriteLine(errors.Text);
+			sf.WriteLine(txtUserName.Text);
 			sf.WriteLine(sf.NewLine);
 			sf.WriteLine("J'ai lu et j'ai compris les renseignements ci-dessus");
 			sf.WriteLine(sf.NewLine);
@@ -178,12 +178,12 @@ namespace ZenleRex
 		private void saveButton_Click(object sender, 
 			EventArgs e)
 		{
-			sdlg.FileName="T183";
-			DialogResult r=sdlg.ShowDialog();
+			saveFileDialog2.FileName="T183";
+			DialogResult r=saveFileDialog2.ShowDialog();
 			if(r==System.Windows.Forms.DialogResult.OK)
 			{
 
-				string fname=sdlg.FileName;
+				string fname=saveFileDialog2.FileName;
 				// A null or empty name writes nothing.
 				if(fname!=null)
 				{
@@ -226,7 +226,7 @@ namespace ZenleRex
 		{
 			// The reset comes first, then Next is disabled, so the user must acknowledge again
 			// before moving on.
-			igst.ReSet();
+			incomeHightForGST1.ReSet();
 			EFiler_Page_Container.EnableNextButton=WizardControl.Status.No;
 		}
 	}

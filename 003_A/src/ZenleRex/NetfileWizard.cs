@@ -177,7 +177,7 @@ namespace ZenleRex
                 // The engine and the selection handler are attached only when the page stays in
                 // the wizard.
                 incomeHightForGST1.TaxEngine = engine;
-                incomeHightForGST1.SelectionMade+=new IncomeHightForGST.ProcessSelectionMadeHandler(incomeHightForGST1_SelectionMade);
+                incomeHightForGST1.SelectionMade+=new IncomeHightForGST.ProcessSelectionMadeHandler(globalAcknowledge);
             }
 
             // Each name is capped at 8 characters before Substring is called, so a shorter name

@@ -15,7 +15,7 @@ namespace ZenleRex.TaxEngine
 		public byte
 			InfoId;
 
-		public static byte
+		public const byte
 				  NetfilePromptForMB = 1,
 				  NetfilePromptForT2091 = 2;
 
