@@ -90,7 +90,7 @@ namespace ZenleRex
             // The slip count is stored under TAXSLIPFORM, keyed by this form's key. A result of 0
             // means no count is stored yet, so it falls back to the two designer pages.
             _maxNumTslips = _taxEngine.GetNumber(
-                    Constants.TAXSLIPFORM,
+                    TaxEngine.Constants.TAXSLIPFORM,
                     tslipDef[0, 3]
                     );
 
@@ -99,12 +99,12 @@ namespace ZenleRex
                 _maxNumTslips = 2;
             }
 
-            _pageOne.Text = tslipDef[0, 2] + " " + Constants.STARTINGNUMBER;     // default 1 tslip...
+            _pageOne.Text = tslipDef[0, 2] + " " + TaxEngine.Constants.STARTINGNUMBER;     // default 1 tslip...
             AdjustTabForValidityIndicator(_pageOne, 0);
 
             // This form has exactly one slip. Paging is switched off and page two is left without
             // a title or fields.
-            if (tslipDef[0, 3].Equals(Constants.T5018FORM))
+            if (tslipDef[0, 3].Equals(TaxEngine.Constants.T5018FORM))
             {
                 _pageOne.Text       = tslipDef[0, 2];
                 _maxNumTslips       = 1;
@@ -117,7 +117,7 @@ namespace ZenleRex
             else
             {
 
-                _pageTwo.Text = tslipDef[0, 2] + " " + Constants.FRENCHSEC;
+                _pageTwo.Text = tslipDef[0, 2] + " " + TaxEngine.Constants.FRENCHSEC;
                 AdjustTabForValidityIndicator(_pageTwo, 1);
             }
 
@@ -153,7 +153,7 @@ namespace ZenleRex
             newTabPage.Size = new System.Drawing.Size(140, 295);
             newTabPage.TabIndex = 0;
             newTabPage.Text = _tslipDef[0, 2] +
-                " " + Constants.FRENCHSEC + " " + (tabPageIndex + 1) + Constants.REPLICATINGCOMP; // 2nd+ tslip...
+                " " + TaxEngine.Constants.FRENCHSEC + " " + (tabPageIndex + 1) + TaxEngine.Constants.REPLICATINGCOMP; // 2nd+ tslip...
 
             _tslipTabControl.Controls.Add(newTabPage);
 
@@ -245,8 +245,8 @@ namespace ZenleRex
 				// what type of control desired?
 				switch (_tslipDef[i,4])
 				{
-					case Constants.DOUBLE:
-					case Constants.PERCENT:
+					case TaxEngine.Constants.DOUBLE:
+					case TaxEngine.Constants.PERCENT:
 						amount = _taxEngine.GetValue(
 							_tslipDef[0,3], 
 							_tslipDef[i,3], 
@@ -256,10 +256,10 @@ namespace ZenleRex
 							tabPageIndex,
 							i,						// for return...
 							amount,
-							_tslipDef[i, 6].Equals(Constants.FIELDEDITABLE),
+							_tslipDef[i, 6].Equals(TaxEngine.Constants.FIELDEDITABLE),
                             _tslipDef[0, 6]);			// name of form for changed data check
 
-						if (_tslipDef[i,4].Equals(Constants.PERCENT))
+						if (_tslipDef[i,4].Equals(TaxEngine.Constants.PERCENT))
 						{
 						    am.IsPercent = true;
 						}
@@ -273,14 +273,14 @@ namespace ZenleRex
 							this.OnSlipExprValueChanged);
 						break;
 
-					case Constants.BOOL:
+					case TaxEngine.Constants.BOOL:
 						// A check box is ticked only when the stored string equals YES.
 						// OnSlipCheckChanged writes YES or NO back.
 						bool b = _taxEngine.GetString(
 							_tslipDef[0,3], 
 							_tslipDef[i,3], 
 							tabPageIndex)
-                            .Equals(Constants.YES);
+                            .Equals(TaxEngine.Constants.YES);
 
 						TslipGridCheck ch = new TslipGridCheck(
 							tabPageIndex,
@@ -293,7 +293,7 @@ namespace ZenleRex
                         ch.ProcessValueChanged += new TslipGridCheck.ProcessValueChangedEventHandler(this.OnSlipCheckChanged);
 						break;
 
-					case Constants.INTEGER:
+					case TaxEngine.Constants.INTEGER:
 						int v = _taxEngine.GetNumber(
 							_tslipDef[0,3], 
 							_tslipDef[i,3], 
@@ -303,7 +303,7 @@ namespace ZenleRex
 							tabPageIndex,
 							i,
 							v,
-							_tslipDef[i, 6].Equals(Constants.FIELDEDITABLE));
+							_tslipDef[i, 6].Equals(TaxEngine.Constants.FIELDEDITABLE));
 
 						num.Location = new Point(0,loc);
 						num.TabIndex = idx++;
@@ -311,7 +311,7 @@ namespace ZenleRex
                         num.ProcessValueChanged += new TslipGridNumber.ProcessValueChangedEventHandler(this.OnSlipIntegerChanged);
 						break;
 
-					case Constants.TEXT:
+					case TaxEngine.Constants.TEXT:
 						string s = _taxEngine.GetString(
 							_tslipDef[0,3],
 							_tslipDef[i,3], 
@@ -322,7 +322,7 @@ namespace ZenleRex
 							i,
 							s,
 							_tslipDef[i,5],
-							_tslipDef[i, 6].Equals(Constants.FIELDEDITABLE));
+							_tslipDef[i, 6].Equals(TaxEngine.Constants.FIELDEDITABLE));
 
 						text.Location = new Point(0,loc);
 						text.TabIndex = idx++;
@@ -331,7 +331,7 @@ namespace ZenleRex
 
 						break;
 
-                    case Constants.PROVINCE:
+                    case TaxEngine.Constants.PROVINCE:
 						TslipGridButton provBtn = 
 							new TslipGridButton(
 							tabPageIndex, 
@@ -345,7 +345,7 @@ namespace ZenleRex
 						provBtn.ProcessButtonPressed += new TslipGridButton.ProcessButtonPressedEventHandler(this.OnTslipButtonPressed);
 						break;
 
-					case Constants.TSLIPFORM20:
+					case TaxEngine.Constants.TSLIPFORM20:
 						// find out what type of T4Slips
 						string type = _taxEngine.GetString(
 							_tslipDef[0,3], 
@@ -358,9 +358,9 @@ namespace ZenleRex
 							// Only the T4 number field of this form is stored in a form that must
 							// be turned into a provincial symbol before it is shown. An empty
 							// value is shown as is.
-							if (_tslipDef[0,3].Equals(Constants.TAXSLIP))
+							if (_tslipDef[0,3].Equals(TaxEngine.Constants.TAXSLIP))
 							{
-								if (_tslipDef[i,3].Equals(Constants.T4NUMBER))
+								if (_tslipDef[i,3].Equals(TaxEngine.Constants.T4NUMBER))
 								{
 									type = _taxEngine.ProvicialSymbol(type);
 								}
@@ -429,8 +429,8 @@ namespace ZenleRex
             if (_adjustingData) return;
 
             string result = (aCheck) ?
-                Constants.YES :
-                Constants.NO;
+                TaxEngine.Constants.YES :
+                TaxEngine.Constants.NO;
 
             _taxEngine.SetData(
                 _tslipDef[0, 3],
@@ -462,12 +462,12 @@ namespace ZenleRex
 
             for (int i = 1; i < numItems; i++, loc += 30)
             {
-				if ( (_tslipDef[i,4].Equals(Constants.DOUBLE)) ||
-					(_tslipDef[i,4].Equals(Constants.PROVINCE)) )
+				if ( (_tslipDef[i,4].Equals(TaxEngine.Constants.DOUBLE)) ||
+					(_tslipDef[i,4].Equals(TaxEngine.Constants.PROVINCE)) )
 				{
 					double amount = 0;
 
-					if (_tslipDef[i,4].Equals(Constants.DOUBLE))
+					if (_tslipDef[i,4].Equals(TaxEngine.Constants.DOUBLE))
 					{
 						amount = 
 							_taxEngine.GetMultiValue(
@@ -806,7 +806,7 @@ namespace ZenleRex
 
                 _maxNumTslips = more.Value;
                 _taxEngine.SetData(
-                    Constants.TAXSLIPFORM,
+                    TaxEngine.Constants.TAXSLIPFORM,
                     _tslipDef[0, 3], _maxNumTslips);
             }
 
@@ -869,15 +869,15 @@ namespace ZenleRex
 
             switch (_tslipDef[itemNumber, 5])
             {
-                case Constants.T4ACALCULATION:
+                case TaxEngine.Constants.T4ACALCULATION:
                     tslipdef = TSlipManager.T4A28DEF;
                     break;
 
-                case Constants.RLCALCULATION:
+                case TaxEngine.Constants.RLCALCULATION:
                     tslipdef = TSlipManager.RL1ODEF;
                     break;
 
-                case Constants.PROVINCECALCULATION:
+                case TaxEngine.Constants.PROVINCECALCULATION:
                     OnProvinceButtonPressed(sender, pageNumber);
                     break;
             }
@@ -918,11 +918,11 @@ namespace ZenleRex
 
             switch (_tslipDef[itemNumber, 5])
             {
-                case Constants.T4ACALCULATION:
+                case TaxEngine.Constants.T4ACALCULATION:
                     tslipdef = TSlipManager.T4A28DEF;
                     break;
 
-                case Constants.RLCALCULATION:
+                case TaxEngine.Constants.RLCALCULATION:
                     tslipdef = TSlipManager.RL1ODEF;
                     break;
             }

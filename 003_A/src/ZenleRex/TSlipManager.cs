@@ -48,32 +48,35 @@ namespace ZenleRex
 
 
         /// <summary>
-        /// Same three-column layout as the summary table, 21 rows, using ENTRY_TYPE_t4 names. Rows
+        /// The T4 slip in the seven columns TSlipCtrl reads: a header row (titles, tab name, the
+        /// engine table, form name), then one row per box: the label in both languages, the box
+        /// number, the engine column, the type, the row's fixed key and the read-only flag. Rows
         /// pair a label with an entry by position, not by name: the T4_VacationPayEmp label goes
         /// with Code66, T4_Code40 with WagesInLieuOfNotice and T4_Code44 with PENSIONADJUST.
         /// </summary>
         static string[,] T4_SLIP_CTRLS = new string[,]{
-                {"96786c09a1702653feb871da0526539b",Resources.T4_CPPedEmp,T4Enum.ENTRY_TYPE_t4.CPPedEmployee.ToString()},
-                {"210b17a9c6a00173f3b5d75935416fbf",Resources.T4_EIPremiumsEmployee,T4Enum.ENTRY_TYPE_t4.EIPremiumsEmployee.ToString()},
-                {"f091d131371c544e41bc20d0e9208958",Resources.T4_EmploymentIncome,T4Enum.ENTRY_TYPE_t4.EmploymentIncome.ToString()},
-                {"1cdf40be3a5f9f37891a3fdfce7b714b",Resources.T4_DisabilityBenefits,T4Enum.ENTRY_TYPE_t4.DisabilityBenefits.ToString()},
-                {"0f609c6229d054d2455c73a0ccd158b3",Resources.T4_CPPPensionableEarnings,T4Enum.ENTRY_TYPE_t4.CPPPensionableEarnings.ToString()},
-                {"d81e367792b49eb92b7558d210fa7a8c",Resources.T4_EIInsurableEarnings,T4Enum.ENTRY_TYPE_t4.EIInsurableEarnings.ToString()},
-                {"8e76d52d44bfef4ecc0c87792a1606f4",Resources.T4_IncTaxDeducted,T4Enum.ENTRY_TYPE_t4.IncTaxDeducted.ToString()},
-                {"ccb889d4e502b73b009f0bd760a573b8",Resources.T4_UnionDues,T4Enum.ENTRY_TYPE_t4.UnionDues.ToString()},
-                {"1f095f691733dcfe79431f0009bfc331",Resources.T4_Box30,T4Enum.ENTRY_TYPE_t4.Box30.ToString()},
-                {"9a5f3370b403b5324984935022140635",Resources.T4_VacationPayEmp,T4Enum.ENTRY_TYPE_t4.Code66.ToString()},
-                {"1e4eee9eaf0a9ae4279ecd3e812013bb",Resources.T4_RRSPComPeriod,T4Enum.ENTRY_TYPE_t4.RRSPComPeriod.ToString()},
-                {"e819138b36e5eb0fb956013b09547c7a",Resources.T4_RPPContriEmp,T4Enum.ENTRY_TYPE_t4.RPPContriEmp.ToString()},
-                {"dcc793480fa65ef3dc913819042b5861",Resources.T4_PIPPmtToQC,T4Enum.ENTRY_TYPE_t4.PIPPmtToQC.ToString()},
-                {"20f88cec2950f9793927808903ebb5da",Resources.T4_LivingAccomBenefit,T4Enum.ENTRY_TYPE_t4.LivingAccomBenefit.ToString()},
-                {"b3feafe824f7a6305fed4fa9c60c1a87",Resources.T4_Code40,T4Enum.ENTRY_TYPE_t4.WagesInLieuOfNotice.ToString()},
-                {"da89deaa0e397931908165188044da09",Resources.T4_Code44,T4Enum.ENTRY_TYPE_t4.PENSIONADJUST.ToString()},
-                {"9def23bf9c784d71553deabdd38d2f38",Resources.T4_BonusTips,T4Enum.ENTRY_TYPE_t4.BonusTips.ToString()},
-                {"e9120344b3ca94ca6bced629f28ac5bd",Resources.T4_OtherTaxableAllow,T4Enum.ENTRY_TYPE_t4.OtherTaxableAllow.ToString()},
-                {"29f99d3b52efb6d904d36276b7f08daf",Resources.T4_NetIncAdj,T4Enum.ENTRY_TYPE_t4.NetIncAdj.ToString()},
-                {"1cc30a72b0ba7f0434f52bb50e1a7d93",Resources.T4_Code28,T4Enum.ENTRY_TYPE_t4.Code28.ToString()},
-                {"6cd7e540d1587bb584ac03c5957ef59f",Resources.T4_CapGainOnSecur,T4Enum.ENTRY_TYPE_t4.CapGainOnSecur.ToString()}};
+                {"T4","T4","T4","T4","","","T4"},
+                {Resources.T4_CPPedEmp,Resources.T4_CPPedEmp,"",T4Enum.ENTRY_TYPE_t4.CPPedEmployee.ToString(),TaxEngine.Constants.DOUBLE,"96786c09a1702653feb871da0526539b",""},
+                {Resources.T4_EIPremiumsEmployee,Resources.T4_EIPremiumsEmployee,"",T4Enum.ENTRY_TYPE_t4.EIPremiumsEmployee.ToString(),TaxEngine.Constants.DOUBLE,"210b17a9c6a00173f3b5d75935416fbf",""},
+                {Resources.T4_EmploymentIncome,Resources.T4_EmploymentIncome,"",T4Enum.ENTRY_TYPE_t4.EmploymentIncome.ToString(),TaxEngine.Constants.DOUBLE,"f091d131371c544e41bc20d0e9208958",""},
+                {Resources.T4_DisabilityBenefits,Resources.T4_DisabilityBenefits,"",T4Enum.ENTRY_TYPE_t4.DisabilityBenefits.ToString(),TaxEngine.Constants.DOUBLE,"1cdf40be3a5f9f37891a3fdfce7b714b",""},
+                {Resources.T4_CPPPensionableEarnings,Resources.T4_CPPPensionableEarnings,"",T4Enum.ENTRY_TYPE_t4.CPPPensionableEarnings.ToString(),TaxEngine.Constants.DOUBLE,"0f609c6229d054d2455c73a0ccd158b3",""},
+                {Resources.T4_EIInsurableEarnings,Resources.T4_EIInsurableEarnings,"",T4Enum.ENTRY_TYPE_t4.EIInsurableEarnings.ToString(),TaxEngine.Constants.DOUBLE,"d81e367792b49eb92b7558d210fa7a8c",""},
+                {Resources.T4_IncTaxDeducted,Resources.T4_IncTaxDeducted,"",T4Enum.ENTRY_TYPE_t4.IncTaxDeducted.ToString(),TaxEngine.Constants.DOUBLE,"8e76d52d44bfef4ecc0c87792a1606f4",""},
+                {Resources.T4_UnionDues,Resources.T4_UnionDues,"",T4Enum.ENTRY_TYPE_t4.UnionDues.ToString(),TaxEngine.Constants.DOUBLE,"ccb889d4e502b73b009f0bd760a573b8",""},
+                {Resources.T4_Box30,Resources.T4_Box30,"",T4Enum.ENTRY_TYPE_t4.Box30.ToString(),TaxEngine.Constants.DOUBLE,"1f095f691733dcfe79431f0009bfc331",""},
+                {Resources.T4_VacationPayEmp,Resources.T4_VacationPayEmp,"",T4Enum.ENTRY_TYPE_t4.Code66.ToString(),TaxEngine.Constants.DOUBLE,"9a5f3370b403b5324984935022140635",""},
+                {Resources.T4_RRSPComPeriod,Resources.T4_RRSPComPeriod,"",T4Enum.ENTRY_TYPE_t4.RRSPComPeriod.ToString(),TaxEngine.Constants.DOUBLE,"1e4eee9eaf0a9ae4279ecd3e812013bb",""},
+                {Resources.T4_RPPContriEmp,Resources.T4_RPPContriEmp,"",T4Enum.ENTRY_TYPE_t4.RPPContriEmp.ToString(),TaxEngine.Constants.DOUBLE,"e819138b36e5eb0fb956013b09547c7a",""},
+                {Resources.T4_PIPPmtToQC,Resources.T4_PIPPmtToQC,"",T4Enum.ENTRY_TYPE_t4.PIPPmtToQC.ToString(),TaxEngine.Constants.DOUBLE,"dcc793480fa65ef3dc913819042b5861",""},
+                {Resources.T4_LivingAccomBenefit,Resources.T4_LivingAccomBenefit,"",T4Enum.ENTRY_TYPE_t4.LivingAccomBenefit.ToString(),TaxEngine.Constants.DOUBLE,"20f88cec2950f9793927808903ebb5da",""},
+                {Resources.T4_Code40,Resources.T4_Code40,"",T4Enum.ENTRY_TYPE_t4.WagesInLieuOfNotice.ToString(),TaxEngine.Constants.DOUBLE,"b3feafe824f7a6305fed4fa9c60c1a87",""},
+                {Resources.T4_Code44,Resources.T4_Code44,"",T4Enum.ENTRY_TYPE_t4.PENSIONADJUST.ToString(),TaxEngine.Constants.DOUBLE,"da89deaa0e397931908165188044da09",""},
+                {Resources.T4_BonusTips,Resources.T4_BonusTips,"",T4Enum.ENTRY_TYPE_t4.BonusTips.ToString(),TaxEngine.Constants.DOUBLE,"9def23bf9c784d71553deabdd38d2f38",""},
+                {Resources.T4_OtherTaxableAllow,Resources.T4_OtherTaxableAllow,"",T4Enum.ENTRY_TYPE_t4.OtherTaxableAllow.ToString(),TaxEngine.Constants.DOUBLE,"e9120344b3ca94ca6bced629f28ac5bd",""},
+                {Resources.T4_NetIncAdj,Resources.T4_NetIncAdj,"",T4Enum.ENTRY_TYPE_t4.NetIncAdj.ToString(),TaxEngine.Constants.DOUBLE,"29f99d3b52efb6d904d36276b7f08daf",""},
+                {Resources.T4_Code28,Resources.T4_Code28,"",T4Enum.ENTRY_TYPE_t4.Code28.ToString(),TaxEngine.Constants.DOUBLE,"1cc30a72b0ba7f0434f52bb50e1a7d93",""},
+                {Resources.T4_CapGainOnSecur,Resources.T4_CapGainOnSecur,"",T4Enum.ENTRY_TYPE_t4.CapGainOnSecur.ToString(),TaxEngine.Constants.DOUBLE,"6cd7e540d1587bb584ac03c5957ef59f",""}};
 
         /// <summary>
         /// These tables have no initializer here, so they are null until assigned. Check for null
@@ -95,6 +98,11 @@ namespace ZenleRex
         static string[,] RL1_SLIP_CTRLS;
         static string[,] T4PS_SLIP_CTRLS;
         static string[,] T4F_SLIP_CTRLS;
+        /// <summary>
+        /// The sub-forms a slip row opens (TSlipMoreInfo): T4A box 28 and RL-1 box O.
+        /// </summary>
+        internal static string[,] T4A28DEF;
+        internal static string[,] RL1ODEF;
 
         /// <summary>
         /// Only keeps the two references. No controls are built and nothing is checked for null, so

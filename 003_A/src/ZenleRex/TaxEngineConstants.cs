@@ -106,5 +106,27 @@ namespace ZenleRex.TaxEngine
 		internal const string PROV_AB = "AB";
 		internal const string PROV_BC = "BC";
 		internal const string MESSAGEBOX_TITLE = "ZenleRex";
+		// The T-slip screens' table names and the type codes of their definitions (TSlipManager).
+		internal const string TAXSLIPFORM = "TAXSLIPFORM";
+		internal const string TAXSLIP = "TAXSLIP";
+		internal const string T5018FORM = "T5018FORM";
+		internal const string T4NUMBER = "T4NUMBER";
+		internal const string DOUBLE = "DOUBLE";
+		internal const string PERCENT = "PERCENT";
+		internal const string BOOL = "BOOL";
+		internal const string INTEGER = "INTEGER";
+		internal const string TEXT = "TEXT";
+		internal const string PROVINCE = "PROVINCE";
+		internal const string TSLIPFORM20 = "TSLIPFORM20";
+		internal const string FIELDEDITABLE = "FIELDEDITABLE";
+		internal const string T4ACALCULATION = "T4ACALCULATION";
+		internal const string RLCALCULATION = "RLCALCULATION";
+		internal const string PROVINCECALCULATION = "PROVINCECALCULATION";
+		internal const string YES = "Y";
+		internal const string NO = "N";
+		// Tab captions of the slips: "T4 #1", "T4 #2", ...
+		internal const string STARTINGNUMBER = "#1";
+		internal const string FRENCHSEC = "#";
+		internal const string REPLICATINGCOMP = "";
 	}
 }
