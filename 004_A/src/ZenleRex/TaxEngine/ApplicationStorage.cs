@@ -59,7 +59,7 @@ namespace ZenleRex.TaxEngine
 				return ReadAll().TryGetValue(name, out value) ? value : "";
 		}
 
-		private static void SetProperty(string name, string value)
+		public static void SetProperty(string name, string value)
 		{
 			lock (Sync)
 			{
