@@ -107,5 +107,6 @@ namespace ZenleRex.TaxEngine
 		public const string TABLE_T1GENERALINFO = "USERINFO";
 		public const string TABLE_T2202A = "T2202A";
 		public const string SUBDIR_NOTES = "Notes";
+		public const string TAXRETURN_KEY_PRIMARY_ID = "TAXRETURN_KEY_PRIMARY_ID";
 	}
 }
