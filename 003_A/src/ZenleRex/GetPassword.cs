@@ -1,82 +1,44 @@
-using System;
-using System.Windows.Forms;
-using ZenleRex.Graphics;
-
 namespace ZenleRex
 {
+	using System.Drawing;
+	using System.Windows.Forms;
+
 	/// <summary>
-	/// Asks for the password of a protected tax file before it is opened. Password is the typed
-	/// text; a cancel leaves it empty.
+	/// Asks for the password of a protected return file before it is opened.
 	/// </summary>
-	public class GetPassword : System.Windows.Forms.Form
+	public class GetPassword : Form
 	{
-		private System.Windows.Forms.Label labelPassword;
-		private System.Windows.Forms.TextBox textPassword;
-		private OkCancel okCancel;
+		private TextBox password = new TextBox();
 
 		public GetPassword()
 		{
-			InitializeComponent();
+			bool french = ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French;
+			Text = french ? "Mot de passe" : "Password";
+			Label label = new Label();
+			label.Text = french ? "Mot de passe du fichier" : "File password";
+			label.Location = new Point(12, 15);
+			label.Size = new Size(120, 20);
+			password.PasswordChar = '*';
+			password.Location = new Point(138, 12);
+			password.Size = new Size(144, 20);
+			Button ok = new Button(), cancel = new Button();
+			ok.Text = "OK";
+			ok.DialogResult = DialogResult.OK;
+			ok.Location = new Point(126, 44);
+			cancel.Text = french ? "Annuler" : "Cancel";
+			cancel.DialogResult = DialogResult.Cancel;
+			cancel.Location = new Point(207, 44);
+			Controls.AddRange(new Control[] { label, password, ok, cancel });
+			AcceptButton = ok;
+			CancelButton = cancel;
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterParent;
+			ClientSize = new Size(294, 78);
 		}
 
 		public string Password
 		{
-			get { return DialogResult == DialogResult.Cancel ? "" : textPassword.Text; }
-		}
-
-		private void InitializeComponent()
-		{
-			this.labelPassword = new System.Windows.Forms.Label();
-			this.textPassword = new System.Windows.Forms.TextBox();
-			this.okCancel = new OkCancel();
-			this.SuspendLayout();
-			this.labelPassword.Location = new System.Drawing.Point(16, 24);
-			this.labelPassword.Name = "labelPassword";
-			this.labelPassword.Size = new System.Drawing.Size(176, 20);
-			this.labelPassword.Text = "Password of the tax file:";
-			this.textPassword.Location = new System.Drawing.Point(200, 22);
-			this.textPassword.Name = "textPassword";
-			this.textPassword.PasswordChar = '*';
-			this.textPassword.Size = new System.Drawing.Size(160, 20);
-			this.textPassword.TabIndex = 0;
-			this.textPassword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
-			this.okCancel.BackColor = System.Drawing.Color.DeepSkyBlue;
-			this.okCancel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.okCancel.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.okCancel.Name = "okCancel";
-			this.okCancel.Size = new System.Drawing.Size(384, 46);
-			this.okCancel.TabIndex = 1;
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(384, 116);
-			this.Controls.Add(this.labelPassword);
-			this.Controls.Add(this.textPassword);
-			this.Controls.Add(this.okCancel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-			this.Name = "GetPassword";
-			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Password";
-			this.Load += new System.EventHandler(this.OnFormLoad);
-			this.ResumeLayout(false);
-		}
-
-		private void OnFormLoad(object sender, EventArgs e)
-		{
-			if (ZenleRex.taxFormLanguage == TaxFormLanguage.French)
-			{
-				this.Text = "Mot de passe";
-				labelPassword.Text = "Mot de passe du fichier :";
-			}
-		}
-
-		private void OnPasswordKeyPress(object sender, KeyPressEventArgs e)
-		{
-			// Enter accepts like OK.
-			if (e.KeyChar == '\r')
-			{
-				DialogResult = DialogResult.OK;
-				Hide();
-			}
+			get { return password.Text; }
 		}
 	}
 }
