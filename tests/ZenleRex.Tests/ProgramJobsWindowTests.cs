@@ -43,5 +43,45 @@ namespace ZenleRex.Tests
       Assert.Equal("ON", engine.ProvSymbol);
       Assert.False(engine.IsMaried);
     }
+
+    [Fact]
+    public void NetfileWizardWritesTheNetfileThroughTheProcessor()
+    {
+      var engine = new TaxEngineManager();
+      var processor = new OntarioTaxProcessor(engine, engine.NewReturn());
+      engine.SetData("USERINFO", "SIN", "046454286");
+      engine.SetData("NF_State", "Phone_Num", "55501000"); // the done page splits it 4+2+2
+      string file = System.IO.Path.GetTempFileName();
+      using (var wizard = new NetfileWizard(engine, processor))
+      {
+        wizard.Show();
+        Control Find(string name) => wizard.Controls.Find(name, true).Single();
+        Find("txtEFileDestinationFileName").Text = file;
+        var steps = (WizardControl)Find("EFiler_Page_Container");
+        steps.NextButton.PerformClick();
+        ((RadioButton)Find("wizardLicense")).Checked = true;
+        while (steps.NextButton.Visible && steps.NextButton.Enabled)
+          steps.NextButton.PerformClick();
+        Assert.Equal(file, Find("txtOutFileName").Text);
+      }
+      Assert.Contains("<SIN>046454286</SIN>", System.IO.File.ReadAllText(file));
+    }
+
+    [Fact]
+    public void TSlipAmountTypedReachesTheEngine()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      var host = new Panel { Height = 800 };
+      new TSlipManager(engine, host).Show_T4(true);
+      var income = host.Controls.Find("TslipGridAmount", true).OfType<TslipGridAmount>()
+        .First(a => a.Parent is System.Windows.Forms.TabPage && a.Top == 60);
+      var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+      typeof(TslipGridAmount).GetMethod("TslipGridAmount_MouseDown", flags).Invoke(income, new object[] { null, null });
+      var edit = income.Controls.Find("edit", true).OfType<TextBox>().Single();
+      edit.Text = "52000";
+      typeof(TslipGridAmount).GetMethod("AmntEdit_Leave", flags).Invoke(income, new object[] { edit, System.EventArgs.Empty });
+      Assert.Equal(52000, engine.GetValue("T4", "EmploymentIncome", 0));
+    }
   }
 }

@@ -112,6 +112,8 @@ namespace ZenleRex
 			label12.Text = "The netfile could not be created."; wizardProblem.Controls.Add(label12);
 			printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(pd_PrintPage);
 
+			EFiler_Page_Container.Name = "EFiler_Page_Container"; wizardLicense.Name = "wizardLicense";
+			txtEFileDestinationFileName.Name = "txtEFileDestinationFileName"; txtOutFileName.Name = "txtOutFileName";
 			EFiler_Page_Container.Dock = DockStyle.Fill;
 			EFiler_Page_Container.Title = "Netfile";
 			EFiler_Page_Container.WizardPages.AddRange(pages);
