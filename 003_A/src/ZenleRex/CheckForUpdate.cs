@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 using System.Net;
+using ZenleRex.Graphics;
 
 namespace ZenleRex
 {
@@ -56,7 +57,7 @@ namespace ZenleRex
                 HttpWebResponse response;
 
                 HttpWebRequest request;
-                if (ZenleRex.taxFormLanguage == TaxEngine.TaxFormLanguage.PlainChinese)
+                if (ZenleRex.taxFormLanguage == TaxFormLanguage.PlainChinese)
                     request = (HttpWebRequest)WebRequest.Create(configFileChinese);
                 else
 				    request = (HttpWebRequest)WebRequest.Create(configFile);

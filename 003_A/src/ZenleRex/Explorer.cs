@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
+using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
 #endregion
 
@@ -85,7 +86,7 @@ namespace ZenleRex
             int nWidth =  (int)((double)8.5 * g.DpiX);
             int nHeight = (int)((double)11 * g.DpiY);
 
-            string sTestPrintFilename = ApplicationStorage.InstallDir + "Samples\\Summer\\summer.txt";
+            string sTestPrintFilename = ApplicationStorage.InstallDir + "\\Samples\\Summer\\summer.txt";
 
             //
             // Initialize the form/schedule panel.

@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using ZenleRex.TaxEngine;
+using NetfileProgress = ZenleRex.TaxEngine.XMLCreator.NETFILE.XMLCreatorFactory.XMLCreatorProgress;
 using System.Collections.Generic;
 namespace ZenleRex
 {
@@ -176,7 +177,7 @@ namespace ZenleRex
                 // The engine and the selection handler are attached only when the page stays in
                 // the wizard.
                 incomeHightForGST1.TaxEngine = engine;
-                incomeHightForGST1.SelectionMade+=new IncomeHightForGST.ProcessSelectionMadeHandler(incomeHightForGST1_SelectionMade);
+                incomeHightForGST1.SelectionMade+=new IncomeHightForGST.ProcessSelectionMadeHandler(globalAcknowledge);
             }
 
             // Each name is capped at 8 characters before Substring is called, so a shorter name

@@ -62,6 +62,15 @@ namespace ZenleRex
 			SetLanguage();
 		}
 
+		/// <summary>
+		/// In front of its page's docked bars, so that filling takes only the room they leave.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			BringToFront();
+		}
+
 		private LinkLabel CreateLink(int y)
 		{
 			LinkLabel link		= new LinkLabel();

@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.Magic.Menus;
 using Crownwood.Magic.Docking;
+using Crownwood.Magic.Controls;
 using ZenleRex.TaxEngine;
+using ZenleRex.Graphics;
 using Magic;
 
 namespace ZenleRex
