@@ -101,5 +101,48 @@ namespace ZenleRex.Tests
             Assert.Empty(driver.LoadEntities(null));
             Assert.DoesNotContain("secret", driver.DBConnectionString);
         }
+
+        private static void ClickOk(Form form)
+        {
+            form.Show();
+            ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void ReturnCodeDialogShowsTheStoredAmountsAndWritesTheTypedOnes()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK70266", "IK298411", 0, 12.5);
+            using (DJ dialog = new DJ(data))
+            {
+                dialog.Show();
+                TextBox line1 = (TextBox)dialog.Controls.Find("AW", true)[0];
+                Assert.Equal("12.5", line1.Text);
+                line1.Text = "40";
+                ClickOk(dialog);
+            }
+            Assert.Equal(40.0, data.LE("IK70266", "IK298411"));
+        }
+
+        [Fact]
+        public void AmountsDialogTotalsItsRowsAndStoresThem()
+        {
+            ZUB data = new ZUB(false);
+            string[,] rows = {
+                { "", "", "", "", "", "0" },
+                { "first", "first", "T1", "A", "F", "0" },
+                { "second", "second", "T1", "B", "F", "0" },
+                { "total", "total", "T1", "C", "F", "0" } };
+            using (EJ dialog = new EJ(data, rows))
+            {
+                dialog.Show();
+                ((TextBox)dialog.Controls.Find("IWText1", true)[0]).Text = "12.5";
+                ((TextBox)dialog.Controls.Find("IWText2", true)[0]).Text = "3.254";
+                Assert.Equal("15.75", ((TextBox)dialog.Controls.Find("IWText3", true)[0]).Text);
+                ClickOk(dialog);
+            }
+            Assert.Equal(3.254, data.LE("T1", "B"));
+            Assert.Equal(15.75, data.LE("T1", "C"));
+        }
     }
 }
