@@ -246,15 +246,19 @@ namespace A {
         }
         /// <summary>
         /// Returns the SerialNumber of the first Win32_BIOS instance, or an empty string when WMI
-        /// returns no instances. Activation keys must carry this exact value as their info.
+        /// returns no instances or is not implemented (Mono). Activation keys must carry this exact
+        /// value as their info.
         /// </summary>
         public static string Y() {
             string text = string.Empty;
-            System.Management.ManagementClass managementClass = new System.Management.ManagementClass("Win32_BIOS");
-            foreach (System.Management.ManagementObject item in managementClass.GetInstances()) {
-                if (text == string.Empty) {
-                    text = item.Properties["SerialNumber"].Value.ToString();
+            try {
+                System.Management.ManagementClass managementClass = new System.Management.ManagementClass("Win32_BIOS");
+                foreach (System.Management.ManagementObject item in managementClass.GetInstances()) {
+                    if (text == string.Empty) {
+                        text = item.Properties["SerialNumber"].Value.ToString();
+                    }
                 }
+            } catch (System.NotImplementedException) {
             }
             return text;
         }

@@ -140,6 +140,15 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
+		/// The licence manager's storage check (A.BG, after it stores a key): true only when the
+		/// stored serial (SN2) and activation key (AC2) both pass the serials manager.
+		/// </summary>
+		public static bool Q(SeriousBit.Licensing.SerialsManager serials)
+		{
+			return serials.IsValid(GetProperty("SN2")) && serials.IsValid(GetProperty("AC2"));
+		}
+
+		/// <summary>
 		/// A stable id of this machine: a hash of its name, user domain and processor count.
 		/// </summary>
 		public static string GetCurrentHardwareId()

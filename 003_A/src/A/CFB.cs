@@ -1,0 +1,57 @@
+using System.Collections;
+using System.IO;
+
+namespace A
+{
+	/// <summary>
+	/// An open client file of this version (com.evnodor.studio.main.EE keeps them by their name O).
+	/// </summary>
+	public abstract class CN
+	{
+		public abstract string O { get; }
+	}
+
+	/// <summary>
+	/// A certificate file (*.tdm) at a path, chosen on CG: FB makes a new, empty one, Q opens one
+	/// that exists (and throws FileNotFoundException when there is none). Named by its path.
+	/// </summary>
+	public sealed class CFB : CN
+	{
+		private readonly string path;
+
+		public CFB(string path)
+		{
+			this.path = path;
+		}
+
+		public override string O { get { return this.path; } }
+
+		public void FB()
+		{
+			File.Create(this.path).Dispose();
+		}
+
+		public void Q()
+		{
+			File.OpenRead(this.path).Dispose();
+		}
+	}
+
+	/// <summary>
+	/// The open client files of this version, by name: com.evnodor.studio.main.EE's Clients and
+	/// ActivateClient under this version's names I and Q (MC reads I). A second file of the same
+	/// name is not stored again.
+	/// </summary>
+	public static class EE
+	{
+		public static Hashtable I = new Hashtable();
+
+		public static void Q(CN c)
+		{
+			if (!I.ContainsKey(c.O))
+			{
+				I.Add(c.O, c);
+			}
+		}
+	}
+}
