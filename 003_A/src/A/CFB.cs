@@ -4,7 +4,8 @@ using System.IO;
 namespace A
 {
 	/// <summary>
-	/// An open client file of this version (com.evnodor.studio.main.EE keeps them by their name O).
+	/// A file of returns (a client file) of this version; MC and com.evnodor.studio.main.EE list the
+	/// open ones by their name O.
 	/// </summary>
 	public abstract class CN
 	{
