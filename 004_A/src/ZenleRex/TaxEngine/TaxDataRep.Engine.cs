@@ -529,6 +529,7 @@ namespace ZenleRex.TaxEngine
         {
             private DataColumn columnAdp;
             private DataColumn columndob;
+            private DataColumn columnchild;
 
             public DependantDataTable()
             {
@@ -544,6 +545,11 @@ namespace ZenleRex.TaxEngine
             public DataColumn dobColumn
             {
                 get { return this.columndob; }
+            }
+
+            public DataColumn childColumn
+            {
+                get { return this.columnchild; }
             }
 
             public System.Collections.IEnumerator GetEnumerator()
@@ -573,6 +579,8 @@ namespace ZenleRex.TaxEngine
                 this.Columns.Add(this.columnAdp);
                 this.columndob = new DataColumn("dob", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columndob);
+                this.columnchild = new DataColumn("child", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnchild);
             }
         }
 
@@ -613,6 +621,21 @@ namespace ZenleRex.TaxEngine
             public bool IsdobNull()
             {
                 return this.IsNull(this.tableDependant.dobColumn);
+            }
+
+            public string child
+            {
+                get
+                {
+                    if (this.IsNull(this.tableDependant.childColumn)) return string.Empty;
+                    return ((string)(this[this.tableDependant.childColumn]));
+                }
+                set { this[this.tableDependant.childColumn] = value; }
+            }
+
+            public bool IschildNull()
+            {
+                return this.IsNull(this.tableDependant.childColumn);
             }
         }
 
