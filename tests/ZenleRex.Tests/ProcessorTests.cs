@@ -22,6 +22,14 @@ namespace ZenleRex.Tests
       Assert.Equal(50.0, engine.GetValue("GST370", "Line4"), 6);
       Assert.Equal(1.0, engine.GetValue("GST370", "F5"));
       Assert.Equal(51.0, engine.GetValue("UserTaxResult", "Line457"), 6);
+
+      // The computed line is saved with the return and loads back.
+      string file = System.IO.Path.GetTempFileName();
+      engine.Save(file);
+      var reopened = new TaxEngineManager();
+      reopened.Load(file, "");
+      Assert.Equal(51.0, reopened.GetValue("UserTaxResult", "Line457"), 6);
+      Assert.Equal(1050.0, reopened.GetValue("GST370", "GSTC1"));
     }
 
     [Fact]
