@@ -137,7 +137,7 @@ namespace ZenleRex
         void InitDependants()
         {
             dependants.Items.Clear();
-            DataTable table = conn.FindTable("Dependants");
+            DataTable table = conn.FindTable("Dependant");
             foreach (DataRow r in table.Rows)
             {
                 DependantRow row = r as DependantRow;

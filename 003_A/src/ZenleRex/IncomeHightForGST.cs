@@ -201,7 +201,7 @@ namespace ZenleRex
         private static int CalculateOfDependency(TaxEngineManager engineMgr)
         {
             int count = 0;
-            DataTable table = engineMgr.FindTable("DependantData");
+            DataTable table = engineMgr.FindTable("Dependant");
             if (table == null)
                 return 0;
             foreach (DataRow row in table.Rows)
