@@ -83,5 +83,33 @@ namespace ZenleRex.Tests
       typeof(TslipGridAmount).GetMethod("AmntEdit_Leave", flags).Invoke(income, new object[] { edit, System.EventArgs.Empty });
       Assert.Equal(52000, engine.GetValue("T4", "EmploymentIncome", 0));
     }
+  
+    [Fact]
+    public void CheckForUpdateFromTheHelpMenuReadsTheAddressOfItsSetting()
+    {
+      int port = new System.Random().Next(20000, 60000);
+      var server = new System.Net.HttpListener();
+      server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+      server.Start();
+      server.BeginGetContext(r => {
+        var c = server.EndGetContext(r);
+        var xml = System.Text.Encoding.UTF8.GetBytes("<update><currentVersion>99.0</currentVersion><releaseDate>2027-01-05</releaseDate>"
+          + "<installUrl>http://127.0.0.1/setup.msi</installUrl><description>New rates</description></update>");
+        c.Response.OutputStream.Write(xml, 0, xml.Length);
+        c.Response.Close();
+      }, null);
+      TaxEngineNLS.InitMsg();
+      using (var window = new global::ZenleRex.ZenleRex(new string[0]))
+      {
+        ApplicationStorage.O("UpdateConfigFile", "http://127.0.0.1:" + port + "/zenlerex.config.xml");
+        window.Show();
+        var menu = window.Controls.OfType<Crownwood.Magic.Menus.MenuControl>().Single();
+        try { menu.MenuCommands[4].MenuCommands[3].PerformClick(); }  // Help > Check for update
+        finally { ApplicationStorage.O("UpdateConfigFile", ""); server.Stop(); }
+        Form updates = Application.OpenForms.OfType<NewUpdates>().Single();
+        Assert.Contains("99.0", updates.Controls.OfType<TextBox>().Single().Text);
+        updates.Close();
+      }
+    }
   }
 }

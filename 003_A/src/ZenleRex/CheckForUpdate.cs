@@ -20,6 +20,18 @@ namespace ZenleRex
         public CheckForUpdate()
         {}
 
+        /// <summary>
+        /// The config file's address: the setting UpdateConfigFile when it names one.
+        /// </summary>
+        static string UpdateAddress
+        {
+            get
+            {
+                string address = global::ZenleRex.TaxEngine.ApplicationStorage.GetProperty("UpdateConfigFile");
+                return address.Length != 0 ? address : configFile;
+            }
+        }
+
         public string CurrentVersion
         {
             get { return currentVersion; }
@@ -60,7 +72,7 @@ namespace ZenleRex
                 if (ZenleRex.taxFormLanguage == TaxFormLanguage.PlainChinese)
                     request = (HttpWebRequest)WebRequest.Create(configFileChinese);
                 else
-				    request = (HttpWebRequest)WebRequest.Create(configFile);
+				    request = (HttpWebRequest)WebRequest.Create(UpdateAddress);
 
 				request.Headers.Add("Accept-Language: en-us,en;q=0.5");
 				request.KeepAlive = false;

@@ -132,7 +132,7 @@ namespace ZenleRex
         protected void CreateProvTabGroup()
         {
             // If no code is stored, this is the empty string and falls to the default case.
-            string province = this.taxProcessor.GetData("Return.Jurisdiction.StateInfo.StateProvTerrCode", "").ToString();
+            string province = this.taxProcessor.ProvSymbol;
 
             TabGroupLeaf leafGroup;
 

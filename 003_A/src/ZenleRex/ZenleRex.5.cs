@@ -17,8 +17,8 @@ namespace ZenleRex
         private const string PROVINCEERRORTEXT3 = "La province ", PROVINCEERRORTEXT4 = " n'a pas de calcul d'impôt.";
         private const string YEARLIMITTEXT1 = "This program prepares returns up to the tax year ", YEARLIMITTEXT2 = ".";
         private const string YEARLIMITTEXT3 = "Ce programme prépare les déclarations jusqu'à l'année d'imposition ", YEARLIMITTEXT4 = ".";
-        // Tables and columns the new return reads; each name is its own key.
-        private const string TAXPROVINCEKEY = "TAXPROVINCEKEY", TAXPROVINCETABLE = "TAXPROVINCETABLE", TAXEMPTYFIELD = "";
+        // Tables and columns the new return reads; each name is its own key but the province's.
+        private const string TAXPROVINCEKEY = "Province", TAXPROVINCETABLE = "TAXPROVINCETABLE", TAXEMPTYFIELD = "";
         private const string REFERENCERRSPCONTRIBUTIONS = "REFERENCERRSPCONTRIBUTIONS", FEDSCHEDULE7 = "FEDSCHEDULE7", FEDCARRYFORWARD = "FEDCARRYFORWARD";
         private const string TAXPAGE1SECTION = "TAXPAGE1SECTION", TAXISLANDFROM = "TAXISLANDFROM";
 
@@ -181,7 +181,8 @@ namespace ZenleRex
                 }
                 // Reactivates the new return so the following reads and writes apply to it rather
                 // than the spouse.
-                var nothingDone = taxProcessor.Activate(registrationNumber);
+                iManagerReturnId = taxProcessor.Activate(registrationNumber);
+                ResetProject(taxProcessor.IsLinkedReturns);
                 // Copies the spouse's carry-forward into this return's RRSP contribution
                 // reference.
                 if(taxProcessor.IsLinkedReturns) { taxProcessor.SetData(TaxEngine.Constants.TABLE_T1GENERALINFO, REFERENCERRSPCONTRIBUTIONS, RRSPCarryForwardTaxYear); }

@@ -30,7 +30,7 @@ namespace ZenleRex
 			this.deviceHeight = deviceHeight;
 			scaleFactor = 1.0f;
 			forcePrinting = false;
-			tfdFileRepository = ApplicationStorage.InstallDir +"\\template"; 
+			tfdFileRepository = ApplicationStorage.InstallDir +"\\template\\"; 
 			// While forcePrinting is set by a start-of-loading event, OnEndProcessing skips its
 			// page reloads.
 			taxEngine.ProcessEndProcessing += new TaxEngineManager.ProcessEndProcessingEventHandler(OnEndProcessing);
@@ -44,7 +44,7 @@ namespace ZenleRex
 		public ZenleRexForms()
 		{
 			forcePrinting = false;
-			tfdFileRepository = ApplicationStorage.InstallDir +"\\template"; 
+			tfdFileRepository = ApplicationStorage.InstallDir +"\\template\\"; 
 		}
 		public abstract void FormAdded(string name);
 		public abstract void FormRemoved(string name);
