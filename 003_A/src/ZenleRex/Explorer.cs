@@ -102,7 +102,7 @@ namespace ZenleRex
             TreeNode tn =  formsTree.Nodes[0].Nodes[2].Nodes[0];
             // This detaches PEF so the loop appends the other forms first and PEF can be re-added
             // as the last child.
-            formsTree.Nodes[0].Nodes[2].Nodes[0].Nodes.Remove(tn);
+            formsTree.Nodes[0].Nodes[2].Nodes.Remove(tn);
             string[] allforms = new string[]{"IN428", "IN471", "IN482", "IN459", "IN457", "IN471C", "IN471Q", "IN101", "IN120", "IN127", "IN111", "IN151", "IN114"};
             foreach (string form in allforms)
             {
