@@ -17,34 +17,9 @@ namespace ZenleRex
 			province = provinceCode;
 			bool french = ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.French;
 			Text = french ? "Enfant" : "Child";
-			AddRow(french ? "Prénom" : "First name", firstName, 12);
-			AddRow(french ? "Nom" : "Last name", lastName, 40);
-			Button ok = new Button(), cancel = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.Location = new Point(126, 72);
-			cancel.Text = french ? "Annuler" : "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			cancel.Location = new Point(207, 72);
-			Controls.Add(ok);
-			Controls.Add(cancel);
-			AcceptButton = ok;
-			CancelButton = cancel;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(294, 106);
-		}
-
-		private void AddRow(string caption, TextBox box, int y)
-		{
-			Label label = new Label();
-			label.Text = caption;
-			label.Location = new Point(12, y + 3);
-			label.Size = new Size(90, 20);
-			box.Location = new Point(108, y);
-			box.Size = new Size(174, 20);
-			Controls.Add(label);
-			Controls.Add(box);
+			DialogLayout.AddRow(this, french ? "Prénom" : "First name", firstName, 12);
+			DialogLayout.AddRow(this, french ? "Nom" : "Last name", lastName, 40);
+			DialogLayout.AddOkCancel(this, french, 126, 72, new Size(294, 106));
 		}
 
 		public string FirstName

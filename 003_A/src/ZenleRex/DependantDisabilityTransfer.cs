@@ -44,20 +44,7 @@ namespace ZenleRex
 				box.TextChanged += new EventHandler(OnLineChanged);
 			OnLineChanged(this, EventArgs.Empty);
 
-			Button ok = new Button(), cancel = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.Location = new Point(156, 156);
-			cancel.Text = french ? "Annuler" : "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			cancel.Location = new Point(237, 156);
-			Controls.Add(ok);
-			Controls.Add(cancel);
-			AcceptButton = ok;
-			CancelButton = cancel;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(324, 190);
+			DialogLayout.AddOkCancel(this, french, 156, 156, new Size(324, 190));
 		}
 
 		private void AddRow(string caption, TextBox fed, TextBox prov, double fedValue, double provValue, int y)
