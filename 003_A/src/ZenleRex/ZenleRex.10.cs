@@ -120,15 +120,15 @@ namespace ZenleRex
 		{			
 			// Captured before the wizard so it can be compared with the value the wizard leaves
 			// behind.
-			String sSin1 = taxProcessor.GetData("T1", "SIN").ToString();
-			int orignum = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
+			String sSin1 = taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TAXPROVINCEKEY).ToString();
+			int orignum = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
 
 			bool currentMarried = taxProcessor.IsMaried;
 
 			TaxWizard wiz = new TaxWizard(taxProcessor, false);
 			DialogResult resulta = wiz.ShowDialog(this);
 
-            int sSinNum = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
+            int sSinNum = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
 
             // Only a changed number marks the SIN as changed and updates the explorer entry.
             if (orignum != sSinNum)
@@ -157,7 +157,7 @@ namespace ZenleRex
 				taxProcessor.RefreshTable("T1");
 
                 // don't allow modification of the filing province
-                if (!changeFormXMLName(sSin1, taxProcessor.GetData("T1", "SIN").ToString()))
+                if (!changeFormXMLName(sSin1, taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TAXPROVINCEKEY).ToString()))
                 {
                     MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MSG0029_nochangetofilingstatewhenlinked),
                         SR("TTLinformation"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -170,7 +170,7 @@ namespace ZenleRex
                     if (taxProcessor.IsLinkedReturns)
                     {
                         int spouseid = taxProcessor.SpouseReturnId;
-                        int spousesinnum = Convert.ToInt32(taxProcessor.GetData(spouseid, "T1", "2023"));
+                        int spousesinnum = Convert.ToInt32(taxProcessor.GetData(spouseid, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
                         taxProcessor.Activate(spousesinnum);
                         processor = NewTaxYear(true, spouseid);
                         // Notification stays off only while input fields are cleared and the form
@@ -219,7 +219,7 @@ namespace ZenleRex
                 fedForms.RemoveForm("Provincial Info");
             }
             taxProcessor.DisableNotification = false;
-            int sinnumber = Convert.ToInt32(taxProcessor.GetData("T1", "2023"));
+            int sinnumber = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
             m_explorer.UpdateCurrentReturn(sinnumber, processor);
             OnListChanged(this, sinnumber, processor);
 

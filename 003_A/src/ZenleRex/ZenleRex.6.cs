@@ -171,13 +171,14 @@ namespace ZenleRex
                     ProcessHtmlControl(false);
 
                     // Add the spouse and then the primary to the Tree View control so they appear in the correct order
-                    m_explorer.AddReturn(spouseReturnName, lastReturnID, processor);
+                    m_explorer.AddReturn(spouseReturnName, lastReturnID, NewTaxYear(true, spouseReturnID));
                     // The spouse's processor is left inactive so that only the primary's processor
                     // is active after the Activate below.
                     processor.IsActive = false;
                 }
-                // Activate the initial return
+                // Activate the initial return and build its province's processor
                 iManagerReturnId = taxProcessor.Activate(returnID);
+                ResetProject(taxProcessor.IsLinkedReturns);
 
                 // Refresh everything and disable the tree
                 ProcessHtmlControl(false);

@@ -365,11 +365,12 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
-		/// With no return open (the start page's summary preview), every field reads as DBNull.
+		/// With no return open (the start page's summary preview, the open of a first file), every
+		/// field reads as 0, which the window takes for the id of no return.
 		/// </summary>
 		public object GetData(string tableName, string columnName, int row)
 		{
-			return current == null ? DBNull.Value : Read(current.Data, tableName, columnName, row);
+			return current == null ? (object)0 : Read(current.Data, tableName, columnName, row);
 		}
 
 		public object GetData(int returnId, string tableName, string columnName)
@@ -532,9 +533,13 @@ namespace ZenleRex.TaxEngine
 			SetData(tableName, columnName, 0, value);
 		}
 
+		/// <summary>
+		/// With no return open (a field left while the last return closes), nothing is written.
+		/// </summary>
 		public void SetData(string tableName, string columnName, int row, object value)
 		{
-			Write(Current, tableName, columnName, row, value);
+			if (current != null)
+				Write(current, tableName, columnName, row, value);
 		}
 
 		public void SetData(int returnId, string tableName, string columnName, object value)
