@@ -19,6 +19,9 @@ namespace Crownwood.Magic.Controls
 
         /// <summary>A full page hides the wizard's header.</summary>
         public bool FullPage { get; set; }
+
+        /// <summary>The wizard raises the page's Enter and Leave as it steps onto and off it.</summary>
+        internal void Raise(bool enter) { if (enter) OnEnter(EventArgs.Empty); else OnLeave(EventArgs.Empty); }
     }
 
     public class WizardControl : UserControl
@@ -129,10 +132,12 @@ namespace Crownwood.Magic.Controls
         {
             if (current != null && WizardPageLeave != null)
                 WizardPageLeave(current, this);
+            current?.Raise(false);
             current = (WizardPage)pages.SelectedTab;
             UpdateState();
             if (current != null && WizardPageEnter != null)
                 WizardPageEnter(current, this);
+            current?.Raise(true);
         }
 
         static bool On(Status status, bool byDefault)

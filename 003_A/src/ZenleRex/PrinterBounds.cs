@@ -14,9 +14,11 @@ namespace ZenleRex
 
 		public PrinterBounds(PrintPageEventArgs e)
 		{
+			// Mono leaves PrintableArea empty: the whole page is then taken as printable.
+			System.Drawing.RectangleF area = e.PageSettings.PrintableArea.IsEmpty ? e.PageBounds : e.PageSettings.PrintableArea;
 			HardMarginLeft = (int)e.PageSettings.HardMarginX;
-			HardRight = HardMarginLeft + (int)e.PageSettings.PrintableArea.Width;
-			HardBottom = (int)e.PageSettings.HardMarginY + (int)e.PageSettings.PrintableArea.Height;
+			HardRight = HardMarginLeft + (int)area.Width;
+			HardBottom = (int)e.PageSettings.HardMarginY + (int)area.Height;
 		}
 	}
 }

@@ -32,8 +32,10 @@ namespace ZenleRex
 			get
 			{
 				StringCollection forms = new StringCollection();
+				// The four T1 pages have no page files: the print wizard prints them first from
+				// the provincial T1 page files, so they are not listed again.
 				foreach (ZenleRexForm form in allForms)
-					if (form != null)
+					if (form != null && form.formFiles != null)
 						forms.Add(form.name);
 				return forms;
 			}

@@ -30,7 +30,7 @@ namespace ZenleRex
 		/// </summary>
 		private static ZenleRexForm[] mAllForms = {
 				new ZenleRexForm("T1FinancialDetail", -1, s1LineHelper, "Schedule1Reports.srf", "Schedule1.xml", false),
-				new ZenleRexForm("T1FinancialDetail2", "T1_Schedule1", "", "Schedule1Reports2.srf", "Schedule1-2.xml", false),
+				new ZenleRexForm("T1FinancialDetail2", "T1_Schedule1", "Schedule1Reports2.srf", "Schedule1-2.xml", false),
 
 				// PDF form widgets ....
 				new ZenleRexForm("Schedule2", "T1_Schedule2", s2Enlabel, s2Frlabel, true),
