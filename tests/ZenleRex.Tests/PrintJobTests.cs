@@ -65,7 +65,10 @@ namespace ZenleRex.Tests
         steps.FinishButton.PerformClick();
         return true;
       });
-      window.Dispose();
+      // Finish only hides the wizard, and Mono's preview leaves its printing dialog hidden: they
+      // would stay among the open forms of the next tests.
+      foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+        form.Dispose();
       Assert.Empty(Messages);
       Assert.True(pages >= 5, pages + " pages");   // the itemized list and T1 pages 1 to 4, then the forms
     }
