@@ -68,8 +68,8 @@ namespace ZenleRex
 				pleasewait.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
 
 			c7ae5f7c77e9b9e08b731223be47116cc.Text = m_Engine.GetData("NF_State","SSN_Cod").ToString();
-			string phoneNum = m_Engine.GetData("NF_State","Phone_Num").ToString();
-			// Phone_Num is split 4+2+2 and must hold at least 8 characters, or Substring throws.
+			string phoneNum = m_Engine.GetData("NF_State","Phone_Num").ToString().PadRight(8);
+			// Phone_Num is split 4+2+2; a return without one (nothing here writes NF_State) shows blanks.
 			cbb2368e313c8cd90b826febd86d84d73.Text = phoneNum.Substring(0,4);
 			ca5868ff701f2469ba18b1402828b3f46.Text = phoneNum.Substring(4,2);
 			c1e66e777948cbd9fe15292607af10bdb.Text = phoneNum.Substring(6,2);
@@ -369,8 +369,8 @@ namespace ZenleRex
 			g.DrawString("Please mark your calendar.", f, b, loc);
 
 			//header information line 3
-			string Num = m_Engine.GetData("NF_State","SSN_Cod").ToString();
-			string phNum = m_Engine.GetData("NF_State","Phone_Num").ToString();
+			string Num = m_Engine.GetData("NF_State","SSN_Cod").ToString().PadRight(9);
+			string phNum = m_Engine.GetData("NF_State","Phone_Num").ToString().PadRight(8);
 
 			totalOffset += lineHeight;
 			loc = new PointF(origin.X+10.00f, origin.Y + totalOffset);

@@ -486,7 +486,7 @@ namespace ZenleRex
 			}
 			// The credit shown on Line1 is 15% of SCHEDULE12 Line001; for example, 1000.00 gives
 			// 150. The box is read-only, and OK_Click writes it back as SCHEDULE1_LINE31.
-			double dblTemp = (Convert.ToDouble(m_taxEngine.GetData("SCHEDULE12", "Line001")) * 0.15);
+			double dblTemp = (m_taxEngine.GetValue("SCHEDULE12", "Line001") * 0.15);
 
 			// refresh data
 			txtSchedule12_Line19.Text = m_taxEngine.GetData("Data", "SCHEDULE1_LINE30").ToString();
