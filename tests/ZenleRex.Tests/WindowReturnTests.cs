@@ -12,25 +12,32 @@ namespace ZenleRex.Tests
   // beforehand. Modal dialogs are answered by a timer; message boxes are closed and kept.
   public class WindowReturnTests
   {
-    static string SavedReturn(string password = "")
+    static string SavedReturn(bool withSpouse = false)
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
       foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|ON", "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
         engine.SetData("USERINFO", f.Split('|')[0], f.Split('|')[1]);
-      engine.Password = password;
+      if (withSpouse)
+      {
+        int spouse = engine.NewSpouseReturn();
+        foreach (var f in new[] { "FirstName|Paul", "SIN|193456787", "Province|ON" })
+          engine.SetData(spouse, "USERINFO", f.Split('|')[0], f.Split('|')[1]);
+      }
       string file = System.IO.Path.GetTempFileName() + ".tax";
       engine.Save(file);
       return file;
     }
 
-    static TaxEngineManager Engine(global::ZenleRex.ZenleRex window) =>
-      (TaxEngineManager)typeof(global::ZenleRex.ZenleRex).GetField("taxProcessor", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
+    static T Field<T>(global::ZenleRex.ZenleRex window, string name) =>
+      (T)typeof(global::ZenleRex.ZenleRex).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
+
+    static TaxEngineManager Engine(global::ZenleRex.ZenleRex window) => Field<TaxEngineManager>(window, "taxProcessor");
 
     static Crownwood.Magic.Collections.MenuCommandCollection Menu(global::ZenleRex.ZenleRex window, int top) =>
       window.Controls.OfType<MenuControl>().Single().MenuCommands[top].MenuCommands;
 
-    // Runs the click; the first open form of type T is handed to answer, message boxes are closed.
+    // Runs the click; the first modal form of type T is handed to answer, message boxes are closed.
     static void Answer<T>(Action click, Action<T> answer) where T : Form
     {
       bool answered = false;
@@ -38,7 +45,7 @@ namespace ZenleRex.Tests
       timer.Tick += (s, e) => {
         foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
           box.Close();
-        T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+        T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
         if (form != null && !answered) { answered = true; answer(form); }
       };
       timer.Start();
@@ -52,6 +59,40 @@ namespace ZenleRex.Tests
       global::ZenleRex.ZenleRex window = null;
       Answer<Form>(() => { window = new global::ZenleRex.ZenleRex(args); window.Show(); }, f => { });
       return window;
+    }
+
+    [Fact]
+    public void NewReturnFromTheFileMenuPutsTheWizardsAnswersInTheEngine()
+    {
+      using (var window = Start())
+      {
+        Answer<TaxWizard>(() => Menu(window, 0)[0].PerformClick(), wizard => {   // File > New
+          Control Find(string name) => wizard.Controls.Find(name, true).Single();
+          Find("textBox1").Text = "Tremblay";
+          Find("textBox2").Text = "Marie";
+          Find("textBox3").Text = "046";
+          Find("textBox4").Text = "454";
+          Find("textBox5").Text = "286";
+          Find("textBox6").Text = "1980";
+          ((ComboBox)Find("comboBox2")).SelectedIndex = 2;
+          ((ComboBox)Find("comboBox3")).SelectedIndex = 8;
+          ((ComboBox)Find("comboBox1")).SelectedIndex = 5;
+          ((ComboBox)Find("comboBox5")).SelectedItem = "ON";
+          ((RadioButton)Find("radioButton1")).Checked = true;
+          var steps = (WizardControl)Find("wizardControl1");
+          while (steps.NextButton.Enabled)
+            steps.NextButton.PerformClick();
+          steps.FinishButton.PerformClick();
+        });
+        var engine = Engine(window);
+        Assert.Equal(1, engine.NumberOfReturns());
+        Assert.Equal("Marie", engine.GetString("USERINFO", "FirstName"));
+        Assert.Equal(46454286, engine.SIN);
+        Assert.Equal("19800309", engine.GetString("USERINFO", "BIRTH"));
+        Assert.Equal("ON", engine.ProvSymbol);
+        Assert.False(engine.IsMaried);
+        Assert.IsType<OntarioTaxProcessor>(Field<TaxProcessor>(window, "processor"));
+      }
     }
 
     [Fact]
@@ -90,6 +131,57 @@ namespace ZenleRex.Tests
         });
         Assert.Equal("Annie", Engine(window).GetString("USERINFO", "FirstName"));
         Assert.Equal(46454286, Engine(window).SIN);
+      }
+    }
+  
+    [Fact]
+    public void SaveAsWritesTheOpenReturnToTheChosenFile()
+    {
+      string copy = System.IO.Path.GetTempFileName() + ".tax";
+      using (var window = Start(SavedReturn()))
+        Answer<Form>(() => Menu(window, 0)[5].PerformClick(), dialog => {   // File > Save As
+          dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = copy;
+          dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+        });
+      var reloaded = new TaxEngineManager();
+      reloaded.Load(copy, "");
+      Assert.Equal("Marie", reloaded.GetString("USERINFO", "FirstName"));
+    }
+
+    [Fact]
+    public void PasswordFromTheToolsMenuIsAskedWhenTheSavedReturnOpens()
+    {
+      string file = SavedReturn();
+      using (var window = Start(file))
+      {
+        Answer<GetNewPassword>(() => Menu(window, 2)[2].PerformClick(), dialog => {
+          dialog.Controls.OfType<TextBox>().Single().Text = "s3cret";
+          ((Button)dialog.AcceptButton).PerformClick();
+        });
+        Menu(window, 0)[4].PerformClick();   // File > Save
+        Assert.True(Engine(window).PasswordProtected(file));
+      }
+      using (var window = Start())
+      {
+        Answer<GetPassword>(() => Menu(window, 0)[11].MenuCommands.First(c => (string)c.Tag == file).PerformClick(), dialog => {   // File > Recent Returns
+          dialog.Controls.OfType<TextBox>().Single().Text = "s3cret";
+          ((Button)dialog.AcceptButton).PerformClick();
+        });
+        Assert.Equal("Marie", Engine(window).GetString("USERINFO", "FirstName"));
+      }
+    }
+
+    [Fact]
+    public void LinkedReturnsOpenTogetherAndTheToolsMenuUnlinksThem()
+    {
+      using (var window = Start(SavedReturn(withSpouse: true)))
+      {
+        var engine = Engine(window);
+        Assert.True(engine.IsLinkedReturns);
+        Assert.Equal(2, engine.NumberOfReturns());
+        Menu(window, 2)[4].PerformClick();   // Tools > unlink returns
+        Assert.False(engine.IsLinkedReturns);
+        Assert.Equal(2, engine.NumberOfReturns());
       }
     }
   }

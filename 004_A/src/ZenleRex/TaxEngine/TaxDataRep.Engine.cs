@@ -6963,6 +6963,8 @@ namespace ZenleRex.TaxEngine
                 this.columnTaxYear = new DataColumn("TaxYear", typeof(int), null, MappingType.Element);
                 this.columnTaxYear.DefaultValue = ((int)(0));
                 this.Columns.Add(this.columnTaxYear);
+                // The primary return's SIN, kept on a linked spouse's return; 0 until the window sets it.
+                this.Columns.Add(new DataColumn("TAXRETURN_KEY_PRIMARY_ID", typeof(int), null, MappingType.Element) { DefaultValue = 0 });
             }
         }
 
