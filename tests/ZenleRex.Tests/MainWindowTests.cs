@@ -32,6 +32,11 @@ namespace ZenleRex.Tests
 				language.MenuCommands[0].PerformClick();
 				Assert.Equal(TaxFormLanguage.English, global::ZenleRex.ZenleRex.taxFormLanguage);
 
+				// Help > Help shows the help tab; Help > Register shows the register box.
+				menu.MenuCommands[4].MenuCommands[0].PerformClick();
+				Assert.IsType<HelpControl>(window.Controls.OfType<Crownwood.Magic.Controls.TabControl>().Single().SelectedTab.Controls[0]);
+				WindowReturnTests.Answer<Payment>(() => menu.MenuCommands[4].MenuCommands[2].PerformClick(), box => box.Close());
+
 				// Help > About opens the about box.
 				menu.MenuCommands[4].MenuCommands[5].PerformClick();
 				Form about = Application.OpenForms.Cast<Form>().Single(f => f is HelpAbout);

@@ -38,7 +38,7 @@ namespace ZenleRex.Tests
       window.Controls.OfType<MenuControl>().Single().MenuCommands[top].MenuCommands;
 
     // Runs the click; the first modal form of type T is handed to answer, message boxes are closed.
-    static void Answer<T>(Action click, Action<T> answer) where T : Form
+    internal static void Answer<T>(Action click, Action<T> answer) where T : Form
     {
       bool answered = false;
       var timer = new Timer { Interval = 100 };
@@ -182,6 +182,30 @@ namespace ZenleRex.Tests
         Menu(window, 2)[4].PerformClick();   // Tools > unlink returns
         Assert.False(engine.IsLinkedReturns);
         Assert.Equal(2, engine.NumberOfReturns());
+      }
+    }
+  
+    static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
+      c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+    [Fact]
+    public void AmountTypedOnAFormPageReachesTheEngineAndRedrawsTheOtherPages()
+    {
+      using (var window = Start(SavedReturn()))
+      {
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        var lines = All(window).OfType<TaxFormPage>()
+          .Select(p => (global::ZenleRex.Graphics.TaxComponentCollection)typeof(TaxFormPage).GetField("m_pageList", flags).GetValue(p))
+          .Where(l => l != null).SelectMany(l => l.OfType<global::ZenleRex.Graphics.TaxFormInputLine>())
+          .Where(l => l.ColumnName == "Line101").ToList();   // the T1 page's and the explorer summary's
+        Assert.Equal(2, lines.Count);
+        Control field = lines[0].WinForm;
+        typeof(Control).GetMethod("OnMouseDown", flags).Invoke(field, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        TextBox edit = field.Controls.OfType<TextBox>().Single();
+        edit.Text = "52000";
+        typeof(Control).GetMethod("OnMouseLeave", flags).Invoke(edit, new object[] { EventArgs.Empty });
+        Assert.Equal(52000, Engine(window).GetValue("UserIncome", "Line101"));
+        Assert.Equal(52000.0, (double)lines[1].GetValue());
       }
     }
   }
