@@ -52,6 +52,22 @@ namespace ZenleRex.Tests
     static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
 
     [Fact]
+    public void EachFieldDialogOfGotoFormOpensFromTheWindow()
+    {
+      var dialogs = new (string, Type)[] { ("LINE104", typeof(T1Line104)), ("LINE130", typeof(T1Line130)), ("LINE207", typeof(T1Line207)),
+        ("LINE229", typeof(T1Line229)), ("LINE330", typeof(MedicalExpenses)), ("LINE380", typeof(DependantsInfo)), ("DONATIONS", typeof(CharitableDonations)),
+        ("TUITIONTRANFSER", typeof(TuitionTranfser)), ("MBL6130INFO", typeof(MBL6130Info)), ("LINE252", typeof(T1AdditionalInput)), ("HELP", typeof(FormHelp)) };
+      using (var window = Start(SavedReturn()))
+        foreach (var (name, type) in dialogs)
+        {
+          var field = new global::ZenleRex.Graphics.TaxFormInputLine { TableName = "FRT3" };   // FormHelp's key
+          var opened = new System.Collections.Generic.List<Type>();
+          Answer<Form>(() => Engine(window).GotoForm(field, name), f => { if (f != window) { opened.Add(f.GetType()); f.Close(); } });
+          Assert.Equal(new[] { type }, opened);
+        }
+    }
+
+    [Fact]
     public void Line256DialogOfALinkedFieldOpensOnANewReturnAndWritesItsAmountToTheEngine()
     {
       using (var window = Start(SavedReturn()))
