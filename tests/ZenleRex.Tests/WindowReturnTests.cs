@@ -137,7 +137,9 @@ namespace ZenleRex.Tests
     [Fact]
     public void SaveAsWritesTheOpenReturnToTheChosenFile()
     {
-      string copy = System.IO.Path.GetTempFileName() + ".tax";
+      string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+      string copy = System.IO.Path.Combine(dir, "copy.tax");
+      ApplicationStorage.TaxFileSaveDir = dir + "-gone";   // a folder that is gone is not proposed
       using (var window = Start(SavedReturn()))
         Answer<Form>(() => Menu(window, 0)[5].PerformClick(), dialog => {   // File > Save As
           dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = copy;
@@ -146,6 +148,7 @@ namespace ZenleRex.Tests
       var reloaded = new TaxEngineManager();
       reloaded.Load(copy, "");
       Assert.Equal("Marie", reloaded.GetString("USERINFO", "FirstName"));
+      Assert.Equal(dir, ApplicationStorage.TaxFileSaveDir);   // proposed next time
     }
 
     [Fact]

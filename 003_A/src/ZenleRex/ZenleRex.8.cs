@@ -292,7 +292,7 @@ namespace ZenleRex
 						int iQ = m_stringCollection.Add(m_currentFile);
 
 						// Remembers the folder so PathTax proposes it next time.
-						ApplicationStorage.TaxFileSaveDir = m_currentFile.Substring(0,m_currentFile.LastIndexOf("\\"));
+						ApplicationStorage.TaxFileSaveDir = m_currentFile.Substring(0,m_currentFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 						string strFirst = ((object)taxProcessor.GetData("returns", "firstname")).ToString();
 						string strLast = ((object)taxProcessor.GetData("returns", "lastname")).ToString();
 						Text = "ZenleRex Deluxe - "+strFirst+" "+strLast+ " - "+m_currentFile;
