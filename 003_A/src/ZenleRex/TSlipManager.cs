@@ -116,10 +116,11 @@ namespace ZenleRex
 
         /// <summary>
         /// Shows the slip control for one slip definition in the host control; clear first
-        /// removes what the host shows.
+        /// removes what the host shows. A slip whose definition is null (see above) shows nothing.
         /// </summary>
         void Show(string[,] slipCtrls, bool clear)
         {
+            if (slipCtrls == null) return;
             if (clear) parent.Controls.Clear();
             t4SlipCtrl = new TSlipCtrl(taxEngineManager, slipCtrls, new Point(0, 0), parent.Height, TSlipCtrl.ISFRENCH);
             parent.Controls.Add(t4SlipCtrl);
