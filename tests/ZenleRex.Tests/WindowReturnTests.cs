@@ -12,11 +12,11 @@ namespace ZenleRex.Tests
   // beforehand. Modal dialogs are answered by a timer; message boxes are closed and kept.
   public class WindowReturnTests
   {
-    static string SavedReturn(bool withSpouse = false)
+    static string SavedReturn(bool withSpouse = false, string province = "ON")
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
-      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|ON", "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
+      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|" + province, "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
         engine.SetData("USERINFO", f.Split('|')[0], f.Split('|')[1]);
       if (withSpouse)
       {
@@ -209,6 +209,17 @@ namespace ZenleRex.Tests
         typeof(Control).GetMethod("OnMouseLeave", flags).Invoke(edit, new object[] { EventArgs.Empty });
         Assert.Equal(52000, Engine(window).GetValue("UserIncome", "Line101"));
         Assert.Equal(52000.0, (double)lines[1].GetValue());
+      }
+    }
+  
+    [Fact]
+    public void ManitobaReturnOpensWithItsProvincesCalculatorAndForms()
+    {
+      // The wizard and the engine name Manitoba MB; the window's older code named it MN.
+      using (var window = Start(SavedReturn(province: "MB")))
+      {
+        Assert.IsType<ManitobaTaxProcessor>(Field<TaxProcessor>(window, "processor"));
+        Assert.IsType<ZenleRexMBForms>(Field<ZenleRexProvForms>(window, "provForms"));
       }
     }
   }

@@ -178,6 +178,7 @@ namespace ZenleRex
                     tabPage3.ImageIndex = 22;
                     break;
                 case "MN":
+                case "MB":
                     provForms = new ZenleRexMBForms(this.taxProcessor, leafGroup, this.width, this.height);
                     tabPage3.ImageIndex = 15;
                     break;
