@@ -12,11 +12,11 @@ namespace ZenleRex.Tests
   // beforehand. Modal dialogs are answered by a timer; message boxes are closed and kept.
   public class WindowReturnTests
   {
-    static string SavedReturn(bool withSpouse = false)
+    static string SavedReturn(bool withSpouse = false, string province = "ON")
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
-      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|ON", "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
+      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|" + province, "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
         engine.SetData("USERINFO", f.Split('|')[0], f.Split('|')[1]);
       if (withSpouse)
       {
@@ -137,7 +137,9 @@ namespace ZenleRex.Tests
     [Fact]
     public void SaveAsWritesTheOpenReturnToTheChosenFile()
     {
-      string copy = System.IO.Path.GetTempFileName() + ".tax";
+      string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+      string copy = System.IO.Path.Combine(dir, "copy.tax");
+      ApplicationStorage.TaxFileSaveDir = dir + "-gone";   // a folder that is gone is not proposed
       using (var window = Start(SavedReturn()))
         Answer<Form>(() => Menu(window, 0)[5].PerformClick(), dialog => {   // File > Save As
           dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = copy;
@@ -146,6 +148,7 @@ namespace ZenleRex.Tests
       var reloaded = new TaxEngineManager();
       reloaded.Load(copy, "");
       Assert.Equal("Marie", reloaded.GetString("USERINFO", "FirstName"));
+      Assert.Equal(dir, ApplicationStorage.TaxFileSaveDir);   // proposed next time
     }
 
     [Fact]
@@ -206,6 +209,17 @@ namespace ZenleRex.Tests
         typeof(Control).GetMethod("OnMouseLeave", flags).Invoke(edit, new object[] { EventArgs.Empty });
         Assert.Equal(52000, Engine(window).GetValue("UserIncome", "Line101"));
         Assert.Equal(52000.0, (double)lines[1].GetValue());
+      }
+    }
+  
+    [Fact]
+    public void ManitobaReturnOpensWithItsProvincesCalculatorAndForms()
+    {
+      // The wizard and the engine name Manitoba MB; the window's older code named it MN.
+      using (var window = Start(SavedReturn(province: "MB")))
+      {
+        Assert.IsType<ManitobaTaxProcessor>(Field<TaxProcessor>(window, "processor"));
+        Assert.IsType<ZenleRexMBForms>(Field<ZenleRexProvForms>(window, "provForms"));
       }
     }
   }
