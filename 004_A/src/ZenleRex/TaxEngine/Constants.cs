@@ -7,7 +7,7 @@ namespace ZenleRex.TaxEngine
 	/// </summary>
 	public static partial class Constants
 	{
-		public const string COLUMN_4100DEPCAPFNAME = "4100DEPCAPFNAME";
+		public const string COLUMN_4100DEPCAPFNAME = "4100";
 		public const string COLUMN_4117DATEONSHEET = "4117DATEONSHEET";
 		public const string COLUMN_4117FNAME = "4117FNAME";
 		public const string COLUMN_4117LNAME = "4117LNAME";
