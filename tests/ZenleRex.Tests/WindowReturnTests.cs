@@ -191,16 +191,30 @@ namespace ZenleRex.Tests
     static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
       c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
+    static readonly System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+    // The amount lines of the form pages the window shows.
+    static System.Collections.Generic.List<global::ZenleRex.Graphics.TaxFormInputLine> Lines(Control window) =>
+      All(window).OfType<TaxFormPage>()
+        .Select(p => (global::ZenleRex.Graphics.TaxComponentCollection)typeof(TaxFormPage).GetField("m_pageList", flags).GetValue(p))
+        .Where(l => l != null).SelectMany(l => l.OfType<global::ZenleRex.Graphics.TaxFormInputLine>()).ToList();
+
+    [Fact]
+    public void DoubleClickOnALinkedLineOfAFormPageOpensItsFieldDialog()
+    {
+      using (var window = Start(SavedReturn()))
+      {
+        Control line104 = Lines(window).Single(l => l.LinkedForm == "LINE104").WinForm;
+        Answer<T1Line104>(() => typeof(Control).GetMethod("OnDoubleClick", flags).Invoke(line104, new object[] { EventArgs.Empty }), dialog => dialog.Close());
+      }
+    }
+
     [Fact]
     public void AmountTypedOnAFormPageReachesTheEngineAndRedrawsTheOtherPages()
     {
       using (var window = Start(SavedReturn()))
       {
-        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-        var lines = All(window).OfType<TaxFormPage>()
-          .Select(p => (global::ZenleRex.Graphics.TaxComponentCollection)typeof(TaxFormPage).GetField("m_pageList", flags).GetValue(p))
-          .Where(l => l != null).SelectMany(l => l.OfType<global::ZenleRex.Graphics.TaxFormInputLine>())
-          .Where(l => l.ColumnName == "Line101").ToList();   // the T1 page's and the explorer summary's
+        var lines = Lines(window).Where(l => l.ColumnName == "Line101").ToList();   // the T1 page's and the explorer summary's
         Assert.Equal(2, lines.Count);
         Control field = lines[0].WinForm;
         typeof(Control).GetMethod("OnMouseDown", flags).Invoke(field, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
