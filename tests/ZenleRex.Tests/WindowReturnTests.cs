@@ -80,12 +80,20 @@ namespace ZenleRex.Tests
           ((ComboBox)Find("comboBox5")).SelectedItem = "ON";
           ((RadioButton)Find("radioButton1")).Checked = true;
           var steps = (WizardControl)Find("wizardControl1");
+          while (steps.NextButton.Enabled && steps.SelectedIndex != 4)
+            steps.NextButton.PerformClick();
+          Answer<ChildName>(() => ((Button)Find("addButton")).PerformClick(), child => {   // the child-care page
+            child.Controls.OfType<TextBox>().First().Text = "Léa";
+            child.Controls.OfType<TextBox>().Last().Text = "Tremblay";
+            ((Button)child.AcceptButton).PerformClick();
+          });
           while (steps.NextButton.Enabled)
             steps.NextButton.PerformClick();
           steps.FinishButton.PerformClick();
         });
         var engine = Engine(window);
         Assert.Equal(1, engine.NumberOfReturns());
+        Assert.Equal("Léa", engine.GetString("DEPENDANT_TAB", "DEP_CHILD_FIRST_NAME"));
         Assert.Equal("Marie", engine.GetString("USERINFO", "FirstName"));
         Assert.Equal(46454286, engine.SIN);
         Assert.Equal("19800309", engine.GetString("USERINFO", "BIRTH"));

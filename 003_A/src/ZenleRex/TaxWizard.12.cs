@@ -148,13 +148,19 @@ namespace ZenleRex
 
 		/// <summary>
 		/// The personal page opens Next once its answers pass TextValuesChanged; the pages after it
-		/// keep Next open, and the closing page opens Finish instead.
+		/// keep Next open, and the closing page opens Finish instead. The child-care page reads the
+		/// return when it is entered and writes its children back at Finish.
 		/// </summary>
 		private void OnPageEnter(WizardPage page, WizardControl wc)
 		{
 			if (page == wizardPage1)
 			{
 				TextValuesChanged();
+			}
+			else if (page == wizardPage5)
+			{
+				((ChildCare)wizardPage5.Controls[0]).Init();
+				wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 			}
 			else if (page == wizardPage6)
 			{
@@ -169,6 +175,7 @@ namespace ZenleRex
 
 		private void OnFinish(object sender, EventArgs e)
 		{
+			((ChildCare)wizardPage5.Controls[0]).CommitChanges();
 			SaveData(sender, new CancelEventArgs());
 			OkButtonClick(sender, e);
 		}
