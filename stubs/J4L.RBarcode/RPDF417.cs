@@ -50,10 +50,13 @@ namespace ZenleRex.PrintEngine.J4L.RBarcode
         /// <summary>
         /// Paints the symbol (or the current macro segment) with its top left corner at
         /// PDFLeftMargin, PDFTopMargin; each module is PDFBarWidth wide and PDFBarHeight high.
+        /// With no data there is no symbol, and nothing is painted.
         /// </summary>
         public void paintBarCode(Graphics g, bool clear)
         {
             string data = segments == null ? PDFCode : segments[PDFMacroSegment];
+            if (data.Length == 0)
+                return;
             var hints = new Dictionary<EncodeHintType, object>();
             hints[EncodeHintType.ERROR_CORRECTION] = (ZXing.PDF417.Internal.PDF417ErrorCorrectionLevel)PDFECLevel;
             hints[EncodeHintType.PDF417_DIMENSIONS] = new ZXing.PDF417.Internal.Dimensions(1, PDFColumns, 3, PDFMaxRows);

@@ -52,8 +52,6 @@ namespace ZenleRex.Tests
       int pages = 0;
       Answer<PrintWizard>(() => window.Controls.OfType<MenuControl>().Single().MenuCommands[0].MenuCommands[8].PerformClick(), wizard => {
         var steps = (WizardControl)wizard.Controls.Find("wizFinishPrt", true).Single();
-        // Without the 2D barcode: its T1 data (GenBarCodeData) and barcode pages are not there yet.
-        ((CheckBox)wizard.Controls.Find("chkbarcodePrt", true).Single()).Checked = false;
         Answer<MyPrintPreviewDialog>(() => { while (steps.NextButton.Enabled) steps.NextButton.PerformClick(); }, preview => {
           // Mono's PrintPreviewControl keeps the pages it generated in page_infos.
           var shown = (Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview.PrintPreviewControl);
