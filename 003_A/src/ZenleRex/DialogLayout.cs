@@ -4,8 +4,8 @@ namespace ZenleRex
 	using System.Windows.Forms;
 
 	/// <summary>
-	/// The layout the small entry dialogs of the child-care page share: a caption beside each box,
-	/// and OK/Cancel at the bottom right.
+	/// The layout the program's small dialogs share: a caption beside each box (the child-care
+	/// page's entry dialogs), and OK/Cancel at the bottom right.
 	/// </summary>
 	internal static class DialogLayout
 	{

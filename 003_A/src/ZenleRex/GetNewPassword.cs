@@ -25,19 +25,8 @@ namespace ZenleRex
 			clear.Text = french ? "Enlever le mot de passe" : "Clear the password";
 			clear.Location = new Point(12, 40);
 			clear.Size = new Size(270, 20);
-			Button ok = new Button(), cancel = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.Location = new Point(126, 70);
-			cancel.Text = french ? "Annuler" : "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			cancel.Location = new Point(207, 70);
-			Controls.AddRange(new Control[] { label, password, clear, ok, cancel });
-			AcceptButton = ok;
-			CancelButton = cancel;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(294, 104);
+			Controls.AddRange(new Control[] { label, password, clear });
+			DialogLayout.AddOkCancel(this, french, 126, 70, new Size(294, 104));
 		}
 
 		/// <summary>

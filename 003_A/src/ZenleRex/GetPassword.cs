@@ -21,19 +21,8 @@ namespace ZenleRex
 			password.PasswordChar = '*';
 			password.Location = new Point(138, 12);
 			password.Size = new Size(144, 20);
-			Button ok = new Button(), cancel = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.Location = new Point(126, 44);
-			cancel.Text = french ? "Annuler" : "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			cancel.Location = new Point(207, 44);
-			Controls.AddRange(new Control[] { label, password, ok, cancel });
-			AcceptButton = ok;
-			CancelButton = cancel;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(294, 78);
+			Controls.AddRange(new Control[] { label, password });
+			DialogLayout.AddOkCancel(this, french, 126, 44, new Size(294, 78));
 		}
 
 		public string Password

@@ -28,24 +28,13 @@ namespace ZenleRex
 			list.CheckOnClick = true;
 			list.Location = new Point(12, 12);
 			list.Size = new Size(400, 300);
-			Button ok = new Button(), cancel = new Button();
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.Location = new Point(256, 320);
-			ok.Click += delegate
+			Controls.Add(list);
+			DialogLayout.AddOkCancel(this, french, 256, 320, new Size(424, 354));
+			((Button)AcceptButton).Click += delegate
 			{
 				for (int i = 0; i < forms.Count; i++)
 					forms[i].changed = list.GetItemChecked(i) != forms[i].loaded;
 			};
-			cancel.Text = french ? "Annuler" : "Cancel";
-			cancel.DialogResult = DialogResult.Cancel;
-			cancel.Location = new Point(337, 320);
-			Controls.AddRange(new Control[] { list, ok, cancel });
-			AcceptButton = ok;
-			CancelButton = cancel;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(424, 354);
 		}
 	}
 }
