@@ -22,8 +22,7 @@ namespace ZenleRex.Tests
       return file;
     }
 
-    static TaxEngineManager Engine(global::ZenleRex.ZenleRex window) =>
-      (TaxEngineManager)typeof(global::ZenleRex.ZenleRex).GetField("taxProcessor", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
+    static TaxEngineManager Engine(global::ZenleRex.ZenleRex window) => WindowReturnTests.Engine(window);
 
     // Runs the click; each open form of type T is handed to answer once, message boxes are closed.
     static int Answer<T>(Action click, Action<T> answer) where T : Form
@@ -42,12 +41,7 @@ namespace ZenleRex.Tests
       return answered;
     }
 
-    static global::ZenleRex.ZenleRex Start(string file)
-    {
-      global::ZenleRex.ZenleRex window = null;
-      Answer<Form>(() => { window = new global::ZenleRex.ZenleRex(new[] { file }); window.Show(); }, f => { });
-      return window;
-    }
+    static global::ZenleRex.ZenleRex Start(string file) => WindowReturnTests.Start(file);
 
     static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
 

@@ -40,14 +40,7 @@ namespace ZenleRex.Tests
     [Fact]
     public void PreviewFromTheFileMenuShowsThePagesOfTheOpenReturn()
     {
-      var engine = new TaxEngineManager();
-      engine.NewReturn();
-      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|ON", "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
-        engine.SetData("USERINFO", f.Split('|')[0], f.Split('|')[1]);
-      string file = System.IO.Path.GetTempFileName() + ".tax";
-      engine.Save(file);
-      global::ZenleRex.ZenleRex window = null;
-      Answer<Form>(() => { window = new global::ZenleRex.ZenleRex(new[] { file }); window.Show(); }, f => false);
+      var window = WindowReturnTests.Start(WindowReturnTests.SavedReturn());
       Messages.Clear();   // what the start reports is the start's
       int pages = 0;
       Answer<PrintWizard>(() => window.Controls.OfType<MenuControl>().Single().MenuCommands[0].MenuCommands[8].PerformClick(), wizard => {

@@ -12,7 +12,7 @@ namespace ZenleRex.Tests
   // beforehand. Modal dialogs are answered by a timer; message boxes are closed and kept.
   public class WindowReturnTests
   {
-    static string SavedReturn(bool withSpouse = false, string province = "ON")
+    internal static string SavedReturn(bool withSpouse = false, string province = "ON")
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
@@ -32,7 +32,7 @@ namespace ZenleRex.Tests
     static T Field<T>(global::ZenleRex.ZenleRex window, string name) =>
       (T)typeof(global::ZenleRex.ZenleRex).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
 
-    static TaxEngineManager Engine(global::ZenleRex.ZenleRex window) => Field<TaxEngineManager>(window, "taxProcessor");
+    internal static TaxEngineManager Engine(global::ZenleRex.ZenleRex window) => Field<TaxEngineManager>(window, "taxProcessor");
 
     static Crownwood.Magic.Collections.MenuCommandCollection Menu(global::ZenleRex.ZenleRex window, int top) =>
       window.Controls.OfType<MenuControl>().Single().MenuCommands[top].MenuCommands;
@@ -54,7 +54,7 @@ namespace ZenleRex.Tests
     }
 
     // The window as Main starts it with a file to open; the start's message boxes are closed.
-    static global::ZenleRex.ZenleRex Start(params string[] args)
+    internal static global::ZenleRex.ZenleRex Start(params string[] args)
     {
       global::ZenleRex.ZenleRex window = null;
       Answer<Form>(() => { window = new global::ZenleRex.ZenleRex(args); window.Show(); }, f => { });
