@@ -4,15 +4,6 @@ using System.IO;
 namespace A
 {
 	/// <summary>
-	/// A file of returns (a client file) of this version; MC and com.evnodor.studio.main.EE list the
-	/// open ones by their name O.
-	/// </summary>
-	public abstract class CN
-	{
-		public abstract string O { get; }
-	}
-
-	/// <summary>
 	/// A certificate file (*.tdm) at a path, chosen on CG: FB makes a new, empty one, Q opens one
 	/// that exists (and throws FileNotFoundException when there is none). Named by its path.
 	/// </summary>

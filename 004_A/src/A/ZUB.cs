@@ -19,6 +19,32 @@ public ZUB(bool A) {
 this.data = new DataSet();
 }
 
+// What TUB (the session manager) calls.
+/// <summary>The return's slot in TUB's list.</summary>
+public int AB = -1;
+/// <summary>Set while TUB.DC fills the return.</summary>
+public bool FD = false;
+/// <summary>
+/// A return TUB.CC opens from the file A, or the return B listed in the client file A. The
+/// build's readers of both were not shipped, so the return starts empty.
+/// </summary>
+public ZUB(string A, string B) : this(false) {
+}
+public ZUB(CN A, ZM B) : this(false) {
+}
+/// <summary>The placeholder TUB hands out for a closed or missing return (Z stays -1).</summary>
+public static ZUB Y() {
+return new ZUB(false);
+}
+/// <summary>The return has become the active one: the screens showing it redraw.</summary>
+public void QC() {
+TUB.IB(this);
+}
+/// <summary>Ends an update of the return, as PD.</summary>
+public void TD() {
+this.PD();
+}
+
 /// <summary>Tables, columns and copies are made on first write, so a return holds what was set in it.</summary>
 private DataRow Row(string A, string B, int C) {
 DataTable table = this.data.Tables[A];

@@ -77,6 +77,8 @@ namespace ZenleRex.TaxEngine
 		// prefixes the name.
 		public static string M(string name) { return GetProperty(name); }
 		public static void N(string name, string value) { SetProperty(name, value); }
+		public static string M(string section, string name) { return GetProperty(section + "\\" + name); }
+		public static void N(string section, string name, string value) { SetProperty(section + "\\" + name, value); }
 		public static string KZ(string name) { return GetProperty(name); }
 		public static string KZ(string section, string name) { return GetProperty(section + "\\" + name); }
 		public static void AZ(string name, string value) { SetProperty(name, value); }
