@@ -544,7 +544,7 @@ namespace A
         {
             try
             {
-                return IG.F(this.XC.OE(section, field));
+                return IG.F(this.XC.OE(section, field).ToString());
             }
             catch (System.Exception)
             {

@@ -79,7 +79,7 @@ namespace A
 		{
 		}
 
-		public override BH[] LC {get{return HC.P;}}
+		public override BH[] LC {get{return P;}}
 
 		public override string NC
 		{

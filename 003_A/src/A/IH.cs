@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
+using ZenleRex.Graphics;
 
 namespace A
 {
@@ -179,10 +180,10 @@ namespace A
 			{
 				while (enumerator.MoveNext())
 				{
-					ZNR znr = (ZNR)enumerator.Current;
-					if (znr.IF(from, to))
+					TaxFormComponent znr = (TaxFormComponent)enumerator.Current;
+					if (znr.Within(from, to))
 					{
-						znr.FF(value);
+						znr.PlusY(value);
 					}
 				}
 			}
@@ -206,8 +207,8 @@ namespace A
 			{
 				while (enumerator.MoveNext())
 				{
-					ZNR znr = (ZNR)enumerator.Current;
-					if (znr.IF(from, to))
+					TaxFormComponent znr = (TaxFormComponent)enumerator.Current;
+					if (znr.Within(from, to))
 					{
 						FM.B(removed, znr);
 					}
@@ -246,12 +247,12 @@ namespace A
 			{
 				while (enumerator.MoveNext())
 				{
-					OOR oor = enumerator.Current as OOR;
+					TaxFormLabel oor = enumerator.Current as TaxFormLabel;
 					// Matches on truncated integer position and exact old text. Every match is
 					// replaced.
-					if (oor != null && (int)oor.SI.X == location.X && (int)oor.SI.Y == location.Y && oor.VI.Equals(oldText))
+					if (oor != null && (int)oor.Location.X == location.X && (int)oor.Location.Y == location.Y && oor.Label.Equals(oldText))
 					{
-						oor.VI = newText;
+						oor.Label = newText;
 					}
 				}
 			}
@@ -280,7 +281,7 @@ namespace A
 			Pen pen = new Pen(Color.Black, 1f);
 			if (this.page != null)
 			{
-				this.page.BB(graphics, (XPen)pen, this.scaleX, this.scaleY, offsetX, offsetY, JE.C);
+				this.page.BB(graphics, new XPen(XColor.FromArgb(pen.Color.ToArgb()), pen.Width), this.scaleX, this.scaleY, offsetX, offsetY, JE.C);
 			}
 		}
 

@@ -6,5 +6,11 @@ namespace A
 		/// Single static instance slot of its own type, null until assigned.
 		/// </summary>
 		internal static QK A;
+
+		/// <summary>The program's folder, ending in a separator: the form files lie below it.</summary>
+		internal static string B()
+		{
+			return ZenleRex.TaxEngine.ApplicationStorage.InstallDir + "\\";
+		}
 	}
 }

@@ -1,22 +1,23 @@
 using System.Collections.Specialized;
 using System.Windows.Forms;
+using A;
 
 namespace WelnolixTax4VS
 {
-	public sealed class WorksheetMinimumTax : TaxFormRefresher
+	public sealed class WorksheetMinimumTax : a
 	{
 		private static string[] filingChoices = new string[] { IK.B(84478), IK.B(84521), IK.B(84564) };
 
 		/// <summary>
 		/// The names in the second position of the first four entries are the same ones
-		/// FormFieldStyles lists.
+		/// MC lists.
 		/// </summary>
 		private BH[] formComponents = 
 			new BH[] { new BH(20, IK.B(3439), IK.B(84093), IK.B(84136), IK.B(84179), IK.B(84216), false),
                        new BH(21, IK.B(3450), IK.B(84263), IK.B(84302), IK.B(84347), false),
-                       new BH(22, IK.B(3461), IK.B(84398), TaxFormRefresher.H, TaxFormRefresher.I, true),
-                       new BH(23, IK.B(3490), IK.B(84437), TaxFormRefresher.J, TaxFormRefresher.K, true),
-                       new BH(24, IK.B(4644), -1, filingChoices, TaxFormRefresher.L, TaxFormRefresher.M, true)};
+                       new BH(22, IK.B(3461), IK.B(84398), a.H, a.I, true),
+                       new BH(23, IK.B(3490), IK.B(84437), a.J, a.K, true),
+                       new BH(24, IK.B(4644), -1, filingChoices, a.L, a.M, true)};
 		public WorksheetMinimumTax(ZUB Tax, Crownwood.Magic.Controls.TabGroupLeaf headingPanel,
 			int width, int height)
 			: base(Tax, headingPanel, width, height)
@@ -27,30 +28,30 @@ namespace WelnolixTax4VS
 
 		#region Protected Methods
 
-		public override BH[] Fields
+		public override BH[] LC
 		{
 			get { return formComponents; }
 		}
 
 		/// <summary>
-		/// The first two names are always listed. The third and fourth are listed only when isEmpty
+		/// The first two names are always listed. The third and fourth are listed only when N
 		/// is set or one of their checked values is nonzero.
 		/// </summary>
-		public override StringCollection FormFieldStyles
+		public override StringCollection MC
 		{
 			get
 			{
 				StringCollection comboStrings = new StringCollection();
 				comboStrings.Add(IK.B(3439));
 				int itemIndex = comboStrings.Add(IK.B(3450));
-				if (isEmpty || (GetSingleD(IK.B(3461), IK.B(3468)) != 0) || (GetSingleD(IK.B(3461), IK.B(3479)) != 0))
+				if (N || (OD(IK.B(3461), IK.B(3468)) != 0) || (OD(IK.B(3461), IK.B(3479)) != 0))
 					comboStrings.Add(IK.B(3461));
 
-				if ( isEmpty || ( GetSingleD( IK.B(3490), IK.B(3499) ) != 0 )
-					|| ( GetSingleD( IK.B(3490), IK.B(3512) ) != 0 )
-					|| ( GetSingleD( IK.B(3490), IK.B(3523) ) != 0 )
-					|| ( GetSingleD( IK.B(3490), IK.B(3534) ) != 0 )
-					|| ( GetSingleD( IK.B(3490), IK.B(3545) ) != 0 ) )
+				if ( N || ( OD( IK.B(3490), IK.B(3499) ) != 0 )
+					|| ( OD( IK.B(3490), IK.B(3512) ) != 0 )
+					|| ( OD( IK.B(3490), IK.B(3523) ) != 0 )
+					|| ( OD( IK.B(3490), IK.B(3534) ) != 0 )
+					|| ( OD( IK.B(3490), IK.B(3545) ) != 0 ) )
 					comboStrings.Add(IK.B(3490));
 				return comboStrings;
 			}

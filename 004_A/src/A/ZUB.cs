@@ -45,6 +45,68 @@ public void TD() {
 this.PD();
 }
 
+// What the form pages and print wizards of the US program (003: FC, IH, a, KJ, CK, RF) call.
+/// <summary>Reports the message B (with C) at severity A through TUB's message events.</summary>
+public void XE(UM A, VM B, string C) {
+TUB.MB(XM.H(B, C), A);
+}
+/// <summary>The screen B (the sender A) asks to show the form named B: TUB's form event.</summary>
+public void TE(object A, string B) {
+TUB.LB(A, B);
+}
+/// <summary>Set while a screen has the return's forms work out their check and barcode data.</summary>
+public bool ND = false;
+/// <summary>Set: no barcode is printed for the return.</summary>
+public bool RB = false;
+/// <summary>A check box field: set when it holds true or a non-zero number.</summary>
+public bool UB(string A, string B) {
+object stored = this.OE(A, B);
+if (stored is bool) return (bool)stored;
+double value;
+return double.TryParse(Convert.ToString(stored), out value) && value != 0;
+}
+/// <summary>Copy B of table A holds a value (GN.QJ).</summary>
+internal bool Holds(string A, int B) {
+DataTable table = this.data.Tables[A];
+if (table == null || B >= table.Rows.Count) return false;
+foreach (object value in table.Rows[B].ItemArray) {
+if (value != DBNull.Value && Convert.ToString(value).Length != 0) return true;
+}
+return false;
+}
+/// <summary>The form kept in copy B of table A, or null when the return holds no such copy.</summary>
+public GN WE(string A, int B) {
+return B < this.YD(A) ? new GN(this, A, B) : null;
+}
+/// <summary>
+/// The pages open in the return's two form sets (FC's a and KJ), kept so that they open again:
+/// CE and BE record one opened, FE and EE one closed, JE and IE list them.
+/// </summary>
+private System.Collections.Specialized.StringCollection openPages = new System.Collections.Specialized.StringCollection();
+private System.Collections.Specialized.StringCollection openForms = new System.Collections.Specialized.StringCollection();
+public void CE(string A) {
+if (!this.openPages.Contains(A)) this.openPages.Add(A);
+}
+public void FE(string A) {
+this.openPages.Remove(A);
+}
+public System.Collections.Specialized.StringCollection JE() {
+System.Collections.Specialized.StringCollection list = new System.Collections.Specialized.StringCollection();
+foreach (string page in this.openPages) list.Add(page);
+return list;
+}
+public void BE(string A) {
+if (!this.openForms.Contains(A)) this.openForms.Add(A);
+}
+public void EE(string A) {
+this.openForms.Remove(A);
+}
+public System.Collections.Specialized.StringCollection IE() {
+System.Collections.Specialized.StringCollection list = new System.Collections.Specialized.StringCollection();
+foreach (string page in this.openForms) list.Add(page);
+return list;
+}
+
 /// <summary>Tables, columns and copies are made on first write, so a return holds what was set in it.</summary>
 private DataRow Row(string A, string B, int C) {
 DataTable table = this.data.Tables[A];

@@ -1,0 +1,66 @@
+namespace A {
+using System.Collections;
+using System.Collections.Specialized;
+
+/// <summary>
+/// A form of a return: copy K of table L of the return J, as ZUB.WE hands it out; the print and
+/// disclosure wizards take a return's form, as the IN they are given, for its checks and its
+/// barcode. The build's forms (FUB, GUB, ... derive from this) and their rules were not shipped,
+/// so a form works nothing out: it lists no review item, warning or error and has no barcode.
+/// Written from its callers.
+/// </summary>
+public class GN : IN {
+protected ZUB J;
+protected string L;
+protected int K;
+
+public GN(ZUB A, string B, int C) {
+this.J = A;
+this.L = B;
+this.K = C;
+}
+
+/// <summary>The form is in use: its copy holds a value.</summary>
+public bool QJ {
+get { return this.J.Holds(this.L, this.K); }
+}
+
+public void BP(ZUB A) {
+}
+
+/// <summary>EG opens the return for the form's work, ZF ends it.</summary>
+public void EG() {
+this.J.OD();
+}
+public void ZF() {
+this.J.PD();
+}
+
+/// <summary>The errors that stop the return from being filed.</summary>
+public StringCollection BG() {
+return new StringCollection();
+}
+/// <summary>The items to review (EN entries).</summary>
+public ArrayList CG() {
+return new ArrayList();
+}
+/// <summary>The warnings.</summary>
+public StringCollection DG() {
+return new StringCollection();
+}
+
+/// <summary>The form is printed with a barcode (EK); JK and IK give its data, FK its kind (0: none).</summary>
+public bool EK() {
+return false;
+}
+public string JK() {
+return "";
+}
+public string IK(bool A) {
+return "";
+}
+public int FK {
+get { return 0; }
+}
+}
+}
