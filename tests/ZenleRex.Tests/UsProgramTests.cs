@@ -144,5 +144,26 @@ namespace ZenleRex.Tests
             Assert.Equal(3.254, data.LE("T1", "B"));
             Assert.Equal(15.75, data.LE("T1", "C"));
         }
+
+        [Fact]
+        public void PersonalWizardWritesTheFilersNameAsItsMainPageIsLeft()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK29015", "IK29032", "Ann");
+            data.VD("IK29015", "IK17836", 0);
+            TUB.RB = data;
+            using (UG wizard = new UG(true))
+            {
+                Crownwood.Magic.Controls.WizardControl pages = Find<Crownwood.Magic.Controls.WizardControl>(wizard);
+                wizard.Show();
+                pages.SelectedIndex = 1;
+                TextBox firstName = (TextBox)typeof(UG).GetField("W", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
+                TextBox lastName = (TextBox)typeof(UG).GetField("X", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
+                Assert.Equal("Ann", firstName.Text);
+                lastName.Text = "Lee";
+                pages.SelectedIndex = 2;
+            }
+            Assert.Equal("Lee", data.ME("IK29015", "IK29051"));
+        }
     }
 }

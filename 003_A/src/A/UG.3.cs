@@ -16,36 +16,36 @@ namespace A
 		    // fields to defaults and skips the rest.
 		    if (!((this.JI.SelectedIndex == 0) ||
 			  (this.JI.SelectedIndex == 1))) {
-			FO.VD(IK.B(29015), IK.B(174837), 0, IK.B(174874));
-			FO.VD(IK.B(29015), IK.B(59118), 0, 0d);
-			FO.VD(IK.B(29015), IK.B(71858), 0, "");
-			FO.VD(IK.B(29015), IK.B(59057), 0, 0);
-			FO.VD(IK.B(29015), IK.B(174664), 0, "");
+			FO.VD(global::A.IK.B(29015), global::A.IK.B(174837), 0, global::A.IK.B(174874));
+			FO.VD(global::A.IK.B(29015), global::A.IK.B(59118), 0, 0d);
+			FO.VD(global::A.IK.B(29015), global::A.IK.B(71858), 0, "");
+			FO.VD(global::A.IK.B(29015), global::A.IK.B(59057), 0, 0);
+			FO.VD(global::A.IK.B(29015), global::A.IK.B(174664), 0, "");
 			return;
 		    }
 
 		    if (this.CD.Text.Length != 0) {
-			if (!DP(this.CD.Text)) {
-			    FO.XE(UM.ERROR, VM.INVALID_NUMBER, this.CD.Text);
+			if (!IsValidName(this.CD.Text)) {
+			    FO.XE(global::A.UM.ERROR, global::A.VM.INVALID_NUMBER, this.CD.Text);
 			}
 		    }
 
-			if (!this.CD.Text.Equals(FO.OE(IK.B(29015), IK.B(71858)).ToString())) {
-		    FO.VD(IK.B(29015), IK.B(71858), 0, this.CD.Text);
+			if (!this.CD.Text.Equals(FO.OE(global::A.IK.B(29015), global::A.IK.B(71858)).ToString())) {
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(71858), 0, this.CD.Text);
 		    }
 
-			String flagValue = (this.WC.Checked) ? IK.B(174881) : IK.B(174874);
-			if (!flagValue.Equals(FO.OE(IK.B(29015), IK.B(174837)).ToString())) {
-		    FO.VD(IK.B(29015), IK.B(174837), 0, flagValue);
+			String flagValue = (this.WC.Checked) ? global::A.IK.B(174881) : global::A.IK.B(174874);
+			if (!flagValue.Equals(FO.OE(global::A.IK.B(29015), global::A.IK.B(174837)).ToString())) {
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(174837), 0, flagValue);
 		    }
 
-		    flagValue = (this.MH.Checked) ? IK.B(38417) : IK.B(38424);
-		    FO.VD(IK.B(29015), IK.B(70823), 0, flagValue);
+		    flagValue = (this.MH.Checked) ? global::A.IK.B(38417) : global::A.IK.B(38424);
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(70823), 0, flagValue);
 
-		    flagValue = (this.BI.Checked) ? IK.B(38417) : IK.B(38424);
-		    FO.VD(IK.B(70793), IK.B(174910), 0, flagValue);
+		    flagValue = (this.BI.Checked) ? global::A.IK.B(38417) : global::A.IK.B(38424);
+		    FO.VD(global::A.IK.B(70793), global::A.IK.B(174910), 0, flagValue);
 
-		    FO.SD(IK.B(60376));
+		    FO.SD(global::A.IK.B(60376));
 		    
 		    String text;
 		    int number;
@@ -62,18 +62,18 @@ namespace A
 				// "6789" gives "123456789", nine characters. Any other total length is reported
 				// and focus returns to GD.
 				if (text.Length != 9) {
-				    FO.VE(UM.ERROR, VM.INVALID_LENGTH);
+				    FO.VE(global::A.UM.ERROR, global::A.VM.INVALID_LENGTH);
 				    this.GD.Focus();
 				} else if (!Convert.ToString(number).
-						   Equals(FO.OE(IK.B(29015), IK.B(59057)).
+						   Equals(FO.OE(global::A.IK.B(29015), global::A.IK.B(59057)).
 							   ToString())) {
 				    // Stored as an int, so leading zero digits are dropped. IP pads an 8-character
 				    // stored value back to nine with IK.B(17739) before splitting it 3-3-3.
-				    FO.VD(IK.B(29015), IK.B(59057), 0, number);
+				    FO.VD(global::A.IK.B(29015), global::A.IK.B(59057), 0, number);
 				}
 			}
 			else {
-			    FO.VD(IK.B(29015), IK.B(59057), 0, 0);
+			    FO.VD(global::A.IK.B(29015), global::A.IK.B(59057), 0, 0);
 			}
 
 			// The date is saved only when AD has exactly four characters and both lists have a
@@ -85,17 +85,17 @@ namespace A
 				// for index 0 to 8. So index 2 gives IK.B(17739) followed by "3", and index 11
 				// gives "12".
 				text = this.AD.Text +
-				    ((this.ZC.SelectedIndex < 9) ? IK.B(17739) : "") +
+				    ((this.ZC.SelectedIndex < 9) ? global::A.IK.B(17739) : "") +
 				    Convert.ToString(this.ZC.SelectedIndex + 1) +
-				    ((this.YC.SelectedIndex < 9) ? IK.B(17739) : "") +
+				    ((this.YC.SelectedIndex < 9) ? global::A.IK.B(17739) : "") +
 				    Convert.ToString(this.YC.SelectedIndex + 1);
 
-				if (!text.Equals(FO.OE(IK.B(29015), IK.B(174664)).
+				if (!text.Equals(FO.OE(global::A.IK.B(29015), global::A.IK.B(174664)).
 						ToString())) {
 				    TB = true;
-				    FO.VD(IK.B(29015), IK.B(174664), 0, text);
-				    FO.SD(IK.B(3461));
-				    FO.SD(IK.B(174925));
+				    FO.VD(global::A.IK.B(29015), global::A.IK.B(174664), 0, text);
+				    FO.SD(global::A.IK.B(3461));
+				    FO.SD(global::A.IK.B(174925));
 				}
 			    }
 			}
@@ -103,16 +103,16 @@ namespace A
 		double amount = 0;
 		if (this.UC.Text.Length != 0) {
 		    try {
-				amount = IG.F(this.UC.Text);
+				amount = global::A.IG.F(this.UC.Text);
 		    }
 		    catch (Exception) {
 		    }
 		}
 		// A failed parse leaves amount at 0, so unreadable text stores 0. TB is set only when the
 		// stored value actually changes.
-		if (FO.LE(IK.B(29015), IK.B(59118)) != amount) {
+		if (FO.LE(global::A.IK.B(29015), global::A.IK.B(59118)) != amount) {
 		    TB = true;
-		    FO.VD(IK.B(29015), IK.B(59118), 0, amount);
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(59118), 0, amount);
 		}
 
 		if (this.DL.Text.Length != 0) {
@@ -120,53 +120,53 @@ namespace A
 		    try {
 				// Unlike UC, a failed parse here skips the write, so the previous stored amount
 				// stays. An empty box stores 0.
-				amount = IG.F(this.DL.Text);
-				FO.VD(IK.B(29015), IK.B(73889), 0, amount);
+				amount = global::A.IG.F(this.DL.Text);
+				FO.VD(global::A.IK.B(29015), global::A.IK.B(73889), 0, amount);
 		    }
 		    catch (Exception) {
 		    }
 		}
 		else {
-		    FO.VD(IK.B(29015), IK.B(73889), 0, 0d);
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(73889), 0, 0d);
 		}
 
 		if (this.EL.Text.Length != 0) {
 		    amount = 0;
 		    try {
-				amount = IG.F(this.EL.Text);
-				FO.VD(IK.B(29015), IK.B(73910), 0, amount);
+				amount = global::A.IG.F(this.EL.Text);
+				FO.VD(global::A.IK.B(29015), global::A.IK.B(73910), 0, amount);
 		    }
 		    catch (Exception) {
 		    }
 		}
 		else {
-		    FO.VD(IK.B(29015), IK.B(73910), 0, 0d);
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(73910), 0, 0d);
 		}
 
 		if (this.VL.Text.Length != 0) {
 		    amount = 0;
 		    try {
-				amount = IG.F(this.VL.Text);
-				FO.VD(IK.B(29015), IK.B(174618), 0, amount);
+				amount = global::A.IG.F(this.VL.Text);
+				FO.VD(global::A.IK.B(29015), global::A.IK.B(174618), 0, amount);
 		    }
 		    catch (Exception) {
 		    }
 		}
 		else {
-		    FO.VD(IK.B(29015), IK.B(174618), 0, 0d);
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(174618), 0, 0d);
 		}
 
 		if (this.XL.Text.Length != 0) {
 		    amount = 0;
 		    try {
-				amount = IG.F(this.XL.Text);
-				FO.VD(IK.B(29015), IK.B(174641), 0, amount);
+				amount = global::A.IG.F(this.XL.Text);
+				FO.VD(global::A.IK.B(29015), global::A.IK.B(174641), 0, amount);
 		    }
 		    catch (Exception) {
 		    }
 		}
 		else {
-		    FO.VD(IK.B(29015), IK.B(174641), 0, 0d);
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(174641), 0, 0d);
 		}
 	    }
 	    private void HP(object obj, EventArgs ea)
@@ -178,53 +178,53 @@ namespace A
 		    }
 		}
 
-		BP();
+		ValidateSpousePage();
 	    }
 
 	    private void IP()
 	    {
-		this.UC.Text = FO.OE(IK.B(29015), IK.B(59118)).ToString();
+		this.UC.Text = FO.OE(global::A.IK.B(29015), global::A.IK.B(59118)).ToString();
 		// Either of these stored values counts as no amount, and only then is MH restored from
 		// storage. This keeps MH and a non-empty UC exclusive, as HP does.
-		if (this.UC.Text.Equals(IK.B(17739)) ||
-		    this.UC.Text.Equals(IK.B(1997))) {
+		if (this.UC.Text.Equals(global::A.IK.B(17739)) ||
+		    this.UC.Text.Equals(global::A.IK.B(1997))) {
 		    this.UC.Text = "";
-		    String flagValue = FO.OE(IK.B(29015), IK.B(70823)).ToString();
+		    String flagValue = FO.OE(global::A.IK.B(29015), global::A.IK.B(70823)).ToString();
 		    this.MH.Checked = (flagValue.Length != 0) &&
-							!flagValue.Equals(IK.B(38424));
+							!flagValue.Equals(global::A.IK.B(38424));
 		}
 		else {
 		    this.MH.Checked = false;
 		}
 
-		double amount = FO.LE(IK.B(29015), IK.B(73889));
+		double amount = FO.LE(global::A.IK.B(29015), global::A.IK.B(73889));
 		// A stored zero shows as an empty box, matching GP, which stores 0 for an empty box.
 		if (amount != 0) {
-		    this.DL.Text = String.Format(IK.B(11882), amount);
+		    this.DL.Text = String.Format(global::A.IK.B(11882), amount);
 		}
 		else {
 		    this.DL.Text = "";
 		}
 
-		amount = FO.LE(IK.B(29015), IK.B(73910));
+		amount = FO.LE(global::A.IK.B(29015), global::A.IK.B(73910));
 		if (amount != 0) {
-		    this.EL.Text = String.Format(IK.B(11882), amount);
+		    this.EL.Text = String.Format(global::A.IK.B(11882), amount);
 		}
 		else {
 		    this.EL.Text = "";
 		}
 
-		String value = FO.OE(IK.B(29015), IK.B(174837)).ToString();
-		this.WC.Checked = (value.Length != 0) && value.Equals(IK.B(174881));
+		String value = FO.OE(global::A.IK.B(29015), global::A.IK.B(174837)).ToString();
+		this.WC.Checked = (value.Length != 0) && value.Equals(global::A.IK.B(174881));
 
-		value = FO.OE(IK.B(70793), IK.B(174910)).ToString();
-		this.BI.Checked = (value.Length != 0) && value.Equals(IK.B(38417));
+		value = FO.OE(global::A.IK.B(70793), global::A.IK.B(174910)).ToString();
+		this.BI.Checked = (value.Length != 0) && value.Equals(global::A.IK.B(38417));
 
-		this.CD.Text = FO.OE(IK.B(29015), IK.B(71858)).ToString();
+		this.CD.Text = FO.OE(global::A.IK.B(29015), global::A.IK.B(71858)).ToString();
 
-		value = FO.OE(IK.B(29015), IK.B(59057)).ToString();
+		value = FO.OE(global::A.IK.B(29015), global::A.IK.B(59057)).ToString();
 		// This reverses the int storage in GP, which loses leading zero digits.
-		if (value.Length == 8) { value = IK.B(17739) + value; }
+		if (value.Length == 8) { value = global::A.IK.B(17739) + value; }
 		if (value.Length == 9) {
 		    this.GD.Text = value.Substring(0, 3);
 		    this.FD.Text = value.Substring(3, 3);
@@ -236,7 +236,7 @@ namespace A
 		    this.ED.Text = "";
 		}
 
-		value = FO.OE(IK.B(29015), IK.B(174664)).ToString();
+		value = FO.OE(global::A.IK.B(29015), global::A.IK.B(174664)).ToString();
 		// The layout matches GP: four characters from AD, then two for ZC and two for YC. Each is
 		// read back with 1 subtracted. Any other length clears all three.
 		if (value.Length == 8) {
@@ -254,7 +254,7 @@ namespace A
 	    private void JP(object obj, EventArgs ea)
 	    {
 		String filingStatus =
-		    FO.OE(IK.B(29015), IK.B(70766)).ToString();
+		    FO.OE(global::A.IK.B(29015), global::A.IK.B(70766)).ToString();
 
 		K.EnableFinishButton = WizardControl.Status.No;
 		K.EnableNextButton = WizardControl.Status.Yes;
@@ -274,7 +274,7 @@ namespace A
 		case 1:
 		    this.WE.Enabled = true;
 		    IP();
-		    BP();
+		    ValidateSpousePage();
 		    break;
 
 		default:
@@ -282,8 +282,8 @@ namespace A
 		    break;
 		}
 
-		String extensionFlag = FO.OE(IK.B(29015), IK.B(174451)).ToString();
-		if (extensionFlag.Equals(IK.B(38417))) {
+		String extensionFlag = FO.OE(global::A.IK.B(29015), global::A.IK.B(174451)).ToString();
+		if (extensionFlag.Equals(global::A.IK.B(38417))) {
 		    this.HI.Checked = true;
 		}
 		else {
@@ -297,22 +297,22 @@ namespace A
 		YB = LD;
 
 		String returnType =
-		    FO.OE(IK.B(29015), IK.B(61090)).ToString();
+		    FO.OE(global::A.IK.B(29015), global::A.IK.B(61090)).ToString();
 
 		String businessIncome =
-		    FO.OE(IK.B(29015), IK.B(174952)).ToString();
+		    FO.OE(global::A.IK.B(29015), global::A.IK.B(174952)).ToString();
 
 		String scheduleE =
-		    FO.OE(IK.B(42743), IK.B(174971)).ToString();
+		    FO.OE(global::A.IK.B(42743), global::A.IK.B(174971)).ToString();
 
 		// Next stays enabled only when all three stored choices match a known value. Any unknown
 		// or empty one disables it.
 		K.EnableNextButton = WizardControl.Status.Yes;
-		if (returnType.Equals(IK.B(61216))) {
+		if (returnType.Equals(global::A.IK.B(61216))) {
 		    this.SD.Checked = true;
 		    this.TD.Checked = false;
 		}
-		else if (returnType.Equals(IK.B(175002))) {
+		else if (returnType.Equals(global::A.IK.B(175002))) {
 		    this.SD.Checked = false;
 		    this.TD.Checked = true;
 		}
@@ -322,11 +322,11 @@ namespace A
 		    K.EnableNextButton = WizardControl.Status.No;
 		}
 
-		if (businessIncome.Equals(IK.B(175019))) {
+		if (businessIncome.Equals(global::A.IK.B(175019))) {
 		    this.VD.Checked = false;
 		    this.WD.Checked = true;
 		}
-		else if (businessIncome.Equals(IK.B(175032))) {
+		else if (businessIncome.Equals(global::A.IK.B(175032))) {
 		    this.VD.Checked = true;
 		    this.WD.Checked = false;
 		}
@@ -336,11 +336,11 @@ namespace A
 		    K.EnableNextButton = WizardControl.Status.No;
 		}
 
-		if (scheduleE.Equals(IK.B(175043))) {
+		if (scheduleE.Equals(global::A.IK.B(175043))) {
 		    this.AE.Checked = true;
 		    this.ZD.Checked = false;
 		}
-		else if (scheduleE.Equals(IK.B(175072))) {
+		else if (scheduleE.Equals(global::A.IK.B(175072))) {
 		    this.AE.Checked = false;
 		    this.ZD.Checked = true;
 		}
@@ -356,49 +356,49 @@ namespace A
 		if (UB) {return;}
 
 		String businessIncome =
-		    FO.OE(IK.B(29015), IK.B(174952)).ToString();
+		    FO.OE(global::A.IK.B(29015), global::A.IK.B(174952)).ToString();
 		String scheduleE =
-		    FO.OE(IK.B(42743), IK.B(174971)).ToString();
+		    FO.OE(global::A.IK.B(42743), global::A.IK.B(174971)).ToString();
 
 		// With neither box checked, the stored return type is left unchanged.
 		if (this.SD.Checked) {
-		    FO.VD(IK.B(29015), IK.B(61090), 0, IK.B(61216));
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(61090), 0, global::A.IK.B(61216));
 		}
 		else if (this.TD.Checked) {
-		    FO.VD(IK.B(29015), IK.B(61090), 0, IK.B(175002));
+		    FO.VD(global::A.IK.B(29015), global::A.IK.B(61090), 0, global::A.IK.B(175002));
 		}
 
 		// This writes only when nothing is stored yet or the ticked box differs from the stored
 		// value. WD stores IK.B(175019) and VD stores IK.B(175032). An unchanged choice is not
 		// rewritten.
 		if ((businessIncome.Length == 0) ||
-		    (VD.Checked  && businessIncome.Equals(IK.B(175019))) ||
-		    (WD.Checked  && businessIncome.Equals(IK.B(175032)))) {
+		    (VD.Checked  && businessIncome.Equals(global::A.IK.B(175019))) ||
+		    (WD.Checked  && businessIncome.Equals(global::A.IK.B(175032)))) {
 
 		    if (WD.Checked) {
-				FO.VD(IK.B(29015), IK.B(174952), 0, IK.B(175019));
+				FO.VD(global::A.IK.B(29015), global::A.IK.B(174952), 0, global::A.IK.B(175019));
 				// When FO.VB is set, FO.WB also receives IK.B(175032) after the main write.
 				if (FO.VB) {
-				    FO.VD(FO.WB, IK.B(29015),
-						  IK.B(174952), 0, IK.B(175032));
+				    FO.VD(FO.WB, global::A.IK.B(29015),
+						  global::A.IK.B(174952), 0, global::A.IK.B(175032));
 				}
 		    }
 		    else if (VD.Checked) {
-				FO.VD(IK.B(29015), IK.B(174952), 0, IK.B(175032));
+				FO.VD(global::A.IK.B(29015), global::A.IK.B(174952), 0, global::A.IK.B(175032));
 		    }
 		}
 
 		// Same rule as above: AE stores IK.B(175043) and ZD stores IK.B(175072), written only when
 		// empty or changed.
 		if ((scheduleE.Length == 0) ||
-		    (ZD.Checked && scheduleE.Equals(IK.B(175043))) ||
-		    (AE.Checked && scheduleE.Equals(IK.B(175072)))) {
+		    (ZD.Checked && scheduleE.Equals(global::A.IK.B(175043))) ||
+		    (AE.Checked && scheduleE.Equals(global::A.IK.B(175072)))) {
 
 		    if (AE.Checked) {
-				FO.VD(IK.B(42743), IK.B(174971), 0, IK.B(175043));
+				FO.VD(global::A.IK.B(42743), global::A.IK.B(174971), 0, global::A.IK.B(175043));
 		    }
 		    else if (ZD.Checked) {
-				FO.VD(IK.B(42743), IK.B(174971), 0, IK.B(175072));
+				FO.VD(global::A.IK.B(42743), global::A.IK.B(174971), 0, global::A.IK.B(175072));
 		    }
 		}
 	    }
@@ -406,13 +406,13 @@ namespace A
 	    private void MP(object obj, EventArgs ea)
 	    {
 		String filingCheck =
-				FO.OE(IK.B(29015), IK.B(175099)).ToString();
+				FO.OE(global::A.IK.B(29015), global::A.IK.B(175099)).ToString();
 
-		if (filingCheck.Equals(IK.B(175114))) {
+		if (filingCheck.Equals(global::A.IK.B(175114))) {
 		    this.XK.Checked = true;
 		    this.WK.Checked = false;
 		}
-		else if (filingCheck.Equals(IK.B(175127))) {
+		else if (filingCheck.Equals(global::A.IK.B(175127))) {
 		    this.XK.Checked = false;
 		    this.WK.Checked = true;
 		}
@@ -422,13 +422,13 @@ namespace A
 		}
 
 		String paymentCheck =
-				FO.OE(IK.B(29015), IK.B(175138)).ToString();
+				FO.OE(global::A.IK.B(29015), global::A.IK.B(175138)).ToString();
 
-		if (paymentCheck.Equals(IK.B(175169))) {
+		if (paymentCheck.Equals(global::A.IK.B(175169))) {
 		    this.SH.Checked = true;
 		    this.RH.Checked = false;
 		}
-		else if (paymentCheck.Equals(IK.B(175186))) {
+		else if (paymentCheck.Equals(global::A.IK.B(175186))) {
 		    this.SH.Checked = false;
 		    this.RH.Checked = true;
 		}
@@ -446,37 +446,37 @@ namespace A
 		if (UB) {return;}
 
 		if (this.SH.Checked) {
-		    FO.VD(IK.B(29015),
-					IK.B(175138), 0,
-					IK.B(175169));
+		    FO.VD(global::A.IK.B(29015),
+					global::A.IK.B(175138), 0,
+					global::A.IK.B(175169));
 		}
 		else if (this.RH.Checked) {
-		    FO.VD(IK.B(29015),
-					IK.B(175138), 0,
-					IK.B(175186));
+		    FO.VD(global::A.IK.B(29015),
+					global::A.IK.B(175138), 0,
+					global::A.IK.B(175186));
 		}
 		else {
 		    // With neither box checked, IK.B(175201) is stored. The filing field below uses the
 		    // same value.
-		    FO.VD(IK.B(29015),
-					IK.B(175138), 0,
-					IK.B(175201));
+		    FO.VD(global::A.IK.B(29015),
+					global::A.IK.B(175138), 0,
+					global::A.IK.B(175201));
 		}
 
 		if (this.XK.Checked) {
-		    FO.VD(IK.B(29015),
-					IK.B(175099),
-					(object)IK.B(175114));
+		    FO.VD(global::A.IK.B(29015),
+					global::A.IK.B(175099),
+					(object)global::A.IK.B(175114));
 		}
 		else if (this.WK.Checked) {
-		    FO.VD(IK.B(29015),
-					IK.B(175099),
-					(object)IK.B(175127));
+		    FO.VD(global::A.IK.B(29015),
+					global::A.IK.B(175099),
+					(object)global::A.IK.B(175127));
 		}
 		else {
-		    FO.VD(IK.B(29015),
-					IK.B(175099),
-					(object)IK.B(175201));
+		    FO.VD(global::A.IK.B(29015),
+					global::A.IK.B(175099),
+					(object)global::A.IK.B(175201));
 		}
 	    }
 
@@ -488,7 +488,7 @@ namespace A
 		// This bit layout is shared with PP. HL item i uses bit 1 << i for i from 0 to 14. FE uses
 		// 0x8000, GE 0x10000, IE 0x20000, WG 0x40000, BG 0x80000, RK 0x100000 and LL item 0 uses
 		// 0x200000. Changing one side without the other mismatches saved choices.
-		int flags = FO.NE(IK.B(29015), IK.B(175210));
+		int flags = FO.NE(global::A.IK.B(29015), global::A.IK.B(175210));
 		// SetItemCheckState throws for an index at or past the list's item count. The catch then
 		// leaves every later item and checkbox as it was.
 		try {
@@ -581,33 +581,33 @@ namespace A
 		flags |= (this.WG.Checked) ? 0x40000:0;
 		flags |= (this.BG.Checked) ? 0x80000:0;
 		flags |= (this.RK.Checked) ? 0x100000:0;
-		FO.VD(IK.B(29015),
-					  IK.B(175210), 0,
+		FO.VD(global::A.IK.B(29015),
+					  global::A.IK.B(175210), 0,
 					  flags);
 
 		// Each income page is tagged IK.B(5436) when its bit is set and IK.B(80658) otherwise. Bit
 		// 0x20 (HL item 5) is stored but tags no page here.
-		this.P.Tag = ((flags & 0x04) != 0) ? IK.B(5436):IK.B(80658);
-		this.KF.Tag = ((flags & 0x08) != 0) ? IK.B(5436):IK.B(80658);
-		this.LF.Tag = ((flags & 0x10) != 0) ? IK.B(5436):IK.B(80658);
-		this.MF.Tag = ((flags & 0x40) != 0) ? IK.B(5436):IK.B(80658);
-		this.NF.Tag = ((flags & 0x80) != 0) ? IK.B(5436):IK.B(80658);
-		this.OF.Tag = ((flags & 0x100) != 0) ? IK.B(5436):IK.B(80658);
-		this.PF.Tag = ((flags & 0x200) != 0) ? IK.B(5436):IK.B(80658);
-		this.QF.Tag = ((flags & 0x400) != 0) ? IK.B(5436):IK.B(80658);
-		this.RF.Tag = ((flags & 0x800) != 0) ? IK.B(5436):IK.B(80658);
-		this.YG.Tag = ((flags & 0x02) != 0) ? IK.B(5436):IK.B(80658);
-		this.BL.Tag = ((flags & 0x01) != 0) ? IK.B(5436):IK.B(80658);
-		this.ML.Tag = ((flags & 0x1000) != 0) ? IK.B(5436):IK.B(80658);
-		this.NL.Tag = ((flags & 0x2000) != 0) ? IK.B(5436):IK.B(80658);
-		this.OL.Tag = ((flags & 0x4000) != 0) ? IK.B(5436):IK.B(80658);
-		this.SL.Tag = ((flags & 0x200000) != 0) ? IK.B(5436):IK.B(80658);
-		this.ND.Tag = (this.FE.Checked) ? IK.B(5436):IK.B(80658);
-		this.OD.Tag = (this.IE.Checked) ? IK.B(5436):IK.B(80658);
-		this.SF.Tag = (this.GE.Checked) ? IK.B(5436):IK.B(80658);
-		this.AG.Tag = (this.BG.Checked) ? IK.B(5436):IK.B(80658);
-		this.ZG.Tag = (this.WG.Checked) ? IK.B(5436):IK.B(80658);
-		this.QK.Tag = (this.RK.Checked) ? IK.B(5436):IK.B(80658);
+		this.P.Tag = ((flags & 0x04) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.KF.Tag = ((flags & 0x08) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.LF.Tag = ((flags & 0x10) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.MF.Tag = ((flags & 0x40) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.NF.Tag = ((flags & 0x80) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.OF.Tag = ((flags & 0x100) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.PF.Tag = ((flags & 0x200) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.QF.Tag = ((flags & 0x400) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.RF.Tag = ((flags & 0x800) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.YG.Tag = ((flags & 0x02) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.BL.Tag = ((flags & 0x01) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.ML.Tag = ((flags & 0x1000) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.NL.Tag = ((flags & 0x2000) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.OL.Tag = ((flags & 0x4000) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.SL.Tag = ((flags & 0x200000) != 0) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.ND.Tag = (this.FE.Checked) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.OD.Tag = (this.IE.Checked) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.SF.Tag = (this.GE.Checked) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.AG.Tag = (this.BG.Checked) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.ZG.Tag = (this.WG.Checked) ? global::A.IK.B(5436):global::A.IK.B(80658);
+		this.QK.Tag = (this.RK.Checked) ? global::A.IK.B(5436):global::A.IK.B(80658);
 
 		// Clear the completed flag so that if one goes forward,
 		// the current page will be completed by default
@@ -804,8 +804,8 @@ namespace A
 
 		K.EnableNextButton = WizardControl.Status.Yes;
 		// These two BE calls run after OC, whether or not a YF child was found.
-		FO.BE(IK.B(175231));
-		FO.BE(IK.B(70415));
+		FO.BE(global::A.IK.B(175231));
+		FO.BE(global::A.IK.B(70415));
 	    }
 
 	    private void JQ(object obj, EventArgs ea)

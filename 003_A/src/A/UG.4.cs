@@ -7,7 +7,7 @@ namespace A
 	{
 		/// <summary>
 		/// The first two JI choices open the dependent section. Any other choice locks it and
-		/// clears every field in it, with index -1 emptying the combos. MO runs in both cases.
+		/// clears every field in it, with index -1 emptying the combos. ValidateMainPage runs in both cases.
 		/// </summary>
 		private void MQ(object sender, EventArgs e)
 		{
@@ -60,7 +60,7 @@ namespace A
 				this.YI.SelectedIndex = -1;
 				this.XI.SelectedIndex = -1;
 			}
-			this.MO();
+			this.ValidateMainPage();
 		}
 		/// <summary>
 		/// Next is enabled only when one box from each of the three pairs is checked. This handler
@@ -81,31 +81,31 @@ namespace A
 		}
 		private void OQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		private void PQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		private void QQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		private void RQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		private void SQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		private void TQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		private void UQ(object sender, EventArgs e)
 		{
-			this.BP();
+			this.ValidateSpousePage();
 		}
 		/// <summary>
 		/// Only digits and control keys get through. IR and JR reuse this rule.
@@ -159,12 +159,12 @@ namespace A
 			}
 			if (!e.Handled)
 			{
-				this.ZO();
+				this.ValidateAddressPage();
 			}
 		}
 		/// <summary>
 		/// Second half, with the pattern reversed: digit, non-digit, digit. The third character
-		/// moves focus on to RE. ZO runs only for keys that were accepted.
+		/// moves focus on to RE. ValidateAddressPage runs only for keys that were accepted.
 		/// </summary>
 		private void XQ(object sender, KeyPressEventArgs e)
 		{
@@ -201,28 +201,28 @@ namespace A
 			}
 			if (!e.Handled)
 			{
-				this.ZO();
+				this.ValidateAddressPage();
 			}
 		}
 		private void YQ(object sender, EventArgs e)
 		{
-			this.MO();
+			this.ValidateMainPage();
 		}
 		private void ZQ(object sender, EventArgs e)
 		{
-			this.MO();
+			this.ValidateMainPage();
 		}
 		private void AR(object sender, KeyPressEventArgs e)
 		{
-			this.ZO();
+			this.ValidateAddressPage();
 		}
 		private void BR(object sender, KeyPressEventArgs e)
 		{
-			this.ZO();
+			this.ValidateAddressPage();
 		}
 		private void CR(object sender, EventArgs e)
 		{
-			this.ZO();
+			this.ValidateAddressPage();
 		}
 		/// <summary>
 		/// EO is set on every call, so once it is true this handler never shows the warning again.
@@ -230,7 +230,7 @@ namespace A
 		/// </summary>
 		private void DR(object sender, EventArgs e)
 		{
-			this.ZO();
+			this.ValidateAddressPage();
 			if (!this.EO)
 			{
 				if (this.LE.SelectedItem.Equals(global::A.IK.B(64001)))
@@ -277,7 +277,7 @@ namespace A
 		}
 		/// <summary>
 		/// '-' is refused before FR is asked. Any accepted key clears MH and recalculates through
-		/// BP.
+		/// ValidateSpousePage.
 		/// </summary>
 		private void GR(object sender, KeyPressEventArgs e)
 		{
@@ -290,7 +290,7 @@ namespace A
 			{
 				e.Handled = false;
 				this.MH.Checked = false;
-				this.BP();
+				this.ValidateSpousePage();
 				return;
 			}
 			e.Handled = true;
@@ -471,7 +471,7 @@ namespace A
 		}
 		private void TR(object sender, EventArgs e)
 		{
-			this.MO();
+			this.ValidateMainPage();
 		}
 		/// <summary>
 		/// Two of the LE choices use the DH panel and the rest use SI. Each call adds a new panel
@@ -587,14 +587,14 @@ namespace A
 		{
 		}
 		/// <summary>
-		/// WO runs only when WB is clear. English only reloads the combo lists and returns. Every
+		/// UpdateTitle runs only when WB is clear. English only reloads the combo lists and returns. Every
 		/// other language also replaces the captions below.
 		/// </summary>
 		private void ZR(object sender, EventArgs e)
 		{
 			if (!WB)
 			{
-				this.WO(FO.ME(global::A.IK.B(29015), global::A.IK.B(29032)), FO.ME(global::A.IK.B(29015), global::A.IK.B(29051)));
+				this.UpdateTitle(FO.ME(global::A.IK.B(29015), global::A.IK.B(29032)), FO.ME(global::A.IK.B(29015), global::A.IK.B(29051)));
 			}
 			if (global::A.JE.C == HUB.English)
 			{

@@ -389,22 +389,22 @@ namespace A {
             // Keeps the constructor argument so later code can check whether editing was allowed.
             // The same value drives the disabling below.
             WB = A;
-            // NB and OB share one TextChanged handler, so LO runs on an edit to either box and
+            // NB and OB share one TextChanged handler, so OnFieldChanged runs on an edit to either box and
             // must not assume which one sent it.
-            NB.TextChanged += new EventHandler(LO);
-            OB.TextChanged += new EventHandler(LO);
+            NB.TextChanged += new EventHandler(OnFieldChanged);
+            OB.TextChanged += new EventHandler(OnFieldChanged);
             // Closing takes a CancelEventHandler, so BS can stop the form from closing by setting
             // Cancel on its event arguments.
             Closing += new CancelEventHandler(BS);
             // One KeyPress handler is shared by LB, NB and OB, so all three boxes get the same
             // keystroke checks. Adding a box to this group means attaching e to it as well.
-            KeyPressEventHandler e = new KeyPressEventHandler(NO);
+            KeyPressEventHandler e = new KeyPressEventHandler(OnSsnKeyPress);
             LB.KeyPress += e;
             NB.KeyPress += e;
             OB.KeyPress += e;
-            // "as" is a C# keyword, so the local needs the @ prefix. W and X share handler OO,
-            // which checks keystrokes separately from the NO group.
-            KeyPressEventHandler @as = new KeyPressEventHandler(OO);
+            // "as" is a C# keyword, so the local needs the @ prefix. W and X share handler OnFieldKeyPress,
+            // which checks keystrokes separately from the OnSsnKeyPress group.
+            KeyPressEventHandler @as = new KeyPressEventHandler(OnFieldKeyPress);
             W.KeyPress += @as;
             X.KeyPress += @as;
             // Each UG builds its own PE and YF and places them on pages ND and OD. Two open

@@ -185,5 +185,54 @@ public void PD() {
 this.editing = false;
 this.data.AcceptChanges();
 }
+// Members the US-return screens of 003 call (UG, YF, HI, MC, AG), written from those callers.
+/// <summary>The return is linked with a second return of the session (the spouse's), the one in slot WB of TUB's list.</summary>
+public bool VB = false;
+public int WB = -1;
+/// <summary>Reads and writes in the return in slot A of the session (the linked one).</summary>
+public object OE(int A, string B, string C) {
+return TUB.XB(A).OE(B, C);
+}
+public void VD(int A, string B, string C, int D, object E) {
+TUB.XB(A).VD(B, C, D, E);
+}
+public void VD(int A, string B, string C, object D) {
+TUB.XB(A).VD(B, C, D);
+}
+public int NE(string A, string B, int C) {
+return Convert.ToInt32(this.LE(A, B, C));
+}
+public int NE(string A, string B) {
+return this.NE(A, B, 0);
+}
+/// <summary>Reports message B of severity A through the session.</summary>
+public void VE(UM A, VM B) {
+TUB.MB(A, B);
+}
+/// <summary>True when a return open in the session has the SSN A (its Z).</summary>
+public bool ED(int A) {
+return TUB.WB(A);
+}
+/// <summary>QD opens a batch of writes (they may run while a table is edited), RD ends it and keeps what was set.</summary>
+private int batches = 0;
+public void QD() {
+this.batches++;
+}
+public void RD() {
+if (this.batches > 0) this.batches--;
+if (this.batches == 0) this.data.AcceptChanges();
+}
+/// <summary>The return's e-file (ND is raised while it is prepared or released).</summary>
+private FN filer;
+public FN CB {
+get {
+if (this.filer == null) this.filer = new FN(this);
+return this.filer;
+}
+}
+/// <summary>The return's tables by name.</summary>
+public DataTableCollection HD {
+get { return this.data.Tables; }
+}
 }
 }
