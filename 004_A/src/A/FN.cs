@@ -53,10 +53,15 @@ public StringCollection DG() {
 return new StringCollection();
 }
 
-/// <summary>Writes the prepared file to path A, ticking B once per 4,096 characters written.</summary>
+/// <summary>
+/// Writes the prepared file to path A, ticking B once per 4,096 characters written. In a batch
+/// (TUB.O set, its returns numbered from 1 by TUB.DB) the returns after the first are added to the
+/// same file, which GN.AK then ends.
+/// </summary>
 public void YF(string A, DN B) {
 if (this.prepared == null) throw new InvalidOperationException(XM.G(VM.NetFileError));
-using (StreamWriter writer = new StreamWriter(A, false)) {
+bool add = TUB.O && TUB.DB > 1;
+using (StreamWriter writer = new StreamWriter(A, add)) {
 for (int start = 0; start < this.prepared.Length; start += 4096) {
 writer.Write(this.prepared.Substring(start, Math.Min(4096, this.prepared.Length - start)));
 B.EK();

@@ -62,5 +62,14 @@ return "";
 public int FK {
 get { return 0; }
 }
+// What the batch e-file wizard (003's MC) calls.
+/// <summary>
+/// Ends the batch e-file at path A, in which FN.YF wrote the batch's returns one after another:
+/// they become one document.
+/// </summary>
+public static void AK(string A) {
+string returns = System.IO.File.ReadAllText(A);
+System.IO.File.WriteAllText(A, "<Batch>" + returns + "</Batch>");
+}
 }
 }

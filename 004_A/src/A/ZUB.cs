@@ -230,6 +230,17 @@ if (this.filer == null) this.filer = new FN(this);
 return this.filer;
 }
 }
+/// <summary>
+/// PC keeps what was set in the return after it was sent (as PD; the build's writer of a return
+/// file was not shipped); AD closes a return a screen opened for its own work, freeing its slot in
+/// the session.
+/// </summary>
+public void PC() {
+this.PD();
+}
+public void AD() {
+TUB.UB(this.AB);
+}
 /// <summary>The return's tables by name.</summary>
 public DataTableCollection HD {
 get { return this.data.Tables; }
