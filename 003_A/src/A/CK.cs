@@ -935,7 +935,7 @@ namespace A {
 					return;
 				}
 			}
-			NH pageInfo = new NH(e);
+			PageMetrics pageInfo = new PageMetrics(e);
 			bool primaryLanguage = JE.C == HUB.RMI;
 			string pageFile = pageFiles[currentPage];
 			bool printFees;
@@ -979,7 +979,7 @@ namespace A {
 				e.HasMorePages = true;
 				return;
 			}
-			int pageHeight = pageInfo.M;
+			int pageHeight = pageInfo.PrintableBottom;
 			
 			// The header goes on every form page except the first.
 			if (this.currentPage > 0) {
@@ -1043,8 +1043,8 @@ namespace A {
 			// The cursor advances before the more-pages test, so the test below compares the next
 			// page index.
 			currentPage = currentPage + 1;
-			float scaleX = pageInfo.L / 850f;
-			float scaleY = pageInfo.M / 1100f;
+			float scaleX = pageInfo.PrintableRight / 850f;
+			float scaleY = pageInfo.PrintableBottom / 1100f;
 			e.Graphics.ScaleTransform(scaleX, scaleY);
 			viewer.W(e.Graphics, 0, 0);
 			e.Graphics.ResetTransform();

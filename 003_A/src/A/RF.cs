@@ -1920,29 +1920,29 @@ namespace A
             e.Graphics.DrawString(text, font, brush, position);
         }
 
-        private void DrawText(OH page, string text, float size, System.Drawing.PointF position)
+        private void DrawText(PdfPageContext page, string text, float size, System.Drawing.PointF position)
         {
-            XSolidBrush brush = new XSolidBrush(System.Drawing.Color.Black);
-            XFont font = new XFont(IK.B(30615), size, XFontStyle.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi));
-            page.B.DrawString(text, font, brush, position);
+            XSolidBrush brush = new XSolidBrush(XColors.Black);
+            XFont font = new XFont(IK.B(30615), size, XFontStyleEx.Regular, new XPdfFontOptions(PdfFontEncoding.WinAnsi));
+            page.Graphics.DrawString(text, font, brush, new XPoint(position.X, position.Y));
         }
 
         /// <summary>
-        /// Draws one page, either for the printer (PrintPageEventArgs) or for the PDF writer (OH).
-        /// pageIndex walks pageFiles and pageForms in step. HasMorePages, or OH.A on the PDF path,
+        /// Draws one page, either for the printer (PrintPageEventArgs) or for the PDF writer (PdfPageContext).
+        /// pageIndex walks pageFiles and pageForms in step. HasMorePages, or PdfPageContext.Completed on the PDF path,
         /// tells the caller whether to call again.
         /// </summary>
         void PrintDocument_PrintPage(Object sender, object args)
         {
             System.Drawing.Printing.PrintPageEventArgs printArgs = null;
-            OH pdfPage = null;
+            PdfPageContext pdfPage = null;
             if (args is System.Drawing.Printing.PrintPageEventArgs)
             {
                 printArgs = args as System.Drawing.Printing.PrintPageEventArgs;
             }
-            else if (args is OH)
+            else if (args is PdfPageContext)
             {
-                pdfPage = args as OH;
+                pdfPage = args as PdfPageContext;
             }
             else
             {
@@ -1971,7 +1971,7 @@ namespace A
                 }
                 else
                 {
-                    pdfPage.A = true;
+                    pdfPage.Completed = true;
                 }
 
                 return;
@@ -1979,19 +1979,19 @@ namespace A
 
             try
             {
-                NH metrics = null;
+                PageMetrics metrics = null;
                 if (printArgs != null)
                 {
-                    metrics = new NH(printArgs);
+                    metrics = new PageMetrics(printArgs);
                 }
                 else
                 {
-                    metrics = new NH(pdfPage);
+                    metrics = new PageMetrics(pdfPage);
                 }
 
                 // Forms are laid out on an 850 × 1100 grid, 8.5 × 11 inches in hundredths. A page
                 // height M of 1100 gives scale 1.0, and 1000 gives about 0.91.
-                float scale = metrics.M / 1100f; //used for adjusting the page and scaling the typeface
+                float scale = metrics.PrintableBottom / 1100f; //used for adjusting the page and scaling the typeface
                 bool primaryLanguage = JE.C == HUB.A;
 
                 // Scored barcodes need three things: the barcode answer Yes, the checklist shown,
@@ -2034,7 +2034,7 @@ namespace A
                             // about 760 device units. The PDF branch uses 750 × 1.1 = 825 under a
                             // 0.9 transform, about 742.
                             barcode.SC = (int)(heightBase * scale * 0.78);
-                            barcode.TC = 350 - metrics.H;
+                            barcode.TC = 350 - metrics.OffsetX;
                             barcode.VC = side1;
                             if (printArgs != null)
                             {
@@ -2046,12 +2046,13 @@ namespace A
                             else
                             {
                                 // 0.8999999761581421 is the float nearest 0.9.
-                                pdfPage.B.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
-                                GB graphics = new GB(pdfPage.B);
+                                pdfPage.Graphics.Save();
+                                pdfPage.Graphics.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
+                                GB graphics = new GB(pdfPage.Graphics);
                                 barcode.SC = (int)(heightBase * scale * 1.1);
-                                barcode.TC = 360 - metrics.H;
+                                barcode.TC = 360 - metrics.OffsetX;
                                 barcode.CD(graphics, true);
-                                pdfPage.B.ResetTransform();
+                                pdfPage.Graphics.Restore();
                             }
                             this.scoredBarcodePrinted = true;
                         }
@@ -2080,30 +2081,31 @@ namespace A
                                 graphics = new GB(printArgs.Graphics);
                                 barcode.HC = 0;
                                 barcode.SC = (int)(heightBase * scale * 0.78);
-                                barcode.TC = 350 - metrics.H;
+                                barcode.TC = 350 - metrics.OffsetX;
                                 barcode.CD(graphics, true);
 
                                 //side 2
                                 barcode.HC = 1;
                                 barcode.SC = (int)(heightBase * scale * 0.78);
                                 // The second half is placed at a TC of 70 - H instead of 350 - H.
-                                barcode.TC = 70 - metrics.H;
+                                barcode.TC = 70 - metrics.OffsetX;
                                 barcode.CD(graphics, false);
                                 printArgs.Graphics.ResetTransform();
                             }
                             else
                             {
-                                pdfPage.B.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
-                                graphics = new GB(pdfPage.B);
+                                pdfPage.Graphics.Save();
+                                pdfPage.Graphics.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
+                                graphics = new GB(pdfPage.Graphics);
                                 barcode.HC = 0;
                                 barcode.SC = (int)(heightBase * scale * 1.1);
-                                barcode.TC = 360 - metrics.H;
+                                barcode.TC = 360 - metrics.OffsetX;
                                 barcode.CD(graphics, true);
                                 barcode.HC = 1;
                                 barcode.SC = (int)(heightBase * scale * 1.1);
-                                barcode.TC = 70 - metrics.H;
+                                barcode.TC = 70 - metrics.OffsetX;
                                 barcode.CD(graphics, false);
-                                pdfPage.B.ResetTransform();
+                                pdfPage.Graphics.Restore();
                             }
                             this.scoredBarcodePrinted = true;
                         }
@@ -2173,7 +2175,7 @@ namespace A
                                     barcode.YC = 2;
                                     barcode.XC = 1;
                                     barcode.SC = (int)(600f * scale);
-                                    barcode.TC = 350 - metrics.H;
+                                    barcode.TC = 350 - metrics.OffsetX;
                                     GB graphics = null;
                                     if (printArgs != null)
                                     {
@@ -2182,16 +2184,17 @@ namespace A
                                     }
                                     else
                                     {
-                                        pdfPage.B.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
+                                        pdfPage.Graphics.Save();
+                                        pdfPage.Graphics.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
                                         barcode.SC = (int)(600f * scale * 1.1);
-                                        barcode.TC = 360 - metrics.H;
-                                        graphics = new GB(pdfPage.B);
+                                        barcode.TC = 360 - metrics.OffsetX;
+                                        graphics = new GB(pdfPage.Graphics);
                                     }
                                     barcode.CD(graphics, true);
                                     if (printArgs != null)
                                         printArgs.Graphics.ResetTransform();
                                     else
-                                        pdfPage.B.ResetTransform();
+                                        pdfPage.Graphics.Restore();
                                 }
 
                                 if (barcodeCategory == 2)
@@ -2208,7 +2211,7 @@ namespace A
                                         barcode.YC = 2;
                                         barcode.XC = 1;
                                         barcode.SC = (int)(600f * scale);
-                                        barcode.TC = 70 - metrics.H;
+                                        barcode.TC = 70 - metrics.OffsetX;
                                         GB graphics = null;
                                         if (printArgs != null)
                                         {
@@ -2217,16 +2220,17 @@ namespace A
                                         }
                                         else
                                         {
-                                            pdfPage.B.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
+                                            pdfPage.Graphics.Save();
+                                            pdfPage.Graphics.ScaleTransform(0.8999999761581421f, 0.8999999761581421f);
                                             barcode.SC = (int)(600f * scale * 1.1);
-                                            barcode.TC = 70 - metrics.H;
-                                            graphics = new GB(pdfPage.B);
+                                            barcode.TC = 70 - metrics.OffsetX;
+                                            graphics = new GB(pdfPage.Graphics);
                                         }
                                         barcode.CD(graphics, false);
                                         if (printArgs != null)
                                             printArgs.Graphics.ResetTransform();
                                         else
-                                            pdfPage.B.ResetTransform();
+                                            pdfPage.Graphics.Restore();
                                     }
                                 }
                             }
@@ -2234,7 +2238,7 @@ namespace A
                     }
                 }
 
-                int pageHeight = metrics.M;
+                int pageHeight = metrics.PrintableBottom;
                 System.Drawing.PointF position;
                 // The name and number header goes on every page whose file name lacks IK.B(2729).
                 if (pageFile.IndexOf(IK.B(2729)) == -1)
@@ -2360,7 +2364,7 @@ namespace A
                 }
                 else
                 {
-                    page = new IH(this.engine, this.pageForms[this.pageIndex], metrics.J, metrics.K, this.formsPath + pageFile, true);
+                    page = new IH(this.engine, this.pageForms[this.pageIndex], metrics.PhysicalWidth, metrics.PhysicalHeight, this.formsPath + pageFile, true);
                 }
 
                 // WC runs only on pages drawn while scoredBarcodePrinted is still set.
@@ -2377,13 +2381,13 @@ namespace A
                 {
                     // Maps the 850 × 1100 form grid onto the device page, e.g. L = 825 gives an x
                     // scale of about 0.97.
-                    float xScale = metrics.L / 850f, yScale = metrics.M / 1100f;
+                    float xScale = metrics.PrintableRight / 850f, yScale = metrics.PrintableBottom / 1100f;
                     if (page.M) //landscape
                     {
                         // Shifting right by the page width and then rotating 90° puts a landscape
                         // form drawn from the origin onto the sheet. GDI+ prepends each transform,
                         // so the scale set below acts on form coordinates first.
-                        printArgs.Graphics.TranslateTransform((float)metrics.L, 0f);
+                        printArgs.Graphics.TranslateTransform((float)metrics.PrintableRight, 0f);
                         printArgs.Graphics.RotateTransform(90f);
                     }
                     printArgs.Graphics.ScaleTransform(xScale, yScale);
@@ -2394,14 +2398,15 @@ namespace A
                 {
                     if (page.M) //landscape
                     {
-                        pdfPage.B.TranslateTransform((float)metrics.L, 0);
-                        pdfPage.B.RotateTransform(90);
+                        pdfPage.Graphics.Save();
+                        pdfPage.Graphics.TranslateTransform((float)metrics.PrintableRight, 0);
+                        pdfPage.Graphics.RotateTransform(90);
                     }
-                    page.X(pdfPage.B, 0, 0);
+                    page.X(pdfPage.Graphics, 0, 0);
                     // On the PDF path the transform is reset only after a landscape form, since no
                     // other transform is set here.
                     if (page.M)
-                        pdfPage.B.ResetTransform();
+                        pdfPage.Graphics.Restore();
                 }
 
                 if (demoMode)
@@ -2423,14 +2428,15 @@ namespace A
                     else
                     {
                         System.Drawing.PointF markPosition = new System.Drawing.PointF(0f, 400);
-                        XSolidBrush markBrush = new XSolidBrush(System.Drawing.Color.Gray);
+                        XSolidBrush markBrush = new XSolidBrush(XColors.Gray);
                         XFont markFont = new XFont(IK.B(30615),
                             70,
-                            XFontStyle.Bold,
+                            XFontStyleEx.Bold,
                             new XPdfFontOptions(PdfFontEncoding.WinAnsi));
-                        pdfPage.B.RotateTransform(-45);
-                        pdfPage.B.DrawString(IK.B(105856), markFont, markBrush, markPosition);
-                        pdfPage.B.ResetTransform();
+                        pdfPage.Graphics.Save();
+                        pdfPage.Graphics.RotateTransform(-45);
+                        pdfPage.Graphics.DrawString(IK.B(105856), markFont, markBrush, new XPoint(markPosition.X, markPosition.Y));
+                        pdfPage.Graphics.Restore();
                     }
                 }
 
@@ -2442,7 +2448,7 @@ namespace A
                     }
                     else
                     {
-                        pdfPage.A = true;
+                        pdfPage.Completed = true;
                     }
 
                     this.firstPage = false;
@@ -2455,7 +2461,7 @@ namespace A
                     }
                     else
                     {
-                        pdfPage.A = false;
+                        pdfPage.Completed = false;
                     }
 
                     // Resetting lets the same document be run again from page 0.
@@ -2473,7 +2479,7 @@ namespace A
                 }
                 else
                 {
-                    pdfPage.A = false;
+                    pdfPage.Completed = false;
                 }
 
                 this.firstPage = true;
@@ -2771,7 +2777,7 @@ namespace A
                     System.Drawing.Rectangle ScreenSize;
                     ScreenSize = Screen.GetWorkingArea(this);
 
-                    XE preview = new XE();
+                    global::ZenleRex.MyPrintPreviewDialog preview = new global::ZenleRex.MyPrintPreviewDialog();
                     preview.Document = this.printDocument;
                     preview.UseAntiAlias = true;
                     // The preview window is at most 800 × 1000 and never larger than the working
@@ -2819,15 +2825,15 @@ namespace A
 
                         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                         PdfDocument document = new PdfDocument();
-                        OH graph = null;
-                        // Each pass adds one PDF page and draws it, with OH.A in the role of
+                        PdfPageContext graph = null;
+                        // Each pass adds one PDF page and draws it, with PdfPageContext.Completed in the role of
                         // HasMorePages. At least one page is always added.
                         do
                         {
                             PdfPage page = document.AddPage();
-                            graph = new OH(XGraphics.FromPdfPage(page), page);
+                            graph = new PdfPageContext(XGraphics.FromPdfPage(page), page);
                             PrintDocument_PrintPage(this, graph);
-                        } while (graph.A);
+                        } while (graph.Completed);
                         document.Save(fileName);
                     }
                     catch (System.Exception ex)
