@@ -144,5 +144,30 @@ namespace ZenleRex.Tests
             Assert.Equal(3.254, data.LE("T1", "B"));
             Assert.Equal(15.75, data.LE("T1", "C"));
         }
+
+        [Fact]
+        public void FilingInfoPageWorksOutTheAllowedAmountOfTheActiveReturnAndSavesIt()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK82409", "IK82436", "500");
+            data.VD("IK82409", "IK45917", "200");
+            data.VD("IK82409", "IK3512", "150");
+            TUB.RB = data;
+            try
+            {
+                using (WelnolixTax4VS.PrintTaxDialog page = new WelnolixTax4VS.PrintTaxDialog())
+                {
+                    page.LoadFilingInfo();
+                    page.Controls.Find("IK81704", true)[0].Text = "100";
+                    page.SaveFilingInfo();
+                }
+                Assert.Equal("100", data.ME("IK82409", "IK3523"));
+                Assert.Equal("450", data.ME("IK82409", "IK3584"));
+            }
+            finally
+            {
+                TUB.RB = null;
+            }
+        }
     }
 }

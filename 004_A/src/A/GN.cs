@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Specialized;
 
 /// <summary>
-/// A form of a return: copy K of table L of the return J, as ZUB.WE hands it out; the print and
+/// A form of a return: copy K of a table of the return J, as ZUB.WE hands it out; the print and
 /// disclosure wizards take a return's form, as the IN they are given, for its checks and its
 /// barcode. The build's forms (FUB, GUB, ... derive from this) and their rules were not shipped,
 /// so a form works nothing out: it lists no review item, warning or error and has no barcode.
@@ -11,18 +11,18 @@ using System.Collections.Specialized;
 /// </summary>
 public class GN : IN {
 protected ZUB J;
-protected string L;
+private string table;
 protected int K;
 
 public GN(ZUB A, string B, int C) {
 this.J = A;
-this.L = B;
+this.table = B;
 this.K = C;
 }
 
 /// <summary>The form is in use: its copy holds a value.</summary>
 public bool QJ {
-get { return this.J.Holds(this.L, this.K); }
+get { return this.J.Holds(this.table, this.K); }
 }
 
 public void BP(ZUB A) {
