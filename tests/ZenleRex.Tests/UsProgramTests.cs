@@ -152,18 +152,50 @@ namespace ZenleRex.Tests
             data.VD("IK29015", "IK29032", "Ann");
             data.VD("IK29015", "IK17836", 0);
             TUB.RB = data;
-            using (UG wizard = new UG(true))
+            try
             {
-                Crownwood.Magic.Controls.WizardControl pages = Find<Crownwood.Magic.Controls.WizardControl>(wizard);
-                wizard.Show();
-                pages.SelectedIndex = 1;
-                TextBox firstName = (TextBox)typeof(UG).GetField("W", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
-                TextBox lastName = (TextBox)typeof(UG).GetField("X", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
-                Assert.Equal("Ann", firstName.Text);
-                lastName.Text = "Lee";
-                pages.SelectedIndex = 2;
+                using (UG wizard = new UG(true))
+                {
+                    Crownwood.Magic.Controls.WizardControl pages = Find<Crownwood.Magic.Controls.WizardControl>(wizard);
+                    wizard.Show();
+                    pages.SelectedIndex = 1;
+                    TextBox firstName = (TextBox)typeof(UG).GetField("W", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
+                    TextBox lastName = (TextBox)typeof(UG).GetField("X", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
+                    Assert.Equal("Ann", firstName.Text);
+                    lastName.Text = "Lee";
+                    pages.SelectedIndex = 2;
+                }
+                Assert.Equal("Lee", data.ME("IK29015", "IK29051"));
             }
-            Assert.Equal("Lee", data.ME("IK29015", "IK29051"));
+            finally
+            {
+                TUB.RB = null;
+            }
+        }
+
+        [Fact]
+        public void FilingInfoPageWorksOutTheAllowedAmountOfTheActiveReturnAndSavesIt()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK82409", "IK82436", "500");
+            data.VD("IK82409", "IK45917", "200");
+            data.VD("IK82409", "IK3512", "150");
+            TUB.RB = data;
+            try
+            {
+                using (WelnolixTax4VS.PrintTaxDialog page = new WelnolixTax4VS.PrintTaxDialog())
+                {
+                    page.LoadFilingInfo();
+                    page.Controls.Find("IK81704", true)[0].Text = "100";
+                    page.SaveFilingInfo();
+                }
+                Assert.Equal("100", data.ME("IK82409", "IK3523"));
+                Assert.Equal("450", data.ME("IK82409", "IK3584"));
+            }
+            finally
+            {
+                TUB.RB = null;
+            }
         }
     }
 }

@@ -1,14 +1,14 @@
-using System.Windows.Forms;
+using SeriousBit.Licensing;
 
 namespace A
 {
 	/// <summary>
-	/// The registration page of HI's e-file wizard: a return is e-filed only from a licensed copy
-	/// of the program. M tells whether that is still needed (the stored licence does not pass the
-	/// serials manager, ApplicationStorage.Q); R, as the page is entered, opens the licence manager
-	/// BG; I is raised once the licence passes. The licence check stays in force. Written from HI.
+	/// The registration page the print and filing wizards show while the program is not
+	/// licensed (M): K is the return, R runs the check again and raises I once the stored licence
+	/// passes the serials manager. That check stays in force: the serials manager refuses every
+	/// serial, so the page stays and I is not raised. Written from its callers (RF, HI).
 	/// </summary>
-	public sealed class JI : UserControl
+	public sealed class JI : System.Windows.Forms.UserControl
 	{
 		public ZUB K;
 
@@ -16,16 +16,11 @@ namespace A
 
 		public static bool M(ZUB A)
 		{
-			return !ZenleRex.TaxEngine.ApplicationStorage.Q(new SeriousBit.Licensing.SerialsManager());
+			return !ZenleRex.TaxEngine.ApplicationStorage.Q(new SerialsManager());
 		}
 
 		public void R()
 		{
-			using (BG manager = new BG())
-			{
-				manager.AB = new SeriousBit.Licensing.SerialsManager();
-				manager.ShowDialog(this);
-			}
 			if (!M(this.K) && this.I != null)
 			{
 				this.I(this);

@@ -3,16 +3,18 @@ using System;
 namespace A
 {
 	/// <summary>
-	/// The e-file service settings of this version, kept by ApplicationStorage under XC.&lt;member&gt;
-	/// (unset: empty, or the number 0): IC is the one instance. C the account id and E its access
-	/// code, J the count of files written, K and L the web pages a single return and a batch are
-	/// sent through, M the batch and retrieve service and V the single-return service (addresses:
-	/// unset, nothing is reached), U the batch number TUB starts from (unset: TUB's own), W, X and Y
-	/// the folders single files, batches and retrieved files go to. Written from its caller (MC).
+	/// The user's settings of this version, kept by ApplicationStorage under XC.&lt;member&gt;
+	/// (unset: empty, or the number 0); IC the current ones. P the name the print summary shows
+	/// under its heading; for e-filing: C the account id and E its access code, J the count of files
+	/// written, K and L the web pages a single return and a batch are sent through, M the batch and
+	/// retrieve service and V the single-return service (addresses: unset, nothing is reached), U
+	/// the batch number TUB starts from (unset: TUB's own), W, X and Y the folders single files
+	/// (empty: RK.B()), batches and retrieved files go to. Nothing but MC stores any of them.
+	/// Written from its callers (RF, MC).
 	/// </summary>
-	internal sealed class XC
+	public sealed class XC
 	{
-		internal static XC IC = new XC();
+		public static XC IC = new XC();
 
 		private static string Get(string name)
 		{
@@ -24,6 +26,7 @@ namespace A
 			ZenleRex.TaxEngine.ApplicationStorage.N("XC." + name, value);
 		}
 
+		public string P { get { return Get("P"); } }
 		public string C { get { return Get("C"); } }
 		public string E { get { return Get("E"); } set { Set("E", value); } }
 		public string K { get { return Get("K"); } }
