@@ -1,10 +1,13 @@
 // Namespaces that files of this part name only in using lines and that no shipped file declares.
+namespace BD { }
 namespace C { }
 namespace D { }
 namespace D.A { }
 namespace D.B { }
 namespace E { }
 namespace F { }
+namespace H { }
+namespace SC { }
 namespace SeriousBit.NativeDatabase { }
 namespace SeriousBit.NativeDatabase.Language { }
 namespace TaxEngine.A { }

@@ -10,7 +10,7 @@ using A;
 using ZenleRex.TaxEngine;
 using static ZenleRex.TaxEngine.TaxDataRep;
 using SeriousBit.Licensing;
-using ZPG = A.ZPG;
+using ZPG = A.KQM;
 
 namespace A
 {
