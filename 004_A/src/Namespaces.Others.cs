@@ -7,10 +7,12 @@ namespace E { }
 namespace F { }
 namespace SeriousBit.NativeDatabase { }
 namespace SeriousBit.NativeDatabase.Language { }
+namespace STL.Common { }
 namespace TaxEngine.A { }
 namespace TaxEngine.Data { }
 namespace TaxEngine.Queries { }
 namespace TaxEngine.Tab27.A { }
 namespace TaxEngine.Update { }
 namespace TaxEngine.Update.A { }
+namespace ZenleRex.TaxEngine.Shared { }
 namespace ZenleRex.TaxEngine.TaxDatabaseNative { }

@@ -6842,6 +6842,7 @@ namespace ZenleRex.TaxEngine
             private DataColumn columnStreetName;
             private DataColumn columnStreetNumb;
             private DataColumn columnTaxYear;
+            private DataColumn columnJB;
 
             public UserInfoDataTable()
             {
@@ -6914,6 +6915,16 @@ namespace ZenleRex.TaxEngine
                 get { return this.columnTaxYear; }
             }
 
+            public DataColumn JBColumn
+            {
+                get { return this.columnJB; }
+            }
+
+            public UserInfoRow this[int index]
+            {
+                get { return ((UserInfoRow)(this.Rows[index])); }
+            }
+
             public System.Collections.IEnumerator GetEnumerator()
             {
                 return this.Rows.GetEnumerator();
@@ -6965,6 +6976,10 @@ namespace ZenleRex.TaxEngine
                 this.Columns.Add(this.columnTaxYear);
                 // The primary return's SIN, kept on a linked spouse's return; 0 until the window sets it.
                 this.Columns.Add(new DataColumn("TAXRETURN_KEY_PRIMARY_ID", typeof(int), null, MappingType.Element) { DefaultValue = 0 });
+                // The flag the engine builds' data holders keep in the first row as text (CQM.TL, SGD.WG,
+                // GCD.QG, ZWC.PG); its name is not shipped: the builds' rows call it JB, and YZ in YNM.K.
+                this.columnJB = new DataColumn("JB", typeof(string), null, MappingType.Element);
+                this.Columns.Add(this.columnJB);
             }
         }
 
@@ -7140,6 +7155,39 @@ namespace ZenleRex.TaxEngine
             {
                 get { return ((int)(this[this.tableUserInfo.TaxYearColumn])); }
                 set { this[this.tableUserInfo.TaxYearColumn] = value; }
+            }
+
+            public string JB
+            {
+                get
+                {
+                    if (this.IsNull(this.tableUserInfo.JBColumn)) return string.Empty;
+                    return ((string)(this[this.tableUserInfo.JBColumn]));
+                }
+                set { this[this.tableUserInfo.JBColumn] = value; }
+            }
+
+            // JB's null test, as the HDD.B and JDD.B builds (CF) and BID.B (FF) name it.
+            public bool CF()
+            {
+                return this.IsNull(this.tableUserInfo.JBColumn);
+            }
+
+            public bool FF()
+            {
+                return this.CF();
+            }
+
+            // JB and its null test as the YNM.K build names them.
+            public string YZ
+            {
+                get { return this.JB; }
+                set { this.JB = value; }
+            }
+
+            public bool AF()
+            {
+                return this.CF();
             }
         }
 
