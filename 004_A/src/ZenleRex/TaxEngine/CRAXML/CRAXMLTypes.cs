@@ -203,7 +203,7 @@ namespace ZenleRex.TaxEngine.CRAXML
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
 	[System.SerializableAttribute()]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cra-arc.gc.ca/xmlns/sfd/2024/1-0-0", IncludeInSchema=false)]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.cra-arc.gc.ca/xmlns/sfd/2013/1-0-0", IncludeInSchema=false)]
 	public enum ItemChoiceType
 	{
 		MealLodgingExpenseData,
