@@ -150,8 +150,8 @@ namespace ZenleRex.TaxEngine
 		}
 
 		/// <summary>
-		/// Whether any row of the engine's tables holds a value other than its key columns and
-		/// the zero or empty value a new row starts with.
+		/// Whether any row of the engine's tables holds a value besides its key columns: a
+		/// non-empty text, a non-zero number or any other value.
 		/// </summary>
 		public bool HasData
 		{
@@ -168,7 +168,7 @@ namespace ZenleRex.TaxEngine
 								continue;
 							}
 							object value = row[column];
-							if (value is string ? ((string)value).Length != 0 : !value.Equals(Convert.ChangeType(0, column.DataType)))
+							if (value is string ? ((string)value).Length != 0 : !(value is double || value is int || value is short) || Convert.ToDouble(value) != 0)
 							{
 								return true;
 							}
