@@ -196,13 +196,13 @@ namespace ZenleRex.Tests
       }
     }
   
-    static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
+    internal static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
       c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-    static readonly System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+    internal static readonly System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 
     // The amount lines of the form pages the window shows.
-    static System.Collections.Generic.List<global::ZenleRex.Graphics.TaxFormInputLine> Lines(Control window) =>
+    internal static System.Collections.Generic.List<global::ZenleRex.Graphics.TaxFormInputLine> Lines(Control window) =>
       All(window).OfType<TaxFormPage>()
         .Select(p => (global::ZenleRex.Graphics.TaxComponentCollection)typeof(TaxFormPage).GetField("m_pageList", flags).GetValue(p))
         .Where(l => l != null).SelectMany(l => l.OfType<global::ZenleRex.Graphics.TaxFormInputLine>()).ToList();

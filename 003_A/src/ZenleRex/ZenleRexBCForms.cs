@@ -26,7 +26,7 @@ namespace ZenleRex
 													   new ZenleRexForm("T1-2F"		,"General (federal)",						"General (federal)",					"General (federal)",						true),
 													   new ZenleRexForm("BC428"		,"General (Provincial)",					"General (Provincial)",					"General (Provincial)",						true),
 													   new ZenleRexForm("SCHEDG"		,"Schedule G Business",						"Annexe G t...",						"Schedule G General (federal)",				"Northern residents (Provincial)",	true),
-													   new ZenleRexForm("SALES428G"	,"Schedule G Business/Pro",					"Schedule G Business/Pro",				wrkEnLabel,									wrkFrLabel,							false)
+													   new ZenleRexForm("SALES428G"	,"Schedule G Business Pro",					"Schedule G Business Pro",				wrkEnLabel,									wrkFrLabel,							false)
 												   };
 
 		#endregion

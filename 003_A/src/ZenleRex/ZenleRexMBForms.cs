@@ -20,8 +20,8 @@ namespace ZenleRex
 		{
 		}
 
-        private static string[] s1EnIds = new string[] { "", "", "" };
-        private static string[] s1bEnIds = new string[] { "", "", "" };
+        private static string[] s1EnIds = new string[] { "MB-S1-1", "MB-S1-2", "MB-S1-3" };
+        private static string[] s1bEnIds = new string[] { "MB-S1B-1", "MB-S1B-2", "MB-S1B-3" };
 
         /// <summary>
         /// Names and files of the schedules, after the pattern of the other provinces (S2PE, "PE-S2").
@@ -29,8 +29,8 @@ namespace ZenleRex
         private const string s1Form = "S1MB", s2Form = "S2MB", s7Form = "S7MB", s9Form = "S9MB";
         private const string s10Form = "S10MB", s11Form = "S11MB", s12Form = "S12MB", wrkForm = "WRKMB";
         private const string s2EnIds = "MB-S2", s7EnIds = "MB-S7", s9EnIds = "MB-S9", s10EnIds = "MB-S10", s11EnIds = "MB-S11";
-        private static string[] s12EnIds = new string[] { "", "", "" };
-        private static string[] wrkEnIds = new string[] { "", "", "" };
+        private static string[] s12EnIds = new string[] { "MB-S12-1", "MB-S12-2", "MB-S12-3" };
+        private static string[] wrkEnIds = new string[] { "MB-WRK-1", "MB-WRK-2", "MB-WRK-3" };
         private const int Schedule12Index = -1, AccountantCopyIndex = -1;
         private const string s1Enlabel = "Schedule 1 / annexe 1", s1Frlabel = "Schedule 1 / annexe 1";
 

@@ -37,7 +37,7 @@ namespace ZenleRex
 				new ZenleRexForm("Schedule11", "T1_Schedule11", s11Enlabel, s11Frlabel, true),
 				new ZenleRexForm("PA", "PA", "Schedule NB1 - Distribution of Income Over Four or More Provinces",
 					"Annexe NB1 - Répartition du revenu dans quatre provinces ou plus", true),
-				new ZenleRexForm("WorkSheet1", "Worksheet1", "", wrkEnLabel, wrkFrLabel, true)			// worksheet 1
+				new ZenleRexForm("WorkSheet1", "Worksheet1", "Worksheet2", wrkEnLabel, wrkFrLabel, true)			// worksheet 1
 			};
 	
 		public override ZenleRexForm[] AllForms
