@@ -85,12 +85,12 @@ namespace ZenleRex.Tests
             }
         }
 
-        private static void Collect(Control parent, System.Collections.Generic.List<CheckBox> boxes)
+        private static void Collect<T>(Control parent, System.Collections.Generic.List<T> found) where T : Control
         {
             foreach (Control c in parent.Controls)
             {
-                if (c is CheckBox) boxes.Add((CheckBox)c);
-                Collect(c, boxes);
+                if (c is T) found.Add((T)c);
+                Collect(c, found);
             }
         }
 
@@ -143,6 +143,76 @@ namespace ZenleRex.Tests
             }
             Assert.Equal(3.254, data.LE("T1", "B"));
             Assert.Equal(15.75, data.LE("T1", "C"));
+        }
+
+        [Fact]
+        public void StatusLookupSelectsTheStoredStatusInTheMemberWordingAndStoresTheChoice()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK32814", "IK3584", 1, "IK63801");
+            using (WelnolixTax4VS.LookupForm form = new WelnolixTax4VS.LookupForm(data, 1, true))
+            {
+                ListBox list = (ListBox)form.Controls.Find("lsbLookupItems", true)[0];
+                Assert.Equal(14, list.Items.Count);
+                Assert.Equal("IK63842", list.SelectedItem);
+                list.SelectedItem = "IK64150";
+                ClickOk(form);
+                Assert.Equal("IK64150", form.SelectedStatus);
+            }
+            Assert.Equal("IK64150", data.ME("IK32814", "IK3584", 1));
+        }
+
+        [Fact]
+        public void ScheduleGridShowsEachCopyAndTheTotalAndStoresATypedAmount()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("SCH", "F1", 0, 10.0);
+            data.VD("SCH", "F1", 1, 5.0);
+            string[,] table = { { "T", "T", "Tab", "SCH", "", "", "" }, { "d", "d", "1", "F1", "IK80555", "", "" } };
+            using (HH grid = new HH(data, table, System.Drawing.Point.Empty, 600, false))
+            {
+                var cells = new System.Collections.Generic.List<EC>();
+                Collect(grid, cells);
+                EC total = cells.Find(c => c.ReadOnly);
+                Assert.Equal(15.0, double.Parse(total.Text));
+                cells.Find(c => !c.ReadOnly).Text = "30";
+                Assert.Equal(30.0, data.LE("SCH", "F1", 0));
+                Assert.Equal(35.0, double.Parse(total.Text));
+            }
+        }
+
+        private static global::ZenleRex.TaxEngine.TaxEngineManager MarriedReturn()
+        {
+            var engine = new global::ZenleRex.TaxEngine.TaxEngineManager();
+            engine.NewReturn();
+            engine.SetData("USERINFO", "MaritalStatus", "01");
+            return engine;
+        }
+
+        [Fact]
+        public void EstimatedTaxPageAnswersForTheSpouseAndStoresTheTypedAmount()
+        {
+            var engine = MarriedReturn();
+            using (var page = new global::ZenleRex.NSExtraInfo(engine))
+            {
+                Assert.Equal("Y", engine.GetString("USERINFO", "MasterSpouseNOEXPRESSIONData"));
+                page.Controls.Find("paidForFTB", true)[0].Text = "250";
+            }
+            Assert.Equal(250.0, engine.GetValue("USERINFO", "ASMINCOMETRMTAXESMAMT"));
+        }
+
+        [Fact]
+        public void PersonPageAnswersForTheSpouseAndStoresTheTypedAmounts()
+        {
+            var engine = MarriedReturn();
+            using (var page = new global::ZenleRex.PEExtraInfo(engine))
+            {
+                Assert.Equal("Y", engine.GetString("USERINFO", "IS_SPOUSE_DECEASED_1ST_YES"));
+                page.Controls.Find("txtPriorMarriedNetIncome", true)[0].Text = "1200";
+                page.Controls.Find("txtPaymentToEx", true)[0].Text = "80";
+            }
+            Assert.Equal(1200.0, engine.GetValue("USERINFO", "PRIOR_NET_INCOME"));
+            Assert.Equal(80.0, engine.GetValue("USERINFO", "ALIMONY_PAID_TO_SPOUSE"));
         }
     }
 }

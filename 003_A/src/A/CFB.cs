@@ -1,4 +1,3 @@
-using System.Collections;
 using System.IO;
 
 namespace A
@@ -26,24 +25,6 @@ namespace A
 		public void Q()
 		{
 			File.OpenRead(this.path).Dispose();
-		}
-	}
-
-	/// <summary>
-	/// The open client files of this version, by name: com.evnodor.studio.main.EE's Clients and
-	/// ActivateClient under this version's names I and Q (MC reads I). A second file of the same
-	/// name is not stored again.
-	/// </summary>
-	public static class EE
-	{
-		public static Hashtable I = new Hashtable();
-
-		public static void Q(CN c)
-		{
-			if (!I.ContainsKey(c.O))
-			{
-				I.Add(c.O, c);
-			}
 		}
 	}
 }

@@ -619,20 +619,20 @@ namespace A
 			// the next load.
 			if (index >= this.copyTabs.TabPages.Count)
 			{
-				GE ge = new GE(this.copyCount, this.table[0, 2]);
+				com.evnodor.studio.main.GE ge = new com.evnodor.studio.main.GE(this.copyCount, this.table[0, 2]);
 				if (ge.ShowDialog().Equals(DialogResult.Cancel))
 				{
 					return;
 				}
-				if (ge.L <= this.copyCount)
+				if (ge.WorksheetsCount <= this.copyCount)
 				{
 					return;
 				}
-				for (int i = this.copyCount; i < ge.L; i++)
+				for (int i = this.copyCount; i < ge.WorksheetsCount; i++)
 				{
 					this.AddCopyPage(i);
 				}
-				this.copyCount = ge.L;
+				this.copyCount = ge.WorksheetsCount;
 				this.engine.VD(IK.B(29015), this.table[0, 3], this.copyCount);
 			}
 			if (!this.previousButton.Enabled)
@@ -648,12 +648,12 @@ namespace A
 
 		private void ShowDetails(object sender, int copy)
 		{
-			OE oe = new OE(this.engine, copy, HH.A);
+			WelnolixTax4VS.LookupForm oe = new WelnolixTax4VS.LookupForm(this.engine, copy, HH.A);
 			oe.ShowDialog(this);
 			LF lf = sender as LF;
 			if (lf != null)
 			{
-				lf.O(oe.L);
+				lf.O(oe.SelectedStatus);
 			}
 		}
 

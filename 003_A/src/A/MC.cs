@@ -2999,7 +2999,7 @@ namespace A {
         /// grid is rebuilt from selectedReturns, which holds the selection.
         /// </summary>
         private void SelectReturnsPage_Enter(object A, System.EventArgs B) {
-            foreach (object value in global::A.EE.I.Values) {
+            foreach (object value in com.evnodor.studio.main.EE.Clients.Values) {
                 CN set = (value as CN);
                 if ((set != null)) {
                     this.returnSetComboBox.Items.Add(set.O);
@@ -3069,7 +3069,7 @@ namespace A {
         /// Returns already selected from the chosen set are marked in the browser by their G.
         /// </summary>
         private void ReturnSetComboBox_SelectedIndexChanged(object A, System.EventArgs B) {
-            CN set = (global::A.EE.I[this.returnSetComboBox.SelectedItem] as CN);
+            CN set = (com.evnodor.studio.main.EE.Clients[this.returnSetComboBox.SelectedItem] as CN);
             this.returnBrowser.Y = set;
             foreach (ZM item in this.selectedReturns) {
                 if (item.L.O.Equals(this.returnSetComboBox.SelectedItem)) {

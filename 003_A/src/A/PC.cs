@@ -5,9 +5,10 @@ using System.Windows.Forms;
 namespace A
 {
 	/// <summary>
-	/// Panel painted with a gradient from GB to HB (direction BB), an optional border (Y, colour Z)
-	/// and a caption strip FB pixels high holding DB in colour IB, aligned by AB. Written from its
-	/// callers (HH, IH).
+	/// Panel painted with a gradient from T to U (direction V), an optional border (Y, colour Z)
+	/// and a caption strip FB pixels high, in a gradient from GB to HB (direction BB), holding the
+	/// image JB and DB in colour IB, aligned by AB. Written from its callers (HH, IH); EB, KB, CB and
+	/// W are kept as set, as nothing says what they change.
 	/// </summary>
 	public sealed class PC : Panel
 	{
@@ -22,6 +23,13 @@ namespace A
 		public string DB = "";
 		public StringAlignment AB = StringAlignment.Near;
 		public Color IB = Color.Black;
+		public Color T = SystemColors.Control;
+		public Color U = SystemColors.Control;
+		public LinearGradientMode V = LinearGradientMode.Vertical;
+		public Image JB;
+		public bool KB;
+		public bool CB;
+		public OC W;
 
 		public PC()
 		{
@@ -35,9 +43,21 @@ namespace A
 			{
 				return;
 			}
-			using (LinearGradientBrush brush = new LinearGradientBrush(area, this.GB, this.HB, this.BB))
+			using (LinearGradientBrush brush = new LinearGradientBrush(area, this.T, this.U, this.V))
 			{
 				e.Graphics.FillRectangle(brush, area);
+			}
+			if (this.FB > 0)
+			{
+				Rectangle strip = new Rectangle(0, 0, area.Width, this.FB);
+				using (LinearGradientBrush brush = new LinearGradientBrush(strip, this.GB, this.HB, this.BB))
+				{
+					e.Graphics.FillRectangle(brush, strip);
+				}
+				if (this.JB != null)
+				{
+					e.Graphics.DrawImage(this.JB, this.X, (this.FB - this.JB.Height) / 2);
+				}
 			}
 			if (this.FB > 0 && this.DB.Length != 0)
 			{

@@ -646,12 +646,12 @@ namespace A {
             }
             this.certificate = new A.CFB(this.pathTextBox.Text);
             this.certificate.FB();
-            EE.Q(this.certificate);
+            com.evnodor.studio.main.EE.ActivateClient(this.certificate);
         }
         private void NewButton_Click(object sender, System.EventArgs e) {
             this.certificate = new A.CFB(this.pathTextBox.Text);
             this.certificate.Q();
-            EE.Q(this.certificate);
+            com.evnodor.studio.main.EE.ActivateClient(this.certificate);
         }
         private void PathTextBox_TextChanged(object sender, System.EventArgs e) {
             // Blank paths return before GetFullPath is called. This handler only enables the

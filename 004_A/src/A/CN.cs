@@ -7,6 +7,21 @@ namespace A
 	public abstract class CN
 	{
 		public abstract string O { get; }
+
+		// Added for com.evnodor.studio.main.EE and its return list GF (issue 11).
+		/// <summary>
+		/// Closes the client file when it stops being the current one. The build's reader of client
+		/// files was not shipped, so nothing is held open to close.
+		/// </summary>
+		public virtual void S()
+		{
+		}
+
+		/// <summary>The returns the client file lists (none: the build's reader was not shipped).</summary>
+		public virtual System.Collections.Generic.List<ZM> Returns()
+		{
+			return new System.Collections.Generic.List<ZM>();
+		}
 	}
 
 	/// <summary>A return listed in a client file, as TUB.CC opens it.</summary>

@@ -123,5 +123,22 @@ public void PD() {
 this.editing = false;
 this.data.AcceptChanges();
 }
+
+// Added for HH and LookupForm (issue 11): NE reads a field as a whole number; BC converts a
+// status name to the name shown, through the build's list of such pairs, which was not shipped,
+// so every name comes back as it is.
+public int NE(string A, string B, int C) {
+return Convert.ToInt32(this.LE(A, B, C));
+}
+public int NE(string A, string B) {
+return this.NE(A, B, 0);
+}
+private static string[,] statusNames = new string[0, 2];
+public string BC(string A) {
+for (int i = 0; i < statusNames.GetLength(0); i++) {
+if (statusNames[i, 0] == A) return statusNames[i, 1];
+}
+return A;
+}
 }
 }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using A;
 
 namespace com.evnodor.studio.main
 {
@@ -23,8 +24,8 @@ namespace com.evnodor.studio.main
 		private System.Windows.Forms.SplitContainer splitContainer;
 		private com.evnodor.studio.main.GF taxForms;
 
-		private com.evnodor.studio.main.XD selectAllButton;
-		private com.evnodor.studio.main.XD addSelectionButton;
+		private A.XD selectAllButton;
+		private A.XD addSelectionButton;
 
 		/// <summary>
 		/// Keyed by the client's O. A second client with the same O is shown in the tree but not
@@ -70,8 +71,8 @@ namespace com.evnodor.studio.main
 			this.imageList = new System.Windows.Forms.ImageList(this.components);
 			this.detailPanel = new System.Windows.Forms.Panel();
 			this.splitContainer = new System.Windows.Forms.SplitContainer();
-			this.selectAllButton = new com.evnodor.studio.main.XD();
-			this.addSelectionButton = new com.evnodor.studio.main.XD();
+			this.selectAllButton = new A.XD();
+			this.addSelectionButton = new A.XD();
 			this.taxForms = new com.evnodor.studio.main.GF();
 
 			splitContainer.Panel1.SuspendLayout();
@@ -623,7 +624,7 @@ namespace com.evnodor.studio.main
 
 		private void InitializeComponent()
 		{
-			this.buttonBar = new com.evnodor.studio.main.VG();
+			this.buttonBar = new A.VG();
 			this.variablesControl = new com.evnodor.studio.main.VC();
 
 			this.SuspendLayout();
@@ -880,7 +881,7 @@ namespace com.evnodor.studio.main
 		{
 			// Covers the whole of P2 in its own coordinates.
 			System.Drawing.Rectangle tR = new System.Drawing.Rectangle(0, 0, P2.Size.Width, P2.Size.Height);
-			com.evnodor.studio.main.IG.C(pe.Graphics, tR);
+			A.IG.C(pe.Graphics, tR);
 		}
 
 		void BtOk(object sender, System.EventArgs e)
