@@ -45,6 +45,68 @@ public void TD() {
 this.PD();
 }
 
+// What the form pages and print wizards of the US program (003: FC, IH, a, KJ, CK, RF) call.
+/// <summary>Reports the message B (with C) at severity A through TUB's message events.</summary>
+public void XE(UM A, VM B, string C) {
+TUB.MB(XM.H(B, C), A);
+}
+/// <summary>The screen B (the sender A) asks to show the form named B: TUB's form event.</summary>
+public void TE(object A, string B) {
+TUB.LB(A, B);
+}
+/// <summary>Set while a screen has the return's forms work out their check and barcode data.</summary>
+public bool ND = false;
+/// <summary>Set: no barcode is printed for the return.</summary>
+public bool RB = false;
+/// <summary>A check box field: set when it holds true or a non-zero number.</summary>
+public bool UB(string A, string B) {
+object stored = this.OE(A, B);
+if (stored is bool) return (bool)stored;
+double value;
+return double.TryParse(Convert.ToString(stored), out value) && value != 0;
+}
+/// <summary>Copy B of table A holds a value (GN.QJ).</summary>
+internal bool Holds(string A, int B) {
+DataTable table = this.data.Tables[A];
+if (table == null || B >= table.Rows.Count) return false;
+foreach (object value in table.Rows[B].ItemArray) {
+if (value != DBNull.Value && Convert.ToString(value).Length != 0) return true;
+}
+return false;
+}
+/// <summary>The form kept in copy B of table A, or null when the return holds no such copy.</summary>
+public GN WE(string A, int B) {
+return B < this.YD(A) ? new GN(this, A, B) : null;
+}
+/// <summary>
+/// The pages open in the return's two form sets (FC's a and KJ), kept so that they open again:
+/// CE and BE record one opened, FE and EE one closed, JE and IE list them.
+/// </summary>
+private System.Collections.Specialized.StringCollection openPages = new System.Collections.Specialized.StringCollection();
+private System.Collections.Specialized.StringCollection openForms = new System.Collections.Specialized.StringCollection();
+public void CE(string A) {
+if (!this.openPages.Contains(A)) this.openPages.Add(A);
+}
+public void FE(string A) {
+this.openPages.Remove(A);
+}
+public System.Collections.Specialized.StringCollection JE() {
+System.Collections.Specialized.StringCollection list = new System.Collections.Specialized.StringCollection();
+foreach (string page in this.openPages) list.Add(page);
+return list;
+}
+public void BE(string A) {
+if (!this.openForms.Contains(A)) this.openForms.Add(A);
+}
+public void EE(string A) {
+this.openForms.Remove(A);
+}
+public System.Collections.Specialized.StringCollection IE() {
+System.Collections.Specialized.StringCollection list = new System.Collections.Specialized.StringCollection();
+foreach (string page in this.openForms) list.Add(page);
+return list;
+}
+
 /// <summary>Tables, columns and copies are made on first write, so a return holds what was set in it.</summary>
 private DataRow Row(string A, string B, int C) {
 DataTable table = this.data.Tables[A];
@@ -123,16 +185,58 @@ public void PD() {
 this.editing = false;
 this.data.AcceptChanges();
 }
-
-// Added for HH and LookupForm (issue 11): NE reads a field as a whole number; BC converts a
-// status name to the name shown, through the build's list of such pairs, which was not shipped,
-// so every name comes back as it is.
+// Members the US-return screens of 003 call (UG, YF, HI, MC, AG), written from those callers.
+/// <summary>The return is linked with a second return of the session (the spouse's), the one in slot WB of TUB's list.</summary>
+public bool VB = false;
+public int WB = -1;
+/// <summary>Reads and writes in the return in slot A of the session (the linked one).</summary>
+public object OE(int A, string B, string C) {
+return TUB.XB(A).OE(B, C);
+}
+public void VD(int A, string B, string C, int D, object E) {
+TUB.XB(A).VD(B, C, D, E);
+}
+public void VD(int A, string B, string C, object D) {
+TUB.XB(A).VD(B, C, D);
+}
 public int NE(string A, string B, int C) {
 return Convert.ToInt32(this.LE(A, B, C));
 }
 public int NE(string A, string B) {
 return this.NE(A, B, 0);
 }
+/// <summary>Reports message B of severity A through the session.</summary>
+public void VE(UM A, VM B) {
+TUB.MB(A, B);
+}
+/// <summary>True when a return open in the session has the SSN A (its Z).</summary>
+public bool ED(int A) {
+return TUB.WB(A);
+}
+/// <summary>QD opens a batch of writes (they may run while a table is edited), RD ends it and keeps what was set.</summary>
+private int batches = 0;
+public void QD() {
+this.batches++;
+}
+public void RD() {
+if (this.batches > 0) this.batches--;
+if (this.batches == 0) this.data.AcceptChanges();
+}
+/// <summary>The return's e-file (ND is raised while it is prepared or released).</summary>
+private FN filer;
+public FN CB {
+get {
+if (this.filer == null) this.filer = new FN(this);
+return this.filer;
+}
+}
+/// <summary>The return's tables by name.</summary>
+public DataTableCollection HD {
+get { return this.data.Tables; }
+}
+
+// Added for HH and LookupForm (issue 11): BC converts a status name to the name shown, through
+// the build's list of such pairs, which was not shipped, so every name comes back as it is.
 private static string[,] statusNames = new string[0, 2];
 public string BC(string A) {
 for (int i = 0; i < statusNames.GetLength(0); i++) {
