@@ -11,8 +11,8 @@ namespace A
 	public sealed class NI
 	{
 		/// <summary>
-		/// Two of the field lists, which HH's detail links open in UI (laid out as HH's schedule
-		/// tables: row 0 the header, then one row per line). Not shipped either, so each holds no row.
+		/// Also written from HH: the two field lists its detail links open in UI (laid out as HH's
+		/// schedule tables: row 0 the header, then one row per line). Not shipped either: no rows.
 		/// </summary>
 		internal static readonly string[,] QB = new string[0, 7];
 		internal static readonly string[,] RB = new string[0, 7];
