@@ -80,7 +80,7 @@ namespace A {
         private System.Windows.Forms.DataGridViewTextBoxColumn spareNameColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn spareFileColumn;
         private System.Windows.Forms.Panel selectReturnsPanel;
-        private GF returnBrowser;
+        private com.evnodor.studio.main.GF returnBrowser;
         private System.Windows.Forms.Panel selectedReturnsPanel;
         private System.Windows.Forms.Button addButton;
         private System.Windows.Forms.ImageList statusImages;
@@ -249,7 +249,7 @@ namespace A {
             this.webFilePathTextBox.Text = fileName;
             this.selectedReturns = new System.Collections.Generic.List<ZM>();
             this.wizard.WizardPageEnter += new Crownwood.Magic.Controls.WizardControl.WizardPageHandler(this.OnWizardPageEnter);
-            this.returnBrowser.V += new GF.FF(this.ReturnBrowser_ReturnSelected);
+            this.returnBrowser.V += new com.evnodor.studio.main.GF.FF(this.ReturnBrowser_ReturnSelected);
         }
 
         /// <summary> 
@@ -359,7 +359,7 @@ namespace A {
             this.selectedIdColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.selectedCountCaptionLabel = new System.Windows.Forms.Label();
             this.returnBrowserPanel = new System.Windows.Forms.Panel();
-            this.returnBrowser = new GF();
+            this.returnBrowser = new com.evnodor.studio.main.GF();
             this.batchProcessPage = new Crownwood.Magic.Controls.WizardPage();
             this.batchSplit = new System.Windows.Forms.SplitContainer();
             this.batchBrowseButton = new XD();
@@ -2999,7 +2999,7 @@ namespace A {
         /// grid is rebuilt from selectedReturns, which holds the selection.
         /// </summary>
         private void SelectReturnsPage_Enter(object A, System.EventArgs B) {
-            foreach (object value in global::A.EE.I.Values) {
+            foreach (object value in com.evnodor.studio.main.EE.Clients.Values) {
                 CN set = (value as CN);
                 if ((set != null)) {
                     this.returnSetComboBox.Items.Add(set.O);
@@ -3069,7 +3069,7 @@ namespace A {
         /// Returns already selected from the chosen set are marked in the browser by their G.
         /// </summary>
         private void ReturnSetComboBox_SelectedIndexChanged(object A, System.EventArgs B) {
-            CN set = (global::A.EE.I[this.returnSetComboBox.SelectedItem] as CN);
+            CN set = (com.evnodor.studio.main.EE.Clients[this.returnSetComboBox.SelectedItem] as CN);
             this.returnBrowser.Y = set;
             foreach (ZM item in this.selectedReturns) {
                 if (item.L.O.Equals(this.returnSetComboBox.SelectedItem)) {

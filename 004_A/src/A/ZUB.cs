@@ -245,5 +245,15 @@ TUB.UB(this.AB);
 public DataTableCollection HD {
 get { return this.data.Tables; }
 }
+
+// Added for HH and LookupForm (issue 11): BC converts a status name to the name shown, through
+// the build's list of such pairs, which was not shipped, so every name comes back as it is.
+private static string[,] statusNames = new string[0, 2];
+public string BC(string A) {
+for (int i = 0; i < statusNames.GetLength(0); i++) {
+if (statusNames[i, 0] == A) return statusNames[i, 1];
+}
+return A;
+}
 }
 }
