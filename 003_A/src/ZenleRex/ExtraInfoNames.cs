@@ -2,9 +2,9 @@ namespace ZenleRex
 {
 	/// <summary>
 	/// The engine tables and columns the extra-information pages (NSExtraInfo, PEExtraInfo) keep
-	/// their answers in, under the names each page uses. The names' table was not shipped, so each
-	/// column is its own key; the table is the taxpayer's general information (USERINFO) and the
-	/// yes/no answers are TaxConst's.
+	/// their answers in, under the names each page uses (PEExtraInfo's columns are 004's EngineData
+	/// names). The names' table was not shipped, so each column is its own key; the table is the
+	/// taxpayer's general information (USERINFO) and the yes/no answers are TaxConst's.
 	/// </summary>
 	internal static class DataID
 	{
@@ -18,12 +18,5 @@ namespace ZenleRex
 	internal static class TaxDataDefine
 	{
 		internal const string CLIENT_INFO = TaxConst.T1_ID;
-	}
-
-	internal static class EngineData
-	{
-		internal const string IS_SPOUSE_DECEASED_1ST_YES = "IS_SPOUSE_DECEASED_1ST_YES";
-		internal const string PRIOR_NET_INCOME = "PRIOR_NET_INCOME";
-		internal const string ALIMONY_PAID_TO_SPOUSE = "ALIMONY_PAID_TO_SPOUSE";
 	}
 }

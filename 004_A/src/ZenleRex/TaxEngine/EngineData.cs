@@ -12,6 +12,11 @@ namespace ZenleRex.TaxEngine
 	/// </summary>
 	public partial class EngineData : TaxDataRep
 	{
+		// Columns of the taxpayer's general information that PEExtraInfo (003) writes.
+		public const string IS_SPOUSE_DECEASED_1ST_YES = "IS_SPOUSE_DECEASED_1ST_YES";
+		public const string PRIOR_NET_INCOME = "PRIOR_NET_INCOME";
+		public const string ALIMONY_PAID_TO_SPOUSE = "ALIMONY_PAID_TO_SPOUSE";
+
 		private static readonly string[] OccurrenceTables = {
 			QQScreen.COMPARISON, TDTable.PRIMARY_LIST, TDTable.SECONDARY_LIST, TDTable.THIRD_LIST,
 			TScreen.SLIP_A, TScreen.SLIP_B, TScreen.SLIP_C, TScreen.SLIP_D,
