@@ -35,5 +35,16 @@ namespace ZenleRex.Tests
       Assert.All(inputs, l => Assert.True(engine.FindTable(l.TableName).Columns.Contains(l.ColumnName)));
       Assert.Equal(52000.0, (double)inputs.Single(l => l.ColumnName == "Line101").GetValue());
     }
+
+    [Fact]
+    public void OntarioIdentificationPageShowsTheDateOfBirthTheWizardWrites()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "BIRTH", "19750412");
+      var page = Load(engine, "ZenleRex2.T1P1");
+      page.ReInitialize();
+      Assert.Contains(page.OfType<TaxFormText>(), t => t.WinForm.Text == "19750412");
+    }
   }
 }

@@ -53,6 +53,13 @@ namespace ZenleRex.Tests
       Assert.True(answered || typeof(T) == typeof(Form));
     }
 
+    // Once the messages are handled after a dialog ends, the window takes clicks and keys again.
+    internal static void AssertTakesInput(Form window)
+    {
+      Application.RaiseIdle(EventArgs.Empty);
+      Assert.True(window.Enabled);
+    }
+
     // The window as Main starts it with a file to open; the start's message boxes are closed.
     internal static global::ZenleRex.ZenleRex Start(params string[] args)
     {
@@ -91,6 +98,7 @@ namespace ZenleRex.Tests
             steps.NextButton.PerformClick();
           steps.FinishButton.PerformClick();
         });
+        AssertTakesInput(window);
         var engine = Engine(window);
         Assert.Equal(1, engine.NumberOfReturns());
         Assert.Equal("Léa", engine.GetString("DEPENDANT_TAB", "DEP_CHILD_FIRST_NAME"));
@@ -107,6 +115,7 @@ namespace ZenleRex.Tests
     public void OpenedReturnIsSavedAndClosedFromTheFileMenu()
     {
       string file = SavedReturn();
+      Start(file).Dispose();   // now among the recent returns
       using (var window = Start(file))
       {
         Answer<Form>(() => {
@@ -117,6 +126,8 @@ namespace ZenleRex.Tests
           Assert.True(engine.DataSaved);
           Menu(window, 0)[2].PerformClick();   // File > Close
           Assert.Equal(0, engine.NumberOfReturns());
+          Menu(window, 0)[11].MenuCommands.First(c => (string)c.Tag == file).PerformClick();   // File > Recent Returns
+          Assert.Equal(1, engine.NumberOfReturns());   // the closed return opens again
         }, f => { });
       }
       var reloaded = new TaxEngineManager();
@@ -193,9 +204,39 @@ namespace ZenleRex.Tests
         Menu(window, 2)[4].PerformClick();   // Tools > unlink returns
         Assert.False(engine.IsLinkedReturns);
         Assert.Equal(2, engine.NumberOfReturns());
+        Assert.Equal(2, Field<Explorer>(window, "m_explorer").taxReturnsTree.Nodes[0].Nodes.Count);   // the two returns, no group
       }
     }
   
+    [Fact]
+    public void ControlsOnTheToolbarBringsBackTheExplorerThatCloseHid()
+    {
+      using (var window = Start(SavedReturn()))
+      {
+        Control explorer = window.Controls.OfType<Crownwood.Magic.Docking.WindowContent>().Single();
+        Answer<Form>(() => { Menu(window, 0)[4].PerformClick(); Menu(window, 0)[2].PerformClick(); }, f => { });   // File > Save, Close
+        Assert.False(explorer.Visible);
+        All(window).OfType<GlassButton>().Single(b => b.Text == "Controls").PerformClick();
+        Assert.True(explorer.Visible);
+      }
+    }
+
+    [Fact]
+    public void AlwaysShowKeepsTheStartPageWhenAReturnOpens()
+    {
+      string file = SavedReturn();
+      Start(file).Dispose();   // now among the recent returns
+      using (var window = Start())
+      {
+        var tabs = window.Controls.OfType<Crownwood.Magic.Controls.TabControl>().Single();
+        var startPage = tabs.SelectedTab;
+        ((CheckBox)window.Controls.Find("announcementBoxCheck", true).Single()).Checked = true;
+        Answer<Form>(() => Menu(window, 0)[11].MenuCommands.First(c => (string)c.Tag == file).PerformClick(), f => { });   // File > Recent Returns
+        Assert.Equal(1, Engine(window).NumberOfReturns());
+        Assert.Contains(startPage, tabs.TabPages);
+      }
+    }
+
     static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
       c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
@@ -213,7 +254,9 @@ namespace ZenleRex.Tests
       using (var window = Start(SavedReturn()))
       {
         Control line104 = Lines(window).Single(l => l.LinkedForm == "LINE104").WinForm;
-        Answer<T1Line104>(() => typeof(Control).GetMethod("OnDoubleClick", flags).Invoke(line104, new object[] { EventArgs.Empty }), dialog => dialog.Close());
+        Answer<T1Line104>(() => typeof(Control).GetMethod("OnDoubleClick", flags).Invoke(line104, new object[] { EventArgs.Empty }),
+          dialog => ((Button)dialog.Controls.Find("buttonOk", true).Single()).PerformClick());
+        AssertTakesInput(window);
       }
     }
 

@@ -417,7 +417,7 @@ namespace ZenleRex
                 // The group node is detached first so its members can go back under the root.
                 // LinkReturn always builds a group of exactly two: index 0 is the return that was
                 // selected when linking, and index 1 is the newly linked one.
-                taxReturnsTree.Nodes.Remove(parent);
+                parent.Remove();
                 taxReturnsTree.Nodes[0].Nodes.Add(parent.Nodes[0]);
                 taxReturnsTree.Nodes[0].Nodes.Add(parent.Nodes[1]);
                 taxReturnsTree.SelectedNode = current;
@@ -479,13 +479,14 @@ namespace ZenleRex
             TreeNode parent = taxReturnsTree.SelectedNode.Parent;
             string tag = parent.Tag as string;
             // Removing one member of a linked group removes the whole group, with both returns.
+            // The nodes sit under the root, so each is removed from its own parent's collection.
             if (tag != null && tag.Equals(LinkedTag))
             {
-                taxReturnsTree.Nodes.Remove(parent);
+                parent.Remove();
             }
             else
             {
-                taxReturnsTree.Nodes.Remove(taxReturnsTree.SelectedNode);
+                taxReturnsTree.SelectedNode.Remove();
             }
             _unlinking = false;
         }

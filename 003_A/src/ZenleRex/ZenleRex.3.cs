@@ -204,7 +204,7 @@ namespace ZenleRex
 			glassButton.TextAlign = ContentAlignment.BottomCenter;
 			glassButton.ForToolBar = true;					// tweak cause its a menu
 
-			glassButton.Click += new System.EventHandler(this.OnGenericSelect);
+			glassButton.Click += new System.EventHandler(this.OnTaxFileControlPanels);
 
 			_panelPageSelection.Controls.Add(glassButton);
 			// Controls is the sixth button created but is stored in slot 8.
@@ -231,7 +231,7 @@ namespace ZenleRex
 			glassButton.TextAlign = ContentAlignment.BottomCenter;
 			glassButton.ForToolBar = true;					// tweak cause its a menu
 
-			glassButton.Click += new System.EventHandler(this.OnGenericSelect);
+			glassButton.Click += new System.EventHandler(this.OnTaxFileViewImages);
 
 			_panelPageSelection.Controls.Add(glassButton);
 			m_NewSlipButton[9] = glassButton;
@@ -257,7 +257,7 @@ namespace ZenleRex
 			glassButton.TextAlign = ContentAlignment.BottomCenter;
 			glassButton.ForToolBar = true;					// tweak cause its a menu
 
-			glassButton.Click += new System.EventHandler(this.OnGenericSelect);
+			glassButton.Click += new System.EventHandler(this.OnTaxFileSchedules);
 
 			_panelPageSelection.Controls.Add(glassButton);
 			// Schedules is stored in slot 5, after Controls (8) and Images (9) were already
@@ -311,7 +311,7 @@ namespace ZenleRex
 			glassButton.TextAlign = ContentAlignment.BottomCenter;
 			glassButton.ForToolBar = true;					// tweak cause its a menu
 
-			glassButton.Click += new System.EventHandler(this.OnGenericSelect);
+			glassButton.Click += new System.EventHandler(this.OnTaxFileManualSummary);
 
 			_panelPageSelection.Controls.Add(glassButton);
 			m_NewSlipButton[7] = glassButton;
@@ -339,7 +339,7 @@ namespace ZenleRex
 			m_aliasButton.TextAlign = ContentAlignment.BottomCenter;
 			m_aliasButton.ForToolBar = true;					// tweak cause its a menu
 
-			m_aliasButton.Click += new System.EventHandler(this.OnGenericSelect);
+			m_aliasButton.Click += new System.EventHandler(this.OnTaxFileAliases);
 
 			_panelPageSelection.Controls.Add(m_aliasButton);
 

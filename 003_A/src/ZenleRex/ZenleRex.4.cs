@@ -262,6 +262,58 @@ namespace ZenleRex
         {
         }
 
+        /// <summary>
+        /// Brings back the docked explorer, which File > Close hides.
+        /// </summary>
+        protected void OnTaxFileControlPanels(object sender, EventArgs e)
+        {
+            m_ca.ShowAllContents();
+        }
+
+        /// <summary>
+        /// The program has no images of the fields to show (see the README).
+        /// </summary>
+        protected void OnTaxFileViewImages(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Shows the tab of the province's schedule tab group.
+        /// </summary>
+        protected void OnTaxFileSchedules(object sender, EventArgs e)
+        {
+            this.tabControl.SelectedTab = tabPage3;
+        }
+
+        /// <summary>
+        /// Shows the explorer with its summary and every schedule and page of its forms tree.
+        /// </summary>
+        protected void OnTaxFileManualSummary(object sender, EventArgs e)
+        {
+            m_ca.ShowAllContents();
+            m_explorer.formsTree.ExpandAll();
+        }
+
+        /// <summary>
+        /// The program keeps no aliases to show (see the README).
+        /// </summary>
+        protected void OnTaxFileAliases(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// "Always Show" keeps the start page among the tabs while a return is open.
+        /// </summary>
+        private void Checkbox_CheckedChanged(object sender, EventArgs e)
+        {
+            if (m_startPageOnly)
+                return;
+            if (checkBox.Checked && !this.tabControl.TabPages.Contains(tabPageStartPage))
+                this.tabControl.TabPages.Insert(0, tabPageStartPage);
+            else if (!checkBox.Checked)
+                this.tabControl.TabPages.Remove(tabPageStartPage);
+        }
+
         protected void OnRecentProject(object sender, EventArgs e)
         {
             // The Tag of a recent-project menu item holds its file path.

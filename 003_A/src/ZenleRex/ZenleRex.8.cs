@@ -475,6 +475,7 @@ namespace ZenleRex
 				{
 					components.Dispose();
 				}
+				Application.Idle -= new EventHandler(this.EnableAfterDialog);
 				// Drawing objects are released only on an explicit dispose, not from the finalizer
 				// path.
 				highlightPen.Dispose();

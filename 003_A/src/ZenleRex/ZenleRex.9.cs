@@ -249,7 +249,7 @@ namespace ZenleRex
             this.checkBox.TabIndex = 0;
             this.checkBox.Text = "Always Show";
             this.checkBox.BackColor = Color.Transparent;
-            this.checkBox.CheckedChanged += new System.EventHandler(this.OnGenericSelect);
+            this.checkBox.CheckedChanged += new System.EventHandler(this.Checkbox_CheckedChanged);
             // 
             // groupBox_PageSelection
             // 

@@ -166,6 +166,7 @@ using System.Diagnostics;
 
 			// register a eventhandler for closing the form
 			Closing							+= new CancelEventHandler(this.OnExit);
+			Application.Idle				+= new EventHandler(this.EnableAfterDialog);
 
 			pensColor[0] = new SolidBrush(Color.Blue);
 			pensColor[1] = new SolidBrush(Color.Green);
@@ -319,12 +320,27 @@ using System.Diagnostics;
 				this.tabPageFedPrint,
 				this.tabPageHelp
 			});
+			Checkbox_CheckedChanged(checkBox, EventArgs.Empty);
 			CreateDockingWindows();
 			CreateInitialPages();
 			// Passing false leaves pending layout unforced. The batch was suspended so clearing
 			// and re-adding pages does not lay out once per page.
 			this.ResumeLayout(false);
 			System.GC.Collect();
+		}
+
+		/// <summary>
+		/// Mono enables the forms that a modal dialog disabled only when the dialog closes, not
+		/// when it ends its run with Hide(): once the messages are handled, the innermost dialog
+		/// still running, or else this window, takes input again.
+		/// </summary>
+		private void EnableAfterDialog(object sender, EventArgs e) {
+			Form front = this;
+			foreach (Form form in Application.OpenForms)
+				if (form.Modal)
+					front = form;
+			if (!front.Enabled)
+				front.Enabled = true;
 		}
 
 		/// <summary>
@@ -344,6 +360,8 @@ using System.Diagnostics;
 			// With no return open, the commands that need one are disabled again.
 			ProcessHtmlControl(false);
 			m_ca.HideAllContents();
+			// Controls (slot 8) brings the hidden explorer back.
+			m_NewSlipButton[8].Enabled = true;
 			System.GC.Collect();
 		}
 
