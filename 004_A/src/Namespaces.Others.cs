@@ -17,5 +17,7 @@ namespace TaxEngine.Queries { }
 namespace TaxEngine.Tab27.A { }
 namespace TaxEngine.Update { }
 namespace TaxEngine.Update.A { }
+namespace ZenleRex.TaxEngine.Configuration { }
 namespace ZenleRex.TaxEngine.Shared { }
 namespace ZenleRex.TaxEngine.TaxDatabaseNative { }
+namespace ZenleRex.TaxEngine.TaxForms { }

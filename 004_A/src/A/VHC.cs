@@ -28,7 +28,7 @@ namespace A
 				ggState = value;
 				// Setting GG rewrites the HB text of the first header row and then calls
 				// AcceptChanges, so the edit is committed rather than left pending.
-				TaxDataRep.TAC headerRow = FDU.B(DJC.D(this), 0);
+				TaxDataRep.UserInfoRow headerRow = FDU.B(DJC.D(this), 0);
 				string text;
 				if (!ggState)
 				{

@@ -6977,7 +6977,7 @@ namespace ZenleRex.TaxEngine
                 // The primary return's SIN, kept on a linked spouse's return; 0 until the window sets it.
                 this.Columns.Add(new DataColumn("TAXRETURN_KEY_PRIMARY_ID", typeof(int), null, MappingType.Element) { DefaultValue = 0 });
                 // The flag the engine builds' data holders keep in the first row as text (CQM.TL, SGD.WG,
-                // GCD.QG, ZWC.PG); its name is not shipped: the builds' rows call it JB, and YZ in YNM.K.
+                // GCD.QG, ZWC.PG, VHC.GG); its name is not shipped: the builds' rows call it JB, and YZ in YNM.K.
                 this.columnJB = new DataColumn("JB", typeof(string), null, MappingType.Element);
                 this.Columns.Add(this.columnJB);
             }
@@ -7200,6 +7200,13 @@ namespace ZenleRex.TaxEngine
             public bool RO()
             {
                 return this.CF();
+            }
+
+            // JB as the NIC.B build names it (its data holder VHC, flag GG).
+            public string HB
+            {
+                get { return this.JB; }
+                set { this.JB = value; }
             }
         }
 
