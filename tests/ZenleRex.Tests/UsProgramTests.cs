@@ -169,5 +169,18 @@ namespace ZenleRex.Tests
                 TUB.RB = null;
             }
         }
+
+        [Fact]
+        public void SessionRunsTheCalculatorOfTheReturnsProvinceCode()
+        {
+            ZUB data = new ZUB(false);
+            data.VD(PWB.B(104534), PWB.B(146276), PWB.B(587765));
+            data.VD(PWB.B(105578), PWB.B(113602), 40000.0);
+            TUB.DC(data, 0);
+            // AFB's three brackets: 2179 plus 9.15% of the 3980 over 36020.
+            global::ZenleRex.TaxEngine.TaxDataRep.MLB worksheet = (global::ZenleRex.TaxEngine.TaxDataRep.MLB)DXB.B(data.GD).Rows[0];
+            Assert.Equal(2543.17, worksheet.PD, 2);
+            Assert.False(data.FD);
+        }
     }
 }

@@ -25,7 +25,7 @@ public bool QJ {
 get { return this.J.Holds(this.table, this.K); }
 }
 
-public void BP(ZUB A) {
+public override void BP(ZUB A) {
 }
 
 /// <summary>EG opens the return for the form's work, ZF ends it.</summary>

@@ -1144,7 +1144,7 @@ namespace A
         protected internal static MEH A = new MEH();
     }
 
-    internal sealed class MEI
+    internal sealed partial class MEI
     {
         protected internal static MEI A = new MEI();
     }

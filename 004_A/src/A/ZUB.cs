@@ -16,7 +16,8 @@ public string AC = "";
 public bool OB = true;
 
 public ZUB(bool A) {
-this.data = new DataSet();
+// The return is a TaxDataRep: the provincial calculators (MN) read their worksheets typed (GD).
+this.data = new global::ZenleRex.TaxEngine.TaxDataRep();
 }
 
 // What TUB (the session manager) calls.
@@ -105,6 +106,38 @@ public System.Collections.Specialized.StringCollection IE() {
 System.Collections.Specialized.StringCollection list = new System.Collections.Specialized.StringCollection();
 foreach (string page in this.openForms) list.Add(page);
 return list;
+}
+
+// What the TUB build's provincial calculators (MN and AFB, BFB, FWB, GWB) call.
+/// <summary>The return's tables, typed.</summary>
+public global::ZenleRex.TaxEngine.TaxDataRep GD {
+get { return (global::ZenleRex.TaxEngine.TaxDataRep)this.data; }
+}
+/// <summary>PB: set, the return may not claim some credits (the calculators clear them with a message).</summary>
+public bool PB = false;
+/// <summary>QB: set, a calculator leaves the linked return's boxes as they are.</summary>
+public bool QB = false;
+/// <summary>Reads in the return in slot A of the session (the linked one).</summary>
+public double LE(int A, string B, string C) {
+return TUB.XB(A).LE(B, C);
+}
+public string ME(int A, string B, string C) {
+return TUB.XB(A).ME(B, C);
+}
+/// <summary>Reports message B with C and D at severity A through TUB's message events.</summary>
+public void YE(UM A, VM B, string C, string D) {
+TUB.MB(XM.I(B, C, D), A);
+}
+// The same as in h/11-ui's ZUB (one copy is kept when the two are merged).
+/// <summary>The return is linked with a second return of the session (the spouse's), the one in slot WB of TUB's list.</summary>
+public bool VB = false;
+public int WB = -1;
+public void VD(int A, string B, string C, object D) {
+TUB.XB(A).VD(B, C, D);
+}
+/// <summary>Reports message B of severity A through the session.</summary>
+public void VE(UM A, VM B) {
+TUB.MB(A, B);
 }
 
 /// <summary>Tables, columns and copies are made on first write, so a return holds what was set in it.</summary>
