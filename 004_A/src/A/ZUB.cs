@@ -16,7 +16,8 @@ public string AC = "";
 public bool OB = true;
 
 public ZUB(bool A) {
-this.data = new DataSet();
+// The return is a TaxDataRep: the provincial calculators (MN) read their worksheets typed (GD).
+this.data = new global::ZenleRex.TaxEngine.TaxDataRep();
 }
 
 // What TUB (the session manager) calls.
@@ -107,6 +108,26 @@ foreach (string page in this.openForms) list.Add(page);
 return list;
 }
 
+// What the TUB build's provincial calculators (MN and AFB, BFB, FWB, GWB) call.
+/// <summary>The return's tables, typed.</summary>
+public global::ZenleRex.TaxEngine.TaxDataRep GD {
+get { return (global::ZenleRex.TaxEngine.TaxDataRep)this.data; }
+}
+/// <summary>PB: set, the return may not claim some credits (the calculators clear them with a message).</summary>
+public bool PB = false;
+/// <summary>QB: set, a calculator leaves the linked return's boxes as they are.</summary>
+public bool QB = false;
+/// <summary>Reads in the return in slot A of the session (the linked one).</summary>
+public double LE(int A, string B, string C) {
+return TUB.XB(A).LE(B, C);
+}
+public string ME(int A, string B, string C) {
+return TUB.XB(A).ME(B, C);
+}
+/// <summary>Reports message B with C and D at severity A through TUB's message events.</summary>
+public void YE(UM A, VM B, string C, string D) {
+TUB.MB(XM.I(B, C, D), A);
+}
 /// <summary>Tables, columns and copies are made on first write, so a return holds what was set in it.</summary>
 private DataRow Row(string A, string B, int C) {
 DataTable table = this.data.Tables[A];
