@@ -66,5 +66,22 @@ namespace ZenleRex.Tests
         Assert.Contains("S2MB", provForms.PrintForms.Cast<string>());   // Schedule 2 prints once that amount is there
       }
     }
+
+    [Fact]
+    public void AFormChosenInTheExplorerShowsTheTabThatHoldsItsPage()
+    {
+      using (var window = WindowReturnTests.Start(WindowReturnTests.SavedReturn()))
+      {
+        var tree = (TreeView)window.Controls.Find("formsTree", true).Single();
+        var tabs = window.Controls.OfType<Crownwood.Magic.Controls.TabControl>().Single();
+        foreach (int group in new[] { 1, 0 })   // Provincial, then Federal (the T1 pages)
+        {
+          TreeNode node = tree.Nodes[0].Nodes[group].Nodes[0];
+          tree.SelectedNode = node;
+          Control page = WindowReturnTests.All(tabs.SelectedTab).OfType<Crownwood.Magic.Controls.TabPage>().SingleOrDefault(p => p.Name == (string)node.Tag);
+          Assert.NotNull(page);
+        }
+      }
+    }
   }
 }

@@ -61,14 +61,16 @@ namespace ZenleRex
 		{
 			bool b = false;
 			// Federal forms are searched first. A name found there never switches to the
-			// provincial tab, and only that call's flag decides the rebuild.
+			// provincial tab, and only that call's flag decides the rebuild. The four T1 pages
+			// stand on the first tab, the other federal forms on the second, the province's on
+			// the third.
 			if (fedForms.GoToForms(strForm, out b))
 			{
-				tabPage1.Selected = true;
+				(Array.FindIndex(fedForms.AllForms, f => f != null && f.name == strForm) < 4 ? tabPage1 : tabPage2).Selected = true;
 			}
 			else if (provForms.GoToForms(strForm, out b))
 			{
-				tabPage2.Selected = true;
+				tabPage3.Selected = true;
 			}
 			if (b)
 				m_explorer.BuildFormTree(fedForms, provForms);
