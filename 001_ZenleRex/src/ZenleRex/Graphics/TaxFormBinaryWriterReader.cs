@@ -50,7 +50,7 @@ namespace ZenleRex.Graphics
 
         public override void NewForm(byte id)
         {
-            // The form id is stored as a single byte; GetNewFormId reads it back with ReadInt.
+            // The form id is stored as a single byte; GetNewFormId reads it back with ReadByte.
             Write("fid", id);
         }
 
@@ -105,7 +105,7 @@ namespace ZenleRex.Graphics
 
         public override int GetNewFormId(String name)
         {
-            return ReadInt(name);
+            return ReadByte(name);
         }
 
         public override string ReadString(String name)
