@@ -465,7 +465,11 @@ namespace ZenleRex.Graphics {
             grph.DrawPolygon(new Pen(Color.Black,1.0F),polyPoints);
         }
         public override TaxFormComponent Clone(Point pt1) {
-            return this;
+            Point ptStart = new Point(origin.X + 175, origin.Y);
+            TaxFormCheckBox copy = new TaxFormCheckBox(ptStart, new Point(ptStart.X + size.Width, ptStart.Y + size.Height), this.name + "_Copy");
+            copy.size = this.size;
+            copy.panelForm.Size = this.size;
+            return copy;
         }
     }
 
@@ -576,7 +580,11 @@ namespace ZenleRex.Graphics {
         }
 
         public override TaxFormComponent Clone(Point pt1) {
-            return this;
+            Point ptStart = new Point(origin.X + 175, origin.Y);
+            TaxFormCheckBoxNoPrint copy = new TaxFormCheckBoxNoPrint(ptStart, new Point(ptStart.X + size.Width, ptStart.Y + size.Height), this.name + "_Copy", strBoxEnglsh, strBoxFrnch);
+            copy.size = this.size;
+            copy.panelForm.Size = this.size;
+            return copy;
         }
     }
 }
