@@ -229,14 +229,14 @@ namespace ZenleRex.Graphics
 		public override void PlusWidth()
 		{
 			size = new Size (size.Width + 1, size.Height);
-			widthDefaultInit = size.Width ;
+			widthDefaultInit = width = size.Width ;
 			panelForm.Size = size;
 		} //TaxFormCell::PlusWidth
 
 		public override void MinusWidth()
 		{
 			size = new Size (size.Width - 1, size.Height);
-			widthDefaultInit = size.Width ;
+			widthDefaultInit = width = size.Width ;
 			panelForm.Size = size;
 		} //TaxFormCell::MinusWidth
 
@@ -244,14 +244,14 @@ namespace ZenleRex.Graphics
 		public override void PlusHeight()
 		{
 			size = new Size (size.Width, size.Height + 1);
-			heightDefaultInit = size.Height ;
+			heightDefaultInit = height = size.Height ;
 			panelForm.Size = size;
 		} //TaxFormCell::PlusHeight
 
 		public override void MinusHeight()
 		{
 			size = new Size (size.Width, size.Height - 1);
-			heightDefaultInit = size.Height ;
+			heightDefaultInit = height = size.Height ;
 			panelForm.Size = size;
 		} //TaxFormCell::MinusHeight
 		public override void PlusX(float dlt)
@@ -420,7 +420,7 @@ namespace ZenleRex.Graphics
 		/// Checks one typed digit against the text already in the box at position selectPos. It
 		/// accepts a yyyyMMdd shape: the first two digits must be 19 or 20, the month digits 01 to
 		/// 12 and the day digits 01 to 31. Each case reads earlier positions of tbCopy, so
-		/// positions 1, 2, 3, 5 and 7 expect that many characters to be present already.
+		/// positions 1, 5 and 7 expect that many characters to be present already.
 		/// </summary>
 		internal static bool IsValidDatePart(string tbCopy, int selectPos, char key)
 		{
@@ -458,19 +458,7 @@ namespace ZenleRex.Graphics
 						return false;
 					}
 					break;
-				case 2:
-					if ((arrKey[1]== '0' && key != '0'))
-					{
-						return false;
-					}
-					break;
-				case 3:
-					// A year beginning 20 allows a third digit of at most 4, for example 2049.
-					if(arrKey[2]== '0' &&  key >'4')
-			{
-				return false;
-						}
-					break;
+				// The last two year digits take any digit, e.g. 1905 or 2024.
 				case 4:
 					// The first month digit must be 0 or 1. A 1 is refused when the digit already
 					// at the caret is above 2, because that would make a month like 13.
