@@ -143,7 +143,12 @@ namespace ZenleRex.Graphics
 
         public override TaxFormComponent Clone(Point pt1)
         {
-            return this;
+            TaxFormClearArea copy = new TaxFormClearArea(pt1,
+                new Point(pt1.X + corner2.X - corner1.X, pt1.Y + corner2.Y - corner1.Y));
+            copy.FormColor = FormColor;
+            copy.roundedCorners = roundedCorners;
+            copy.cornerRadius = cornerRadius;
+            return copy;
         }
 
         public override void Draw(System.Drawing.Graphics pg1, Pen p, float xScale, float yScale, TaxFormLanguage drawLg)
