@@ -94,9 +94,10 @@ path = inFile.ReadString ("path");
 // without a new image.
 try
 {
-			// A stored path that still contains "Source" is cut the same way as in the
-			// constructor; a path without it is used as stored.
-			if (path.IndexOf ("Source") != -1) {
+			// A stored path that still contains "Source" and does not start with a separator, as
+			// one already trimmed by the constructor does, is cut the same way as in the
+			// constructor; any other path is used as stored.
+			if (path.IndexOf ("Source") != -1 && !path.StartsWith ("/") && !path.StartsWith ("\\")) {
 				path = path.Substring (path.IndexOf ("Source") + 6);
 			}
 
