@@ -215,7 +215,7 @@ namespace ZenleRex.Graphics
 			// must fit in an int for the cast.
 			newVal = Math.Round(newVal, 2);
 			int xint = (int)newVal; 
-			int yint = (int)(Math.Round(newVal - xint,2) *100);
+			int yint = (int)Math.Round(Math.Round(newVal - xint,2) *100);
 
 			symbolTxt = System.Convert.ToString(xint);
 
