@@ -62,7 +62,8 @@ namespace ZenleRex.Graphics
           font = "Wingdings 2";
           break;
         case "BOLD ITALIC":
-          font = "Wingdings 2";
+          bold = true;
+          italics = true;
           break;
       }
       label = lbl;
@@ -435,8 +436,8 @@ namespace ZenleRex.Graphics
 
 
       System.Drawing.CharacterRange[] range = new System.Drawing.CharacterRange[1];
-      // The range is one longer than the label to cover the space appended before measuring.
-      range[0] = new System.Drawing.CharacterRange(0, this.label.Length + 1);
+      // The range is one longer than the trimmed label to cover the space appended before measuring.
+      range[0] = new System.Drawing.CharacterRange(0, this.label.Trim().Length + 1);
 
       System.Drawing.PointF pt = new System.Drawing.PointF(justifyRight ? saveNewPosition : (origin.X * xScale), origin.Y * yScale);
       System.Drawing.RectangleF lblRec =
