@@ -192,7 +192,7 @@ namespace ZenleRex.Graphics
 		/// <returns></returns>
 		public override TaxFormComponent Clone(Point pt1) 
 		{
-			return this;
+			return (TaxFormComponent)MemberwiseClone();
 		}
 		/// <summary>
 		/// Draw rectangle
