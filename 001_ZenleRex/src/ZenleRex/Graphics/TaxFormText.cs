@@ -793,16 +793,15 @@ internal static Boolean IsValidDateInput(String currentStr, int selStart, char n
             }
         break;
         case 2:
-            if ((chars[1] == '0') && (newLetter != '0'))
+            if (!char.IsDigit(newLetter))
             {
-               return false;   // FAIL 190, 200, 210
+               return false;   // FAIL - not a digit.
             }
         break;
         case 3:
-            if((chars[2] == '0')            &&
-                   (newLetter  > '4'))
+            if (!char.IsDigit(newLetter))
             {
-                return false;   // FAIL 1905-1914-1924 etc.
+                return false;   // FAIL - not a digit.
             }
         break;
         case 5:
