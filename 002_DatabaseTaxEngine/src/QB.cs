@@ -828,6 +828,12 @@ namespace Database.TaxEngine
                         pp_DataType.Value = AN.cTypeFloat;
                         if (AreEqual((double)a_DataRow[column.Ordinal], 0))
                         {
+                            deleteCommand.Parameters.Clear();
+                            command.Parameters.Clear();
+                            OracleParameter xxxp7 = deleteCommand.Parameters.Add(pp_rowID);
+                            OracleParameter xxxp8 = deleteCommand.Parameters.Add(pp_FieldName);
+                            OracleParameter xxxp9 = deleteCommand.Parameters.Add(pp_OwnerRowID);
+
                             int success2 = deleteCommand.ExecuteNonQuery();
                             continue;
                         }
@@ -859,6 +865,12 @@ namespace Database.TaxEngine
                         pp_DataType.Value = AN.cTypeClob;
                         if (a_DataRow[column.Ordinal].ToString().Length == 0)
                         {
+                            deleteCommand.Parameters.Clear();
+                            command.Parameters.Clear();
+                            OracleParameter xxxp10 = deleteCommand.Parameters.Add(pp_rowID);
+                            OracleParameter xxxp11 = deleteCommand.Parameters.Add(pp_FieldName);
+                            OracleParameter xxxp12 = deleteCommand.Parameters.Add(pp_OwnerRowID);
+
                             int dummySuccess3 = deleteCommand.ExecuteNonQuery();
                             continue;
                         }
