@@ -129,13 +129,11 @@ namespace A
             // once.
             this.progressBar.Maximum += this.STATE_options.ID;
 
-            // The baseline is CB minus BB, taken before any rerun. The difference boxes are
-            // measured from it.
-            this.FEDERAL_oldTotal = this.FEDERAL_before.CB;
-            this.FEDERAL_oldTotal -= this.FEDERAL_before.BB;
+            // The baseline is the same total as the new total, taken before any rerun. The
+            // difference boxes are measured from it.
+            this.FEDERAL_oldTotal = this.FEDERAL_newTotal;
             
-            this.STATE_oldTotal = this.STATE_before.CB;
-            this.STATE_oldTotal -= this.STATE_before.BB;
+            this.STATE_oldTotal = this.STATE_newTotal;
 
             setFormState();
 		}
@@ -313,8 +311,9 @@ namespace A
 					}
 				}
 			}
-			catch ( System.Exception )
+			catch ( System.Exception ex )
 			{
+				MessageBox.Show( ex.Message );
 			}
 			finally
 			{
