@@ -919,6 +919,7 @@ namespace A {
 		}
 
 		private void PrintDocumentBeginPrint(object sender, PrintEventArgs e) {
+			this.feePagePrinted = false;
 		}
 		
 		/// <summary>
@@ -948,8 +949,8 @@ namespace A {
 				printFees = false;
 			}
 			// feePagePrinted keeps this sheet from repeating. currentPage stays 0, so the next
-			// call prints the first form page. The flag is reset only in ConfirmationPageEnter, so
-			// a second run from the same preview skips the fee sheet.
+			// call prints the first form page. The flag is reset in ConfirmationPageEnter and at
+			// the start of every print run, so each run gets one fee sheet.
 			if (currentPage == 0 && printFees && !feePagePrinted) {
 				feePagePrinted = true;
 				// ND is true only around these three engine calls and is cleared before drawing.
