@@ -145,6 +145,9 @@ namespace A
 			this.line6TextBox.TabIndex = 30;
 			this.line6TextBox.Text = IK.B(1997);
 			this.line6TextBox.TextAlign = HorizontalAlignment.Right;
+			this.line6TextBox.TextChanged += new EventHandler(this.RecalculateTotals);
+			this.line6TextBox.Leave += new EventHandler(this.AmountTextBox_Leave);
+			this.line6TextBox.KeyPress += new KeyPressEventHandler(this.AmountTextBox_KeyPress);
 			this.line5Label.FlatStyle = FlatStyle.System;
 			this.line5Label.Font = new Font(IK.B(323), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.line5Label.Location = new Point(16, 344);
