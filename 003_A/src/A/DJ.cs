@@ -235,12 +235,13 @@ namespace A
 		}
 
 		/// <summary>
-		/// OD runs before the first write and PD runs after it, ahead of the two line writes. Any
-		/// exception from IG.F or VD is swallowed, PD is called, and the dialog hides either way.
+		/// OD runs before the first write and PD runs after it, ahead of the two line writes. An
+		/// exception from IG.F or VD is shown, PD is called once, and the dialog stays open.
 		/// </summary>
 		private void OkClick(object sender, System.EventArgs e)
 		{
 			double fVal = 0.0;
+			bool ended = false;
 			try
 			{
 				fVal = 0.0;
@@ -251,6 +252,7 @@ namespace A
 					this.taxReturn.VD(IK.B(70266),IK.B(69704),0,(object) fVal);
 				}
 				this.taxReturn.PD();
+				ended = true;
 				if (line1TextBox.Text.Length > 0)
 				{
 					fVal = IG.F(line1TextBox.Text);
@@ -262,9 +264,11 @@ namespace A
 					this.taxReturn.VD(IK.B(70266),IK.B(298426),0,(object) fVal);
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				this.taxReturn.PD();
+				if (!ended) this.taxReturn.PD();
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 			this.Hide();
 		}
