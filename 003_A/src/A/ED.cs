@@ -122,11 +122,11 @@ namespace A
 			// 2.1 s.
 			for (double iPassthrough = 100; iPassthrough >= 0; iPassthrough-=5)
 			{
-				this.Opacity = ((double)iPassthrough/100);
+				this.Invoke((MethodInvoker)delegate { this.Opacity = ((double)iPassthrough/100); });
 				System.Threading.Thread.Sleep(100);
 			}
 
-			this.Close();
+			this.Invoke(new MethodInvoker(this.Close));
 		}
 
 		private void ED_Modal_Load(object sender, System.EventArgs e)
