@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Collections;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -24,10 +25,10 @@ namespace A
 		protected int B;
 		protected int C;
         /// <summary>
-        /// Zoom factor last applied to the views. 1 means each view is B x C. Every panel paint
-        /// compares it with JE.D / 100.
+        /// Zoom factor last applied to each panel's views, keyed by panel. A missing panel is at 1,
+        /// that is, each view is B x C. Every panel paint compares its entry with JE.D / 100.
         /// </summary>
-        private float currentScale;
+        private Hashtable panelScales = new Hashtable();
 		protected string E;
         
         private bool updatesSuspended;
@@ -41,7 +42,6 @@ namespace A
             this.A = tabGroup;
             this.B = pageWidth;
             this.C = pageHeight;
-            this.currentScale = 1;
             this.updatesSuspended = false;
             this.E = QK.B() + IK.B(2462);
 
@@ -383,8 +383,8 @@ namespace A
         }
 
         /// <summary>
-        /// Resizes the views when the global zoom JE.D, a percentage, has changed since the last
-        /// paint. With JE.D = 150, B = 850 and C = 1100, views become 1285 wide and sit 1660 pixels
+        /// Resizes a panel's views when the global zoom JE.D, a percentage, has changed since that
+        /// panel's last resize. With JE.D = 150, B = 850 and C = 1100, views become 1285 wide and sit 1660 pixels
         /// apart.
         /// </summary>
         private void OnPanelPaint(object sender, PaintEventArgs e)
@@ -402,8 +402,10 @@ namespace A
             }
 
             float scale = JE.D / 100f;
+            object storedScale = this.panelScales[panel];
+            float panelScale = (null == storedScale) ? 1f : (float)storedScale;
 
-            if (this.currentScale != scale)
+            if (panelScale != scale)
             {
                 // AutoScroll is off while the views move, so the scroll range is recomputed once
                 // instead of once per view.
@@ -411,7 +413,7 @@ namespace A
                 int width = (int)(this.B * scale);
                 int height = (int)(this.C * scale);
 
-                this.currentScale = scale;
+                this.panelScales[panel] = scale;
                 int i;
                 for (i = 0; i < form.K.Length; i++)
                 {
