@@ -114,7 +114,7 @@ namespace A
 				{
 					tabCollection.Add(IK.B(3490));
 				}
-				if (OD(IK.B(298520),IK.B(260335)) != 0.0)
+				if (N && OD(IK.B(298520),IK.B(260335)) != 0.0)
 				{
 					tabCollection.Add(IK.B(298531));
 				}
