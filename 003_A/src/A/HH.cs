@@ -332,7 +332,7 @@ namespace A
 			int top = 29;
 			for (int i = 1; i < rowCount; i++)
 			{
-				if (this.table[i, 4].Equals(IK.B(80555)) || this.table[i, 4].Equals(IK.B(80561)))
+				if (this.table[i, 4] != null && (this.table[i, 4].Equals(IK.B(80555)) || this.table[i, 4].Equals(IK.B(80561))))
 				{
 					double total = 0.0;
 					if (this.table[i, 4].Equals(IK.B(80555)))
