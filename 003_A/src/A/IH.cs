@@ -104,6 +104,12 @@ namespace A
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				TUB.S -= new TUB.OUB(this.OnRefresh);
+				TUB.T -= new TUB.PUB(this.OnSuspend);
+				TUB.U -= new TUB.QUB(this.OnResume);
+			}
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
