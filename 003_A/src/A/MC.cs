@@ -198,6 +198,14 @@ namespace A {
         /// Selects write handling over check handling in the progress and completion handlers.
         /// </summary>
         private bool writingFiles;
+        /// <summary>
+        /// Index from which unchecked returns are dropped once a cancelled check run completes.
+        /// </summary>
+        private int cancelledFrom = -1;
+        /// <summary>
+        /// Error raised by the last write run, or null.
+        /// </summary>
+        private System.Exception writeError;
         private string defaultAccessCode = "";
         private bool saveSettingsEnabled = true;
         /// <summary>
@@ -2579,7 +2587,7 @@ namespace A {
                         // focused and the path is typed into it with SendKeys. Focus must not move
                         // before the keys arrive.
                         fileElement.Focus();
-                        System.Windows.Forms.SendKeys.Send(this.filePathTextBox.Text);
+                        System.Windows.Forms.SendKeys.Send(EscapeSendKeys(this.filePathTextBox.Text));
                     }
                     this.confirmationTextBox.Visible = true;
                     this.confirmationLabel.Visible = true;
@@ -2619,6 +2627,22 @@ namespace A {
             }
         }
         
+        /// <summary>
+        /// Encloses characters that SendKeys treats as commands in braces so they are typed as is.
+        /// </summary>
+        private static string EscapeSendKeys(string A) {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            foreach (char c in A) {
+                if (("+^%~(){}[]".IndexOf(c) >= 0)) {
+                    builder.Append('{').Append(c).Append('}');
+                }
+                else {
+                    builder.Append(c);
+                }
+            }
+            return builder.ToString();
+        }
+
         /// <summary>
         /// Cleared at the start and restored at the end, so a Leave raised while this handler runs
         /// does nothing. The choices are saved under the keys LoadSettings reads, with a second
@@ -2703,6 +2727,9 @@ namespace A {
                 if (this.wizard.WizardPages.Contains(this.xmlTransmitPage)) {
                     this.wizard.WizardPages.Remove(this.xmlTransmitPage);
                 }
+                if (this.wizard.WizardPages.Contains(this.singleSaveDonePage)) {
+                    this.wizard.WizardPages.Remove(this.singleSaveDonePage);
+                }
                 this.wizard.WizardPages.Add(this.finishPage);
             }
             else {
@@ -2736,6 +2763,9 @@ namespace A {
                 }
                 if (this.wizard.WizardPages.Contains(this.xmlTransmitPage)) {
                     this.wizard.WizardPages.Remove(this.xmlTransmitPage);
+                }
+                if (this.wizard.WizardPages.Contains(this.singleSaveDonePage)) {
+                    this.wizard.WizardPages.Remove(this.singleSaveDonePage);
                 }
                 this.wizard.WizardPages.Add(this.finishPage);
             }
@@ -2991,6 +3021,9 @@ namespace A {
         }
         
         private void SelectedReturnsGrid_CellDoubleClick(object A, System.Windows.Forms.DataGridViewCellEventArgs B) {
+            if ((B.RowIndex < 0)) {
+                return;
+            }
             this.RemoveSelectedReturn(System.Convert.ToInt32(this.selectedReturnsGrid.Rows[B.RowIndex].Cells[global::A.IK.B(17843)].Value));
         }
         
@@ -3143,7 +3176,7 @@ namespace A {
             for (int index = 0; (index 
                         < this.selectedReturns.Count); index = (index + 1)) {
                 if (this.worker.CancellationPending) {
-                    this.RemoveReturnsFrom(index);
+                    this.cancelledFrom = index;
                     return;
                 }
                 ZM item = this.selectedReturns[index];
@@ -3305,7 +3338,8 @@ namespace A {
         /// nothing here disables it.
         /// </summary>
         private void BatchGrid_CellContentClick(object A, System.Windows.Forms.DataGridViewCellEventArgs B) {
-            if ((B.ColumnIndex == 0)) {
+            if (((B.ColumnIndex == 0) 
+                        && (B.RowIndex >= 0))) {
                 ZG dialog = new ZG();
                 ZM item = this.selectedReturns[B.RowIndex];
                 dialog.F(item);
@@ -3387,6 +3421,7 @@ namespace A {
             this.batchWebFilePathTextBox.Text = this.batchFilePathTextBox.Text;
             TUB.O = true;
             this.writingFiles = true;
+            this.writeError = null;
             this.worker.RunWorkerAsync(this);
             this.progressDialog = new IF();
             this.progressDialog.H += new IF.HF(this.ProgressDialog_Cancel);
@@ -3503,7 +3538,17 @@ namespace A {
             this.progressDialog.Hide();
             this.progressDialog = null;
             TUB.O = false;
+            if (this.writingFiles) {
+                this.writeError = B.Error;
+                if ((B.Error != null)) {
+                    System.Windows.Forms.MessageBox.Show(this, global::A.XM.H(VM.NetFileError, B.Error.Message), global::A.IK.B(22498), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                }
+            }
             if (!(this.writingFiles)) {
+                if ((this.cancelledFrom >= 0)) {
+                    this.RemoveReturnsFrom(this.cancelledFrom);
+                    this.cancelledFrom = -1;
+                }
                 bool allPassed = true;
                 for (int index = 0; (index 
                             < this.selectedReturns.Count); index = (index + 1)) {
@@ -3639,6 +3684,10 @@ namespace A {
                 }
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 this.StartWriting();
+                if ((this.writeError != null)) {
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                    return;
+                }
                 this.batchSavedFileTextBox.Text = this.batchFilePathTextBox.Text;
                 this.batchSaveResultLabel.Text = global::A.IK.B(24265);
                 this.batchSaveNextStepLabel.Text = global::A.IK.B(24176);
@@ -3695,7 +3744,7 @@ namespace A {
         
         /// <summary>
         /// XmlResolver is null, so no DTD or external entity is fetched while parsing. A response
-        /// without a status element throws at nodes[0], and the caller's catch ends quietly.
+        /// without a status element throws at nodes[0], and the caller's catch shows the message.
         /// </summary>
         private void ReadSingleResponse(string A) {
             System.Xml.XmlDocument document = new System.Xml.XmlDocument();
@@ -3766,8 +3815,8 @@ namespace A {
         }
         
         /// <summary>
-        /// Nothing happens if the file is missing. Every exception below is swallowed and only the
-        /// cursor is reset.
+        /// Nothing happens if the file is missing. Every exception below is shown to the user and
+        /// the cursor is reset.
         /// </summary>
         private void XmlSendButton_Click(object A, System.EventArgs B) {
             if (!(System.IO.File.Exists(this.webFilePathTextBox.Text))) {
@@ -3792,8 +3841,9 @@ namespace A {
                 this.ReadSingleResponse(response);
                 this.Cursor = System.Windows.Forms.Cursors.Default;
             }
-            catch (System.Exception) {
+            catch (System.Exception ex) {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
+                System.Windows.Forms.MessageBox.Show(this, global::A.XM.H(VM.NetFileError, ex.Message), global::A.IK.B(22498), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
         }
         
