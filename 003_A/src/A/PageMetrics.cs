@@ -69,8 +69,8 @@ namespace A
 			this.PhysicalWidth = (int)((double)context.Page.Width);
 			this.PhysicalHeight = (int)((double)context.Page.Height);
 
-			// Fixed at 612 by 792 whatever the page size.
-			this.MarginBounds = new Rectangle(0, 0, 612, 792);
+			// Matches the page size.
+			this.MarginBounds = new Rectangle(0, 0, this.PhysicalWidth, this.PhysicalHeight);
 		} // PageMetrics
 
 
