@@ -87,20 +87,24 @@ namespace A
                 {
                     // When VB is set and the number equals the one from FO.OE for FO.WB, no error
                     // is shown and the fields are kept.
+                    bool linkedSsn = false;
                     if (this.VB)
                     {
                         int otherSsn = System.Convert.ToInt32(this.FO.OE(this.FO.WB, global::A.IK.B(29015), global::A.IK.B(17836)));
                         if (otherSsn == enteredSsn)
                         {
-                            return;
+                            linkedSsn = true;
                         }
                     }
-                    this.FO.VE(global::A.UM.Error, global::A.VM.NotUnique);
-                    // Clearing all three groups and focusing the first lets the number be typed
-                    // again from the start.
-                    this.LB.Text = (this.NB.Text = (this.OB.Text = ""));
-                    this.LB.Focus();
-                    return;
+                    if (!linkedSsn)
+                    {
+                        this.FO.VE(global::A.UM.Error, global::A.VM.NotUnique);
+                        // Clearing all three groups and focusing the first lets the number be typed
+                        // again from the start.
+                        this.LB.Text = (this.NB.Text = (this.OB.Text = ""));
+                        this.LB.Focus();
+                        return;
+                    }
                 }
             }
             // Zero and values rejected by EOR.JH are refused. The three groups are cleared.
