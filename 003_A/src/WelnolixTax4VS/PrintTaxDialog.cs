@@ -653,6 +653,7 @@ namespace WelnolixTax4VS
 			catch ( Exception )
 			{
 				box.Text = "";
+				return;
 			}
 			box.Text = text;
 			if ( chkAutoCalculate.Checked )
