@@ -77,7 +77,7 @@ namespace ZenleRex
 				request.Headers.Add("Accept-Language: en-us,en;q=0.5");
 				request.KeepAlive = false;
 				request.AllowAutoRedirect = true;
-				request.Credentials = CredentialCache.DefaultCredentials;
+				request.Credentials = null;
 
 				response = (HttpWebResponse)request.GetResponse();
 
