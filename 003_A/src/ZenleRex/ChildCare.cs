@@ -1059,7 +1059,7 @@ namespace ZenleRex
 			}
 			int expLines = this._taxEngine.RowCount(TaxConst.DEP_CC_EXPENSE_TAB);
 			this.CommitValue(TaxConst.PROTECTED_B_TAB, TaxConst.PB_NUM_OF_CHILD_CARE_EXPENSES, expLines);
-			for (i = 0; i <= expLines; i++){
+			for (i = 0; i < expLines; i++){
 				tmp = this._taxEngine.GetData(TaxConst.DEP_CC_EXPENSE_TAB, TaxConst.DEP_CHILD_FIRST_NAME, i).ToString();
 				int j=0;
 				while(j < this.childInfos.Count){
@@ -1307,7 +1307,7 @@ namespace ZenleRex
 				this.adoptionAmountF.Text = this.childInfos[childInfoIndex].adoption != 0.0 ? string.Format("{0:F2}", this.childInfos[childInfoIndex].adoption) : "";
 				this.adoptionAmountP.Text = this.childInfos[childInfoIndex].adoptionP != 0.0 ? string.Format("{0:F2}", this.childInfos[childInfoIndex].adoptionP) : "";
 				// Every other field is loaded only when a birth date is stored. A child without
-				// one gets all fields cleared below.
+				// one gets the other fields cleared below; its adoption and net income amounts stay.
 				if (this.childInfos[childInfoIndex].dob.Length != 0)
 				{
 					int imonth = Convert.ToInt32(this.childInfos[childInfoIndex].dob.Substring(4, 2)) - 1;
@@ -1374,7 +1374,8 @@ namespace ZenleRex
 				monthComboBox.SelectedIndex = dayComboBox.SelectedIndex = -1;
 				this.relation.SelectedIndex = -1;
 				radioButtonInfDisabl.Checked = true;
-				this.adoptionAmountP.Text = this.adoptionAmountF.Text = this.netIncomeTextBox.Text = this.medExpProv.Text = this.medExpFed.Text = this.sinTextBox1.Text = this.sinTextBox2.Text = this.sinTextBox3.Text = "";
+				this.netIncomeTextBox.Text = this.childInfos[childInfoIndex].netIncome != 0.0 ? string.Format("{0:F2}", this.childInfos[childInfoIndex].netIncome) : "";
+				this.medExpProv.Text = this.medExpFed.Text = this.sinTextBox1.Text = this.sinTextBox2.Text = this.sinTextBox3.Text = "";
 			}
 		}
 
