@@ -499,6 +499,7 @@ namespace ZenleRex
                 newVal = 0,
                 valPermit = 0,
                 valPermitFed = 0;
+            string decSep = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
 
             try
             {
@@ -538,14 +539,14 @@ namespace ZenleRex
                     val += valPermit;
                     this.textBoxFamilyAtt.Text = valPermit.ToString();
 
-                    // ",00" is added only when the formatted number has no comma, so a value that
-                    // already shows a comma decimal is left as is.
-                    if (-1 == textBoxFamilyAtt.Text.IndexOf(','))
-                        textBoxFamilyAtt.Text += ",00";
+                    // The decimal part is added only when the formatted number has no decimal separator,
+                    // so a value that already shows one is left as is.
+                    if (-1 == textBoxFamilyAtt.Text.IndexOf(decSep))
+                        textBoxFamilyAtt.Text += decSep + "00";
 
                     this.textBoxFamilyVanAtt.Text = valPermitFed.ToString();
-                    if (-1 == textBoxFamilyVanAtt.Text.IndexOf(','))
-                        textBoxFamilyVanAtt.Text += ",00";
+                    if (-1 == textBoxFamilyVanAtt.Text.IndexOf(decSep))
+                        textBoxFamilyVanAtt.Text += decSep + "00";
                 }
                 if (textBoxFamilyValue.Text.Length != 0)
                 {
@@ -562,12 +563,12 @@ namespace ZenleRex
                     val += valPermit;
                     this.textBoxMyMotherAtt.Text = valPermit.ToString();
 
-                    if (-1 == textBoxMyMotherAtt.Text.IndexOf(','))
-                        textBoxMyMotherAtt.Text += ",00";
+                    if (-1 == textBoxMyMotherAtt.Text.IndexOf(decSep))
+                        textBoxMyMotherAtt.Text += decSep + "00";
 
                     this.textBoxTheMotherVanAtt.Text = valPermitFed.ToString();
-                    if (-1 == textBoxTheMotherVanAtt.Text.IndexOf(','))
-                        textBoxTheMotherVanAtt.Text += ",00";
+                    if (-1 == textBoxTheMotherVanAtt.Text.IndexOf(decSep))
+                        textBoxTheMotherVanAtt.Text += decSep + "00";
                 }
                 if (textBoxForMyMother.Text.Length != 0)
                 {
@@ -584,12 +585,12 @@ namespace ZenleRex
                     val += valPermit;
                     this.textBoxMyMotherMovAtt.Text = valPermit.ToString();
 
-                    if (-1 == textBoxMyMotherMovAtt.Text.IndexOf(','))
-                        textBoxMyMotherMovAtt.Text += ",00";
+                    if (-1 == textBoxMyMotherMovAtt.Text.IndexOf(decSep))
+                        textBoxMyMotherMovAtt.Text += decSep + "00";
 
                     this.textBoxTheMotherMovAtt.Text = valPermitFed.ToString();
-                    if (-1 == textBoxTheMotherMovAtt.Text.IndexOf(','))
-                        textBoxTheMotherMovAtt.Text += ",00";
+                    if (-1 == textBoxTheMotherMovAtt.Text.IndexOf(decSep))
+                        textBoxTheMotherMovAtt.Text += decSep + "00";
 
                 }
                 
@@ -607,12 +608,12 @@ namespace ZenleRex
                 
                 this.textBoxFamilyFed.Text = val.ToString();
 
-                if (-1 == textBoxFamilyFed.Text.IndexOf(','))
-                    textBoxFamilyFed.Text += ",00";
+                if (-1 == textBoxFamilyFed.Text.IndexOf(decSep))
+                    textBoxFamilyFed.Text += decSep + "00";
 
                 this.textBoxFamilyProv.Text = valFed.ToString();
-                if (-1 == textBoxFamilyProv.Text.IndexOf(','))
-                    textBoxFamilyProv.Text += ",00";
+                if (-1 == textBoxFamilyProv.Text.IndexOf(decSep))
+                    textBoxFamilyProv.Text += decSep + "00";
             }
             catch (System.Exception)
             {
@@ -637,8 +638,8 @@ namespace ZenleRex
 
         /// <summary>
         /// When focus leaves a box, the box is normalized to an amount: empty text becomes "0,00",
-        /// and a whole number such as 150 becomes "150,00". This edit raises TextChanged, which
-        /// recomputes the totals.
+        /// and a whole number such as 150 becomes "150,00", written with the current culture's
+        /// decimal separator. This edit raises TextChanged, which recomputes the totals.
         /// </summary>
         private void textBoxValidator(object sender, System.EventArgs e)
         {
@@ -650,9 +651,10 @@ namespace ZenleRex
             if (txtBox.Text.Length == 0)
                 txtBox.Text += "0";
 
-            if (-1 == txtBox.Text.IndexOf(','))
+            string decSep = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            if (-1 == txtBox.Text.IndexOf(decSep))
                 if (txtBox.Text.Length != 0)
-                    txtBox.Text += ",00";
+                    txtBox.Text += decSep + "00";
         }
         
         private void DepMedicalExpeses_Load(object sender, EventArgs e)
