@@ -23,6 +23,7 @@ namespace ZenleRex
 			{
 				// This call is required by the Windows.Forms Designer.
 				InitializeComponent();
+				SetHelpFile(helpFile);
 			}
 			catch(Exception)
 			{
