@@ -193,6 +193,7 @@ namespace ZenleRex
             {
                 taxEngine.SetData("6130","taxable_CBox","");
 				taxEngine.SetData("6130","commissionRate",Convert.ToDouble(textInput.Text));
+				taxEngine.SetData("6130","commissioned_CBox","Yes");
             }
             else
             {
