@@ -33,7 +33,7 @@ namespace ZenleRex
             this.paidForFTB.Text = engineMgr.GetData(DataID.InfoContext, DataID.ASMINCOMETRMTAXESMAMT).ToString();				
 
             if (engineMgr.IsMaried == false)
-                this.paidForFTB.Enabled = false;
+                this.checkNoSpouse.Enabled = false;
             else
             {
                 if (this.checkNoSpouse.Checked == false)
@@ -185,8 +185,9 @@ namespace ZenleRex
 
         private void paidForFTB_TextChanged(object sender, System.EventArgs e)
         {
-            if (this.paidForFTB.Text.Length != 0)
-                engineMgr.SetData(DataID.InfoContext, DataID.ASMINCOMETRMTAXESMAMT, Convert.ToDouble(this.paidForFTB.Text));
+            double amount;
+            if (this.paidForFTB.Text.Length != 0 && double.TryParse(this.paidForFTB.Text, out amount))
+                engineMgr.SetData(DataID.InfoContext, DataID.ASMINCOMETRMTAXESMAMT, amount);
             else
                 engineMgr.SetData(DataID.InfoContext, DataID.ASMINCOMETRMTAXESMAMT, 0d);
         }
