@@ -127,7 +127,7 @@ namespace ZenleRex
 			userPosted =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERPOSTED).ToString();
 			userReceived =m_Engine.GetData(TaxEngine.TaxEngine.NETFILE_DATA,TaxEngine.TaxEngine.NETFILE_USERRECEIVED).ToString();
 			// The same length rules hold here. A throw from this method lands in
-			// saveButton_Click's catch, which returns without a message.
+			// saveButton_Click's catch, which reports it as a file-save error.
 			sf.WriteLine("User posted date: " + userPosted.Substring(0,3) + "-" + userPosted.Substring(3,3) + "-" +userPosted.Substring(6,3));
 			sf.Write(sf.NewLine);
 			sf.WriteLine("User posted time: "+userReceived.Substring(0,4)+":"+userReceived.Substring(4,2)+":"+userReceived.Substring(6,2));
@@ -203,8 +203,10 @@ namespace ZenleRex
 							}
 							sf.Close();
 						}
-						catch(System.Exception )
+						catch(System.Exception ex)
 						{
+							m_Engine.ReportError1(TaxEngine.TaxEngineSeverity.ERROR,
+								TaxEngine.MSGID.MSG_FILE_SAVE,ex.Message);
 							return;
 						}
 					}
