@@ -336,7 +336,11 @@ namespace ZenleRex
         {
             if (txtWife.Text.Length != 0)
             {
-                _engineMgr.SetData(Strings.Get(38438), Strings.Get(138925), Convert.ToDouble(txtWife.Text));
+                double wifeAmount;
+                if (double.TryParse(txtWife.Text, out wifeAmount))
+                {
+                    _engineMgr.SetData(Strings.Get(38438), Strings.Get(138925), wifeAmount);
+                }
             }
             else
             {
@@ -348,7 +352,11 @@ namespace ZenleRex
         {
             if (txtChildren.Text.Length != 0)
             {
-                _engineMgr.SetData(Strings.Get(38438), Strings.Get(24612), Convert.ToDouble(txtChildren.Text));
+                double childrenAmount;
+                if (double.TryParse(txtChildren.Text, out childrenAmount))
+                {
+                    _engineMgr.SetData(Strings.Get(38438), Strings.Get(24612), childrenAmount);
+                }
             }
             else
             {
