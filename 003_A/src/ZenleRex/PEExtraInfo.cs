@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Globalization;
 
 using ZenleRex.TaxEngine;
 
@@ -231,9 +232,11 @@ namespace ZenleRex
 		private void txtPriorMarriedNetIncome_TextChanged(object sender, System.EventArgs e)
 		{
 			// Empty text is stored as 0 rather than leaving the previous amount in place.
-			if(this.txtPriorMarriedNetIncome.Text.Length > 0)
-				engineMgr.SetData(TaxDataDefine.CLIENT_INFO, EngineData.PRIOR_NET_INCOME, 
-					Convert.ToDouble(this.txtPriorMarriedNetIncome.Text));
+			if(this.txtPriorMarriedNetIncome.Text.Length > 0) {
+				double amount;
+				if(Double.TryParse(this.txtPriorMarriedNetIncome.Text, NumberStyles.Float | NumberStyles.AllowThousands, null, out amount))
+					engineMgr.SetData(TaxDataDefine.CLIENT_INFO, EngineData.PRIOR_NET_INCOME, amount);
+			}
 			else 
 				engineMgr.SetData(TaxDataDefine.CLIENT_INFO, EngineData.PRIOR_NET_INCOME, (double)0);
 		}
@@ -260,9 +263,11 @@ namespace ZenleRex
 
 		private void txtPaymentToEx_TextChanged(object sender, System.EventArgs e)
 		{
-			if(this.txtPaymentToEx.Text.Length > 0)
-				engineMgr.SetData(TaxDataDefine.CLIENT_INFO, EngineData.ALIMONY_PAID_TO_SPOUSE, 
-					Convert.ToDouble(this.txtPaymentToEx.Text));
+			if(this.txtPaymentToEx.Text.Length > 0) {
+				double amount;
+				if(Double.TryParse(this.txtPaymentToEx.Text, NumberStyles.Float | NumberStyles.AllowThousands, null, out amount))
+					engineMgr.SetData(TaxDataDefine.CLIENT_INFO, EngineData.ALIMONY_PAID_TO_SPOUSE, amount);
+			}
 			else 
 				engineMgr.SetData(TaxDataDefine.CLIENT_INFO, EngineData.ALIMONY_PAID_TO_SPOUSE, (double)0);
 		}
