@@ -13,6 +13,7 @@ namespace ZenleRex {
   /// </summary>
   public class SplashWindow : System.Windows.Forms.Form {
     private System.Threading.ManualResetEvent exitEvent;
+    private double fadeOpacity;
     private System.Windows.Forms.Label year;
     private System.Windows.Forms.PictureBox logo;
     private System.Windows.Forms.Label bestTax;
@@ -119,11 +120,16 @@ namespace ZenleRex {
       // 21 steps (100, 95, ... 0) of 100 ms each, so the fade takes about 2.1 s and ends fully
       // transparent before Close.
       for (double opaque = 100; opaque >= 0; opaque -= 5) {
-        this.Opacity = opaque / 100;
+        fadeOpacity = opaque / 100;
+        this.BeginInvoke(new MethodInvoker(applyOpacity));
         System.Threading.Thread.Sleep(100);
       }
 
-      this.Close();
+      this.BeginInvoke(new MethodInvoker(this.Close));
+    }
+
+    private void applyOpacity() {
+      this.Opacity = fadeOpacity;
     }
 
     /// <summary>
