@@ -98,7 +98,8 @@ namespace ZenleRex
 
 						string data = m_taxEngine.GetData(
 							(string)m_infoList[x, 2],
-							(string)m_infoList[x, 3]
+							(string)m_infoList[x, 3],
+							Convert.ToInt32(m_infoList[x, 5]) // special for table index
 							).ToString();
 
 						if (data.Equals("T"))
@@ -314,9 +315,15 @@ namespace ZenleRex
 				m_taxEngine.RefreshTable(m_infoList[1, 2]);
 
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				m_taxEngine.DisableNotification = false;
+				// Leaves the dialog open for correction.
+				MessageBox.Show(this, ex.Message,
+					ZenleRex.taxFormLanguage == global::ZenleRex.Graphics.TaxFormLanguage.English ?
+					"Studio Financial Software" : "Logiciel Studio Financial",
+					MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 			// Hidden rather than closed, so the caller can show it again.
 			this.Hide();
