@@ -334,8 +334,12 @@ namespace ZenleRex {
 					}
 					return ;
 				}
-			} catch (System.Exception) {
+			} catch (System.Exception ex) {
 				taxEngineManager.DisableNotification = false;
+				MessageBox.Show(this, ex.Message, 
+					((string)(McCulture.Gstr(((int)(64960))))), System.Windows.Forms.MessageBoxButtons.OK, 
+					System.Windows.Forms.MessageBoxIcon.Hand);
+				return ;
 			}
 			// Hide keeps the form and its values alive rather than disposing it.
 			this.Hide();
