@@ -229,12 +229,12 @@ namespace ZenleRex
 
 		/// <summary>
 		/// Checks the whole current text, not the caret position. Once the text has two digits
-		/// after the point, as in "3.45", every further key is refused. A point is accepted only if
+		/// after the point, as in "3.45", every further key except control keys is refused. A point is accepted only if
 		/// none exists yet.
 		/// </summary>
 		private bool ValidateDigits(string input, char charCode)
 		{
-			if (input.IndexOf(".") != -1)
+			if (input.IndexOf(".") != -1 && !char.IsControl(charCode))
 			{
 				if (input.Length > input.IndexOf(".")+2)
 					return false;
