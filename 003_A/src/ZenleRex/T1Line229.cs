@@ -355,7 +355,7 @@ namespace ZenleRex
             txtChildSepId.Text = UtilityCtrl.AmountToString(_taxEngine.GetValue("H32-H36-8","TF1BaseNetIncome", 1));
             TxtF1ChildNetIncome.Text = UtilityCtrl.AmountToString(_taxEngine.GetValue("H32-H36-8","TF1BaseNetIncome", 2));
             TxtF1ChildTaxPayable.Text = UtilityCtrl.AmountToString(_taxEngine.GetMultiValue("H32-H36-8","TF1ChildTaxPayable"));
-            TxtF1BaseTaxPayable.Text = UtilityCtrl.AmountToString(_taxEngine.GetMultiValue("H32-H36-8","TF1ChildTaxPayable"));
+            TxtF1BaseTaxPayable.Text = UtilityCtrl.AmountToString(_taxEngine.GetMultiValue("H32-H36-8","TF1BaseTaxPayable"));
             TxtF1BaseNetIncome.Text = UtilityCtrl.AmountToString(_taxEngine.GetValue("H32-H36-8", "TF1ChildNetIncome"));
         }
     }
