@@ -114,6 +114,7 @@ namespace ZenleRex
 			this.txtSchedule12_Line255.TabIndex = 14;
 			this.txtSchedule12_Line255.Text = "0.00";
 			this.txtSchedule12_Line255.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.txtSchedule12_Line255.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TextBox_KeyPress);
 			this.txtSchedule12_Line255.TextChanged += new System.EventHandler(this.Validate);
 			this.txtSchedule12_Line255.Leave += new System.EventHandler(this.Validate_Leave);
 			// 
@@ -379,10 +380,12 @@ namespace ZenleRex
 					m_taxEngine.SetData("Data", "SCHEDULE1_LINE48", 0, dblTotal);
 				}
 			}
-			catch 
+			catch (Exception ex)
 			{
 				// re-enable engine notifications.
 				m_taxEngine.DisableNotification = false;
+				MessageBox.Show(this, ex.Message);
+				return;
 			}
 
 			// close form
