@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using ZenleRex.TaxEngine;
 
@@ -212,19 +213,19 @@ namespace ZenleRex
 				
 				if(txtGeneral.Text.Length > 0)
 				{
-					mvalue = Convert.ToDouble(txtGeneral.Text);
+					mvalue = Convert.ToDouble(txtGeneral.Text, CultureInfo.InvariantCulture);
 					mTaxEngine.SetData("ZenleRex.Line","Line10",0,mvalue);
 				}
 				mTaxEngine.DisableNotification = false;
 
 				if(txtSelf.Text.Length > 0)
 				{
-					mvalue = Convert.ToDouble(txtSelf.Text);
+					mvalue = Convert.ToDouble(txtSelf.Text, CultureInfo.InvariantCulture);
 					mTaxEngine.SetData("ZenleRex.Line","Line11",0,mvalue);
 				}
 				if(txtRRSP.Text.Length > 0)
 				{
-					mvalue = Convert.ToDouble(txtRRSP.Text);
+					mvalue = Convert.ToDouble(txtRRSP.Text, CultureInfo.InvariantCulture);
 					mTaxEngine.SetData("ZenleRex.Line","Line12",0,mvalue);
 				}
 			}
@@ -242,10 +243,13 @@ namespace ZenleRex
 		/// <summary>
 		/// Decides whether newChar may be added to inString. The whole text is checked, not the
 		/// caret position. For example, "12.5" still accepts a digit, but "12.57" refuses every
-		/// key, control keys included.
+		/// key except control keys.
 		/// </summary>
 		private bool ValidateDecimalString(string inString, char newChar)
 		{
+			if (Char.IsControl(newChar))
+				return true;
+
 			// if the string has a decimal in it, more then 1 decimal place, we do not allow further inputs
 			if(inString.IndexOf(".") != -1)
 				if(inString.Length > (inString.IndexOf(".") + 2))
@@ -268,7 +272,7 @@ namespace ZenleRex
 			if (aCtrl == null)
 				e.Handled = true;
 
-			if (ValidateDecimalString(aCtrl.Text, e.KeyChar))
+			if (ValidateDecimalString(aCtrl.Text.Remove(aCtrl.SelectionStart, aCtrl.SelectionLength), e.KeyChar))
 				e.Handled = false;
 			else
 				e.Handled = true;
@@ -307,9 +311,9 @@ namespace ZenleRex
 				labelPension.Text = "Revenus de pension admissibles (case 14) non admissibles à titre de montants de revenu de pension";
 			}
 			// Stored values replace the "0.00" defaults and whatever text the language switch set.
-			txtGeneral.Text = mTaxEngine.GetData("ZenleRex.Line","Line10").ToString();
-			txtSelf.Text = mTaxEngine.GetData("ZenleRex.Line","Line11").ToString();
-			txtRRSP.Text = mTaxEngine.GetData("ZenleRex.Line","Line12").ToString();
+			txtGeneral.Text = Convert.ToString(mTaxEngine.GetData("ZenleRex.Line","Line10"), CultureInfo.InvariantCulture);
+			txtSelf.Text = Convert.ToString(mTaxEngine.GetData("ZenleRex.Line","Line11"), CultureInfo.InvariantCulture);
+			txtRRSP.Text = Convert.ToString(mTaxEngine.GetData("ZenleRex.Line","Line12"), CultureInfo.InvariantCulture);
 		}
 
 		private void panel1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
