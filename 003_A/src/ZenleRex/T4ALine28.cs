@@ -15,10 +15,13 @@ namespace ZenleRex
 
         private System.ComponentModel.Container components;
 
+        private System.Windows.Forms.Control hostedControl;
+
         public T4ALine28( System.Windows.Forms.Control ctrl )
         {
             this.InitializeComponent();
 
+            this.hostedControl = ctrl;
             this.contentPanel.Controls.Add( ctrl );
             ctrl.Focus();
         }
@@ -79,6 +82,7 @@ namespace ZenleRex
 				this.Text = "VALUE OF TAXABLE BENEFITS CONVERTED";
 				this.TopMost = true;
 				this.Load += new System.EventHandler(this.T4ALine28_Load);
+				this.VisibleChanged += new System.EventHandler(this.T4ALine28_VisibleChanged);
 			}
 
             this.buttonPanel.ResumeLayout( false );
@@ -104,6 +108,18 @@ namespace ZenleRex
             // TopMost is applied again at load so the window comes up above its owner.
             this.TopMost = true;
             this.BringToFront();
+        }
+
+        private void T4ALine28_VisibleChanged(
+            object sender,
+            System.EventArgs e
+            )
+        {
+            if( this.Visible && null != this.hostedControl && !this.hostedControl.IsDisposed
+                && !this.contentPanel.Controls.Contains( this.hostedControl ) )
+            {
+                this.contentPanel.Controls.Add( this.hostedControl );
+            }
         }
     }
 }
