@@ -98,7 +98,7 @@ namespace ZenleRex {
                 cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(4, 2)) - 1);
                 c20a7012df227260db9dc2968021a7182.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(6, 2)) - 1);
             }
-            // Next is reset first because checkFields only ever switches it on, never off.
+            // Next is reset first, then re-evaluated by checkFields.
             wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
             checkFields();
         }
@@ -108,6 +108,7 @@ namespace ZenleRex {
         /// characters, the year has 4, and both month and day are selected.
         /// </summary>
         private void checkFields() {
+            this.wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
             if ((this.c96f33f224bd2d23ed24e5262e7e27024.Text.Length != 0)) {
                 if ((this.cf6e0b96eb60a3afdab4a69266f1f8faa.Text.Length != 0)) {
                     if ((this.c2873a74518ec040fcb7ee23012786836.Text.Length == 3)) {
@@ -117,12 +118,13 @@ namespace ZenleRex {
                                     if ((this.cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex != -1)) {
                                         if ((this.c20a7012df227260db9dc2968021a7182.SelectedIndex != -1)) {
                                             // Nine digits at most 999999999, which fits in an int.
-                                            int information = Convert.ToInt32(((this.c2873a74518ec040fcb7ee23012786836.Text + this.c7d92a326a81d5bb7c6ee964f0f60d442.Text) 
-                                                            + this.c63bf498de6b7f9df19e2cc5672e70edd.Text));
-                                            if ((global::ZenleRex.Graphics.TaxFormText.CheckMod10(information) == false)) {
-                                                // A failed check digit clears all three ID boxes,
-                                                // reports the error and returns focus to the first
-                                                // box, leaving Next unchanged.
+                                            int information;
+                                            if ((int.TryParse(((this.c2873a74518ec040fcb7ee23012786836.Text + this.c7d92a326a81d5bb7c6ee964f0f60d442.Text) 
+                                                            + this.c63bf498de6b7f9df19e2cc5672e70edd.Text), out information) == false)
+                                                        || (global::ZenleRex.Graphics.TaxFormText.CheckMod10(information) == false)) {
+                                                // A non-numeric ID or a failed check digit clears all
+                                                // three ID boxes, reports the error and returns focus
+                                                // to the first box, leaving Next disabled.
                                                 this.c2873a74518ec040fcb7ee23012786836.Text = (this.c7d92a326a81d5bb7c6ee964f0f60d442.Text = (this.c63bf498de6b7f9df19e2cc5672e70edd.Text = ""));
                                                 this.taxEngineManager.ReportError(global::ZenleRex.TaxEngine.TaxEngineSeverity.general, global::ZenleRex.TaxEngine.MSGID.INVALIDSSN);
                                                 this.c2873a74518ec040fcb7ee23012786836.Focus();
