@@ -73,11 +73,11 @@ namespace ZenleRex
                   CheckPhone2TextBox.Text +
                   CheckPhone3TextBox.Text);
 
-        // Non-digit text throws a FormatException here, before the length check runs.
-        intPhoneNo = Convert.ToInt32(phoneNo);
+        // Non-digit or too-long text fails to parse and is reported like a wrong length.
+        bool phoneParsed = Int32.TryParse(phoneNo, out intPhoneNo);
 
         // On a wrong length the error is reported and the stored number is left as it was.
-        if ( phoneNo.Length != 9)
+        if ( !phoneParsed || phoneNo.Length != 9)
         {
           taxEngineManager.ReportError(TaxEngineSeverity.Err, MSGID.INVALID_PHONE);
           CheckPhone1TextBox.Focus();
@@ -134,8 +134,8 @@ namespace ZenleRex
         taxEngineManager.SetData("FormInfo", "year", 0, dbl);
 			}
 
-      // An empty or unparsable box skips SetData, so the stored budhyear keeps its old value. The
-      // same holds for unYear below.
+      // An empty box stores 0. An unparsable box skips SetData, so the stored budhyear keeps its
+      // old value. The same holds for unYear below.
       if (CheckYearCommentTextBox.Text.Length > 0)
       {
         dbl = 0;
@@ -148,6 +148,10 @@ namespace ZenleRex
         catch(Exception)
         {
         }
+      }
+      else
+      {
+        taxEngineManager.SetData("FormInfo", "budhyear", 0, 0d);
       }
 
       if (CheckUnYearCommentTextBox.Text.Length > 0)
@@ -162,6 +166,10 @@ namespace ZenleRex
         catch(Exception)
         {
         }
+      }
+      else
+      {
+        taxEngineManager.SetData("FormInfo", "unYear", 0, 0d);
       }
 		}
 
