@@ -221,6 +221,7 @@ namespace ZenleRex
 		private void btnok_Click(object sender, System.EventArgs e)
 		{
 			DialogResult=DialogResult.OK;
+			txt_Leave(ActiveControl,e);//Enter takes OK without leaving the box
 			// Hiding instead of closing keeps the text boxes readable through FederalAmount and
 			// ProvincialAmount after the dialog returns.
 			Hide();
@@ -269,7 +270,11 @@ namespace ZenleRex
 			if(txtBox==null)
 				e.Handled=true;
 
-			if(IsValidAmtChar(txtBox.Text,e.KeyChar))
+			string text=txtBox.Text.Remove(txtBox.SelectionStart,txtBox.SelectionLength);
+			int dot=text.IndexOf(".");
+			if(dot!=-1 && txtBox.SelectionStart<=dot)
+				text=text.Substring(0,dot+1);
+			if(IsValidAmtChar(text,e.KeyChar))
 				e.Handled=false;
 			else
 				e.Handled=true;
@@ -284,8 +289,8 @@ namespace ZenleRex
 
 			// Leaving a field normalises it, so "" becomes "0.00" and "12" becomes "12.00". "12."
 			// stays as is.
-			if(txtBox.Text.Length==0)//fill value if empty
-				txtBox.Text+="0";
+			if(txtBox.Text.Length==0 || txtBox.Text==".")//fill value if empty
+				txtBox.Text="0";
 
 			if(txtBox.Text.IndexOf(".")==-1)
 				if(txtBox.Text.Length!=0)
