@@ -248,10 +248,10 @@ namespace ZenleRex
 				// 100 / 4 = 175. Integer division truncates toward zero, so uneven steps land
 				// nearer bottomColor. Each result lies between the two byte values, so FromArgb
 				// always gets 0 to 255.
-				int alpha = bottomColor.A + (bounds.Height - 1 - i) * (topColor.A - bottomColor.A) / (bounds.Height - 1);
-				int red = bottomColor.R + (bounds.Height - 1 - i) * (topColor.R - bottomColor.R) / (bounds.Height - 1);
-				int green = bottomColor.G + (bounds.Height - 1 - i) * (topColor.G - bottomColor.G) / (bounds.Height - 1);
-				int blue = bottomColor.B + (bounds.Height - 1 - i) * (topColor.B - bottomColor.B) / (bounds.Height - 1);
+				int alpha = bottomColor.A + (bounds.Height - 1 - i) * (topColor.A - bottomColor.A) / System.Math.Max(1, bounds.Height - 1);
+				int red = bottomColor.R + (bounds.Height - 1 - i) * (topColor.R - bottomColor.R) / System.Math.Max(1, bounds.Height - 1);
+				int green = bottomColor.G + (bounds.Height - 1 - i) * (topColor.G - bottomColor.G) / System.Math.Max(1, bounds.Height - 1);
+				int blue = bottomColor.B + (bounds.Height - 1 - i) * (topColor.B - bottomColor.B) / System.Math.Max(1, bounds.Height - 1);
 				pen.Color = System.Drawing.Color.FromArgb(alpha, red, green, blue);
 				// Rectangle.Right is one past the last column and DrawLine includes both end
 				// points, so Right - 1 keeps every row inside bounds.
