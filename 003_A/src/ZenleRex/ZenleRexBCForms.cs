@@ -97,6 +97,9 @@ namespace ZenleRex
 				}
 				if(PrintAll)
 				{
+					strings1.Add("T1-2F");
+					strings1.Add("BC428");
+					strings1.Add("SCHEDG");
 					return strings1;
 				}
                 
