@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using Crownwood.Magic.Controls;
+using System.Collections;
 using System.Collections.Specialized;
 using ZenleRex.TaxEngine;
 using TabPage = Crownwood.Magic.Controls.TabPage;
@@ -21,6 +22,7 @@ namespace ZenleRex
 		private float scaleFactor;
 		protected string tfdFileRepository;
 		private bool forcePrinting = false;
+		private Hashtable panelScales = new Hashtable();
 
 		public ZenleRexForms(TaxEngineManager taxEngine, TabGroupLeaf tabG, int deviceWidth, int deviceHeight)
 		{
@@ -35,7 +37,7 @@ namespace ZenleRex
 			// page reloads.
 			taxEngine.ProcessEndProcessing += new TaxEngineManager.ProcessEndProcessingEventHandler(OnEndProcessing);
 			taxEngine.ProcessStartLoading += new TaxEngineManager.ProcessStartLoadingEventHandler(OnStartProcessing);
-			taxEngine.ProcessStartLoading += new TaxEngineManager.ProcessStartLoadingEventHandler(OnStartProcessing);
+			taxEngine.ProcessEndProcessing += new TaxEngineManager.ProcessEndProcessingEventHandler(OnEndPrint);
 		}
 		/// <summary>
 		/// This constructor leaves taxEngine, formTG and the device size unset and subscribes to no
@@ -281,8 +283,8 @@ namespace ZenleRex
 		}
 
 		/// <summary>
-		/// The scaleFactor field is shared by all panels, so a relayout runs only when the global
-		/// zoom differs from the last value seen by any panel. Painting also records which form is
+		/// Each panel keeps the last zoom it was laid out for, so a relayout runs when the global
+		/// zoom differs from the last value seen by that panel. Painting also records which form is
 		/// current, and OnEndProcessing reloads only that form.
 		/// </summary>
 		private void Panel_Paint(Object sender, PaintEventArgs e)
@@ -296,12 +298,14 @@ namespace ZenleRex
 			// The zoom is a percentage. At 150 with deviceHeight 1000, hi is 1500 and page 1 moves
 			// to y = 1510.
 			float sf = ZenleRex.ScaleFactor/100.0f;
-			if(scaleFactor!=sf)
+			float lastSf = panelScales.Contains(p) ? (float)panelScales[p] : 1.0f;
+			if(lastSf!=sf)
 			{
 				p.AutoScroll = false;
 				int wi = (int)(deviceWidth*sf);
 				int hi = (int)(deviceHeight*sf);
 				scaleFactor = sf;
+				panelScales[p] = sf;
 				for(int i=0;i<tpf.tps.Length;i++)
 				{
 					tpf.tps[i].Location = new Point(0,(hi + 10)*i);
@@ -341,7 +345,8 @@ namespace ZenleRex
 			TabPage tp = sender as TabPage;
 
 			if(tp==null) return;
-			TaxFormPage[] tps = tp.Tag as TaxFormPage[];
+			ZenleRexForm tf = tp.Tag as ZenleRexForm;
+			TaxFormPage[] tps = tf == null ? null : tf.tps;
 
 			if(tps == null) return;
 
