@@ -93,7 +93,13 @@ namespace ZenleRex
                // Below, schedules 7, 9, 10 and 12 are added in that order, which differs from
                // their order in provincialForms.
                if (PrintAll)
+               {
+                    formIndex = strForms.Add(s7Form);
+                    formIndex = strForms.Add(s9Form);
+                    formIndex = strForms.Add(s10Form);
+                    formIndex = strForms.Add(s12Form);
                     return strForms;				// print all forms available in project
+               }
 
                 // Print Schedule 7 only when the values are used...
                 if (GetValue(s7Form, "tab1569") != 0 || GetValue(s7Form, "tab1257") != 0)
