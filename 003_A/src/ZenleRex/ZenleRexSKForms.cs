@@ -52,8 +52,8 @@ namespace ZenleRex {
             GetValue(A.c63b63ed8e67b13918f611d6b38bb55c1(299), A.c63b63ed8e67b13918f611d6b38bb55c1(390)) != 0.0) forms.Add(A.c63b63ed8e67b13918f611d6b38bb55c1(299));
         // This form depends only on its value and ignores PrintAll.
         if (GetValue(A.c63b63ed8e67b13918f611d6b38bb55c1(1250), A.c63b63ed8e67b13918f611d6b38bb55c1(886)) != 0.0) index = forms.Add(A.c63b63ed8e67b13918f611d6b38bb55c1(3049));
-        // With PrintAll the method returns here, so the T3075 form is never added in that case.
-        if (PrintAll) return forms;
+        // With PrintAll the method returns here, after adding the T3075 form.
+        if (PrintAll) { forms.Add(A.c63b63ed8e67b13918f611d6b38bb55c1(3075)); return forms; }
 
         if (GetValue(A.c63b63ed8e67b13918f611d6b38bb55c1(3065), A.c63b63ed8e67b13918f611d6b38bb55c1(740)) != 0.0 ||
             GetValue(A.c63b63ed8e67b13918f611d6b38bb55c1(3065), A.c63b63ed8e67b13918f611d6b38bb55c1(1321)) != 0.0) forms.Add(A.c63b63ed8e67b13918f611d6b38bb55c1(3075));
