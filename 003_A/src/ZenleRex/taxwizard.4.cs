@@ -71,10 +71,10 @@ namespace ZenleRex
 				// The three boxes are joined in order, so "123" + "456" + "789" becomes
 				// "123456789", which parses to 123456789.
 				string sSINOne = mSocialSecurityNumberTextBoxOne.Text + mSocialSecurityNumberTextBoxTwo.Text + mSocialSecurityNumberTextBoxThree.Text;
-				int iNewSin = Convert.ToInt32(sSINOne);
+				int iNewSin;
 				// A critical error is reported unless the joined text is exactly 9 characters and
 				// passes the mod-10 test, and in that case the stored SIN is left unchanged.
-				if(sSINOne.Length != 9 || !TaxFormText.CheckMod10(iNewSin))
+				if(!int.TryParse(sSINOne, out iNewSin) || sSINOne.Length != 9 || !TaxFormText.CheckMod10(iNewSin))
 				{
 					taxEngineManager.ReportError(TaxEngineSeverity.Critical, MSGID.INVALIDMOD10);
 				}
