@@ -6,7 +6,8 @@ namespace com.evnodor.studio.main
 	/// <summary>
 	/// The navigator's (EE's) page for the return type "Individual (1041)": the page CG, which EE
 	/// also shows for partnerships, and which makes or opens a client file (a CN) named by its
-	/// path. Written from its caller.
+	/// path. R hides its Open button and S its New button, as CG's U and V. Written from its
+	/// caller.
 	/// </summary>
 	public sealed class AI : UserControl
 	{
@@ -17,6 +18,16 @@ namespace com.evnodor.studio.main
 			this.Size = this.page.Size;
 			this.page.Dock = DockStyle.Fill;
 			this.Controls.Add(this.page);
+		}
+
+		public bool R
+		{
+			set { this.page.U = value; }
+		}
+
+		public bool S
+		{
+			set { this.page.V = value; }
 		}
 	}
 }

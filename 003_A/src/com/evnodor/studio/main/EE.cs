@@ -336,11 +336,11 @@ namespace com.evnodor.studio.main
 
 			if (yD == YD.B)
 			{
-				tt.R = true;
+				tt16.R = true;
 			}
 			else if (yD == YD.C)
 			{
-				tt.S = true;
+				tt16.S = true;
 			}
 			tn316.Tag = tt16;
 			int n16 = tn.Nodes.Add(tn316);
