@@ -154,7 +154,7 @@ namespace A
                     Obj1.AE("HD", "LY" + MP + "LM", RN, Obj2.Q);
                     // LM is read back from the column just written, not from Obj2.Q, so it takes
                     // whatever form AE stored.
-                    Obj1.AE("HD", "LM", RN, OBJ.QE("HD", "LY" + MP + "LM", RN));
+                    Obj1.AE("HD", "LM", RN, Obj1.QE("HD", "LY" + MP + "LM", RN));
                 }
 
             }
@@ -1158,7 +1158,7 @@ namespace A
 
             for (int itemIndex = 0; itemIndex < lineItems.GetLength(0); itemIndex++)
             {
-                double bml_value = LT((!lineItems[itemIndex, 2].Equals(LPC.eGL)) ? (DataRow)detailRow[lineItems[itemIndex, 1]] : UM[lineItems[itemIndex, 1]]);
+                double bml_value = LT(LineItemRow(itemIndex)[lineItems[itemIndex, 1]]);
 
                 // Amounts are truncated toward zero for the test. An amount between −1 and 1 is
                 // not written, and Math.Round below does not change the integer part that gets
