@@ -1362,10 +1362,10 @@ namespace A
 				
 			temp = (temp.Length == 0 ? Convert.ToString(AAI.L(240)) : temp);
 
-			// The value is padded on the left to exactly 8 characters; a longer value would never
-			// shrink to 8, so the loop is guarded only by the length test.
+			// The value is padded on the left to 8 characters; a longer value is written as it
+			// is, so the loop is guarded only by the length test.
 			if (temp.Length != 8)
-				while (temp.Length != 8)
+				while (temp.Length < 8)
 					temp = Convert.ToString(AAI.L(208)) + temp; 
 
 			argWriter.Write(Convert.ToString(AAI.L(417507)) + temp + LINE_DELIM);
@@ -1795,7 +1795,7 @@ namespace A
 				temp = (temp.Length == 0 ? Convert.ToString(AAI.L(240)) : temp);
 
 				if (temp.Length != 8)
-					while (temp.Length != 8)
+					while (temp.Length < 8)
 						temp = Convert.ToString(AAI.L(208)) + temp; 
 
 				farmData.AgriStabilityAgriInvestProgramParticipantIDNumber = temp;
