@@ -21,9 +21,12 @@ namespace A
 			// the target's default instead of writing DBNull.
 			if (dataTable.Columns["print2Yr"] != null)
 			{
-				// Convert.ToInt32 throws on DBNull or a non-numeric value. This read is outside
+				// Convert.ToInt32 throws on a non-numeric value. This read is outside
 				// SetValue's catch, so it also aborts the whole roll.
-				this.engine.RP = Convert.ToInt32(dataRow["print2Yr"]);
+				if (!dataRow.IsNull("print2Yr"))
+				{
+					this.engine.RP = Convert.ToInt32(dataRow["print2Yr"]);
+				}
 				this.SetValue("Profile_Inc", "print2Yr", 0, dataRow["print2Yr"]);
 			}
 			if (dataTable.Columns["EIN"] != null)
@@ -194,7 +197,7 @@ namespace A
 			{
 				// TaxYear and print2Yr are excluded so the target's own year and print setting are
 				// not overwritten by source values.
-				if (!dataColumn.ColumnName.Equals("TaxYear") && !dataColumn.ColumnName.Equals("print2Yr"))
+				if (!dataColumn.ColumnName.Equals("TaxYear") && !dataColumn.ColumnName.Equals("print2Yr") && !dataColumn.ColumnName.Equals("FlowPosition"))
 				{
 					this.engine.AU("Profile_Inc_Y1", dataColumn.ColumnName, num, P.SU("Profile_Inc", dataColumn.ColumnName));
 				}
@@ -1530,7 +1533,7 @@ namespace A
 				this.engine.AU("NJFAT_RatablePart_Y1", "FlowPosition", num, DFA.K - 1);
 				foreach (DataColumn dataColumn in taxQCDataRep.TP_D_Y1.Columns)
 				{
-					if (!dataColumn.ColumnName.Equals("TaxYear") && !dataColumn.ColumnName.Equals("print2Yr"))
+					if (!dataColumn.ColumnName.Equals("TaxYear") && !dataColumn.ColumnName.Equals("print2Yr") && !dataColumn.ColumnName.Equals("FlowPosition"))
 					{
 						this.engine.AU("NJFAT_RatablePart_Y1", dataColumn.ColumnName, num, source.SU("RT_D", dataColumn.ColumnName));
 					}
