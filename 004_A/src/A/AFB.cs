@@ -653,7 +653,7 @@ namespace A {
 			fdr.EB = KJ(fdr.DB, 0.375d);
 			// FB holds a percentage, so dividing by 100 turns it into a rate; e.g. FB = 50 applies
 			// half of EB.
-			fdr.J = fdr.FB = KJ(fdr.EB, fdr.FB/100);
+			fdr.J = KJ(fdr.EB, fdr.FB/100);
 			fdr.K = fdr.I + fdr.J;
 			
 			// The cap on L applies only on the first pass.
