@@ -268,11 +268,11 @@ namespace A
 			}
 			if ((yinhShuiDt = IID.D(N.KD)["그글"]) != null)
 			{
-				// The try wraps the whole loop, so one bad cell stops the remaining rows from
-				// being processed. Totals gathered up to that point are still written.
-				try
+				// The try wraps each row, so a row with a bad cell is left out and the
+				// remaining rows are still processed.
+				for (i = 0; i < yinhShuiDt.Rows.Count; i++)
 				{
-					for (i = 0; i < yinhShuiDt.Rows.Count; i++)
+					try
 					{
 						// A row takes part only when all three amount columns are non-null.
 						if (!yinhShuiDt.Rows[i].IsNull(yinhShuiDt.Columns[BID.B(3220)]))
@@ -281,18 +281,17 @@ namespace A
 							{
 								if (!yinhShuiDt.Rows[i].IsNull(yinhShuiDt.Columns[BID.B(3215)]))
 								{
-									dTemp = System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3220)]);
-									leglDataTotal = leglDataTotal + dTemp;
-									dTemp = dTemp - System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3210)]) - System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3215)]);
+									dTemp = System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3220)]) - System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3210)]) - System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3215)]);
+									leglDataTotal = leglDataTotal + System.Convert.ToDouble(yinhShuiDt.Rows[i][BID.B(3220)]);
 									yhShuiTotal = yhShuiTotal + dTemp;
 									yinhShuiDt.Rows[i]["11"] = dTemp;
 								}
 							}
 						}
 					}
-				}
-				catch (System.Exception)
-				{
+					catch (System.Exception)
+					{
+					}
 				}
 			}
 			GT("୼", "레", leglDataTotal);
