@@ -721,7 +721,7 @@ namespace A
                 // EBZ runs next, and RX is then GX minus PX as computed by ULZ.
                 this.CalculateTaxAfterCredits(sna);
                 this.EBZ();
-                sna.RX = this.ULZ(sna.PX, sna.GX);
+                sna.RX = this.ULZ(sna.GX, sna.PX);
                 this.NDZ();
             }
         }
