@@ -1408,10 +1408,10 @@ namespace A
             UpdateChildAmounts(creditRow);
             creditRow.TK = creditRow.ND + creditRow.ED;
             creditRow.DK = UTD(creditRow.TK, 0.1);
-            // PD is returned by RND, and YD takes 15% of it; CalculateSupplements must run before
-            // XK, because XK sums IK and EK.
+            // PD is returned by RND, and YD takes 15% of it unless it was zeroed above;
+            // CalculateSupplements must run before XK, because XK sums IK and EK.
             creditRow.PD = RND();
-            creditRow.YD = UTD(creditRow.PD, 0.15);
+            creditRow.YD = (nonResident || partYear) && PTD(benefitRow, "R3020") ? 0.0 : UTD(creditRow.PD, 0.15);
             if (partYear)
             {
                 MD.QL = 0.0;
