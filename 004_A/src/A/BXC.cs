@@ -274,6 +274,7 @@ namespace A
 			row.EB = row.K + row.R;
 			row.MB = VR(XQ("MF18150", "MFT18150_Ded1"), factor);
 			V.NB = VR(spouseAmount, factor);
+			row.NB = V.NB;
 			// When WR is false, both the rent (OB) and its derived amount (PB) are zeroed.
 			if (WR)
 			{
@@ -434,6 +435,7 @@ namespace A
 			if (V.AG > 0.0)
 			{
 				row.FE = T.GC;
+				row.JE = 0.0;
 			}
 			else
 			{
