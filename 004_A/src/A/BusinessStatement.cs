@@ -749,7 +749,6 @@ namespace A
             if (formIndex >= FirstExtraBusiness)
             {
                 identRow.QM = 0;
-                return;
             }
 
             // Slip income is pulled in only on the first statement of each kind. Later statements
@@ -1011,8 +1010,8 @@ namespace A
             }
 
             // Each class may be used in only one slot. A repeated class is reported once it is
-            // seen again and then cleared from the later slot. The rate for every slot is reset
-            // first so that cleared slots keep no old rate.
+            // seen again and then cleared from the later slot. The rate, additions and
+            // dispositions for every slot are reset first so that cleared slots keep no old values.
             bool[] classUsed = new bool[allowedClasses.Length];
 
             for (int j = 0; j < allowedClasses.Length; j++)
@@ -1023,6 +1022,8 @@ namespace A
                 double cls = ToDouble(ccaRow[YNM.K(28178) + i.ToString()]);
 
                 ccaRow[YNM.K(466096) + i.ToString()] = 0d;
+                ccaRow[YNM.K(28517) + i.ToString()] = 0d;
+                ccaRow[YNM.K(466124) + i.ToString()] = 0d;
 
                 if (EGZ(cls))
                 {
@@ -1108,11 +1109,11 @@ namespace A
                         }
                     }
 
-                    if (expensed > expensingLimit)
+                    if (expensed > expensingLimit - ccaAdjustRow.VK)
                     {
                         if (!P.WM)
                         {
-                            expensed = expensingLimit;
+                            expensed = expensingLimit - ccaAdjustRow.VK;
                             ccaAdjustRow[YNM.K(466149) + n + YNM.K(477138)] = expensed;
                         }
                     }
