@@ -458,7 +458,10 @@ namespace A
 			row.BE = FR(row.XD, row.ZD);
 			
 			if ( V.ZF > 0 )
+			{
 				row.EE = T.GC;
+				row.IE = 0;
+			}
 			else
 			{
 				row.EE = 0;
