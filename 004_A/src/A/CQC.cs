@@ -541,11 +541,12 @@ namespace A
 			RAB_1.AE = IS(BID.B(1489), BID.B(35513));
 			RAB_1.CE = HT(RAB_1.YD, RAB_1.AE);
 
-			// When Z.AG is positive, X.GC goes to FE and JE keeps its earlier value. Otherwise FE
+			// When Z.AG is positive, X.GC goes to FE and JE is zeroed. Otherwise FE
 			// is zeroed and X.GC goes to JE.
 			if (Z.AG > 0.0)
 			{
 				RAB_1.FE = X.GC;
+				RAB_1.JE = 0.0;
 			}
 			else
 			{
