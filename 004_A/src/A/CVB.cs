@@ -236,10 +236,10 @@ if ( summary.Columns[ HDD.B(913) ] != null ) {
 // The written total is the sum of two source fields. Example: 300 + 45 = 345, written under a
 // third field name.
 total = 0;
-if ( summaryRow[ HDD.B(913) ] != null ) {
+if (! summaryRow.IsNull( HDD.B(913) )) {
 total += Convert.ToDouble( summaryRow[ HDD.B(913) ]);
 }
-if ( summaryRow[ HDD.B(813) ] != null ) {
+if ( summary.Columns[ HDD.B(813) ] != null && ! summaryRow.IsNull( HDD.B(813) )) {
 total += Convert.ToDouble( summaryRow[ HDD.B(813) ]);
 }
 this.SetValue( HDD.B(14501), HDD.B(1254), total );
@@ -739,7 +739,7 @@ DataRow row = table.Rows[ index ];
 if ( row.IsNull(HDD.B(19393) )) {
 continue;
 }
-if (! (( index >= skipped.Length ) || (! skipped[ index ]))) {
+if (( index >= skipped.Length ) || (! skipped[ index ])) {
 int record = Convert.ToInt32( row[ HDD.B(19393) ]);
 int position = 0;
 foreach ( string column in sourceColumns )
@@ -809,7 +809,7 @@ DataRow row = table.Rows[ index ];
 if ( row.IsNull(HDD.B(19393) )) {
 continue;
 }
-if (! (( index >= skipped.Length ) || (! skipped[ index ]))) {
+if (( index >= skipped.Length ) || (! skipped[ index ])) {
 int record = Convert.ToInt32( row[ HDD.B(19393) ]);
 int position = 0;
 foreach ( string column in sourceColumns )
@@ -892,7 +892,7 @@ DataRow row = table.Rows[ index ];
 if ( row.IsNull(HDD.B(19393) )) {
 continue;
 }
-if (! (( index >= skipped.Length ) || (! skipped[ index ]))) {
+if (( index >= skipped.Length ) || (! skipped[ index ])) {
 int record = Convert.ToInt32( row[ HDD.B(19393) ]);
 int position = 0;
 foreach ( string column in sourceColumns )
