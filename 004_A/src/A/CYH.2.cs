@@ -493,7 +493,7 @@ namespace A
                     {
                         count++;
                     }
-                    else if (2021 - birthYear > 18 && !row.NQ() && LYH(row.P))
+                    else if (2021 - birthYear >= 18 && !row.NQ() && LYH(row.P))
                     {
                         count++;
                     }
