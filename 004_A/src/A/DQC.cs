@@ -683,9 +683,9 @@ namespace A
 			CalculateAmountsSchedule();
 
 			// The chained assignment stores the same total both on the schedule row and on SAB.
-			SAB_1.YB = XY_2.F = XY_2.C + XY_2.D + XY_2.E;
+			SAB_1.YB = XY_2 == null ? 0.0 : (XY_2.F = XY_2.C + XY_2.D + XY_2.E);
 
-			SAB_1.ZB = YY_2.F = YY_2.C + YY_2.D + YY_2.E;
+			SAB_1.ZB = YY_2 == null ? 0.0 : (YY_2.F = YY_2.C + YY_2.D + YY_2.E);
 
 			SAB_1.DC = SAB_1.ZB + SAB_1.XB + SAB_1.YB;
 
