@@ -110,7 +110,7 @@ namespace A
 					P.BU(this.HL.RL3, this.HL.RL3.LineGColumn, num4, 0.0);
 					P.BU(this.HL.RL3, this.HL.RL3.LineHColumn, num4, 0.0);
 					P.BU(this.HL.RL3, this.HL.RL3.LineJColumn, num4, 0.0);
-					P.BU(this.HL.RL3, this.HL.RL3.DescColumn, "");
+					P.BU(this.HL.RL3, this.HL.RL3.DescColumn, num4, "");
 				}
 			}
 			catch (Exception)
@@ -176,9 +176,9 @@ namespace A
 						P.BU(this.HL.RL16, this.HL.RL16.LineIColumn, num, (dia2.JZ + dia2.KZ) * num2);
 						P.BU(this.HL.RL16, this.HL.RL16.LineC1Column, num, dia2.JZ * num2 / XL);
 						P.BU(this.HL.RL16, this.HL.RL16.LineC2Column, num, dia2.KZ * num2 / GL);
-						// Box J is built from the unscaled amounts, with each one divided by its
+						// Box J is built from the scaled amounts, with each one divided by its
 						// own divisor and multiplied by its own rate.
-						P.BU(this.HL.RL16, this.HL.RL16.LineJColumn, num, dia2.JZ / XL * QL + dia2.KZ / GL * JL);
+						P.BU(this.HL.RL16, this.HL.RL16.LineJColumn, num, dia2.JZ * num2 / XL * QL + dia2.KZ * num2 / GL * JL);
 						P.BU(this.HL.RL16, this.HL.RL16.LineAColumn, num, (dia2.B - dia2.FZ) * num2);
 						P.BU(this.HL.RL16, this.HL.RL16.LineHColumn, num, (dia2.R + dia2.VZ) * num2);
 						P.BU(this.HL.RL16, this.HL.RL16.LineBColumn, num, dia2.W * num2);
