@@ -257,9 +257,9 @@ namespace A
                         if (row.K != linkedIndex || (!string.IsNullOrEmpty(linkedType) && !linkedType.Equals(YNM.K(3986))))
                             continue;
                     }
-                    // T is tested twice; D is not tested, so a slip with only D set counts as
-                    // unused and is cleared when linked.
-                    if (MRZ(row.L) || MRZ(row.N) || MRZ(row.B) || MRZ(row.W) || MRZ(row.T) || MRZ(row.T))
+                    // A slip with any of L, N, B, W, T or D set is transferred; the rest are
+                    // cleared when linked.
+                    if (MRZ(row.L) || MRZ(row.N) || MRZ(row.B) || MRZ(row.W) || MRZ(row.T) || MRZ(row.D))
                         usedT4AP.Add(row);
                     else if (!row.AZ())
                         if (row.A > 0)
