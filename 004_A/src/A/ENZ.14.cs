@@ -117,9 +117,10 @@ namespace A {
                 TMZ.KZ = RQZ(CWZ.RL1, CWZ.RL1.LO6Column) + RQZ(CWZ.RL1, CWZ.RL1.LO7Column) + RQZ(CWZ.RL1, CWZ.RL1.LO10Column);
                 if (!ZQZ(TMZ.KZ)) {
                     errCode = (errCode == 0) ? 16 : 66;
-                    // A nonzero KZ empties the accumulated message, so if KZ is the second used
-                    // line the code is 66 while the stored text is empty.
-                    strError = "";
+                    // A nonzero KZ empties the accumulated message only when it is the sole used
+                    // line, so a code of 66 keeps the text built from the other lines.
+                    if (errCode != 66)
+                        strError = "";
                 }
                 VN.WA = errCode;
                 if (errCode == 66) {
