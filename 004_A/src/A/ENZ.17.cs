@@ -550,14 +550,14 @@ namespace A
         }
 
         /// <summary>
-        /// Maps income to a whole-number percentage. Income below the first bound gives 78 and
+        /// Maps income to a whole-number percentage. Income at or below the first bound gives 78 and
         /// income at or above the last bound gives 67. Otherwise the row whose interval (previous
         /// bound, this bound] contains the income is used, and its column 1 is returned.
         /// </summary>
         private static int EVK(double income)
         {
             int rows = NW.GetLength(0);
-            if (income < NW[0, 0])
+            if (income <= NW[0, 0])
             {
                 return 78;
             }
@@ -572,8 +572,8 @@ namespace A
                     return NW[i, 1];
                 }
             }
-            // This is reached only when the first bound equals the income exactly, because the
-            // loop intervals are open at the bottom.
+            // The checks above and the loop intervals cover every numeric income, so this is
+            // not normally reached.
             return 0;
         }
 
@@ -613,10 +613,12 @@ namespace A
                         int birthYear = 0;
                         if (birthDate.Length != 0)
                         {
-                            // Convert.ToInt32 throws on a non-numeric year; the catch then
-                            // swallows the error, so the counts stop at the dependants processed
-                            // so far.
-                            birthYear = Convert.ToInt32(birthDate.Substring(0, 4));
+                            // A dependant whose year is too short or non-numeric is skipped, and
+                            // the remaining dependants are still counted.
+                            if (birthDate.Length < 4 || !int.TryParse(birthDate.Substring(0, 4), out birthYear))
+                            {
+                                continue;
+                            }
                             age = (2022 - birthYear);
                             if (age < 18)
                             {
