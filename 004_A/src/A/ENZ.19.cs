@@ -127,7 +127,7 @@ namespace A
             {
                 ZenleRex.TaxEngine.TaxQCDataRep.MUZ row = (ZenleRex.TaxEngine.TaxQCDataRep.MUZ)HL.TP_J.Rows[0];
 
-                if (row.TO() || AQZ(row.DF, 0))
+                if (!row.TO() && !AQZ(row.DF, 0))
                 {
                     if (!row.AX())
                     {
