@@ -88,7 +88,7 @@ namespace A
 			if (ZQZ(QN.D))
 			{
 				QN.IK = 0;
-				QN.YZ = (QN.OZ = 0);
+				QN.IZ = (QN.YZ = (QN.OZ = 0));
 				QN.YK = (QN.PK = 0);
 			}
 			else
@@ -438,8 +438,7 @@ namespace A
 					if (!item.JK() && item.M.Length == 8)
 					{
 						int birthYear = Convert.ToInt32(item.M.Substring(0, 4));
-						// Someone aged exactly 18 by year matches neither branch and is never
-						// counted.
+						// Someone aged exactly 18 by year is handled by the second branch.
 						if (2022 - birthYear < 18)
 						{
 							if (item.EK() || item.B.Length == 0)
@@ -447,7 +446,7 @@ namespace A
 								count++;
 							}
 						}
-						else if (2022 - birthYear > 18 && !item.IA() && EGZ(item.E))
+						else if (2022 - birthYear >= 18 && !item.IA() && EGZ(item.E))
 						{
 							count++;
 						}
