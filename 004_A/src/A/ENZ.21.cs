@@ -171,7 +171,7 @@ namespace A {
 			if(RL) {
 				RYA.FUZ spouseLines = (RYA.FUZ)EL.TP_L.Rows[C];
 				RYA.TMZ spouseDeductions = (RYA.TMZ)EL.TP_D154.Rows[0];
-				credit.S = ULZ(ZN.EZ + ZN.KK, RQZ((DataTable)NWZ.DM.RL1, "TaxPaid"));
+				credit.S = ULZ(ZN.EZ + Math.Max(0.0, ZN.KK), RQZ((DataTable)NWZ.DM.RL1, "TaxPaid"));
 				credit.E = ZN.MK;
 				credit.R = spouseDeductions.U;
 				credit.VZ = 0.0;
