@@ -287,12 +287,12 @@ namespace A
 
 		private double FAZ(int index)
 		{
-			// Reports the missing row through P.BU; execution still continues to the row lookup
-			// below.
+			// Reports the missing row through P.BU; that index then contributes nothing.
 			if (HL.TP348.Rows.Count <= index)
 			{
 				GQ = true;
 				base.P.BU(HL.TP348, "ENZ.FAZ", index, base.P.EZ);
+				return 0.0;
 			}
 			GQ = false;
 			NFZ row = HL.TP348.Rows[index] as NFZ;
