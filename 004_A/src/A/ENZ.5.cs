@@ -325,8 +325,8 @@ namespace A
 
             loBOI_D.TZ = loD.PA + loD.KM + loD.LM;
             loBOI_D.OZ = this.VN.ZF;
-            // IZ is counted twice in this sum.
-            loBOI_D.SZ = loBOI_D.IZ + loBOI_D.IZ + loBOI_D.YZ +
+            // IZ is counted once in this sum.
+            loBOI_D.SZ = loBOI_D.IZ + loBOI_D.YZ +
                 loBOI_D.OZ + loBOI_D.PZ + loBOI_D.CZ;
 
             loBOI_D.HZ = ULZ(loBOI_D.TZ, loBOI_D.SZ);
