@@ -847,7 +847,7 @@ namespace A
                             TP59S.QZ += FLZ(TP59S.E + TP59S.KZ, dHours);
                             TP59S.JZ = TP59S.QZ + TP59S.LZ;
 
-                            double dLineA = RQZ((DataTable)CWZ.RL1, CWZ.RL1.LineAColumn);
+                            double dLineA = RQZ((DataTable)P.DM.RL1, CWZ.RL1.LineAColumn);
                             // BZ is taken from line A unless WZ is present and starts with the
                             // prefix. In that case the entered BZ is kept.
                             if (TP59S.WM() || !TP59S.WZ.StartsWith(YNM.K(1102)))
