@@ -562,7 +562,7 @@ namespace A
                 var indicator = declaration.Formulaire_TP1D.TP1D_Particulier.Informations_financieres.F9917;
                 // A "0" in F9917 is replaced by the indicator value, so the element never goes out
                 // as zero.
-                if (indicator.Equals("0")) { declaration.Formulaire_TP1D.TP1D_Particulier.Informations_financieres.F9917 = ZenleRex.TaxEngine.MRQXML.indicateur.Item1; }
+                if (Convert.ToInt32(indicator) == 0) { declaration.Formulaire_TP1D.TP1D_Particulier.Informations_financieres.F9917 = ZenleRex.TaxEngine.MRQXML.indicateur.Item1; }
 
                 // The spouse block is filled in the same way as the taxpayer's block: typed fields
                 // first, then the XML edits, then deserialization back. VN.LZ records whether TP52
