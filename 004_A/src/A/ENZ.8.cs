@@ -92,7 +92,8 @@ public partial class ENZ : RGM {
     
     /// <summary>
     /// Counts child-care rows that are not flagged by E(), match a dependant by name, are not
-    /// flagged by AZ(), fail AQZ(row.U, 0), and have a non-blank name.
+    /// flagged by AZ(), fail AQZ(row.U, 0), and have a non-blank name that LYZ accepts and an
+    /// amount that EGZ accepts.
     /// </summary>
     private int RSZ {
         get {
@@ -106,7 +107,9 @@ public partial class ENZ : RGM {
                         if (this.ESZ(row.A)) {
                             if (!row.AZ()) {
                                 if (!(this.AQZ(row.U, 0) == true)) {
-                                    if ((row.A.Trim().Length != 0)) {
+                                    int parsed = 0;
+                                    if (((row.A.Trim().Length != 0) 
+                                                && (this.LYZ(row.A, out parsed) && this.EGZ(row.N)))) {
                                         count = (count + 1);
                                     }
                                 }
@@ -120,8 +123,8 @@ public partial class ENZ : RGM {
     }
     
     /// <summary>
-    /// Unlike RSZ, this loop also requires LYZ(row.A) and EGZ(amount). A row that passes RSZ but
-    /// fails either test leaves a null slot at the end of the array.
+    /// Like RSZ, this loop requires LYZ(row.A) and EGZ(amount), so the array sized from RSZ is
+    /// filled without null slots.
     /// </summary>
     private void VHZ(TP1DDeclarationFormulaire_TP1DTP1D_Enfant_frais_garde[] children) {
         string name = "";
