@@ -453,7 +453,7 @@ namespace A
 							{
 								text = this.QNZ(text);
 							}
-							textNode.InnerText = ((text.Length > length) ? text.Substring(0, length) : text);
+							textNode.InnerText = ((length != -1 && text.Length > length) ? text.Substring(0, length) : text);
 							documentElement.AppendChild(textNode);
 						}
 					}
@@ -464,11 +464,11 @@ namespace A
 		/// <summary>
 		/// Collects the enabled federal, TP-80 and TP-128 schedules and numbers them with one
 		/// shared sequence in the loop order: federal forms, then TP-80, then TP-128. The buffer
-		/// holds 20 forms, and one more enabled form throws IndexOutOfRangeException.
+		/// holds every form the loops below can enable.
 		/// </summary>
 		private void ANZ(MRQXML.TP1DDeclarationFormulaire_TP1D V, LLM Z)
 		{
-			object[] forms = new object[20];
+			object[] forms = new object[6 + 6 + 18 + ZNM.MR];
 			int count = 0;
 			byte sequence = 1;
 			int federalCount = 0;
