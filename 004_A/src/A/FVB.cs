@@ -57,6 +57,10 @@ namespace A
 		        if (lUC.Z > 0.0)
 		        {
 		            lUC.CB = lUC.AB;
+		            if (lUC.CB > lUC.BB)
+		            {
+		                lUC.CB = lUC.BB;
+		            }
 		        }
 		        else
 		        {
