@@ -601,7 +601,8 @@ namespace A
             }
             else
             {
-                // O.M is not cleared on this branch; it keeps whatever value it held before.
+                // O.M is cleared on this branch together with the refundable lines.
+                O.M =
                 n.CD =
                     n.DD =
                     n.ED =
