@@ -987,17 +987,22 @@ namespace A {
         IDbCommand select = source.CreateCommand();
         select.CommandText = YNM.K(11986) + this.EZ.ToString();
         IDataReader reader = select.ExecuteReader();
-        while (reader.Read()) {
-          indexParam.Value = reader.GetInt32(0);
-          firstParam.Value = reader.GetInt32(1);
-          secondParam.Value = reader.GetInt32(2);
-          thirdParam.Value = reader.GetInt32(3);
-          amountParam.Value = reader.GetDouble(4);
-          try {
-            insert.ExecuteNonQuery();
+        try {
+          while (reader.Read()) {
+            indexParam.Value = reader.GetInt32(0);
+            firstParam.Value = reader.GetInt32(1);
+            secondParam.Value = reader.GetInt32(2);
+            thirdParam.Value = reader.GetInt32(3);
+            amountParam.Value = reader.GetDouble(4);
+            try {
+              insert.ExecuteNonQuery();
+            }
+            catch (Exception) {
+            }
           }
-          catch (Exception) {
-          }
+        }
+        finally {
+          reader?.Close();
         }
         insert = destination.CreateCommand();
         insert.CommandText = YNM.K(11099);
@@ -1027,23 +1032,28 @@ namespace A {
         select = source.CreateCommand();
         select.CommandText = YNM.K(474260) + this.EZ.ToString();
         reader = select.ExecuteReader();
-        while (reader.Read()) {
-          indexParam.Value = reader.GetInt32(0);
-          string first = reader.GetString(1);
-          // String parameter sizes are set from each value's length.
-          firstText.Size = first.Length;
-          firstText.Value = first;
-          string second = reader.GetString(2);
-          secondText.Size = second.Length;
-          secondText.Value = second;
-          string third = reader.GetString(3);
-          thirdText.Size = third.Length;
-          thirdText.Value = third;
-          try {
-            insert.ExecuteNonQuery();
+        try {
+          while (reader.Read()) {
+            indexParam.Value = reader.GetInt32(0);
+            string first = reader.GetString(1);
+            // String parameter sizes are set from each value's length.
+            firstText.Size = first.Length;
+            firstText.Value = first;
+            string second = reader.GetString(2);
+            secondText.Size = second.Length;
+            secondText.Value = second;
+            string third = reader.GetString(3);
+            thirdText.Size = third.Length;
+            thirdText.Value = third;
+            try {
+              insert.ExecuteNonQuery();
+            }
+            catch (Exception) {
+            }
           }
-          catch (Exception) {
-          }
+        }
+        finally {
+          reader?.Close();
         }
       } catch (Exception) {
       }
