@@ -18,10 +18,13 @@ foreach (System.Data.DataRow row in table.Rows) {
 try {
 // Only rows whose filter column is null or contains the marker text are counted.
 if (row.IsNull(PWB.B(115271)) || row[PWB.B(115271)].ToString().Contains(PWB.B(887120))) {
-total += Convert.ToDouble(row[PWB.B(105858)]);
-firstDeduction += Convert.ToDouble(row[PWB.B(104650)]);
-secondDeduction += Convert.ToDouble(row[PWB.B(115320)]);
-net += Convert.ToDouble(row[PWB.B(105858)]) - Convert.ToDouble(row[PWB.B(104650)]) - Convert.ToDouble(row[PWB.B(115320)]);
+double rowTotal = Convert.ToDouble(row[PWB.B(105858)]);
+double rowFirst = Convert.ToDouble(row[PWB.B(104650)]);
+double rowSecond = Convert.ToDouble(row[PWB.B(115320)]);
+total += rowTotal;
+firstDeduction += rowFirst;
+secondDeduction += rowSecond;
+net += rowTotal - rowFirst - rowSecond;
 }
 } catch (Exception) {
 }
