@@ -1660,7 +1660,7 @@ namespace A
                         {
                             partnerData.PartnerName = new IndividualNameType
                             {
-                                GivenName = new GivenName1
+                                FamilyName = new FamilyName1
                                 {
                                     Value = name
                                 }
@@ -1673,7 +1673,7 @@ namespace A
                             {
                                 partnerData.PartnerName = new IndividualNameType();
                             }
-                            partnerData.PartnerName.FamilyName = new FamilyName1
+                            partnerData.PartnerName.GivenName = new GivenName1
                             {
                                 Value = name
                             };
