@@ -936,8 +936,9 @@ namespace A
                 r1.HB = GR(r1.T, 0.1) + GR(r1.V, 0.25);
             else if (r1.Z <= 400000.00)
                 r1.HB = GR(r1.T, 0.15) + GR(r1.V, 0.3);
-            // On a parse failure, count keeps the earlier value from U.VE.
-            try { if (!U.YO()) { count = System.Convert.ToInt32(U.WE); } } catch (Exception) { }
+            // On an empty field or a parse failure, count is 0.
+            count = 0;
+            try { if (!U.YO()) { count = System.Convert.ToInt32(U.WE); } } catch (Exception) { count = 0; }
             // Limit per unit is 3000 when V is present, else 1000.
             if (LQ(r1.V))
                 limit = (3000.00 * count);
