@@ -66,10 +66,10 @@ private void CalculateVehicleExpenses(){if(ZHX(capitalRow.O))
 capitalRow.B=OUX(capitalRow.M,1d/capitalRow.O*100d);else capitalRow.B=0d;if(capitalRow.S<=KV.YHX)capitalRow.Q=OUX(capitalRow.S,10d);else capitalRow.Q=0d;capitalRow.W=capitalRow.U;if(capitalRow.W>capitalRow.Q)capitalRow.W=capitalRow.Q;capitalRow.A=capitalRow.W+capitalRow.L;capitalRow.C=capitalRow.A;capitalRow.T=capitalRow.D+capitalRow.E;capitalRow.KX=capitalRow.V+
 capitalRow.N+capitalRow.C+capitalRow.T;if(capitalRow.B<100.001)capitalRow.XX=OUX(capitalRow.KX,capitalRow.B/100d);else capitalRow.XX=0d;capitalRow.ZX=capitalRow.XX+capitalRow.PX;incomeRow.RX=capitalRow.ZX;}
 /// <summary>
-/// The field map is copied once per change of a source table (QE resets the flag). Setting the flag
-/// after the call means a suspended run still marks the map as applied.
+/// The field map is copied once per change of a source table (QE resets the flag). The flag is
+/// set only when calculations are not suspended, so a suspended run leaves the map to be applied later.
 /// </summary>
-public void SPP(){if(!fieldMapApplied){ApplyFieldMap();fieldMapApplied=true;}
+public void SPP(){if(!fieldMapApplied&&!calculationsSuspended){ApplyFieldMap();fieldMapApplied=true;}
 if(!calculationsSuspended&&(FOP||QOP)){identificationRow.PP=UD.IX+UD.JX;if(!WUX(identificationRow,MXM.Z(406774))&&!A.OM)identificationRow.MP=UD.NX;}
 else if(WOP){identificationRow.PP=UD.CX+UD.TX;
 if(!WUX(identificationRow,MXM.Z(406774)))if(!A.OM)identificationRow.MP=UD.KP;incomeRow.M=UD.PP;}
