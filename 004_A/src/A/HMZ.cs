@@ -79,8 +79,8 @@ namespace A
         private static double IncomeThresholdAmount = 22470;
         private static double CaregiverAmount = 5082;
         /// <summary>
-        /// Each row is {lower income, upper income, percent}. Incomes are compared strictly inside
-        /// a band, and CalculateChildCareCredit handles incomes below 20000 and above 150000 before
+        /// Each row is {lower income, upper income, percent}. A band includes both its limits, the
+        /// first matching band wins, and CalculateChildCareCredit handles incomes below 20000 and above 150000 before
         /// it looks at this table.
         /// </summary>
         private static int[,] ChildCareCreditRates = { { 20000, 22500, 73 }, { 22500, 25000, 71 }, { 25000, 27500, 69 }, { 27500, 30000, 67 }, { 30000, 32500, 65 }, { 32500, 35000, 63 }, { 35000, 37500, 61 }, { 37500, 40000, 59 }, { 40000, 45000, 57 }, { 45000, 50000, 55 }, { 50000, 55000, 53 }, { 55000, 60000, 51 }, { 60000, 63600, 49 }, { 63600, 67200, 47 }, { 67200, 70800, 45 }, { 70800, 74400, 43 }, { 74400, 78000, 41 }, { 78000, 81600, 39 }, { 81600, 85200, 37 }, { 85200, 88800, 35 }, { 88800, 92400, 33 }, { 92400, 96000, 31 }, { 96000, 99600, 29 }, { 99600, 103200, 27 }, { 103200, 106800, 25 }, { 106800, 110400, 23 }, { 110400, 114000, 21 }, { 114000, 117600, 19 }, { 117600, 121200, 17 }, { 121200, 124800, 15 }, { 124800, 128400, 13 }, { 128400, 132000, 11 }, { 132000, 135600, 9 }, { 135600, 139200, 7 }, { 139200, 142800, 5 }, { 142800, 146400, 3 }, { 146400, 150000, 1 } };
@@ -1131,7 +1131,7 @@ namespace A
                 else if (row.ZM > 150000d) { row.GX = 0; }
                 else
                     for (int i = 0; i < ChildCareCreditRates.GetLength(0); i++)
-                        if (row.ZM > ChildCareCreditRates[i, 0] && row.ZM < ChildCareCreditRates[i, 1]) { row.GX = ChildCareCreditRates[i, 2]; break; }
+                        if (row.ZM >= ChildCareCreditRates[i, 0] && row.ZM <= ChildCareCreditRates[i, 1]) { row.GX = ChildCareCreditRates[i, 2]; break; }
 
                 row.MX = OUX(row.OM, row.GX / 100d);
             }
