@@ -922,9 +922,9 @@ namespace A
 					{
 						xTaxXblock.AE(XLEB.B(taxQCDataRep), dataColumn.ColumnName, intIndexLigne, 0.0);
 					}
-					// This if is separate from the double check, so its else also runs for double
-					// columns and overwrites their 0.0 with an empty string.
-					if(dataColumn.DataType == typeof(int))
+					// This check is chained to the double check, so its else does not run for
+					// double columns and their 0.0 is kept.
+					else if(dataColumn.DataType == typeof(int))
 					{
 						xTaxXblock.AE(XLEB.B(taxQCDataRep), dataColumn.ColumnName, intIndexLigne, 0);
 					}			
@@ -962,7 +962,7 @@ namespace A
 						{
 							J.AE(XLEB.B(m_taxQCDataRep), dtcCurrentDataColumn.ColumnName, p_i, 0.0);
 						}
-						if (dtcCurrentDataColumn.DataType == typeof(int))
+						else if (dtcCurrentDataColumn.DataType == typeof(int))
 						{
 							J.AE(XLEB.B(m_taxQCDataRep), dtcCurrentDataColumn.ColumnName, p_i, 0);
 						}			
