@@ -1423,9 +1423,9 @@ namespace A {
 			text = JS((DataRow)identification, BID.B(22216));
 			text = text.Length == 0 ? BID.B(1043808) : text;  
 			// The value is left-padded to exactly eight characters. A value already longer than
-			// eight would loop here without end.
+			// eight is left as it is.
 			if (text.Length != 8) {
-				while (text.Length != 8) {
+				while (text.Length < 8) {
 					text = BID.B(1043447) + text;
 				}
 			}
@@ -1761,7 +1761,7 @@ namespace A {
 			text = JS((DataRow)identification, BID.B(22216));
 			text = text.Length == 0 ? BID.B(1043808) : text;  
 			if (text.Length != 8) {
-				while (text.Length != 8) {
+				while (text.Length < 8) {
 					text = BID.B(1043447) + text;
 				}
 			}
