@@ -141,7 +141,7 @@ namespace A {
             // Writes a flag value when the source field equals the expected text, and an empty
             // string otherwise, so the target is always overwritten rather than left at its
             // default.
-            engine.DM(OIS.N(6264), OIS.N(419239), source.VM(OIS.N(6264), OIS.N(419258)).Equals(OIS.N(1023)) ? OIS.N(513) : "");
+            engine.DM(OIS.N(6264), OIS.N(419239), source.CK(OIS.N(6264), OIS.N(419258)).Equals(OIS.N(1023)) ? OIS.N(513) : "");
             // The flag is set only for a strictly positive amount; zero or negative leaves the
             // target untouched.
             if (source.VM(OIS.N(3321), OIS.N(13304)) > 0d) {
@@ -354,7 +354,7 @@ namespace A {
                 }
                 if (table.Columns[OIS.N(8050)] != null) {
                     amount = 0.0;
-                    if (row[OIS.N(5748)] != null) {
+                    if (!row.IsNull(OIS.N(5748))) {
                         amount = amount + Convert.ToDouble(row[OIS.N(5748)]);
                     }
                     SetValue(OIS.N(15486), OIS.N(8211), amount);
