@@ -95,6 +95,8 @@ namespace A
             }
             else
             {
+                this.capitalGainRow.BK = totalCost;
+                this.capitalGainRow.WK = totalOutlays;
                 this.capitalGainRow.JK = totalProceeds;
                 this.capitalGainRow.DK = totalGain;
             }
