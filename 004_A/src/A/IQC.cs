@@ -373,7 +373,7 @@ namespace A
             SABrow.WB = SABrow.PB;
             SABrow.VB = Z.LE;
             SABrow.XB = this.HT(SABrow.VB, SABrow.WB);
-            SABrow.YB = SABrow.TB;
+            SABrow.YB = Y.TB;
             if (SABrow.YB > SABrow.XB)
             {
                 SABrow.YB = SABrow.XB;
