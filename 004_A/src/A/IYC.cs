@@ -1488,10 +1488,11 @@ namespace A
 							pCoAgriStabilityAgriInvestProgFarmingDataType,
 							num4);
 					}
-					// This runs after the 8-character identifier is set above and replaces it with
-					// JDD.B(7289).
-					HLU.B(pCoAgriStabilityAgriInvestProgFarmingDataType,
-					      JDD.B(7289));
+					// A row without an 8-character identifier gets JDD.B(7289) instead, as in the
+					// text export.
+					if (text7.Length != 8)
+						HLU.B(pCoAgriStabilityAgriInvestProgFarmingDataType,
+						      JDD.B(7289));
 				}
 			}
 			try
