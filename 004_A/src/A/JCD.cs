@@ -29,16 +29,19 @@ namespace A
 			}
 			foreach (DataRow dataRow in table.Rows)
 			{
-				// A row whose values will not convert is skipped by the empty catch, but sums
-				// added before the failure within that row are kept.
+				// A row whose values will not convert is skipped by the empty catch, and nothing
+				// from that row is added to any sum.
 				try
 				{
 					if (dataRow.IsNull(HDD.B(13628)) || dataRow[HDD.B(13628)].ToString().Contains(HDD.B(1470173)))
 					{
-						total += Convert.ToDouble(dataRow[HDD.B(2125)]);
-						firstDeduction += Convert.ToDouble(dataRow[HDD.B(559)]);
-						secondDeduction += Convert.ToDouble(dataRow[HDD.B(13677)]);
-						net += Convert.ToDouble(dataRow[HDD.B(2125)]) - Convert.ToDouble(dataRow[HDD.B(559)]) - Convert.ToDouble(dataRow[HDD.B(13677)]);
+						double rowGross = Convert.ToDouble(dataRow[HDD.B(2125)]);
+						double rowFirst = Convert.ToDouble(dataRow[HDD.B(559)]);
+						double rowSecond = Convert.ToDouble(dataRow[HDD.B(13677)]);
+						total += rowGross;
+						firstDeduction += rowFirst;
+						secondDeduction += rowSecond;
+						net += rowGross - rowFirst - rowSecond;
 					}
 				}
 				catch (Exception)
