@@ -294,7 +294,7 @@ namespace A
 				}
 			}
 			// Overlapping ranges for the two people give both zero days and clear both K and L.
-			if (firstMonths != -1 && secondMonths != -1 && ((firstStart > secondStart && firstStart < secondEnd) || (secondStart > firstStart && secondStart < firstEnd)))
+			if (firstMonths != -1 && secondMonths != -1 && ((firstStart >= secondStart && firstStart < secondEnd) || (secondStart > firstStart && secondStart < firstEnd)))
 			{
 				firstDays = 0;
 				secondDays = 0;
