@@ -607,6 +607,7 @@ YZS();
             if (!TWS)
             {
                 // Without TWS, only an age of 18 or over gives the 350 amount.
+                row.FS = 0d;
                 if (LGS() >= 18.0)
                 {
                     row.FS = 350d;
