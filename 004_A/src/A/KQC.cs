@@ -1270,9 +1270,9 @@ namespace A
             genericTable_Q.V = IT(genericTable_Q.P, 0.1d);
             if (age < 64)
             {
-                // An age below 64 uses the 684/695 pair and a base of 54. An age of 64 or more
+                // An age below 64 uses a cap of 684 and a base of 54. An age of 64 or more
                 // uses a cap of 428 and a base of 455. DB is then limited to X plus Y.
-                genericTable_Q.X = genericTable_Q.V < 684d ? genericTable_Q.V : 695d;
+                genericTable_Q.X = genericTable_Q.V < 684d ? genericTable_Q.V : 684d;
                 genericTable_Q.Y = 54d;
             }
             else
