@@ -529,8 +529,8 @@ namespace A
             get
             {
                 double num = 0.0;
-                using (IEnumerator enumerator = P.DM.Dependant.Rows.GetEnumerator())
                 {
+                    IEnumerator enumerator = P.DM.Dependant.Rows.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         LQA lqa = enumerator.Current as LQA;
@@ -1114,8 +1114,8 @@ namespace A
                 int num = 0;
                 string text = SGZ(CWZ.FS5, CWZ.FS5.L305FNColumn);
                 string text2 = SGZ(CWZ.FS5, CWZ.FS5.L305LNColumn);
-                using (IEnumerator enumerator = P.DM.Dependant.Rows.GetEnumerator())
                 {
+                    IEnumerator enumerator = P.DM.Dependant.Rows.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         LQA lqa = enumerator.Current as LQA;
@@ -1265,15 +1265,15 @@ namespace A
             double num = 0.0;
             try
             {
-                using (IEnumerator enumerator = CWZ.P479NS.Rows.GetEnumerator())
                 {
+                    IEnumerator enumerator = CWZ.P479NS.Rows.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         object obj = enumerator.Current;
                         ZJA zja = (ZJA)obj;
                         bool flag = false;
-                        using (IEnumerator enumerator2 = CWZ.Dependant.Rows.GetEnumerator())
                         {
+                            IEnumerator enumerator2 = CWZ.Dependant.Rows.GetEnumerator();
                             while (enumerator2.MoveNext())
                             {
                                 obj = enumerator2.Current;
@@ -1297,8 +1297,8 @@ namespace A
                     }
                 }
                 int num2 = 0;
-                using (IEnumerator enumerator = P.DM.Dependant.Rows.GetEnumerator())
                 {
+                    IEnumerator enumerator = P.DM.Dependant.Rows.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         LQA lqa2 = enumerator.Current as LQA;
