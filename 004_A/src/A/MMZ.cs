@@ -632,7 +632,7 @@ namespace A
         {
             PLP worksheet = A.BM.P428WS.Rows[V] as PLP;
             try {
-                worksheet.T = OUX(SpouseBaseAmount, ZQX ? (factor * proration) : 1.0);
+                worksheet.T = OUX(SpouseBaseAmount, ZQX ? factor : 1.0);
                 if (UUX && ZB) {
                     worksheet.KX = C.VX;
                     double num = OUX(SpouseMinimumIncome, factor);
