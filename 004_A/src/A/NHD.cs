@@ -18,8 +18,8 @@ namespace A
 			DDB claimRow = JZGB.B(N.KD).Rows[this.O] as DDB;
 			EDB limitRow = RWY.B(N.KD).Rows[this.O] as EDB;
 			FDB detailRow = IZGB.B(N.KD).Rows[this.O] as FDB;
-			// The income row is not checked for null here, but it is dereferenced below.
-			if (claimRow == null || limitRow == null || detailRow == null)
+			// Every row is checked for null here, since each is dereferenced below.
+			if (incomeRow == null || claimRow == null || limitRow == null || detailRow == null)
 			{
 				return BID.B(1860);
 			}
