@@ -224,7 +224,7 @@ namespace A
 			{
 				// With no holder this reports true. Otherwise it is the negation of the
 				// calculation's EB flag.
-				return this.holder == null || !this.holder.Calculation.EB;
+				return this.holder == null || this.holder.Calculation == null || !this.holder.Calculation.EB;
 			}
 		}
 
@@ -850,6 +850,7 @@ namespace A
 		public int MC(string tableName)
 		{
 			DataTable dataTable = this.ND(tableName);
+			bool h = this.isUpdating;
 			this.isUpdating = true;
 			DataRow dataRow = dataTable.NewRow();
 			// The new row's table id is the row count before the add, and that count is returned.
@@ -875,7 +876,7 @@ namespace A
 			dataRow["SkatteDataRepID"] = num;
 			dataRow["SkatteDataRepTabelID"] = count;
 			dataTable.Rows.Add(dataRow);
-			this.isUpdating = false;
+			this.isUpdating = h;
 			return count;
 		}
 
@@ -1507,14 +1508,14 @@ namespace A
 			if (this.isUpdating || this.ignoreChanges)
 			{
 				// While updating or ignoring changes without the notify flag, the event is
-				// dropped. A change in the pending table is only remembered, to be sent later by
+				// dropped. A change in the pending table is also remembered, to be sent later by
 				// TD(string).
+				if (this.isUpdating && !string.IsNullOrEmpty(this.pendingTableName) && this.pendingTableName.Equals(e.Row.Table.TableName))
+				{
+					this.pendingTableChanged = true;
+				}
 				if (!this.notifyWhileUpdating)
 				{
-					if (this.isUpdating && !string.IsNullOrEmpty(this.pendingTableName) && this.pendingTableName.Equals(e.Row.Table.TableName))
-					{
-						this.pendingTableChanged = true;
-					}
 					return;
 				}
 			}
@@ -2248,7 +2249,7 @@ namespace A
 			int num2 = 0;
 			while (num2 < this.CE(tableName))
 			{
-				num += this.QE(tableName, "SkatteDataRepID", num2);
+				num += this.TE(tableName, "SkatteDataRepID", num2);
 				num2++;
 			}
 			return num;
