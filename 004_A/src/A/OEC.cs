@@ -499,7 +499,7 @@ namespace A
                 }
             }
 
-            // The allowance claimed is read and capped through the table's first row directly.
+            // The allowance claimed is read and capped through this form's year row directly.
             // This is skipped if the table is missing.
             DataTable dataTable = J.ND(JDD.B(49940));
 
@@ -536,7 +536,7 @@ namespace A
                 {
                     if (allowanceLimit < GetTaxDataValue(JDD.B(49940), JDD.B(72388) + column))
                     {
-                        dataTable.Rows[0][JDD.B(72388) + column] = allowanceLimit;
+                        dataTable.Rows[taxYear][JDD.B(72388) + column] = allowanceLimit;
                     }
                 }
 
@@ -1109,7 +1109,7 @@ namespace A
                     if (isMasterFileData)
                     {
                         // cents
-                        GA *= 100;
+                        GA = System.Math.Round(GA * 100);
                     }
 
                     dataStr = Convert.ToString((int)GA);
