@@ -269,7 +269,7 @@ namespace A
 				}
 			}
 			// The guard reads tp1086Row.NM, so tp1086Row must also be non-null here.
-			if (tp1086aRow != null && EGZ(tp1086Row.NM))
+			if (tp1086aRow != null && tp1086Row != null && EGZ(tp1086Row.NM))
 			{
 				if (!tp1086aRow.AA() && !tp1086aRow.XA())
 				{
