@@ -149,11 +149,14 @@ namespace A
 				row.Z = row.S - row.Y;
 				row.AB = row.Z * 0.3;
 				row.BB = V.V;
-				// The positive branch leaves CB equal to AB. The cap at BB applies only when Z is
-				// 0 or below.
+				// CB equals AB, capped at BB.
 				if (row.Z > 0.0)
 				{
 					row.CB = row.AB;
+					if (row.CB > row.BB)
+					{
+						row.CB = row.BB;
+					}
 				}
 				else
 				{
