@@ -1019,6 +1019,10 @@ namespace A
                     amount = OWS(worksheet.AS, worksheet.FS);
                     worksheet.QS += amount < 0 ? 0 : amount;
                 }
+                if (partYear)
+                {
+                    worksheet.QS = KWS(worksheet.QS, factor);
+                }
             }
             catch (Exception)
             {
@@ -1415,6 +1419,7 @@ namespace A
             int childCount = DEJ;
             string otherDateText = SS.UO() || SS.BS.Length != 8 ? "" : SS.BS;
             credit.Z = 0;
+            credit.A = 0;
             if (MWS)
             {
                 bool claim;
