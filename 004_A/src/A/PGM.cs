@@ -1129,8 +1129,8 @@ namespace A
 				transferRow.M = this.BZ.TM;
 				transferRow.N = this.BZ.OU;
 				// The spouse's income is rebuilt from tax the same way as in YAZ. RZ.WZ is added
-				// again on the next line, so in that branch it counts twice.
-				double spouseIncome = (this.RZ.JZ > this.JZ.T) ? (this.FLZ(this.BZ.OU, 9.523809523809524) + this.RZ.WZ) : this.RZ.JZ;
+				// once on the next line, for either branch.
+				double spouseIncome = (this.RZ.JZ > this.JZ.T) ? this.FLZ(this.BZ.OU, 9.523809523809524) : this.RZ.JZ;
 				transferRow.L = spouseIncome + this.RZ.WZ;
 				transferRow.B = this.BZ.CK;
 				transferRow.W = this.BZ.GG + this.VDZ;
