@@ -801,6 +801,7 @@ namespace A
 					lta.M = "";
 					lta.Q = "";
 					lta.L = 0.0;
+					lta.N = 0.0;
 				}
 			}
 			int num2 = 0;
