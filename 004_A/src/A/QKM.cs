@@ -190,7 +190,7 @@ namespace A
 							}
 						}
 						else if(targetLine.Equals(YNM.K(19678))) {
-							ApplyBusinessShare();
+							FillTransferredLines();
 						}
 						// Only the first matching transfer row is processed.
 						break;
@@ -488,7 +488,7 @@ namespace A
 				tp1086Row.NM = tp1086Row.IZ + tp1086Row.VK + tp1086Row.QK + tp1086Row.PK + tp1086Row.FA + tp1086Row.TA + tp1086Row.VM + tp1086Row.LM;
 			}
 			//TP-1086.R.23.12A
-			if(tp1086ARow != null) {
+			if(tp1086ARow != null && tp1086Row != null) {
 				// This adds to the NM total computed just above for the TP1086_23_12 row.
 				tp1086Row.NM += (
 					tp1086ARow.D + tp1086ARow.KZ + tp1086ARow.JZ + tp1086ARow.CZ + tp1086ARow.MK
@@ -609,7 +609,7 @@ namespace A
 			tp128Row.PK = tp128Row.IK + tp128Row.YK;
             #endregion
             #region segment B
-			if(tp1086Row.NM > 0) {
+			if(tp1086Row != null && tp1086Row.NM > 0) {
 				if(!tp1086Row.UU() && WLZ(tp1086Row.Q)) {
 					tp1086Row.PM = 1;
 				}
@@ -649,7 +649,7 @@ namespace A
 						} }
 				}
 			}
-			if(tp1086ARow != null) {
+			if(tp1086ARow != null && tp1086Row != null) {
 				if(EGZ(tp1086Row.NM)) {
 					if(!tp1086ARow.AA()) { if(!tp1086ARow.XA()) { tp1086ARow.UK = tp1086ARow.B + YNM.K(22766) + tp1086ARow.W;
 							if(tp1086ARow.UK.Length != 16) tp1086ARow.UK = string.Empty; //s’assure que le format de la string est conforme, sinon efface
