@@ -176,7 +176,7 @@ namespace A
             // The flag is always written. It gets the marker value when the source field matches
             // exactly, and the empty string otherwise, so any flag the target already held is
             // cleared.
-            this.target.GA(UUR.R(6938), UUR.R(431675), source.BA(UUR.R(6938), UUR.R(431694)).Equals(UUR.R(1036)) ? UUR.R(522) : "");
+            this.target.GA(UUR.R(6938), UUR.R(431675), source.IK(UUR.R(6938), UUR.R(431694)).Equals(UUR.R(1036)) ? UUR.R(522) : "");
 
             // This flag is written only when the source amount is strictly positive. At zero or
             // below the target value is left as it was.
@@ -432,7 +432,7 @@ namespace A
                 if (summaryTable.Columns[UUR.R(8773)] != null)
                 {
                     double otherAmount = 0.0;
-                    if (row[UUR.R(4047)] != null)
+                    if (!row.IsNull(UUR.R(4047)))
                         otherAmount += Convert.ToDouble(row[UUR.R(4047)]);
                     this.SetValue(UUR.R(15791), UUR.R(8912), (object)otherAmount);
                 }
@@ -1607,7 +1607,7 @@ namespace A
                             {
                                 string sourceColumn = sourceColumns[index];
                                 if (!row.IsNull(sourceColumn))
-                                    this.SetValue(UUR.R(30157), targetColumns[index], key, row[sourceColumn]);
+                                    this.SetValue(UUR.R(30475), targetColumns[index], key, row[sourceColumn]);
                             }
                         }
                         catch (Exception ex)
