@@ -20,7 +20,7 @@ namespace A
 	{
 		/// <summary>
 		/// Each loop leaves its field set to the matching row. If nothing matches, it holds the
-		/// last row of the table, and if the table is empty it holds null.
+		/// last row of the table (the schedule row holds null), and if the table is empty it holds null.
 		/// </summary>
 		public RAZ(NTZ engine, int index) : base(engine, index)
 		{
@@ -40,6 +40,10 @@ namespace A
 				{
 					break;
 				}
+			}
+			if (scheduleRow != null && scheduleRow.Z != index)
+			{
+				scheduleRow = null;
 			}
 			foreach (DataRow scheduleADataRow in dataRep.TP1086_23_12A.Rows)
 			{
@@ -138,9 +142,9 @@ namespace A
 			{
 				share = this.rentalRow.V / 100.0;
 			}
-			// share is already a fraction here (V / 100), so this test accepts values up to 100
-			// times. Only the groups F2 to F4 are scaled.
-			if (share > 0.0 && share <= 100.0)
+			// share is already a fraction here (V / 100), so this test accepts values up to 1.
+			// Only the groups F2 to F4 are scaled.
+			if (share > 0.0 && share <= 1.0)
 			{
 				foreach (DataRow dataRow in questionMap.Rows)
 				{
@@ -196,10 +200,10 @@ namespace A
 						// ApplyOwnershipShare is skipped for it.
 						break;
 					}
-					// A change to Q31 applies the share to every F2 to F4 column.
+					// A change to Q31 copies the mapped fields in again and applies the share once to every F2 to F4 column.
 					if (columnName.Equals("Q31"))
 					{
-						this.ApplyOwnershipShare();
+						this.InitializeFields();
 					}
 					break;
 				}
@@ -522,9 +526,8 @@ namespace A
 			{
 				scheduleRow.OM = (scheduleRow.GX + scheduleRow.EX + scheduleRow.HP + scheduleRow.AP + scheduleRow.XZ + scheduleRow.FZ + scheduleRow.JZ + scheduleRow.ZM);
 			}
-			// The check is on scheduleARow, but the += dereferences scheduleRow. That row must be
-			// present whenever an A row is found.
-			if (scheduleARow != null)
+			// The += dereferences scheduleRow as well, so both rows must be present.
+			if (scheduleARow != null && scheduleRow != null)
 			{
 				scheduleRow.OM += (scheduleARow.L + scheduleARow.XX + scheduleARow.RX + scheduleARow.VX + scheduleARow.PP);
 			}
@@ -685,9 +688,8 @@ namespace A
 				rentalRow.ZP = rentalRow.TX;
 			}
 			rentalRow.AP = rentalRow.GP + rentalRow.LP;
-			// This reads scheduleRow.OM before the null check on the next block, so the row must
-			// exist here.
-			if (scheduleRow.OM > 0.0)
+			// scheduleRow.OM is read only when the row exists.
+			if (scheduleRow != null && scheduleRow.OM > 0.0)
 			{
 				if (!scheduleRow.TM() && this.WUX(scheduleRow.U))
 				{
@@ -767,7 +769,7 @@ namespace A
 					}
 				}
 			}
-			if (scheduleARow != null && ZHX(scheduleRow.OM))
+			if (scheduleARow != null && scheduleRow != null && ZHX(scheduleRow.OM))
 			{
 				if (!scheduleARow.KZ() && !scheduleARow.PZ())
 				{
@@ -911,8 +913,8 @@ namespace A
 				}
 			}
 			// A property counts as having schedule data only when OM is at least 0.0001 away from
-			// zero. If no schedule row exists, it returns false.
-			return scheduleRow != null && (scheduleRow.OM <= -0.0001 || scheduleRow.OM >= 0.0001);
+			// zero. If no schedule row matches the index, it returns false.
+			return scheduleRow != null && scheduleRow.Z == index && (scheduleRow.OM <= -0.0001 || scheduleRow.OM >= 0.0001);
 		}
 		public static bool WPP(int index)
 		{
@@ -934,8 +936,8 @@ namespace A
 			return total <= -0.0001 || total >= 0.0001;
 		}
 		/// <summary>
-		/// This resets every KEY128 row. A double column is first set to 0.0, and because it is not
-		/// int, the else branch then sets it to "".
+		/// This resets every KEY128 row. A double column is set to 0.0, an int column to 0, and
+		/// any other column to "".
 		/// </summary>
 		public static void IPP()
 		{
@@ -952,7 +954,7 @@ namespace A
 					{
 						engine.TM(taxQCDataRep.KEY128, dataColumn.ColumnName, i, 0.0);
 					}
-					if (dataColumn.DataType == typeof(int))
+					else if (dataColumn.DataType == typeof(int))
 					{
 						engine.TM(taxQCDataRep.KEY128, dataColumn.ColumnName, i, 0);
 					}
@@ -991,7 +993,7 @@ namespace A
 								{
 									this.A.TM(this.dataRep.KEY128, dataColumn.ColumnName, rowIndex, 0.0);
 								}
-								if (dataColumn.DataType == typeof(int))
+								else if (dataColumn.DataType == typeof(int))
 								{
 									this.A.TM(this.dataRep.KEY128, dataColumn.ColumnName, rowIndex, 0);
 								}
