@@ -384,12 +384,12 @@ namespace A
 				}
 				if (table.Columns[BID.B(2856)] != null)
 				{
-					if (row[BID.B(2856)] != null)
+					if (!row.IsNull(BID.B(2856)))
 					{
 						amount = amount + Convert.ToDouble(row[BID.B(2856)]);
 					}
 
-					if (row[BID.B(2726)] != null)
+					if (!row.IsNull(BID.B(2726)))
 					{
 						amount = amount + Convert.ToDouble(row[BID.B(2726)]);
 					}
@@ -1552,9 +1552,8 @@ namespace A
 				}
 				for (int i = 0; i < source.BE(BID.B(56520)); i++)
 				{
-					// Column names come from the engine's main table, not the target table, so
-					// only names found in both are expected to copy.
-					foreach (DataColumn column in UZGB.B(this.data.KD).Columns)
+					// Column names come from the target table, as in the summary row above.
+					foreach (DataColumn column in VZGB.B(qcData).Columns)
 					{
 						if (!column.ColumnName.Equals(BID.B(2620)))
 						{
