@@ -38,7 +38,7 @@ namespace A
             if (x.FF > x.UF) { x.FF = x.UF; }
 
             x.XF = x.VF - R.L;
-            // XQK reads OM, PA, YM, RA and TM, so GQK can only run after the caller has set them.
+            // XQK reads OM, PA, YM, RA and TM, so its results only hold once the caller has set them.
             XQK(x);
             x.GF = x.RU;
             x.QF = x.XF + x.GF;
@@ -231,6 +231,8 @@ namespace A
 
 
             main.OM = main.JA;
+            // OM, PA, YM, RA and TM are all set now, so GQK runs again to fill RU, GF, QF and BF.
+            GQK(main);
             main.PM = main.YM;
             main.CM = ULZ(main.OM, main.PM);//! net chargeable income for tax calculation purposes
 
