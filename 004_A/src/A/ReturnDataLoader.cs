@@ -239,11 +239,11 @@ namespace A
 				if (dataTable.Columns[PWB.B(105051)] != null)
 				{
 					amount = 0.0;
-					if (dataRow[PWB.B(105051)] != null)
+					if (!dataRow.IsNull(PWB.B(105051)))
 					{
 						amount += System.Convert.ToDouble(dataRow[PWB.B(105051)]);
 					}
-					if (dataRow[PWB.B(104795)] != null)
+					if (dataTable.Columns[PWB.B(104795)] != null && !dataRow.IsNull(PWB.B(104795)))
 					{
 						amount += System.Convert.ToDouble(dataRow[PWB.B(104795)]);
 					}
