@@ -1122,7 +1122,7 @@ namespace A {
          // characters.
          text = (text.Length == 0) ? HDD.B(7067) : text;
          if(text.Length != 8) {
-            while(text.Length != 8) {
+            while(text.Length < 8) {
                text = HDD.B(434) + text;
             }
          }
