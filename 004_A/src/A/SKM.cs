@@ -325,7 +325,7 @@ namespace A
             }
             // Overlap needs both periods parsed (months not -1). It is tested on the unclipped
             // dates, and an overlap voids the days of both periods.
-            if ((monthsA != -1 & monthsB != -1 && ((startA > startB & startA < endB) || (startB > startA & startB < endA))))
+            if ((monthsA != -1 & monthsB != -1 && ((startA >= startB & startA < endB) || (startB >= startA & startB < endA))))
             {
                 daysA = 0;
                 daysB = 0;
