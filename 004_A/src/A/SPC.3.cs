@@ -285,8 +285,8 @@ namespace A
 
         protected bool XS(string number)
         {
-            // Text that is not an Int32 is rejected up front. This also blocks a sign or spaces
-            // from reaching the per-character digit parse further down.
+            // Text that is not an Int32, or holds anything but digits, is rejected up front. This
+            // keeps a sign or spaces from reaching the per-character digit parse further down.
             try
             {
                 Convert.ToInt32(number);
@@ -294,6 +294,13 @@ namespace A
             catch (Exception)
             {
                 return false;
+            }
+            foreach (char c in number)
+            {
+                if ((c < '0') || (c > '9'))
+                {
+                    return false;
+                }
             }
             string padded = number;
             // Numbers shorter than eight digits are left-padded so the weight pattern lines up.
