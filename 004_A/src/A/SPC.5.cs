@@ -184,12 +184,12 @@ namespace A
 				{
 					stringCollection.Add(QPC.H(OPC.QJ));
 				}
-				if (!NS(S.X))
+				if (!NS(S.X) && U.CB.Length >= 8)
 				{
 					string cB =U.CB;
 					// CB is read as a date string with the month at positions 4–5 and the day at
-					// 6–7, for example 20240630. A value shorter than 8 characters, or with
-					// non-digit characters there, throws here.
+					// 6–7, for example 20240630. A value shorter than 8 characters is not checked.
+					// A value with non-digit characters there throws here.
 					int num2 = Convert.ToInt32(cB.Substring(4, 2));
 					int num3 = Convert.ToInt32(cB.Substring(6, 2));
 					// The message is raised for any date before June 30. For example, 0629 and
