@@ -12,10 +12,6 @@ namespace A
 	{
 		private void YT(string fileName, BHD progress)
 		{
-			if (RGD.CB != 0)
-			{
-				return;
-			}
 			// This rebuilds the path from its directory and file name with a backslash between
 			// them. A bare file name with no directory ends up as "\name", which is rooted at the
 			// current drive.
@@ -340,11 +336,11 @@ namespace A
 			XR(workTable);
 			XR(secondTable);
 			string lastName = JS((DataRow)U, "LAST_NAME");
-			if (lastName.Length != 10)
+			if (lastName.Length == 0)
 			{
 				lastName = JS((DataRow)U, "ENTERED_LAST_NAME");
 			}
-			if (lastName.Length != 10)
+			if (lastName.Length == 0)
 			{
 				lastName = "Refusal";
 			}
