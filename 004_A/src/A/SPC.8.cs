@@ -1127,12 +1127,12 @@ public abstract partial class SPC : RPC
 	/// <summary>
 	/// Formats an amount with its decimal point removed and exactly two decimal digits kept by
 	/// truncation, not rounding. For example 12.345 gives "1234", 7 gets a suffix appended with no
-	/// decimal point and 7.5 gets one digit appended after "75". Output depends on the current
-	/// culture's decimal separator because Convert.ToString is culture-sensitive.
+	/// decimal point and 7.5 gets one digit appended after "75". The amount is converted with the
+	/// invariant culture, so output does not depend on the current culture's decimal separator.
 	/// </summary>
 	protected static string QU(double amount)
 	{
-		string text = Convert.ToString(amount);
+		string text = Convert.ToString(amount, System.Globalization.CultureInfo.InvariantCulture);
 		if (text.IndexOf(BID.B(837957)) == -1)
 		{
 			text += BID.B(1043497);
