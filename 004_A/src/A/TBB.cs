@@ -592,9 +592,15 @@ public sealed class TBB : PR
   sMC.OE = sMC.LE + sMC.NE;
   // Net tax is computed twice. The first pass runs with QE at zero to get the VF passed to FY, and
   // the second pass reruns it with the entered QE.
+  double xF = sMC.XF;
+  double yF = sMC.YF;
+  double zF = sMC.ZF;
   sMC.QE = 0.0;
   ComputeNetTax(sMC);
   FY(sMC.VF);
+  sMC.XF = xF;
+  sMC.YF = yF;
+  sMC.ZF = zF;
   sMC.QE = XQ(JDD.B(2355), JDD.B(50833));
   ComputeNetTax(sMC);
   // Filers aged 17 or under go through KY; older filers have VF copied straight to O.F.
@@ -690,7 +696,7 @@ public sealed class TBB : PR
     // A child must have both name fields, must not match the pair read from lLC, must have an
     // 8-character date of birth, and must be at most 18 years older than OBB.B. The checks run
     // left to right, so Substring runs only when the length is exactly 8.
-    if (!fLC.XB() && !fLC.XB() && fLC.F.Length != 0 && fLC.G.Length != 0 && (!YQ(lLC, JDD.B(1996)).Equals(fLC.F) || !YQ(lLC, JDD.B(2009)).Equals(fLC.G)) && !fLC.VB() && fLC.E.Length == 8 && OBB.B - System.Convert.ToInt32(fLC.E.Substring(0, 4)) <= 18 && (fLC.FC() || fLC.J.Length == 0))
+    if (!fLC.XB() && !fLC.ZB() && fLC.F.Length != 0 && fLC.G.Length != 0 && (!YQ(lLC, JDD.B(1996)).Equals(fLC.F) || !YQ(lLC, JDD.B(2009)).Equals(fLC.G)) && !fLC.VB() && fLC.E.Length == 8 && OBB.B - System.Convert.ToInt32(fLC.E.Substring(0, 4)) <= 18 && (fLC.FC() || fLC.J.Length == 0))
     {
      // Only the first four eligible children are written to the form, but num counts every
      // eligible child.
