@@ -1075,9 +1075,11 @@ namespace A
 			for (int row = 1; row <= TEC.ccaRowCount; row++)
 			{
 				double assetClass = this.ToDouble(this.capitalCost[JDD.B(22566) + row]);
-				// The rate is reset to 0 before matching, so a row whose class is not in the list
-				// gets no allowance.
+				// The rate, additions and dispositions are reset to 0 before matching, so a row
+				// whose class is not in the list gets no allowance.
 				this.capitalCost[JDD.B(72306) + row] = 0.0;
+				this.capitalCost[JDD.B(43515) + row] = 0.0;
+				this.capitalCost[JDD.B(43532) + row] = 0.0;
 				if (this.AR(assetClass))
 				{
 					for (int index = 0; index < TEC.ccaClasses.Length; index++)
