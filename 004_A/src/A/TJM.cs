@@ -30,9 +30,10 @@ namespace A
             : base(engine, index)
         {
             taxData = engine.XY as ZenleRex.TaxEngine.TaxQCDataRep;
-            // Each loop leaves the row variable on the last row scanned when no row has A equal to
-            // index, so an unmatched index silently binds to the final row. With an empty table
-            // the variable stays null, and the dereference inside the loop never runs.
+            // The property and A-form loops leave the row variable on the last row scanned when no
+            // row has A equal to index, so an unmatched index silently binds to the final row. An
+            // unmatched form 1086 row is left null. With an empty table the variable stays null,
+            // and the dereference inside the loop never runs.
             foreach (System.Data.DataRow row in taxData.TP128.Rows)
             {
                 propertyRow = row as ZenleRex.TaxEngine.TaxQCDataRep.YSM;
@@ -45,6 +46,8 @@ namespace A
                 if (form1086Row.A == index)
                     break;
             }
+            if (form1086Row != null && form1086Row.A != index)
+                form1086Row = null;
             foreach (System.Data.DataRow row1086A in taxData.TP1086_23_12A.Rows)
             {
                 form1086ARow = row1086A as ZenleRex.TaxEngine.TaxQCDataRep.FAM;
@@ -234,9 +237,9 @@ namespace A
                         }
                         else if (targetField.Equals(A.BDM.M(15678)))
                         {
-                            // Changing this target reapplies the share to every mapped column.
-                            // Those columns already hold scaled values, so the factor compounds.
-                            ApplyOwnershipShare();
+                            // Changing this target re-imports every mapped column and applies
+                            // the share to it once.
+                            ImportMappedValues();
                             break;
                         }
 
@@ -511,7 +514,7 @@ namespace A
 
             if (form1086Row != null)
                 form1086Row.VP = form1086Row.HE + form1086Row.PY + form1086Row.NY + form1086Row.ZY + form1086Row.SM + form1086Row.QM + form1086Row.BM + form1086Row.KP;
-            if (form1086ARow != null)
+            if (form1086ARow != null && form1086Row != null)
                 form1086Row.VP += form1086ARow.R + form1086ARow.AE + form1086ARow.WE + form1086ARow.FE + form1086ARow.KY;
         }
 
@@ -646,9 +649,8 @@ namespace A
             }
             propertyRow.ZY = propertyRow.OY + propertyRow.HY;
 
-            // form1086Row is dereferenced here before the null check on the next condition, so
-            // this path assumes the row exists.
-            if (form1086Row.VP > 0)
+            // GP is set only when the row exists and its VP is positive.
+            if (form1086Row != null && form1086Row.VP > 0)
             {
                 if (!form1086Row.XA() && RF(form1086Row.C))
                     form1086Row.GP = 1;
@@ -722,7 +724,7 @@ namespace A
                 }
             }
 
-            if (form1086ARow != null && XB(form1086Row.VP))
+            if (form1086ARow != null && form1086Row != null && XB(form1086Row.VP))
             {
                 if (!form1086ARow.AM() && !form1086ARow.XM())
                 {
