@@ -283,23 +283,23 @@ namespace A
 				switch (num3)
 				{
 				case 1:
-					num += row.CB;
-					num += row.Z;
+					num += row.IsNull(BID.B(11947)) ? 0.0 : row.CB;
+					num += row.IsNull(BID.B(2869)) ? 0.0 : row.Z;
 					break;
 				case 2:
-					num += row.FB;
-					num += row.HB;
+					num += row.IsNull(BID.B(12199)) ? 0.0 : row.FB;
+					num += row.IsNull(BID.B(13168)) ? 0.0 : row.HB;
 					break;
 				case 3:
-					num += row.GB;
+					num += row.IsNull(BID.B(13142)) ? 0.0 : row.GB;
 					break;
 				case 4:
-					num += row.X;
-					num += row.JB;
+					num += row.IsNull(BID.B(11416)) ? 0.0 : row.X;
+					num += row.IsNull(BID.B(13262)) ? 0.0 : row.JB;
 					break;
 				case 5:
-					num += row.V;
-					num += row.IB;
+					num += row.IsNull(BID.B(2843)) ? 0.0 : row.V;
+					num += row.IsNull(BID.B(4904)) ? 0.0 : row.IB;
 					break;
 				}
 				string value2 = Convert.ToString(recordNumber);
@@ -363,7 +363,7 @@ namespace A
 				// becomes 1250 and 0.5 becomes 50, padded to 0050. A value of 100 or more gives 5
 				// or more digits and the line is left out. The cast cuts off the fraction, so
 				// 12.345 gives 1234.
-				if (this.LS(row.T))
+				if (!row.YD() && this.LS(row.T))
 				{
 					int num4 = (int)(row.T * 100.0);
 					string text2 = Convert.ToString(num4);
@@ -434,31 +434,31 @@ namespace A
 				switch (num3)
 				{
 				case 1:
-					num += dataRow.CB;
-					num += dataRow.Z;
+					num += dataRow.IsNull(BID.B(11947)) ? 0.0 : dataRow.CB;
+					num += dataRow.IsNull(BID.B(2869)) ? 0.0 : dataRow.Z;
 					RKY.B(financialData, this.CreateRealEstateRentalData(dataRow, num));
 					PKY.B(financialData, ItemChoiceType.RealEstateRentalData);
 					break;
 				case 2:
-					num += dataRow.FB;
-					num += dataRow.HB;
+					num += dataRow.IsNull(BID.B(12199)) ? 0.0 : dataRow.FB;
+					num += dataRow.IsNull(BID.B(13168)) ? 0.0 : dataRow.HB;
 					RKY.B(financialData, this.CreateBusinessActivityData(dataRow, num));
 					PKY.B(financialData, ItemChoiceType.BusinessActivityData);
 					break;
 				case 3:
-					num += dataRow.GB;
+					num += dataRow.IsNull(BID.B(13142)) ? 0.0 : dataRow.GB;
 					RKY.B(financialData, this.CreateProfessionalActivityData(dataRow, num));
 					PKY.B(financialData, ItemChoiceType.ProfessionalActivityData);
 					break;
 				case 4:
-					num += dataRow.X;
-					num += dataRow.JB;
+					num += dataRow.IsNull(BID.B(11416)) ? 0.0 : dataRow.X;
+					num += dataRow.IsNull(BID.B(13262)) ? 0.0 : dataRow.JB;
 					RKY.B(financialData, this.CreateFishingActivityData(dataRow, num));
 					PKY.B(financialData, ItemChoiceType.FishingActivityData);
 					break;
 				case 5:
-					num += dataRow.V;
-					num += dataRow.IB;
+					num += dataRow.IsNull(BID.B(2843)) ? 0.0 : dataRow.V;
+					num += dataRow.IsNull(BID.B(4904)) ? 0.0 : dataRow.IB;
 					RKY.B(financialData, this.CreateFarmingActivityData(dataRow, num));
 					PKY.B(financialData, ItemChoiceType.FarmingActivityData);
 					break;
@@ -484,7 +484,7 @@ namespace A
 					result.FinalBusinessYearIndicator = FinalBusinessYearIndicator.Item1;
 					result.FinalBusinessYearIndicatorSpecified = true;
 				}
-				if (this.LS(row.T))
+				if (!row.YD() && this.LS(row.T))
 				{
 					int num = (int)(row.T * 100.0);
 					string text = Convert.ToString(num);
@@ -546,7 +546,7 @@ namespace A
 					businessActivityDataType.FinalBusinessYearIndicator = FinalBusinessYearIndicator.Item1;
 					businessActivityDataType.FinalBusinessYearIndicatorSpecified = true;
 				}
-				if (this.LS(row.T))
+				if (!row.YD() && this.LS(row.T))
 				{
 					int num = (int)(row.T * 100.0);
 					string text2 = Convert.ToString(num);
@@ -605,7 +605,7 @@ namespace A
 					professionalActivityDataType.FinalBusinessYearIndicator = FinalBusinessYearIndicator.Item1;
 					professionalActivityDataType.FinalBusinessYearIndicatorSpecified = true;
 				}
-				if (this.LS(row.T))
+				if (!row.YD() && this.LS(row.T))
 				{
 					int num = (int)(row.T * 100.0);
 					string text2 = Convert.ToString(num);
@@ -664,7 +664,7 @@ namespace A
 					fishingActivityDataType.FinalBusinessYearIndicator = FinalBusinessYearIndicator.Item1;
 					fishingActivityDataType.FinalBusinessYearIndicatorSpecified = true;
 				}
-				if (this.LS(row.T))
+				if (!row.YD() && this.LS(row.T))
 				{
 					int num = (int)(row.T * 100.0);
 					string text2 = Convert.ToString(num);
@@ -729,7 +729,7 @@ namespace A
 					farmingActivityDataType.FinalBusinessYearIndicator = FinalBusinessYearIndicator.Item1;
 					farmingActivityDataType.FinalBusinessYearIndicatorSpecified = true;
 				}
-				if (this.LS(row.T))
+				if (!row.YD() && this.LS(row.T))
 				{
 					int num = (int)(row.T * 100.0);
 					string text2 = Convert.ToString(num);
@@ -762,23 +762,23 @@ namespace A
 				switch (num3)
 				{
 				case 1:
-					num += dataRow.CB;
-					num += dataRow.Z;
+					num += dataRow.IsNull(BID.B(11947)) ? 0.0 : dataRow.CB;
+					num += dataRow.IsNull(BID.B(2869)) ? 0.0 : dataRow.Z;
 					break;
 				case 2:
-					num += dataRow.FB;
-					num += dataRow.HB;
+					num += dataRow.IsNull(BID.B(12199)) ? 0.0 : dataRow.FB;
+					num += dataRow.IsNull(BID.B(13168)) ? 0.0 : dataRow.HB;
 					break;
 				case 3:
-					num += dataRow.GB;
+					num += dataRow.IsNull(BID.B(13142)) ? 0.0 : dataRow.GB;
 					break;
 				case 4:
-					num += dataRow.X;
-					num += dataRow.JB;
+					num += dataRow.IsNull(BID.B(11416)) ? 0.0 : dataRow.X;
+					num += dataRow.IsNull(BID.B(13262)) ? 0.0 : dataRow.JB;
 					break;
 				case 5:
-					num += dataRow.V;
-					num += dataRow.IB;
+					num += dataRow.IsNull(BID.B(2843)) ? 0.0 : dataRow.V;
+					num += dataRow.IsNull(BID.B(4904)) ? 0.0 : dataRow.IB;
 					break;
 				}
 				string str = Convert.ToString(num2);
@@ -882,7 +882,7 @@ namespace A
 				for (int i = 0; i < TAD.RM; i++)
 				{
 					TAD tad = this.N.GF(BID.B(1641), i) as TAD;
-					if (tad.LJB)
+					if (tad != null && tad.LJB)
 					{
 						flag = true;
 						break;
@@ -1173,7 +1173,7 @@ namespace A
 					}
 					if (flag && !flag2)
 					{
-						num += dataRow.EB;
+						num += dataRow.IsNull(BID.B(12186)) ? 0.0 : dataRow.EB;
 						flag2 = true;
 					}
 					flag = false;
@@ -1190,7 +1190,7 @@ namespace A
 					{
 						if (flag && !flag2)
 						{
-							num3 += dataRow.EB;
+							num3 += dataRow.IsNull(BID.B(12186)) ? 0.0 : dataRow.EB;
 							flag2 = true;
 						}
 					}
@@ -1208,7 +1208,7 @@ namespace A
 					{
 						if (flag && !flag2)
 						{
-							num7 += dataRow.EB;
+							num7 += dataRow.IsNull(BID.B(12186)) ? 0.0 : dataRow.EB;
 							flag2 = true;
 						}
 					}
@@ -1226,7 +1226,7 @@ namespace A
 					{
 						if (flag && !flag2)
 						{
-							num5 += dataRow.EB;
+							num5 += dataRow.IsNull(BID.B(12186)) ? 0.0 : dataRow.EB;
 							flag2 = true;
 						}
 					}
@@ -1254,7 +1254,7 @@ namespace A
 					{
 						if (flag && !flag2)
 						{
-							num9 += dataRow.EB;
+							num9 += dataRow.IsNull(BID.B(12186)) ? 0.0 : dataRow.EB;
 							flag2 = true;
 						}
 					}
@@ -1277,7 +1277,7 @@ namespace A
 					{
 						if (flag && !flag2)
 						{
-							num11 += dataRow.EB;
+							num11 += dataRow.IsNull(BID.B(12186)) ? 0.0 : dataRow.EB;
 							flag2 = true;
 						}
 					}
