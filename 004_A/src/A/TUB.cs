@@ -264,11 +264,11 @@ return (B.AB);
 public static bool BC(string A) {
 FileStream stream=File.OpenRead(A);
 byte[] header=new byte[E.Length];
-// Only the header bytes are read; a file shorter than the header leaves the rest zero. Byte 4
-// decides the result.
+// Only the header bytes are read; a file shorter than the header leaves the rest zero. The last
+// header byte decides the result.
 stream.Read(header, 0, E.Length);
 stream.Close();
-return header[4] == 2;
+return header[E.Length - 1] == 2;
 }
 
 public static int CC(string A, string B) {
