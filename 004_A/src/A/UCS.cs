@@ -46,7 +46,7 @@ namespace A
             : base(C)
         {
             // Each search leaves the field holding the row whose N equals E. With no match, the
-            // field holds the last row enumerated.
+            // field holds the last row enumerated, except the fishing CCA field, which stays null.
             IEnumerator enumerator = O.AS.T2124P1.Rows.GetEnumerator();
             try
             {
@@ -158,9 +158,12 @@ namespace A
                         while (enumerator.MoveNext())
                         {
                             DataRow row = (DataRow)enumerator.Current;
-                            this.fishingCcaRow = row as BOE;
-                            if (this.fishingCcaRow.N == E)
+                            BOE candidate = row as BOE;
+                            if (candidate.N == E)
+                            {
+                                this.fishingCcaRow = candidate;
                                 break;
+                            }
                         }
                     }
                     finally
