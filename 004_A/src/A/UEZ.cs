@@ -950,11 +950,11 @@ namespace A
                     K.O = UX.KM;
                     K.R = UX.XO;
                     double fred = JX.FX;
-                    // Uses the same income derivation as MPX, but JX.WX is added again after this
-                    // branch, so it is counted twice when fred exceeds HX.A.
+                    // Uses the same income derivation as MPX; JX.WX is added once after this
+                    // branch.
                     if (fred > HX.A)
                     {
-                        fred = OUX(UX.XO, 9.523809523809524) + JX.WX;
+                        fred = OUX(UX.XO, 9.523809523809524);
                     }
                     K.S = fred + JX.WX;
                     K.Q = UX.QP;
