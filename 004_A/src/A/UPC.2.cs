@@ -241,6 +241,7 @@ namespace A
                     {
                         TD = true;
                         KX();
+                        TD = false;
                         return;
                     }
                     // TD is reset here, so the next change to OB can start another single extra
