@@ -572,9 +572,10 @@ namespace A
             if (text.Length > 25)
             {
                 // The search for the split point starts at index 20 and runs to the end, so the
-                // first line keeps at least 20 characters. If no separator is found there, IndexOf
-                // returns -1 and Substring throws.
+                // first line keeps at least 20 characters. If no separator is found there, the
+                // whole text goes to the first line.
                 int split = text.IndexOf(BID.B(1043568), 20, text.Length - 20);
+                if (split < 0) split = text.Length;
                 N.AE(BID.B(239), prefix + BID.B(1051713) + suffix, 0, text.Substring(0, split));
                 N.AE(BID.B(239), prefix + BID.B(1051720) + suffix, 0, text.Substring(split));
             }
@@ -600,6 +601,7 @@ namespace A
                 // The split point is found the same way as in IY. The first part goes to the first
                 // slot field and the remainder, separator included, to the second.
                 int split = text.IndexOf(BID.B(1043568), 20, text.Length - 20);
+                if (split < 0) split = text.Length;
                 N.AE(BID.B(246), BID.B(1051713), slot, text.Substring(0, split));
                 N.AE(BID.B(246), BID.B(1051720), slot, text.Substring(split));
             }
