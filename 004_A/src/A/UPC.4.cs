@@ -140,12 +140,12 @@ namespace A
 
 								string q = N.SE(BID.B(123), BID.B(3929), iD);
 								// Long values are split at the first separator found at or after
-								// position 20; if none exists IndexOf returns -1 and Substring
-								// throws, which the catch swallows, leaving L and N unset for this
-								// person.
+								// position 20; if none exists the whole value goes to L.
 								if (q.Length > 25)
 								{
 									int q1 = q.IndexOf(BID.B(1043568), 20, q.Length - 20);
+									if (q1 < 0)
+										q1 = q.Length;
 									teacherRecord.L = q.Substring(0, q1);
 									teacherRecord.N = q.Substring(q1);
 								}
@@ -306,6 +306,8 @@ namespace A
 										if (_sTemp.Length > 25)
 										{
 											int _iIdx = _sTemp.IndexOf(BID.B(1043568), 20, _sTemp.Length - 20);
+											if (_iIdx < 0)
+												_iIdx = _sTemp.Length;
 											cRecord.G = _sTemp.Substring(0, _iIdx);
 											cRecord.H = _sTemp.Substring(_iIdx);
 										}
@@ -397,6 +399,8 @@ namespace A
 									if (_sTemp.Length > 25)
 									{
 										int _iIdx = _sTemp.IndexOf(BID.B(1043568), 20, _sTemp.Length - 20);
+										if (_iIdx < 0)
+											_iIdx = _sTemp.Length;
 										cRecord.R = _sTemp.Substring(0, _iIdx);
 										cRecord.S = _sTemp.Substring(_iIdx);
 									}
@@ -1061,7 +1065,7 @@ namespace A
 
 			GT(BID.B(1933), BID.B(15272), record.R);
 
-			record.S = record.N - record.R - q1;
+			record.S = record.N - (record.R - q1);
 			if (record.S < 0)
 				record.S = 0;
 
