@@ -802,7 +802,10 @@ namespace A
 			if (N.BC)
 			{
 				string period = JS(BID.B(1881), BID.B(47226));
-				months = Convert.ToInt32(period.Substring(4, 2));
+				if (period.Length >= 6)
+				{
+					months = Convert.ToInt32(period.Substring(4, 2));
+				}
 			}
 			// Each entry above the period's months is reported and clamped. N.UD is set around the
 			// write and then restored, and its prior value must be saved first.
