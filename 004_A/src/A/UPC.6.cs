@@ -715,7 +715,7 @@ namespace A {
                 {
                     double retiredMonths = CT(PUY.B(N.KD), BID.B(11416));
                     double insuredMonths = CT(PUY.B(N.KD), BID.B(2869));
-                    double remainingMonths = 12 - insuredMonths;
+                    double remainingMonths = insuredMonths;
                     double expiryMonths = 0;
                     if(hasExpiry)
                     {
