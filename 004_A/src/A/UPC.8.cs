@@ -385,7 +385,7 @@ namespace A
 									{
 										if (!DataColumn.ColumnName.Equals(this.BID.B(14069)))
 										{
-											if (WEB1[DataColumn.ColumnName].GetType().Equals(this.BID.B(1052125)))
+											if (DataColumn.DataType.ToString().Equals(this.BID.B(1052125)))
 											{
 												WEB1[DataColumn.ColumnName] = "";
 											}
@@ -436,9 +436,9 @@ namespace A
 								{
 									string String1 = BZ.E;
 									double DoubleValue3 = this.EAB(BZ.F);
-									if (String1.Length != 0)
+									int Int32_1;
+									if (String1.Length >= 4 && int.TryParse(String1.Substring(0, 4), out Int32_1))
 									{
-										int Int32_1 = Convert.ToInt32(String1.Substring(0, 4));
 										int Int32_2 = ZGD.B - Int32_1;
 										// A child who matches the L code and has PC set, or whose
 										// N code passes FAB, is counted only in band I. The
