@@ -389,7 +389,7 @@ namespace A {
         CB.TC = BT(BID.B(994), BID.B(19299)) + S.K;
         CB.UC = BT(BID.B(994), BID.B(19242)) + S.L;
         // UC is cleared whenever TC is nonzero, so that only one of the two carries a value.
-        if (NS(CB.TC)) {
+        if (LS(CB.TC)) {
           CB.UC = 0.0;
         }
       }
@@ -695,7 +695,7 @@ namespace A {
     }
 
     private void XW() {
-      ZenleRex.TaxEngine.TaxDataRep.OZ row = QTY.B(N.KD).Rows[O] as ZenleRex.TaxEngine.TaxDataRep.OZ;
+      ZenleRex.TaxEngine.TaxDataRep.QZ row = STY.B(N.KD).Rows[O] as ZenleRex.TaxEngine.TaxDataRep.QZ;
       if (row == null) {
         return;
       }
