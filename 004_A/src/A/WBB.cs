@@ -890,8 +890,8 @@ namespace A
         /// <summary>
         /// Saves only the changes. The first save, or a save under a new commit id, instead
         /// rewrites everything through HB, after FB is called on the store with the previously
-        /// saved id. The finally block always saves the name table and moves the saved id forward,
-        /// even after an early return.
+        /// saved id. The finally block always saves the name table, even after an early return; the
+        /// saved id moves forward only after the changes are saved.
         /// </summary>
         public bool JB()
         {
@@ -926,6 +926,7 @@ namespace A
                     SaveChanges(dtable);
                 }
             }
+            savedCommitId=commitId;
 
             }
 
@@ -938,7 +939,6 @@ namespace A
                 catch(Exception)
                 {
                 }
-                savedCommitId=commitId;
             }
             return true;
         }
@@ -953,7 +953,7 @@ namespace A
                 tablename=(string)tableGroups[dtable.TableName];
             }
             // Deleted rows are taken first from a copy of the changes, because their values can no
-            // longer be read from the live table. The live loop below still sees any Deleted rows.
+            // longer be read from the live table. The live loop below only accepts Deleted rows.
             System.Data.DataTable dTableDeleted=dtable.GetChanges(System.Data.DataRowState.Deleted);
             if(dTableDeleted!=null)
             {
@@ -972,7 +972,7 @@ namespace A
                     }
                 }
             }
-            foreach(System.Data.DataRow row in dtable.Rows)
+            foreach(System.Data.DataRow row in new System.Collections.ArrayList(dtable.Rows))
             {
 
                 if(row.RowState!=System.Data.DataRowState.Unchanged){
@@ -986,7 +986,6 @@ namespace A
                             reload|=SaveRow(row,reload,tablename,ISFIXEDGROUP,RowChange.Modified);
                             break;
                         case System.Data.DataRowState.Deleted:
-                            reload|=SaveRow(row,reload,tablename,ISFIXEDGROUP,RowChange.Deleted);
                             break;
                         
                     }
