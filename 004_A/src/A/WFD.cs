@@ -37,9 +37,7 @@ public sealed class WFD : VFD
 	public WFD(ZGD A, int B)
 		: base(A, B)
 	{
-		// Each lookup loop leaves the field on the last row it visited when no row matches the
-		// entry number, so a missing row silently binds to another entry's data rather than to
-		// null.
+		// Each lookup loop leaves the field null when no row matches the entry number.
 		dataRep = A.QB as ZenleRex.TaxEngine.TaxQCDataRep;
 		foreach (System.Data.DataRow dataRow in FUGB.B(dataRep).Rows)
 		{
@@ -48,6 +46,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			identRow = null;
 		}
 		foreach (System.Data.DataRow dataRow in EUGB.B(dataRep).Rows)
 		{
@@ -56,6 +55,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			incomeRow = null;
 		}
 		foreach (System.Data.DataRow dataRow in DUGB.B(dataRep).Rows)
 		{
@@ -64,6 +64,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			expenseRow = null;
 		}
 		foreach (System.Data.DataRow dataRow in CUGB.B(dataRep).Rows)
 		{
@@ -72,6 +73,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			creditRow = null;
 		}
 		foreach (System.Data.DataRow dataRow in BUGB.B(dataRep).Rows)
 		{
@@ -80,6 +82,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			paymentRow = null;
 		}
 		foreach (System.Data.DataRow dataRow in AUGB.B(dataRep).Rows)
 		{
@@ -88,6 +91,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			extraPaymentRow = null;
 		}
 		// Exactly one of the three names is filled with the same label and the other two are
 		// cleared, so the row never carries two kinds at once.
@@ -1287,9 +1291,8 @@ public sealed class WFD : VFD
 				{
 					engine.AE(OVGB.B(rep), dataColumn.ColumnName, i, (object)0.0);
 				}
-				// A double column falls through to this else branch, so its 0.0 is then
-				// overwritten with an empty string.
-				if (dataColumn.DataType == typeof(int))
+				// An int column is set to 0 and any other column to an empty string.
+				else if (dataColumn.DataType == typeof(int))
 				{
 					engine.AE(OVGB.B(rep), dataColumn.ColumnName, i, (object)0);
 				}
@@ -1312,9 +1315,10 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			row = null;
 		}
 		// The entry counts as having payments when the total lies outside plus or minus 0.0001.
-		// When no row matches, the last row scanned is used.
+		// When no row matches, the entry has no payments.
 		return row != null && !(row.UD > -0.0001 && row.UD < 0.0001);
 	}
 
@@ -1329,6 +1333,7 @@ public sealed class WFD : VFD
 			{
 				break;
 			}
+			row = null;
 		}
 		double total = 0.0;
 		if (row != null)
@@ -1382,11 +1387,11 @@ public sealed class WFD : VFD
 					N.AE(OVGB.B(dataRep), dataColumn.ColumnName, A, dataRow[dataColumn.ColumnName]);
 					continue;
 				}
-				// A null double is set to 0.0 and then, with no continue, overwritten by the
-				// empty-string write below.
+				// A null double is set to 0.0.
 				if (dataColumn.DataType == typeof(double))
 				{
 					N.AE(OVGB.B(dataRep), dataColumn.ColumnName, A, (object)0.0);
+					continue;
 				}
 				if (dataColumn.DataType == typeof(int))
 				{
