@@ -442,7 +442,7 @@ namespace A
                 if (table.Columns[OQK.W(7533)] != null)
                 {
                     amount = 0.0;
-                    if (row[OQK.W(5400)] != null)
+                    if (!row.IsNull(OQK.W(5400)))
                     {
                         amount += System.Convert.ToDouble(row[OQK.W(5400)]);
                     }
@@ -1435,7 +1435,7 @@ namespace A
                 // grows by one row each year it is carried.
                 for (int i = 0; i < source.HS(OQK.W(83767)); i++)
                 {
-                    foreach (System.Data.DataColumn column in this.target.XS.ProfileIncY1.Columns)
+                    foreach (System.Data.DataColumn column in quebecData.TP_D_Y1.Columns)
                     {
                         if ((!column.ColumnName.Equals(OQK.W(7349)) && !column.ColumnName.Equals(OQK.W(5509))))
                         {
