@@ -1340,10 +1340,9 @@ namespace A
             if (income > upperThreshold)
                 return 0.0;
 
-            // Each full 100 of income above 15000 removes 2 from 175; e.g. income 15250 gives
-            // (int)(150/100)=1, so 175-2=173. Income just above 15100 already loses one step,
-            // because the count starts at 15000 (lowerThreshold minus step).
-            return 175.0 - (int)((income - (lowerThreshold - step)) / step) * 2.0;
+            // Each full 100 of income above 15100 removes 2 from 175; e.g. income 15250 gives
+            // (int)(150/100)=1, so 175-2=173. The count starts at 15100 (lowerThreshold).
+            return 175.0 - (int)((income - lowerThreshold) / step) * 2.0;
         }
 
         private void CalculateMbt1241()
