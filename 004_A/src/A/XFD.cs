@@ -1105,12 +1105,11 @@ namespace A
         private void CalculateSupplementCredits()
         {
             ZenleRex.TaxEngine.TaxDataRep.NBB MEX = this.RVGB.B(N.KD).Rows[this.O] as ZenleRex.TaxEngine.TaxDataRep.NBB;
-            string middle = this.JS(U, "FilingStatus");
+            string middle = "";
 
             string first = this.JS(U, "FirstName");
             string separator;
-            // The value read from "FilingStatus" is put between the first and last names only when
-            // it is not empty.
+            // The middle part is put between the first and last names only when it is not empty.
             if (middle.Length == 0)
             {
                 separator = " ";
