@@ -1725,7 +1725,7 @@ namespace A
             }
         }
         /// <summary>
-        /// Each counted person gets 125.75 up to an income of 23044. Above that, each person's
+        /// Each counted person gets 1509 up to an income of 23044. Above that, each person's
         /// amount is 1509 less 4% of the excess. For example, at 33044 the per-person amount is
         /// 1509 - 400 = 1109.
         /// </summary>
@@ -1736,7 +1736,7 @@ namespace A
             int count = Z + K;
             if (V <= 23044.0D)
             {
-                amount = count * 125.75D;
+                amount = count * 1509.0D;
             }
             else
             {
