@@ -1616,7 +1616,7 @@ namespace A
                 form479A.SX = 0.00;
             }
             form479A.RX = form479.NP + form479A.SX;
-            // School credit: the smallest of the income-scaled amount, 160.00 minus EP less SX,
+            // School credit: the smallest of the income-scaled amount, EP less 160.00 less SX,
             // and the property tax room that is left.
             if ( age >= 55 && WUX( ( DataRow )HX, MXM.Z( 404695 ) ) && FHX( form479.A, SchoolCreditIncomeLimit ) )
             {
@@ -1921,7 +1921,7 @@ namespace A
                 form1256Part1.R = form1256Part1.S;
             }
             HX.OH = form1256Part1.R;
-            form1256Part1.Q = MUX( form1256Part1.B, form1256Part1.S );
+            form1256Part1.Q = MUX( form1256Part1.B, form1256Part1.R );
         }
 
         /// <summary>
