@@ -582,7 +582,7 @@ namespace A
             // When the combined amount exceeds what remains and J.ID is false, the inputs are
             // cleared rather than partly used.
             if (!J.ID && (row.Q > row.M))
-                row.N = row.O = row.P = 0;
+                row.N = row.O = row.P = row.Q = 0;
 
             row.R = FR(row.M, row.Q);
         }
