@@ -487,8 +487,8 @@ namespace A
 				if (dataTable != null && num5 < GetTableValue(HDD.B(26337), HDD.B(46834) + l))
 				{
 					// The write goes straight to the DataTable to overwrite the user's claim. It
-					// assumes the table's first row is the one at rowIndex.
-					dataTable.Rows[0][HDD.B(46834) + l] = num5;
+					// uses the table's row at rowIndex.
+					dataTable.Rows[rowIndex][HDD.B(46834) + l] = num5;
 				}
 				// This is the closing balance: the base before the half-year reduction, minus the
 				// claim actually kept.
