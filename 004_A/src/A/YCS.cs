@@ -265,15 +265,14 @@ namespace A
             {
                 flag3 = false;
             }
-            // Unlike the second and third vehicle blocks, which start from BSI, this block starts
-            // from the negation !BSI.
-            flag2 = !BSI(row.GS);
+            // Like the second and third vehicle blocks, this block starts from BSI.
+            flag2 = BSI(row.GS);
             if (!flag3)
             {
                 row.NM = 0.0;
                 if (s.Equals(DCS.N))
                 {
-                    if (!BSI(row.GS))
+                    if (BSI(row.GS))
                     {
                         flag2 = true;
                         row.NM = row.GS * 0.5;
