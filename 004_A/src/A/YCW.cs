@@ -360,7 +360,7 @@ protected override void HR() {
 		else
 			form.ZK = 0d;
 	}
-	form.ZK = UTD(form.ZK, XSD);
+	form.ZK = UTD(form.ZK, factor);
 	if(!PTD(form, OQK.W(38922))) {
 		if(!DC(form.JK, YD.XW))
 			form.JK = YD.XW;
