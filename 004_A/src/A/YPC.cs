@@ -681,7 +681,7 @@ namespace A
 		{
 			ZenleRex.TaxEngine.TaxDataRep.YAB form = CVY.B(this.N.KD).Rows[this.O] as ZenleRex.TaxEngine.TaxDataRep.YAB;
 			ZenleRex.TaxEngine.TaxDataRep.AEB source = TJY.B(this.N.KD).Rows[this.O] as ZenleRex.TaxEngine.TaxDataRep.AEB;
-			if (form == null)
+			if (form == null || source == null)
 			{
 				return;
 			}
