@@ -453,8 +453,8 @@ namespace A{
         }
 
         /// <summary>
-        /// True when released; otherwise mirrors the controller's edited flag inverted. This
-        /// requires a controller whenever data is present.
+        /// True when released; otherwise mirrors the controller's edited flag inverted. Without a
+        /// controller there are no edits, so it is true as well.
         /// </summary>
         public bool HB
         {
@@ -466,7 +466,7 @@ namespace A{
                 }
                 else
                 {
-                    return (data.Controller.EB == false);
+                    return (data.Controller == null || data.Controller.EB == false);
                 }
             }
         }
@@ -1888,7 +1888,7 @@ namespace A{
             {
                 return;
             }
-            forceEvents = true;
+            forceEvents = false;
             RD = true;
             trackedTableChanged = false;
             this.trackedTableName = tableName;
