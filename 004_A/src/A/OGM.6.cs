@@ -359,9 +359,9 @@ namespace A
 			{
 				tp1086Row.NM = tp1086Row.IZ + tp1086Row.VK + tp1086Row.QK + tp1086Row.PK + tp1086Row.FA + tp1086Row.TA + tp1086Row.VM + tp1086Row.LM;
 			}
-			if (tp1086aRow != null)
+			if (tp1086aRow != null && tp1086Row != null)
 			{
-				// This dereferences tp1086Row, so tp1086Row must exist whenever tp1086aRow does.
+				// This adds to the NM total computed just above, so tp1086Row is checked too.
 				tp1086Row.NM += tp1086aRow.D + tp1086aRow.KZ + tp1086aRow.JZ + tp1086aRow.CZ + tp1086aRow.MK;
 			}
 			// The share percentage is capped at 100.
