@@ -141,7 +141,7 @@ namespace A
 			// O holds a percentage, so an O of 60 gives a share of 0.6. When O is unset, the share
 			// stays 0 and nothing is scaled.
 			if(EGZ(tp128Row.O)) share = (tp128Row.O / 100.0);
-			if(share > 0.0 && share <= 100.0) {
+			if(share > 0.0 && share <= 1.0) {
 				foreach(DataRow lineRow in lines.Rows) {
 					targetLine = (string)lineRow[YNM.K(465891)];
 					if(targetLine.StartsWith(YNM.K(2106))) {
@@ -181,7 +181,7 @@ namespace A
 							double share = 0.0;
 							if(EGZ(tp128Row.O)) share = (tp128Row.O / 100.0);
 
-							if(share > 0.0 && share <= 100.0) {
+							if(share > 0.0 && share <= 1.0) {
 								int lineNumber = 0;
 								bool parsed = Int32.TryParse(targetLine.Substring(1, 1), out lineNumber);
 								if(parsed && lineNumber > 1 && lineNumber < 5) { //delimite la ligne 2 a 4

@@ -188,7 +188,7 @@ namespace A
 						{
 							share = this.rentalRow.V / 100.0;
 						}
-						if (share > 0.0 && share <= 100.0)
+						if (share > 0.0 && share <= 1.0)
 						{
 							int lineGroup = 0;
 							if (int.TryParse(columnName.Substring(1, 1), out lineGroup) && lineGroup > 1 && lineGroup < 5)

@@ -172,7 +172,7 @@ namespace A
             // which means a missing or zero O leaves the amounts unscaled.
             if (XB(propertyRow.O))
                 share = propertyRow.O / 100;
-            if (share <= 0 || share > 100)
+            if (share <= 0 || share > 1)
                 return;
 
             foreach (System.Data.DataRow row in table.Rows)
@@ -225,7 +225,7 @@ namespace A
                                 share = propertyRow.O / 100;
                             // Each break leaves the mapping loop early, so only the first mapping
                             // row matching this source field is ever applied.
-                            if (share <= 0 || share > 100)
+                            if (share <= 0 || share > 1)
                                 break;
                             int column = 0;
                             if (!int.TryParse(targetField.Substring(1, 1), out column))
