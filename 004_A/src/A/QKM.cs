@@ -56,7 +56,8 @@ namespace A
             taxData = engine.QK as TaxQCDataRep; //Accede aux tables
 
             // If no row has K equal to the index, the field keeps the last row visited. It is null
-            // only when the table has no rows. The three loops below work the same way.
+            // only when the table has no rows. The three loops below work the same way, except that
+            // an unmatched TP1086_23_12 row is left null.
             foreach(System.Data.DataRow row in taxData.TP128.Rows) {
                 tp128Row = row as TaxQCDataRep.FFZ;
 			    if(tp128Row.K == index) break;
@@ -69,6 +70,7 @@ namespace A
                 tp1086Row = row as TaxQCDataRep.KFZ;
 			    if(tp1086Row.K == index) break;
             }
+            if(tp1086Row != null && tp1086Row.K != index) tp1086Row = null;
             foreach(System.Data.DataRow row in taxData.TP1086_23_12A.Rows) {
                 tp1086ARow = row as TaxQCDataRep.MFZ;
 			    if(tp1086ARow.K == index) break;
@@ -750,7 +752,7 @@ namespace A
 		public static bool BUK(int index) {
 			TaxQCDataRep data = PQM.PK.QK as TaxQCDataRep; TaxQCDataRep.KFZ slipRow = null;
 			foreach(System.Data.DataRow row in data.TP1086_23_12.Rows) { slipRow = row as TaxQCDataRep.KFZ; if(slipRow.K == index) { break; } }
-			if(slipRow != null) {
+			if(slipRow != null && slipRow.K == index) {
 				// Any value within 0.0001 of zero counts as no amount.
 				return !(slipRow.NM > -0.0001 && slipRow.NM < 0.0001);
 			}

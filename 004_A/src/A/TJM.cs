@@ -862,7 +862,7 @@ namespace A
 
         /// <summary>
         /// True when the matched 1086 row's VP is nonzero, beyond ±0.0001. With no rows it returns
-        /// false. With no match it tests the last row.
+        /// false, and so it does with no match.
         /// </summary>
         public static bool WDE(int index)
         {
@@ -876,7 +876,7 @@ namespace A
                 }
             }
 
-            if (form1086 != null)
+            if (form1086 != null && form1086.A == index)
             {
                 if (form1086.VP > -0.0001)
                 {
