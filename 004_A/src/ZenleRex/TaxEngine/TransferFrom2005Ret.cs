@@ -314,7 +314,7 @@ namespace ZenleRex.TaxEngine
                 if (rAndSTable.Columns["totrev211"] != null)
                 {
                     taxesPayables = 0.0;
-                    if (row["fedneftax"] != null)
+                    if (!row.IsNull("fedneftax"))
                         taxesPayables += Convert.ToDouble(row["fedneftax"]);
 
                     Z("R_S_CorporateTax", "taxes_payable", taxesPayables);
