@@ -287,5 +287,17 @@ namespace ZenleRex.Tests
         Assert.IsType<ZenleRexMBForms>(Field<ZenleRexProvForms>(window, "provForms"));
       }
     }
+
+    [Fact]
+    public void ChildsMedicalExpensesDialogOfTheChildCarePageTotalsTheEnteredAmount()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      using (var dialog = new DepMedicalExpenses(engine, 150, 0, 0, 0))
+      {
+        Assert.Equal(150.0, dialog.FedVal);   // ChildCare stores these as the child's medical expenses
+        Assert.Equal(150.0, dialog.ProvVal);
+      }
+    }
   }
 }
