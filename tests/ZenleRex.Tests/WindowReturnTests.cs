@@ -289,6 +289,24 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void ChildCarePageKeepsTheIncomeAndAdoptionAmountsOfAChildWithoutABirthDate()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      foreach (var f in new[] { "DEP_CHILD_FIRST_NAME|Léa", "DEP_CHILD_LAST_NAME|Tremblay" })
+        engine.SetData("DEPENDANT_TAB", f.Split('|')[0], f.Split('|')[1]);
+      engine.SetData("DEPENDANT_TAB", "DEP_NET_INCOME", 0, 1200.0);
+      engine.SetData("DEPENDANT_TAB", "DEP_ADOPTION_EXP_FED", 0, 500.0);
+      using (var page = new ChildCare(engine))
+      {
+        page.Init();
+        page.CommitChanges();
+      }
+      Assert.Equal(1200.0, engine.GetValue("DEPENDANT_TAB", "DEP_NET_INCOME"));
+      Assert.Equal(500.0, engine.GetValue("DEPENDANT_TAB", "DEP_ADOPTION_EXP_FED"));
+    }
+
+    [Fact]
     public void ChildsMedicalExpensesDialogOfTheChildCarePageTotalsTheEnteredAmount()
     {
       var engine = new TaxEngineManager();
