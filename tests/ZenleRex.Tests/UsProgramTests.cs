@@ -202,6 +202,19 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void EstimatedTaxPageTakesTheAmountOfAFilerWithoutSpouse()
+        {
+            var engine = new global::ZenleRex.TaxEngine.TaxEngineManager();
+            engine.NewReturn();
+            engine.SetData("USERINFO", "MaritalStatus", "06");
+            using (var page = new global::ZenleRex.NSExtraInfo(engine))
+            {
+                Assert.True(page.Controls.Find("paidForFTB", true)[0].Enabled);
+                Assert.False(page.Controls.Find("checkNoSpouse", true)[0].Enabled);
+            }
+        }
+
+        [Fact]
         public void PersonPageAnswersForTheSpouseAndStoresTheTypedAmounts()
         {
             var engine = MarriedReturn();
