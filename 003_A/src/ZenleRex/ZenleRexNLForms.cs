@@ -58,8 +58,8 @@ namespace ZenleRex
                     {
                         return strings;
                     }
-                    strings.Add("T1P1 Identification");
                 }
+                strings.Add("T1P1 Identification");
                 return strings;
             }
         }
