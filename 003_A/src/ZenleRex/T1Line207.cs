@@ -218,12 +218,14 @@ namespace ZenleRex
 					taxEngineManager.SetData("r", "t_r1717p1", 0, outVal);
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
 				// Restore notification so a parse failure cannot leave it disabled.
 				taxEngineManager.DisableNotification = false;
+				MessageBox.Show(this, ex.Message);
+				return;
 			}
-			// The dialog is hidden, not closed, whether or not saving succeeded.
+			// The dialog is hidden, not closed, once saving succeeded.
 			this.Hide();
 		}
 
