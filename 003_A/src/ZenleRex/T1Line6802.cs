@@ -199,8 +199,8 @@ namespace ZenleRex
 
 		/// <summary>
 		/// Writes the three amounts to Line10, Line11 and Line12 at index 0. A blank box leaves its
-		/// stored value as it was. If text fails to convert, the exception skips the boxes after
-		/// it, and the dialog still hides.
+		/// stored value as it was. If text fails to convert, the error is shown and the dialog
+		/// stays open.
 		/// </summary>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
@@ -229,11 +229,13 @@ namespace ZenleRex
 					mTaxEngine.SetData("ZenleRex.Line","Line12",0,mvalue);
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
 				// Turns notification back on so a failed conversion of Line10 does not leave it
 				// off.
 				mTaxEngine.DisableNotification = false;
+				MessageBox.Show(this, ex.Message);
+				return;
 			}
 			// Hides instead of closing, so the same instance can be shown again without being
 			// disposed.
