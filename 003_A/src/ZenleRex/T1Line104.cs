@@ -682,16 +682,17 @@ namespace ZenleRex
 				}
 
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
 				// Enable notification
 				m_TaxEngine.DisableNotification = false;
 
 				// Stop unhandled exceptions from crashing.
+				MessageBox.Show(this, ex.Message);
+				return;
 			}
 
-			// The dialog is always hidden, never closed, even after a failed save. Fields written
-			// before the failure stay stored.
+			// The dialog is hidden, never closed, once saving succeeded.
 			this.Hide();
 		}
 
