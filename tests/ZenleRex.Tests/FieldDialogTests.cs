@@ -77,6 +77,49 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void Line130DialogStaysOpenWhenAnAmountCannotBeSaved()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      using (var dialog = new T1Line130(engine))
+      {
+        dialog.Show();
+        ((TextBox)typeof(T1Line130).GetField("amount1TextBox", WindowReturnTests.flags).GetValue(dialog)).Text = ".";
+        Answer<Form>(() => ((Button)typeof(T1Line130).GetField("okButton", WindowReturnTests.flags).GetValue(dialog)).PerformClick(), f => { });
+        Assert.True(dialog.Visible);
+      }
+    }
+
+    [Fact]
+    public void Line207DialogTakesBackspaceInAnAmountWithTwoDecimals()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      using (var dialog = new T1Line207(engine))
+      {
+        dialog.Show();
+        var box = (TextBox)Find(dialog, "t_outText");
+        box.Text = "3.45";
+        var key = new KeyPressEventArgs('\b');
+        typeof(Control).GetMethod("OnKeyPress", WindowReturnTests.flags).Invoke(box, new object[] { key });
+        Assert.False(key.Handled);
+      }
+    }
+
+    [Fact]
+    public void TuitionTransferAmountLeftAsAPeriodReadsAsZero()
+    {
+      using (var dialog = new TuitionTranfser(0, 0, 0))
+      {
+        dialog.Show();
+        var box = Find(dialog, "txtTfrFedAmount");
+        box.Text = ".";
+        typeof(Control).GetMethod("OnLeave", WindowReturnTests.flags).Invoke(box, new object[] { EventArgs.Empty });
+        Assert.Equal(0, dialog.FederalAmount);
+      }
+    }
+
+    [Fact]
     public void AuditButtonListsWhyADeceasedPersonsReturnCannotBeNetfiled()
     {
       using (var window = Start(SavedReturn("USERRETURNINFO|KEYQDY|2")))
