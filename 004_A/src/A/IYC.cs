@@ -1210,10 +1210,10 @@ namespace A
 			text2 = YQ(identification, JDD.B(62198));
 			text2 = text2.Length == 0 ? JDD.B(7289) : text2;
 			// Left-pads with the JDD.B(483) prefix until the length is 8. A value longer than 8
-			// never reaches 8, so this loop would not end.
+			// is left as it is.
 			if (text2.Length != 8)
 			{
-				while (text2.Length != 8)
+				while (text2.Length < 8)
 				{
 					text2 = JDD.B(483) + text2;
 				}
@@ -1716,7 +1716,7 @@ namespace A
 			text2 = text2.Length == 0 ? JDD.B(7289) : text2;
 			if (text2.Length != 8)
 			{
-				while (text2.Length != 8)
+				while (text2.Length < 8)
 				{
 					text2 = JDD.B(483) + text2;
 				}
