@@ -1099,9 +1099,9 @@ namespace A {
 			value=HSI( page1, OIS.N(404089) );
 			value=value.Length==0?OIS.N(240):value;
 			// The participant id is left-padded to exactly eight characters. A value longer than
-			// eight never reaches 8 in this loop.
+			// eight is left as it is.
 			if ( value.Length!= 8 ) {
-				while ( value.Length!=8 ) {
+				while ( value.Length<8 ) {
 					value=OIS.N(208)+value;
 				}
 			}
@@ -1431,7 +1431,7 @@ namespace A {
 			value=HSI( page1, OIS.N(404089) );
 			value=value.Length==0?OIS.N(240):value;
 			if ( value.Length!= 8 ) {
-				while ( value.Length!=8 ) {
+				while ( value.Length<8 ) {
 					value=OIS.N(208)+value;
 				}
 			}
