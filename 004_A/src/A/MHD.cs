@@ -328,9 +328,9 @@ namespace A
 					N.EF(NPC.C, OPC.YB);
 				}
 			}
-			// Overlapping ranges void both day counts. Ranges that share only an endpoint or the
-			// same start date do not count as overlapping.
-			if (firstMonths != -1 && secondMonths != -1 && ((firstStart > secondStart && firstStart < secondEnd) || (secondStart > firstStart && secondStart < firstEnd)))
+			// Overlapping ranges void both day counts, including ranges with the same start date.
+			// Ranges that share only an endpoint do not count as overlapping.
+			if (firstMonths != -1 && secondMonths != -1 && ((firstStart >= secondStart && firstStart < secondEnd) || (secondStart > firstStart && secondStart < firstEnd)))
 			{
 				firstDays = 0;
 				secondDays = 0;
