@@ -588,6 +588,7 @@ namespace A
         ena1.DZ = 0.0;
       if (!this.QLZ)
       {
+        ena1.TZ = 0.0;
         if (this.WGZ() >= 18)
           ena1.TZ = 350.0;
         ena1.IZ = 0.0;
