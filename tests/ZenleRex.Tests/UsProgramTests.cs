@@ -181,6 +181,20 @@ namespace ZenleRex.Tests
             }
         }
 
+        [Fact]
+        public void ScheduleGridBuildsWithARowThatHasNoKind()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("SCH", "F1", 0, 10.0);
+            string[,] table = { { "T", "T", "Tab", "SCH", "", "", "" }, { "n", "n", "1", "F0", null, "", "" }, { "d", "d", "1", "F1", "IK80555", "", "" } };
+            using (HH grid = new HH(data, table, System.Drawing.Point.Empty, 600, false))
+            {
+                var cells = new System.Collections.Generic.List<EC>();
+                Collect(grid, cells);
+                Assert.Equal(10.0, double.Parse(cells.Find(c => c.ReadOnly).Text));
+            }
+        }
+
         private static global::ZenleRex.TaxEngine.TaxEngineManager MarriedReturn()
         {
             var engine = new global::ZenleRex.TaxEngine.TaxEngineManager();
