@@ -480,11 +480,12 @@ namespace A
 		private void ButtonBar_Accept(object sender, EventArgs e)
 		{
 			double value = 0.0;
+			bool ended = false;
 			try
 			{
 				this.RecalculateTotals(sender, e);
-				// Writes to the schedule are bracketed by OD and PD. PD is also called on failure,
-				// so the bracket is always closed.
+				// Writes to the schedule are bracketed by OD and PD. On failure PD is called once
+				// if it has not run, so the bracket is always closed.
 				this.returnData.OD();
 				if (this.line2TextBox.Text.Length != 0)
 				{
@@ -532,6 +533,7 @@ namespace A
 					this.returnData.VD(IK.B(44486), IK.B(44545), 0, value);
 				}
 				this.returnData.PD();
+				ended = true;
 				// The total is written after PD, outside the bracket, under a different first key.
 				if (this.totalTextBox.Text.Length != 0)
 				{
@@ -539,11 +541,13 @@ namespace A
 					this.returnData.VD(IK.B(42743), IK.B(44560), 0, value);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				this.returnData.PD();
+				if (!ended) this.returnData.PD();
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
-			// The form is hidden rather than closed, even after a failure.
+			// The form is hidden rather than closed; after a failure it stays open.
 			base.Hide();
 		}
 		private void AmountTextBox_KeyPress(object sender, KeyPressEventArgs e)
