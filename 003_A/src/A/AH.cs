@@ -339,7 +339,7 @@ namespace A
 		private void OnOk(object sender, System.EventArgs e) 
 		{
 			double amount = 0;
-
+			bool ended = false;
 			
 			try
 			{
@@ -349,7 +349,7 @@ namespace A
 
 				amount = 0;
 				// OD runs before any VD write, and PD runs after the four line writes. The catch
-				// path also calls PD, so it runs even when a parse throws.
+				// path calls PD only if it has not run, then shows the error and keeps the form open.
 				this.data.OD();
 				if (this.line1TextBox.Text.Length != 0) 
 				{	
@@ -382,6 +382,7 @@ namespace A
 				}
 
 				this.data.PD();
+				ended = true;
 
 				if (this.deduction1TextBox.Text.Length != 0) 
 				{
@@ -431,9 +432,11 @@ namespace A
 					return;
 				}
 			} 
-			catch (Exception) 
+			catch (Exception ex) 
 			{
-				this.data.PD();
+				if (!ended) this.data.PD();
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			this.Hide();
