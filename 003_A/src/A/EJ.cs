@@ -260,6 +260,7 @@ namespace A
 		private void OkClick(object sender, EventArgs e)
 		{
 			double fVal = 0.0;
+			bool ended = false;
 			try
 			{
 				UpdateTotal(sender,e);
@@ -294,6 +295,7 @@ namespace A
 					}
 				}
 				this.taxReturn.PD();
+				ended = true;
 				if (this.buttons[numtxtbox,0].Length != 0)
 				{
 					if(amountBoxes[numtxtbox].Text.Length != 0)
@@ -305,9 +307,11 @@ namespace A
 				}
 				this.taxReturn.SD(this.buttons[1,2]);
 			}
-			catch(Exception )
+			catch(Exception ex)
 			{
-				this.taxReturn.PD();
+				if (!ended) this.taxReturn.PD();
+				MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 			this.Hide();
 		}
