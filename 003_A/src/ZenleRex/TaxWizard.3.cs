@@ -42,14 +42,9 @@ namespace ZenleRex
 				{
 					// A number other than the primary one that is already on file is rejected,
 					// unless the flag is set and it equals the spouse return's number. That case
-					// returns before the checksum with Next still disabled.
-					if(taxEngineManager.SinExists(id))
+					// goes on to the checksum.
+					if(taxEngineManager.SinExists(id) && !(flag2 && Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,TaxEngine.Constants.TABLE_T1GENERALINFO,"SIN")) == id))
 					{
-						if(flag2)
-						{
-							int spouse = Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,TaxEngine.Constants.TABLE_T1GENERALINFO,"SIN"));
-							if(spouse == id) return;
-						}
 						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT10);
 						// The chained assignment clears all three boxes before focus goes back to
 						// the first.
