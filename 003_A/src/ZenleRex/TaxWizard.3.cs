@@ -36,9 +36,11 @@ namespace ZenleRex
 				&& textBox5.Text.Length == 3)
 			{
 				int  prim = taxEngineManager.SIN;
-				// The three boxes are joined, so "012"+"345"+"678" becomes 12345678.
-				int id = Convert.ToInt32(textBox3.Text + textBox4.Text + textBox5.Text);
-				if(prim != id)
+				// The three boxes are joined, so "012"+"345"+"678" becomes 12345678. Text that is
+				// not a number fails the checksum below.
+				int id;
+				bool parsed = int.TryParse(textBox3.Text + textBox4.Text + textBox5.Text, out id);
+				if(parsed && prim != id)
 				{
 					// A number other than the primary one that is already on file is rejected,
 					// unless the flag is set and it equals the spouse return's number. That case
@@ -53,7 +55,7 @@ namespace ZenleRex
 						return;
 					}
 				}
-				bool valid = TaxFormText.CheckMod10(id);
+				bool valid = parsed && TaxFormText.CheckMod10(id);
 				if( valid == false)
 				{
 						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT01);
