@@ -913,11 +913,11 @@ namespace A
             if (income <= threshold) return 175;
             if (income > upperLimit) return 0;
             // Arithmetic check: an income of 15100 or less returns 175 and any income above 23800
-            // returns 0. In between, the amount falls by 2 for each started step of 100 above
-            // 15000. For income 15350 that is (15350 - 15000) / 100 = 3.5, truncated to 3, giving
-            // 175 - 6 = 169. The cast truncates before the multiplication, so the result always
+            // returns 0. In between, the amount falls by 2 for each full step of 100 above
+            // 15100. For income 15350 that is (15350 - 15100) / 100 = 2.5, truncated to 2, giving
+            // 175 - 4 = 171. The cast truncates before the multiplication, so the result always
             // moves in whole steps of 2.
-            return 175 - (int)((income - (threshold - step)) / step) * 2;
+            return 175 - (int)((income - threshold) / step) * 2;
         }
 
         private void ComputeScheduleJ() {

@@ -1154,9 +1154,9 @@ namespace A
                 return 0.0D;
             }
             // Reduction starts at 175 and drops 2 for each full 100 of income above the lower
-            // threshold minus one step. Example: income 15,250 gives (15,250 - 15,000) / 100 = 2
-            // steps (truncated), so 175 - 4 = 171. At 23,800 it gives 87 steps, so 175 - 174 = 1.
-            return (175.0D - ((int)((income - (lowerThreshold - step)) / step)) * 2D);
+            // threshold. Example: income 15,250 gives (15,250 - 15,100) / 100 = 1 step
+            // (truncated), so 175 - 2 = 173. At 23,800 it gives 87 steps, so 175 - 174 = 1.
+            return (175.0D - ((int)((income - lowerThreshold) / step)) * 2D);
         }
         private void CalculateThirdCredit()
         {
