@@ -1043,10 +1043,9 @@ namespace A
 			{
 				return 0.0;
 			}
-			// Drops 2 for each full 100 of income above 15,000 (threshold less one step). Example:
-			// 15,350 gives (350/100 = 3) * 2 = 6, so 175 - 6 = 169; at 15,100 the step count is 1,
-			// giving 173.
-			return 175.0 - (double)((int)((m - (num - num3)) / num3) * 2);
+			// Drops 2 for each full 100 of income above 15,100. Example: 15,350 gives
+			// (250/100 = 2) * 2 = 4, so 175 - 4 = 171.
+			return 175.0 - (double)((int)((m - num) / num3) * 2);
 		}
 		private void CalcTransferCredit()
 		{

@@ -1793,15 +1793,14 @@ namespace A
                 return 175.00;
             }
             // Income exactly at 23800.00 is not cut off here. It falls through to the step
-            // formula, which gives 175 - 88*2 = -1.00.
+            // formula, which gives 175 - 87*2 = 1.00.
             if ( income > upperLimit )
             {
                 return 0.00;
             }
-            // Each full 100.00 of income above 15000.00 takes 2.00 off the 175.00 maximum. For
-            // example, income 15150.00 gives (int)(150/100) = 1 step, so 173.00; 15100.01 also
-            // gives 1 step, so the first cut applies just above the lower limit.
-            return 175.00 - ( int )( ( income - ( lowerLimit - step ) ) / step ) * 2.00;
+            // Each full 100.00 of income above 15100.00 takes 2.00 off the 175.00 maximum. For
+            // example, income 15250.00 gives (int)(150/100) = 1 step, so 173.00.
+            return 175.00 - ( int )( ( income - lowerLimit ) / step ) * 2.00;
         }
 
         /// <summary>
