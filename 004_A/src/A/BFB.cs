@@ -932,11 +932,10 @@ namespace A
             {
                 return 0.0;
             }
-            // Each full 100 of income above 15000 takes 2 off the 175 base. For example, income
-            // 15350 gives (int)(350 / 100) = 3 steps and 175 - 6 = 169. At the 23800 upper bound
-            // it gives 175 - 88 * 2 = -1, so a caller can receive a slightly negative amount at
-            // the exact limit.
-            return 175.0 - (int)((income - (lower - step)) / step) * 2.0;
+            // Each full 100 of income above 15100 takes 2 off the 175 base. For example, income
+            // 15350 gives (int)(250 / 100) = 2 steps and 175 - 4 = 171. At the 23800 upper bound
+            // it gives 175 - 87 * 2 = 1.
+            return 175.0 - (int)((income - lower) / step) * 2.0;
         }
 
         private void ApplyThirdCredit()
