@@ -690,10 +690,9 @@ namespace A
 				if (N.BC)
 				{
 					string dateText = JS(BID.B(1881), BID.B(47226));
-					// Assumes an 8-character date text; a shorter value makes Substring throw,
-					// since no length check precedes it.
-					int month = Convert.ToInt32(dateText.Substring(4, 2));
-					int day = Convert.ToInt32(dateText.Substring(6, 2));
+					// A date text shorter than 8 characters adds no notice.
+					int month = dateText.Length >= 8 ? Convert.ToInt32(dateText.Substring(4, 2)) : 0;
+					int day = dateText.Length >= 8 ? Convert.ToInt32(dateText.Substring(6, 2)) : 0;
 
 					// Only a day-1-of-month-1 date adds this notice.
 					if (month == 1 && day == 1)
