@@ -687,6 +687,8 @@ namespace A
 			{
 				double yr = ToDouble(ccaRow[YNM.K(28178) + i.ToString()]);
 				ccaRow[YNM.K(466096) + i.ToString()] = 0.0;
+				ccaRow[YNM.K(28517) + i.ToString()] = 0.0;
+				ccaRow[YNM.K(466124) + i.ToString()] = 0.0;
 				if (EGZ(yr))
 				{
 					for (int n = 0; n < EH.Length; n++)
@@ -763,11 +765,11 @@ namespace A
 						}
 					}
 
-					if (expensed > expensingLimit)
+					if (expensed > expensingLimit - part3ClassRow.VK)
 					{
 						if (!P.WM)
 						{
-							expensed = expensingLimit;
+							expensed = expensingLimit - part3ClassRow.VK;
 							part3ClassRow[YNM.K(466149) + i.ToString() + YNM.K(477138)] = expensed;
 						}
 					}
