@@ -310,11 +310,11 @@ namespace ZenleRex.TaxEngine
                     Z("R_S_CorporateTax", "inco_calcu_adju_special_im", row["inco_calcu_adju_special_im"]);
 
                 // Only fedneftax goes into taxes_payable, even though the test is on totrev211. A
-                // missing fedneftax column throws here.
+                // missing or empty fedneftax adds nothing.
                 if (rAndSTable.Columns["totrev211"] != null)
                 {
                     taxesPayables = 0.0;
-                    if (!row.IsNull("fedneftax"))
+                    if (rAndSTable.Columns["fedneftax"] != null && !row.IsNull("fedneftax"))
                         taxesPayables += Convert.ToDouble(row["fedneftax"]);
 
                     Z("R_S_CorporateTax", "taxes_payable", taxesPayables);
