@@ -42,5 +42,23 @@ namespace ZenleRex.Tests
       Assert.Equal("12 Main St", engine.GetString("Filer", "addr_line_1"));
       Assert.Equal(46454286, engine.GetNumber("Filer", "sin", 0));
     }
+
+    [Fact]
+    public void LastYearsCorporateTaxWithoutFedneftaxStillCarriesTheLaterFields()
+    {
+      var lastYear = new global::ZenleRex.TaxEngine2020.TaxEngineManager();
+      lastYear.NewReturn();
+      lastYear.SetData("Filer", "sin", 46454286);
+      lastYear.SetData("R_S_CorporateTax", "totrev211", 1000.0);
+      lastYear.SetData("R_S_CorporateTax", "fed_large_incorp_ta", 250.0);
+      string file = Path.GetTempFileName();
+      lastYear.Save(file);
+
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.InitFrom2005Return(file, "");
+
+      Assert.Equal(250.0, engine.GetValue("R_S_CorporateTax", "fed_large_incorp_ta"));
+    }
   }
 }
