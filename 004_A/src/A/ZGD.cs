@@ -1260,14 +1260,12 @@ namespace A{
             return BID.B(1047827);
         }
         /// <summary>
-        /// Pads to exactly eight characters. This only terminates if the pad string has length one,
-        /// or if it evenly reaches eight; an input longer than eight characters never meets the
-        /// loop test.
+        /// Pads to eight characters; a longer result is cut to eight.
         /// </summary>
         private string PadToEight(string value)
         {
             string retVal = value;
-            while (retVal.Length != 8)
+            while (retVal.Length < 8)
             {
                 retVal += BID.B(1043447);
             }
