@@ -641,7 +641,7 @@ namespace A
             // line keep their new values, and the fields after it keep their old ones.
             try
             {
-                hna.R = FLZ(SpouseAmountBase, GDZ ? (factor * proration) : 1.0);
+                hna.R = FLZ(SpouseAmountBase, GDZ ? factor : 1.0);
                 if (this.QLZ && ZX)
                 {
                     hna.VZ = E.CZ;
