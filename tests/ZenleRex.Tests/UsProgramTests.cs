@@ -45,6 +45,18 @@ namespace ZenleRex.Tests
             Assert.Equal(0, target.YD(PWB.B(105784)));
         }
 
+        [Fact]
+        public void ReturnDataLoaderWritesTheTotalsWhenTheSecondAmountColumnIsMissing()
+        {
+            DataSet source = new DataSet();
+            Table(source, PWB.B(104534), PWB.B(104551), 42);
+            Table(source, PWB.B(116001), PWB.B(105051), 40.0, PWB.B(114418), 25.0);
+            ZUB target = new ZUB(false);
+            new ReturnDataLoader(target).Load(source);
+            Assert.Equal(40.0, target.LE(PWB.B(116001), PWB.B(105101)));
+            Assert.Equal(25.0, target.LE(PWB.B(116001), PWB.B(114418)));
+        }
+
         private static T Find<T>(Control parent) where T : Control
         {
             foreach (Control c in parent.Controls)
@@ -306,6 +318,29 @@ namespace ZenleRex.Tests
             global::ZenleRex.TaxEngine.TaxDataRep.MLB worksheet = (global::ZenleRex.TaxEngine.TaxDataRep.MLB)DXB.B(data.GD).Rows[0];
             Assert.Equal(2543.17, worksheet.PD, 2);
             Assert.False(data.FD);
+        }
+
+        [Fact]
+        public void OntarioCreditKeepsTheRateItIsGiven()
+        {
+            ZUB data = new ZUB(false);
+            data.VD(PWB.B(104534), PWB.B(146276), PWB.B(587765));
+            TUB.DC(data, 0);
+            data.GD.Tables["LLB"].Rows[0]["FB"] = 50.0;
+            TUB.DC(data, 0);
+            TUB.DC(data, 0);
+            Assert.Equal(50.0, (double)data.GD.Tables["LLB"].Rows[0]["FB"]);
+        }
+
+        [Fact]
+        public void YukonClearsTheRefundableAmountWhenNoCreditApplies()
+        {
+            ZUB data = new ZUB(false);
+            data.VD(PWB.B(104534), PWB.B(146276), PWB.B(887787));
+            TUB.DC(data, 0);
+            data.GD.Tables["MNO"].Rows[0]["M"] = 300.0;
+            TUB.DC(data, 0);
+            Assert.Equal(0.0, (double)data.GD.Tables["MNO"].Rows[0]["M"]);
         }
     }
 }
