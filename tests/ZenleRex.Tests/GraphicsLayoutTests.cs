@@ -32,5 +32,14 @@ namespace ZenleRex.Tests
       Assert.Equal("FirstName", text.ColumnName);
       Assert.Equal("Ann", text.GetValue());
     }
+
+    [Fact]
+    public void AmountLineShowsTheCentsOfItsValue()
+    {
+      var line = new TaxFormInputLine(new Point(10, 10), new Point(110, 24), "amount");
+      line.SetValue(1234.29);
+      var cents = typeof(TaxFormInputLine).GetField("centsTxt", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+      Assert.Equal("29", cents.GetValue(line));
+    }
   }
 }
