@@ -307,7 +307,7 @@ namespace A
         {
             get
             {
-                if (this.holder == null)
+                if ((this.holder == null) || (this.holder.Engine == null))
                 {
                     return true;
                 }
@@ -583,6 +583,7 @@ namespace A
                 }
                 else
                 {
+                    new CVB(this).B(manager);
                     this.FC = false;
                 }
             }
@@ -1527,7 +1528,7 @@ namespace A
             {
                 return;
             }
-            this.notifyWhileUpdating = true;
+            this.notifyWhileUpdating = false;
             this.QD = true;
             this.watchedTableChanged = false;
             this.watchedTable = tableName;
