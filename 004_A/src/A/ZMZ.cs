@@ -807,13 +807,13 @@ namespace A
 
             schedule.O = schedule.Z + schedule.M;
             schedule.B = schedule.O;
-            // The claim is capped at 50,000 and then at HX.SB, so this credit can never exceed the
+            // The claim is capped at 50,000 and then at HX.ZB, so this credit can never exceed the
             // tax it reduces.
             if (schedule.B > 50000.0)
             {
                 schedule.B = 50000.0;
             }
-            schedule.U = HX.SB;
+            schedule.U = HX.ZB;
             schedule.S = schedule.B;
             if (schedule.S > schedule.U)
             {
