@@ -561,7 +561,6 @@ namespace A
 			if ((GS.Z == 0) || GS.EM() || (GS.M.Length == 0))
 			{
 				GS.A = AZ.Z;
-				GS.A = 0;
 			}
 			
 			string partNum = SGZ(AZ, YNM.K(14958));
