@@ -311,7 +311,7 @@ namespace A {
                         MF.RB = MF.QB;
                     }
                     MF.TB = HT(MF.RB, MF.SB);
-                    if (row.ND() || row.V == "") {
+                    if (row.RD() || row.X == "") {
                         MF.UB = BID.B(1054494);
                         row.YB = 9d;
                         MF.VB = IT(MF.TB, row.YB / 100d);
