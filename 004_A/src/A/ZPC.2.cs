@@ -304,9 +304,9 @@ namespace A
             row.T = row.S * 0.50;
             row.V = HT(row.T, row.U);
             row.W = row.N + row.V;
-            // X includes this row's own MC from the previous pass, so Y depends on the order in
-            // which the calculation is repeated.
-            row.X = IF.DE + row.MC;
+            // X is taken from IF.DE alone, so Y does not depend on how often the calculation is
+            // repeated.
+            row.X = IF.DE;
             row.Y = IT((double)row.X, 0.20);
             row.Z = row.Y;
             if (row.Z > row.W)
