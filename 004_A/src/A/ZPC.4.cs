@@ -41,7 +41,7 @@ namespace A
 			}
 		}
 		/// <summary>
-		/// Counts rows in table 142 with a non-blank name and an amount in column 4374 that passes
+		/// Counts rows in table 142 with a non-blank name and an amount in column 4394 that passes
 		/// MS.
 		/// </summary>
 		private int SCB
@@ -53,7 +53,7 @@ namespace A
 				for (int i = 0; i < rowCount; i++)
 				{
 					string name = N.SE(BID.B(142), BID.B(3883), i);
-					double amount = (IS(BID.B(142), BID.B(4374), i));
+					double amount = (IS(BID.B(142), BID.B(4394), i));
 					if (name.Trim().Length != 0 && this.MS(amount))
 					{
 						count++;
