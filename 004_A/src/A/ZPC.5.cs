@@ -561,8 +561,9 @@ namespace A
 
         private void AU(TP1DDeclarationFormulaire_TP1D declaration, BHD progress)
         {
-            // The forms are gathered in a fixed-size buffer, and count tracks how many are filled.
-            object[] forms = new object[10];
+            // The forms are gathered in a buffer sized for the most forms the loops below can
+            // produce, and count tracks how many are filled.
+            object[] forms = new object[6 + 6 + 18 + TAD.RM];
             int count = 0;
             // Sequence numbers run across all form kinds in the order of these loops. The federal
             // forms of kind 1429 come first (indexes 18 to 23), then kind 1369 (0 to 5), then
