@@ -651,7 +651,7 @@ namespace A
 				string tmpNC = N.SE(BID.B(1676), BID.B(40480), i);
 				if (tmpNC.Length != 0)
 				{
-					if (MapFilingStatus(JS(BID.B(1676), BID.B(40495))).Length == 0)
+					if (MapFilingStatus(N.SE(BID.B(1676), BID.B(40495), i)).Length == 0)
 					{
 						objErr.Add(QPC.H(OPC.QO));
 						break;
