@@ -346,7 +346,7 @@ namespace A {
 				}
 			}
 			for(int i = 0; i < DG.Rows.Count; i++) {
-				string[] columns = new string[9] { BID.B(59048), BID.B(59230), BID.B(59100), BID.B(59087), BID.B(59308), BID.B(59321), BID.B(59191), BID.B(1053983), BID.B(1053996) };
+				string[] columns = new string[10] { BID.B(59048), BID.B(59061), BID.B(59230), BID.B(59100), BID.B(59087), BID.B(59308), BID.B(59321), BID.B(59191), BID.B(1053983), BID.B(1053996) };
 				foreach(string column in columns) {
 					if(DG.Columns[column] != null) {
 						if(!DG.Rows[i].IsNull(column)) {
