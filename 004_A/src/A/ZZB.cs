@@ -592,8 +592,8 @@ namespace A {
     }
 
     /// <summary>
-    /// Full save of every row as an insert. The summary table is written last and its row errors
-    /// are ignored. Returns true when there is nothing to save, and false only when saving is
+    /// Full save of every row as an insert, and of each deleted row as a delete. The summary table
+    /// is written last and its row errors are ignored. Returns true when there is nothing to save, and false only when saving is
     /// blocked.
     /// </summary>
     public bool HB(bool acceptChanges) {
@@ -621,7 +621,7 @@ namespace A {
         }
 
         foreach (DataRow row in table.Rows) {
-          opened = SaveRow(row, opened, name, direct, ChangeKind.Insert);
+          opened = SaveRow(row, opened, name, direct, row.RowState == DataRowState.Deleted ? ChangeKind.Delete : ChangeKind.Insert);
         }
       }
 
@@ -629,7 +629,7 @@ namespace A {
       opened = false;
       foreach (DataRow row in summary.Rows) {
         try {
-          opened = SaveRow(row, opened, summary.TableName, true, ChangeKind.Insert);
+          opened = SaveRow(row, opened, summary.TableName, true, row.RowState == DataRowState.Deleted ? ChangeKind.Delete : ChangeKind.Insert);
         } catch (Exception) {
         }
       }
@@ -651,9 +651,10 @@ namespace A {
       DataTable table     = row.Table;
       ChangeKind action   = kind;
       bool empty          = true;
+      DataRowVersion version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default;
       for (int i = 0; i < table.Columns.Count; i++) {
         if (!table.Columns[i].ColumnName.Equals(HDD.B(454))) {
-          if (!IsEmpty(row[i], true)) {
+          if (!IsEmpty(row[i, version], true)) {
             empty = false;
             break;
           }
@@ -804,7 +805,7 @@ namespace A {
     }
 
     /// <summary>
-    /// Deleted rows are taken from a GetChanges copy first, and their removals are written before
+    /// Deleted rows are taken from the live table first, and their removals are written before
     /// the live rows are handled. AcceptChanges on each row clears its state, so it is not written
     /// twice.
     /// </summary>
@@ -821,7 +822,7 @@ namespace A {
       DataTable deleted      = table.GetChanges(DataRowState.Deleted);
 
       if (deleted != null) {
-        foreach (DataRow row in deleted.Rows) {
+        foreach (DataRow row in table.Select(null, null, DataViewRowState.Deleted)) {
           if (row.RowState != DataRowState.Unchanged) {
             switch (row.RowState) {
               case DataRowState.Deleted: {
