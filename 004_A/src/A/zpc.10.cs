@@ -1023,9 +1023,9 @@ namespace A
             TF.UB = thirdPrevious;
             TF.XB = thirdCurrent;
             TF.AC = thirdNext;
-            // Exactly 365 sets R. Any other count above 182, including 366 in a leap year, sets Q
+            // 365 or more days (366 in a leap year) set R. Any other count above 182 sets Q
             // instead.
-            if (firstCurrent == 365)
+            if (firstCurrent >= 365)
             {
                 TF.Q = "";
                 TF.R = BID.B(1043522).ToString();
@@ -1043,7 +1043,7 @@ namespace A
 
             // A full year is also reached when the previous or next year's days together with this
             // year's come to at least 365, provided both related flags hold.
-            if (firstCurrent == 365 || (firstPrevious + firstCurrent >= 365 && !TF.WD() && TF.I.Equals(BID.B(1052328).ToString()) && !TF.AE() && TF.K.Equals(BID.B(1052319).ToString())) || (firstCurrent + firstNext >= 365 && !TF.CE() && TF.L.Equals(BID.B(1052328).ToString()) && !TF.GE() && TF.N.Equals(BID.B(1052319).ToString())))
+            if (firstCurrent >= 365 || (firstPrevious + firstCurrent >= 365 && !TF.WD() && TF.I.Equals(BID.B(1052328).ToString()) && !TF.AE() && TF.K.Equals(BID.B(1052319).ToString())) || (firstCurrent + firstNext >= 365 && !TF.CE() && TF.L.Equals(BID.B(1052328).ToString()) && !TF.GE() && TF.N.Equals(BID.B(1052319).ToString())))
             {
                 TF.S = BID.B(1043522).ToString();
             }
@@ -1054,7 +1054,7 @@ namespace A
             }
 
 
-            if (secondCurrent == 365)
+            if (secondCurrent >= 365)
             {
                 TF.BC = "";
                 TF.CC = BID.B(1043522).ToString();
@@ -1070,7 +1070,7 @@ namespace A
                 TF.CC = "";
             }
 
-            if (secondCurrent == 365 || (secondPrevious + secondCurrent >= 365 && !TF.QF() && TF.FB.Equals(BID.B(1052328).ToString()) && !TF.UF() && TF.HB.Equals(BID.B(1052319).ToString())) || (secondCurrent + secondNext >= 365 && !TF.WF() && TF.IB.Equals(BID.B(1052328).ToString()) && !TF.AG() && TF.KB.Equals(BID.B(1052319).ToString())))
+            if (secondCurrent >= 365 || (secondPrevious + secondCurrent >= 365 && !TF.QF() && TF.FB.Equals(BID.B(1052328).ToString()) && !TF.UF() && TF.HB.Equals(BID.B(1052319).ToString())) || (secondCurrent + secondNext >= 365 && !TF.WF() && TF.IB.Equals(BID.B(1052328).ToString()) && !TF.AG() && TF.KB.Equals(BID.B(1052319).ToString())))
             {
                 TF.DC = BID.B(1043522).ToString();
             }
@@ -1081,7 +1081,7 @@ namespace A
             }
 
 
-            if (thirdCurrent == 365)
+            if (thirdCurrent >= 365)
             {
                 TF.FC = "";
                 TF.GC = BID.B(1043522).ToString();
@@ -1097,7 +1097,7 @@ namespace A
                 TF.GC = "";
             }
 
-            if (thirdCurrent == 365 || (thirdPrevious + thirdCurrent >= 365 && !TF.SG() && TF.TB.Equals(BID.B(1052328).ToString()) && !TF.WG() && TF.VB.Equals(BID.B(1052319).ToString())) || (thirdCurrent + thirdNext >= 365 && !TF.YG() && TF.WB.Equals(BID.B(1052328).ToString()) && !TF.CH() && TF.YB.Equals(BID.B(1052319).ToString())))
+            if (thirdCurrent >= 365 || (thirdPrevious + thirdCurrent >= 365 && !TF.SG() && TF.TB.Equals(BID.B(1052328).ToString()) && !TF.WG() && TF.VB.Equals(BID.B(1052319).ToString())) || (thirdCurrent + thirdNext >= 365 && !TF.YG() && TF.WB.Equals(BID.B(1052328).ToString()) && !TF.CH() && TF.YB.Equals(BID.B(1052319).ToString())))
             {
                 TF.HC = BID.B(1043522).ToString();
             }
