@@ -88,7 +88,7 @@ namespace src
                     string strTax = GN.EI + XYGR.Version + System.Convert.ToString((int)TaxFileVersion.Current);
                     if (bIgnoreTaxType)
                         strTax = GN.EI + XYGR.Version + System.Convert.ToString(3);
-                    string strValues = String.Format("INSERT INTO {0} ({1},{2},{3},{4},{5}) VALUES (1,'{6}','{7}',{8},{9})", 
+                    string strValues = String.Format("INSERT INTO {0} ({1},{2},{3},{4},{5}) VALUES (1,'{7}','{6}',{8},{9})", 
                         CN.GNTable, CN.GNIndex, CN.GNData, CN.GNTaxInDate, CN.GNGeneralInstructions, CN.GNAmountIncludesTax, System.DateTime.Now.ToShortDateString(), strTax, BN.Interj, BN.Abbrev);
                     command.CommandText = strValues;
                     int aux = command.ExecuteNonQuery();
@@ -455,7 +455,7 @@ namespace src
                             else if (dc.DataType.ToString().Equals(KF.Integer) || dc.DataType.ToString().Equals(KF.Long) || dc.DataType.ToString().Equals(KF.Boolean))
                             {
                                 commandParamType.Value = AN.NumTypeInFndVal;
-                                if ((int)dr[dc.Ordinal] == 0)
+                                if (System.Convert.ToInt64(dr[dc.Ordinal]) == 0)
                                     continue;
                                 commandParamIVal.Value = dr[dc.Ordinal];
                                 commandParamFVal.Value = System.DBNull.Value;
@@ -739,7 +739,7 @@ namespace src
                         else if (dc.DataType.ToString().Equals(KF.Integer) || dc.DataType.ToString().Equals(KF.Long) || dc.DataType.ToString().Equals(KF.Boolean))
                         {
                             commandParamType.Value = AN.NumTypeInFndVal;
-                            if ((int)row[dc.Ordinal] == 0)
+                            if (System.Convert.ToInt64(row[dc.Ordinal]) == 0)
                             {
                                 int nDeleted = deleteCommand.ExecuteNonQuery();
                                 continue;
