@@ -120,9 +120,9 @@ namespace TaxEngineCode
 
             Open(true);
             //make SQLite completely drop the database schema so we can rebuild it from scratch...
-            string initStr = "PRAGMA writeable_schema = 1; "
+            string initStr = "PRAGMA writable_schema = 1; "
                 + "delete from sqlite_master where type in ('table', 'index', 'trigger');"
-                + "PRAGMA writeable_schema = 0; VACUUM;";
+                + "PRAGMA writable_schema = 0; VACUUM;";
             try
             {
                 using (var cmd = conn.CreateCommand())
@@ -227,6 +227,7 @@ namespace TaxEngineCode
 
                     if ((rdr == null) || (rdr.HasRows == false))
                     {
+                        this.contextID = NEXTCONTEXTID++;
                         return;
                     }
 
@@ -346,8 +347,8 @@ namespace TaxEngineCode
                 {
                     string payerID = rdr.GetString(0);
                     string name = rdr.GetString(1);
-                    int stmtType = rdr.GetInt32(2);
-                    string regNo = rdr.GetString(3);
+                    int stmtType = rdr.GetInt32(3);
+                    string regNo = rdr.GetString(2);
                     string notes = "";
                     if (! rdr.IsDBNull(4))
                         notes = rdr.GetString(4);
@@ -366,7 +367,7 @@ namespace TaxEngineCode
 
                 if (tables.Contains("AMEND_INFO"))
                 {
-                    cmd = new SQLiteCommand("select COUNT(*) from AMEND_INFO", conn);
+                    cmd = new SQLiteCommand("select * from AMEND_INFO", conn);
                     rdr = cmd.ExecuteReader();
 
                     if (rdr == null)
