@@ -248,8 +248,8 @@ namespace Valvodor.Seltalio.Forms
 		{
 			get
 			{
-				// Tax is owed exactly when T has an amount.
-				return HasAmount(row.T);
+				// Tax is owed exactly when there is a row and its T has an amount.
+				return row != null && HasAmount(row.T);
 			}
 		}
 
@@ -303,8 +303,8 @@ namespace Valvodor.Seltalio.Forms
 			bool firstLine = true;
 			// Amounts are rounded to two places and then truncated to int, so -12.7 is written as
 			// the sign text followed by 12. Values whose integer part is zero are left out, and
-			// the separator goes before every entry except the first.
-			for (int k = 0; k < Items.GetLength(0); ++k)
+			// the separator goes before every entry except the first. Without a row none is written.
+			for (int k = 0; row != null && k < Items.GetLength(0); ++k)
 			{
 				double dAmount = GetNumberProperty(row[Items[k, 1]]);
    				if (HasAmount( dAmount ))
