@@ -177,7 +177,8 @@ namespace ZenleRex.TaxEngine
                 WLZ(AN, YNM.K(22633));
 
             // All of the rate-step fields are cleared first. When bElect is false, the
-            // second-method lines then stay zero, and BF.JK or BF.RK keep their earlier values.
+            // second-method lines then stay zero, and BF.JK or BF.RK, which keep their earlier
+            // values, are not compared.
             BF.CA =
                 BF.HA =
                     BF.EA = 
@@ -245,7 +246,7 @@ namespace ZenleRex.TaxEngine
 
                 // The larger result of the two methods is kept.
                 BF.XM = BF.BK = BF.UK; // E-1
-                if (BF.BK < BF.JK)
+                if (bElect && BF.BK < BF.JK)
                 {
                     BF.XM =
                         BF.BK = BF.JK; // E-3
@@ -283,7 +284,7 @@ namespace ZenleRex.TaxEngine
                 }
 
                 BF.XM = BF.VA = BF.YK; // E-1
-                if (BF.VA < BF.RK)
+                if (bElect && BF.VA < BF.RK)
                 {
                     BF.XM =
                         BF.VA = BF.RK; // E-3
@@ -700,7 +701,7 @@ namespace ZenleRex.TaxEngine
 
             // Income below the first bound gets the top rate, and income above the last bound gets
             // the last row's rate. With the first table, 50000 returns 80 and 140000 returns 20.
-            if (income < a[0, 0])
+            if (income <= a[0, 0])
             {
                 return a[0,1];
             }
@@ -720,8 +721,8 @@ namespace ZenleRex.TaxEngine
                 }
             }
 
-            // This is reached only when income equals the first bound exactly, because the first
-            // row is never the current row in the loop. In that case the rate returned is 0.
+            // This is reached only when no row matches, such as for an income that is not a
+            // number. In that case the rate returned is 0.
             return 0;
         }
 
