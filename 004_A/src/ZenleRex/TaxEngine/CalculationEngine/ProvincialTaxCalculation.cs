@@ -720,7 +720,7 @@ namespace ZenleRex.TaxEngine.CalculationEngine
 			{
 				if (other.Q > other.M)
 				{
-					other.N = other.O = other.P = 0;
+					other.N = other.O = other.P = other.Q = 0;
 				}
 			}
 			other.R = PositiveDifference(other.M, other.Q);
