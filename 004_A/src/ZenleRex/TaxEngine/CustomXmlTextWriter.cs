@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 namespace ZenleRex.TaxEngine
 {
@@ -17,12 +18,12 @@ namespace ZenleRex.TaxEngine
 		/// </summary>
 		public override void WriteValue(decimal value)
 		{
-			base.WriteValue (String.Format ("{0:0.00}",value));
+			base.WriteValue (String.Format (CultureInfo.InvariantCulture, "{0:0.00}",value));
 		}
 
 		public override void WriteValue(double value)
 		{
-			base.WriteValue (String.Format ("{0:0.00}",value));
+			base.WriteValue (String.Format (CultureInfo.InvariantCulture, "{0:0.00}",value));
 		}
 
 		public override void WriteValue(String value)
