@@ -274,14 +274,13 @@ namespace A
 				TaxQCDataRep.PMZ pMZ = (TaxQCDataRep.PMZ)((DataTable)(object)HL.TP_D276).Rows[0];
 				TaxQCDataRep.OMZ oMZ = (TaxQCDataRep.OMZ)((DataTable)(object)HL.TP_D250).Rows[0];
 				TaxQCDataRep.YMZ yMZ = (TaxQCDataRep.YMZ)((DataTable)(object)HL.TP_D246).Rows[0];
-				// The sum uses the values as they stood before the reassignments below, so the
-				// lines updated here only count on the next read.
-				double result = pMZ.A + pMZ.M + pMZ.U + pMZ.Q + pMZ.L + pMZ.N + pMZ.B + pMZ.W + pMZ.D;
 				pMZ.A = RQZ((DataTable)HL.RL5, YNM.K(1471));
 				pMZ.M = yMZ.U + yMZ.P;
 				pMZ.U = yMZ.N;
 				pMZ.Q = oMZ.S;
 				pMZ.D = CGZ((DataTable)HL.TP_N, YNM.K(28465));
+				// The sum uses the values as updated by the reassignments above.
+				double result = pMZ.A + pMZ.M + pMZ.U + pMZ.Q + pMZ.L + pMZ.N + pMZ.B + pMZ.W + pMZ.D;
 				int num = 0;
 				if (EGZ(pMZ.A))
 				{
@@ -865,7 +864,7 @@ namespace A
 				LVK(eMZ);
 				// The age split is only filled in at 70 or older and at or below the OL income
 				// limit; otherwise all three lines are zeroed. Both parts are prorated by their
-				// share of num2, so a zero WZ plus DZ would divide by zero.
+				// share of num2, and both are zero when WZ plus DZ is zero.
 				if (WGZ() >= 70)
 				{
 					if (VN.KU <= OL)
@@ -876,8 +875,8 @@ namespace A
 						{
 							eMZ.LZ = PL;
 						}
-						eMZ.TZ = GLZ(eMZ.LZ, eMZ.WZ / num2);
-						eMZ.IZ = GLZ(eMZ.LZ, eMZ.DZ / num2);
+						eMZ.TZ = ZQZ(num2) ? 0.0 : GLZ(eMZ.LZ, eMZ.WZ / num2);
+						eMZ.IZ = ZQZ(num2) ? 0.0 : GLZ(eMZ.LZ, eMZ.DZ / num2);
 					}
 					else
 					{
