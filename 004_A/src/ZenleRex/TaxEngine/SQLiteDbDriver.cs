@@ -295,7 +295,8 @@ namespace ZenleRex.TaxEngine
                     m_dbcon.Open();
                     reopenFlag = true;
                 }
-                m_dbcon.ChangeDatabase(newPassword);
+                m_dbcon.ChangePassword(newPassword);
+                m_password = newPassword;
                 if (reopenFlag)
                     m_dbcon.Close();
             }
@@ -526,6 +527,8 @@ namespace ZenleRex.TaxEngine
             string command = "CREATE TABLE IF NOT EXISTS " + table.TableName + "(";
             foreach (DataColumn col in table.Columns)
             {
+                if (!command.EndsWith("("))
+                    command += ", ";
                 command += col.ColumnName + " ";
                 string ss = col.DataType.Name;
 
@@ -573,7 +576,7 @@ namespace ZenleRex.TaxEngine
         }
 
         /// <summary>
-        /// Same cache check as CreateTable(DataTable). The table starts with only the Sin column.
+        /// Same cache check as CreateTable(DataTable). The table starts with only the Sin and rowtype columns.
         /// </summary>
         public void CreateTable(string tableName)
         {
@@ -581,7 +584,7 @@ namespace ZenleRex.TaxEngine
             {
                 return;
             }
-            string command = "CREATE TABLE IF NOT EXISTS " + tableName + "(Sin INTEGER NOT NULL DEFAULT 0, PRIMARY KEY (sin, rowtype) )";
+            string command = "CREATE TABLE IF NOT EXISTS " + tableName + "(Sin INTEGER NOT NULL DEFAULT 0, rowtype INTEGER NOT NULL DEFAULT 0, PRIMARY KEY (sin, rowtype) )";
 
             try
             {
@@ -622,8 +625,8 @@ namespace ZenleRex.TaxEngine
                 }
 
                 string insertcommand =
-                    "insert into " + tableName + " (rowtype,rowname,sin,datatype,doublevalue,intvalue,stringvalue) " +
-                    "VALUES (@rowtype,@rowname,@sin,@datatype,@doublevalue,@intvalue,@stringvalue)";
+                    "insert into " + tableName + " (rowtype,rowname,sin,datatype,intvalue,doublevalue,stringvalue) " +
+                    "VALUES (?,?,?,?,?,?,?)";
 
                 SQLiteCommand sqlcommand = m_dbcon.CreateCommand();
                 sqlcommand.CommandText = insertcommand;
@@ -704,7 +707,7 @@ namespace ZenleRex.TaxEngine
 					 column.DataType.ToString().Equals(ZenleRex.Constants.DB_TYPE_UINT32) || column.DataType.ToString().Equals(ZenleRex.Constants.DB_TYPE_INT64))
 					{ 
                         paramdatatype.Value = DataRowType.INTEGER;
-                        if ((int)row[column.Ordinal] == 0)
+                        if (Convert.ToInt64(row[column.Ordinal]) == 0)
                         {
                             continue;
                         }
@@ -972,7 +975,10 @@ namespace ZenleRex.TaxEngine
 
                 if (retCode != 1)
                 {
-                    SQLiteCommand dbcmd = new SQLiteCommand("SELECT * FROM " + table.TableName + "  WHERE sin=" + row[T1FieldNames.RowType], m_dbcon);
+                    SQLiteCommand dbcmd = new SQLiteCommand("SELECT * FROM " + table.TableName + "  WHERE rowtype=?" + (hasSin ? " AND sin=?" : ""), m_dbcon);
+                    dbcmd.Parameters.Add(new SQLiteParameter(DbType.Int32, paramrowtype.Value));
+                    if (hasSin)
+                        dbcmd.Parameters.Add(new SQLiteParameter(DbType.Int32, row.IsNull(T1FieldNames.SIN) ? 0 : (int)row[T1FieldNames.SIN]));
                     SQLiteDataReader sqlReader = dbcmd.ExecuteReader();
                     if ((sqlReader == null) || (!sqlReader.HasRows))
                     {
@@ -1020,9 +1026,9 @@ namespace ZenleRex.TaxEngine
 						return;
 					}
                 string updatecommand =
-                    "UPDATE " + tableName + " SET rowtype=@rowtype," +
-                    "rowname=@rowname,sin=@sin,datatype=@datatype,doublevalue=@doublevalue,intvalue=@intvalue,stringvalue=@stringvalue " +
-                    " WHERE rowtype=@COMPARErowtype AND rowname = @COMPARErowname AND sin=@COMPARESin";
+                    "UPDATE " + tableName + " SET " +
+                    "datatype=?,intvalue=?,doublevalue=?,stringvalue=? " +
+                    " WHERE rowtype=? AND rowname = ? AND sin=?";
 
                 SQLiteCommand sqlcommand = m_dbcon.CreateCommand();
 
@@ -1103,7 +1109,7 @@ namespace ZenleRex.TaxEngine
 					 column.DataType.ToString().Equals(ZenleRex.Constants.DB_TYPE_UINT32) || column.DataType.ToString().Equals(ZenleRex.Constants.DB_TYPE_INT64))
 					{ 
                         paramdatatype.Value = DataRowType.INTEGER;
-                        if ((int)row[column.Ordinal] == 0)
+                        if (Convert.ToInt64(row[column.Ordinal]) == 0)
                         {
                             // delete the record
                             int deltest = command.ExecuteNonQuery();
@@ -1145,8 +1151,8 @@ namespace ZenleRex.TaxEngine
                     if (r != 1)
                     {
                         sqlcommand.CommandText =
-                            "insert into " + tableName + " (rowtype,rowname,sin,datatype,doublevalue,intvalue,stringvalue) " +
-                            "VALUES (@rowtype,@rowname,@sin,@datatype,@doublevalue,@intvalue,@stringvalue)";
+                            "insert into " + tableName + " (rowtype,rowname,sin,datatype,intvalue,doublevalue,stringvalue) " +
+                            "VALUES (?,?,?,?,?,?,?)";
                         sqlcommand.Parameters.Clear();
                         sqlcommand.Parameters.Add(paramrowtype);
                         sqlcommand.Parameters.Add(paramrowname);
@@ -1276,8 +1282,9 @@ namespace ZenleRex.TaxEngine
 
 		/// <summary>
 		/// Removes one taxpayer's rows from every table cached at open or created since. The same
-		/// sin parameter serves each statement, and only the text changes. A cached table without a
-		/// sin column makes the delete throw, and tables after it are left untouched.
+		/// sin parameter serves each statement, and only the text changes. The log table, which has
+		/// no sin column, is skipped; any other cached table without one makes the delete throw,
+		/// and tables after it are left untouched.
 		/// </summary>
 		public void DeleteReturn(int sin)
 		{
@@ -1289,6 +1296,8 @@ namespace ZenleRex.TaxEngine
 			foreach (string table in this.tableList)
 			{
 				if (table.Equals(Constants.SUBDIR_NOTES))	// cannot delete notes, they are on a per-user basis
+					continue;
+				if (table.Equals("__DatabaseLogEntry"))
 					continue;
 				command.CommandText = "DELETE FROM " + table + " WHERE sin=?";
 				int d = command.ExecuteNonQuery();
