@@ -864,9 +864,8 @@ namespace ZenleRex.TaxEngine.State
 				if ( rScheduleC )
 				{
 					// rPercentageValue is on the 0 to 100 scale, for example 75.0.
-					// ApplyScheduleEdits divides by 100 before calling IT, whereas this call does
-					// not.
-					return IT( R.L, rPercentageValue );		// Compute distribution in L
+					// It is divided by 100 before calling IT, as in ApplyScheduleEdits.
+					return IT( R.L, rPercentageValue/100.0 );		// Compute distribution in L
 				}
 				else
 				{
