@@ -891,9 +891,11 @@ namespace ZenleRex.TaxEngine
       for (int li = 1; li <= mnArray_count; li++)
       {
         double ldClass = m_convertStringToDouble(mdrRCB[StringTable.Get(6823) + li]);
-        // The rate is cleared before matching, so a blank, unlisted or duplicate class ends up
-        // with a rate of 0.
+        // The rate, additions and dispositions are cleared before matching, so a blank, unlisted
+        // or duplicate class ends up with a rate of 0 and no additions or dispositions.
         mdrRCB[StringTable.Get(37900) + li] = 0d;
+        mdrRCB[StringTable.Get(6833) + li] = 0d;
+        mdrRCB[StringTable.Get(37895) + li] = 0d;
         if (IsNonZero(ldClass))
         {
           for (int lj = 0; lj < marrBoxes.Length; lj++)
@@ -1343,7 +1345,7 @@ namespace ZenleRex.TaxEngine
       {
         return null;
       }
-      string lsValue = Convert.ToString((int)(mdrPCB.PartnershipPercent * 100d));
+      string lsValue = Convert.ToString((int)Math.Round(mdrPCB.PartnershipPercent * 100d));
       for (; lsValue.Length < 4; lsValue = StringTable.Get(1043447) + lsValue)
       { }
       if (lsValue.Length != 4)
@@ -1844,7 +1846,7 @@ namespace ZenleRex.TaxEngine
       string lsPercent = StringTable.Get(1047858);
       if (IsNonZero(mdrPCB.PartnershipPercent))
       {
-        lsPercent = Convert.ToString((int)(mdrPCB.PartnershipPercent * 100d));
+        lsPercent = Convert.ToString((int)Math.Round(mdrPCB.PartnershipPercent * 100d));
       }
       // The percentage is scaled by 100 and padded to 4 characters. Unlike mGetPercentText, a
       // value longer than 4 characters is passed on as it is.
