@@ -288,6 +288,7 @@ namespace ZenleRex.TaxEngine {
 					return true;
 				}
 
+				EnsureDataManager();
 				return !mState.DataManager.HasData;
 			}
 		}
@@ -648,6 +649,7 @@ namespace ZenleRex.TaxEngine {
 			get
 			{
 				string strDate = GetElementDataAsString(QQScreen.GLOBALS, TDScreen.JTCHECKISSDATE);
+				int m_yr = Convert.ToInt32(strDate.Substring(0,4));
 				int m_mo = Convert.ToInt32(strDate.Substring(4,2));
 				int m_day = Convert.ToInt32(strDate.Substring(6,2));
 
@@ -658,7 +660,7 @@ namespace ZenleRex.TaxEngine {
 				else if(m_mo > 1)
 				{
 					m_mo--;
-					m_day = DateTime.DaysInMonth(TaxYear, m_mo);
+					m_day = DateTime.DaysInMonth(m_yr, m_mo);
 				}
 				else
 				{
@@ -666,7 +668,7 @@ namespace ZenleRex.TaxEngine {
 					m_day = 1;
 				}
 
-				DateTime dateJTCheckIssued = new DateTime(TaxYear, m_mo, m_day);
+				DateTime dateJTCheckIssued = new DateTime(m_yr, m_mo, m_day);
 
 				return(dateJTCheckIssued);
 			}
@@ -1480,6 +1482,7 @@ namespace ZenleRex.TaxEngine {
 			catch (Exception ex)
 			{
 				mState = oldState;
+				mLoading = false;
 				throw ex;
 			}
 
@@ -1593,10 +1596,12 @@ namespace ZenleRex.TaxEngine {
 			{
 				if (mState.Data.IsOccurrenceTable(table.TableName))
 				{
+					table.ColumnChanged -= new DataColumnChangeEventHandler(OnOccurrenceColumnChanged);
 					table.ColumnChanged += new DataColumnChangeEventHandler(OnOccurrenceColumnChanged);
 				}
 				else
 				{
+					table.ColumnChanged -= new DataColumnChangeEventHandler(OnColumnChanged);
 					table.ColumnChanged += new DataColumnChangeEventHandler(OnColumnChanged);
 				}
 			}
@@ -1645,7 +1650,7 @@ namespace ZenleRex.TaxEngine {
 					TaxManager.Remove(nbr);
 				}
 
-				TaxManager.Remove(tyNbr);
+				TaxManager.Remove(stApply);
 				tyNbr = -1;
 				stApply = -1;
 
