@@ -711,7 +711,7 @@ namespace ZenleRex.TaxEngine
                         else
                         {
                             double t24 = ecol.Line24 * pfac;
-                            double t33 = ecol.Line33 * pfac;
+                            double t33 = ecol.IsLine33Null() ? 0 : ecol.Line33 * pfac;
 
                             if (t24 >= 1)
                                 Value += t33;
