@@ -230,8 +230,11 @@ namespace ZenleRex.TaxEngine
                 int cnt = T5013HasSFDRecords(i);
                 for (int j = 0; j < cnt; j++)
                 {
-                    handlerCategories[val] = 1;
-                    extraIndexe[val] = i;
+                    if (val < handlerCategories.Length)
+                    {
+                        handlerCategories[val] = 1;
+                        extraIndexe[val] = i;
+                    }
                     val++;
                 }
             }
@@ -242,8 +245,11 @@ namespace ZenleRex.TaxEngine
                 TaxFormProcessor frm = engMgr.GetProcessor("t5", i);
                 if ((frm != null) && (frm.HasSFDRecords))
                 {
-                    handlerCategories[val] = 2;
-                    handlers[val] = frm;
+                    if (val < handlerCategories.Length)
+                    {
+                        handlerCategories[val] = 2;
+                        handlers[val] = frm;
+                    }
                     val++;
                 }
             }
@@ -256,8 +262,11 @@ namespace ZenleRex.TaxEngine
                 {
                     if (frm.HasSFDRecords)
                     {
-                        handlerCategories[val] = 3;
-                        handlers[val] = frm;
+                        if (val < handlerCategories.Length)
+                        {
+                            handlerCategories[val] = 3;
+                            handlers[val] = frm;
+                        }
                         val++;
                     }
                 }
@@ -271,9 +280,12 @@ namespace ZenleRex.TaxEngine
                 {
                     if (frm.HasSFDRecords)
                     {
-                        handlerCategories[val] = 4;
+                        if (val < handlerCategories.Length)
+                        {
+                            handlerCategories[val] = 4;
 
-                        handlers[val] = frm;
+                            handlers[val] = frm;
+                        }
                         val++;
                     }
                 }
@@ -287,9 +299,12 @@ namespace ZenleRex.TaxEngine
                 if ((frm != null) && (frm.HasSFDRecords))
                 {
                     {
-                        handlerCategories[val] = 5;
+                        if (val < handlerCategories.Length)
+                        {
+                            handlerCategories[val] = 5;
 
-                        handlers[val] = frm;
+                            handlers[val] = frm;
+                        }
                         val++;
                     }
                 }
@@ -307,8 +322,11 @@ namespace ZenleRex.TaxEngine
                     TL = engMgr.DataCache.TL2.Rows[i] as TaxDataRep.TL2Row;
                     if (Nzero(TL.L8523) || Nzero(TL.L9200) || Nzero(TL.L8528))
                     {
-                        handlerCategories[val] = 6;
-                        extraIndexe1[val] = i;
+                        if (val < handlerCategories.Length)
+                        {
+                            handlerCategories[val] = 6;
+                            extraIndexe1[val] = i;
+                        }
                         val++;
                     }
                 }
@@ -326,8 +344,11 @@ namespace ZenleRex.TaxEngine
                 {
                     if (Nzero(row.L9954))
                     {
-                        handlerCategories[val] = 7;
-                        extraIndexe2[val] = i;
+                        if (val < handlerCategories.Length)
+                        {
+                            handlerCategories[val] = 7;
+                            extraIndexe2[val] = i;
+                        }
                         val++;
                     }
                 }
@@ -338,8 +359,11 @@ namespace ZenleRex.TaxEngine
             TaxDataRep.T777SRow T777SData = engMgr.DataCache.T777S.Rows[rowId] as TaxDataRep.T777SRow;
             if (Nzero(T777SData.L9939) || Nzero(T777SData.L9368))
             {
-                handlerCategories[val] = 8;
-                extraIndexe3[val] = 0;
+                if (val < handlerCategories.Length)
+                {
+                    handlerCategories[val] = 8;
+                    extraIndexe3[val] = 0;
+                }
                 val++;
             }
 
