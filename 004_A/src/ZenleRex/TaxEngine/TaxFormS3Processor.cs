@@ -132,6 +132,12 @@ namespace ZenleRex.TaxEngine
 					if (tRow1.IsL17906Null () == false)
 					{
 						String cbStr = tRow1.L17906;
+						// A checkbox whose digit is no longer in the choice string is cleared.
+						for (int cnt1 = 0; cnt1 < 9; cnt1++)
+						{
+							if (cbStr.IndexOf ((char)('1' + cnt1)) < 0)
+								engMgr.SetData (engMgr.DataCache.F17906, engMgr.DataCache.F17906.FieldColumn, cnt1, "");
+						}
 						int idx;
 						for (idx = 0; idx < cbStr.Length; idx++)
 						{
