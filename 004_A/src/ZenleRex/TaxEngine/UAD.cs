@@ -22,26 +22,29 @@ public sealed class UAD: TAD {
 
 	public UAD(ZGD A, int B) : base(A, B) {
 		taxData = A.QB as TaxQCDataRep;
-		// If no row matches B, each foreach leaves the last row of its table selected, not null,
-		// so a missing match silently binds to another property.
+		// If no row matches B, the row reference is cleared after its foreach, so a missing match
+		// does not bind to another property.
 		foreach(DataRow row in taxData.KWC.Rows) {
 			kwcRow = row as TaxQCDataRep.KWC;
 			if (kwcRow.C==B) {
 				break;
 			}
 		}
+		if (kwcRow != null && kwcRow.C != B) kwcRow = null;
 		foreach(DataRow row in taxData.FWC.Rows) {
 			fwcRow = row as TaxQCDataRep.FWC;
 			if (fwcRow.C==B) {
 				break;
 			}
 		}
+		if (fwcRow != null && fwcRow.C != B) fwcRow = null;
 		foreach (System.Data.DataRow row in taxData.HWC.Rows) {
 			hwcRow = row as TaxQCDataRep.HWC;
 			if (hwcRow.C==B) {
 				break;
 			}
 		}
+		if (hwcRow != null && hwcRow.C != B) hwcRow = null;
 		// LWC holds a single shared row; an empty LWC table throws here.
 		lwcRow = taxData.LWC.Rows[0] as TaxQCDataRep.LWC;
 		initialized = false;
@@ -177,8 +180,11 @@ public sealed class UAD: TAD {
 						}
 					} else {
 						if (destV.Equals("PTI")) {
-							// A change to PTI rescales every class variable through
-							// ApplyPercentage, not only the one box.
+							// A change to PTI re-pulls every mapped value and rescales every class
+							// variable through ApplyPercentage, not only the one box.
+							foreach (DataRow frow in tab.Rows) {
+								N.AE((string) frow["SourceVariable"], (string) frow["Variable"], RN, N.UE((string) frow["FormulaName"], (string) frow["Box"], RN));
+							}
 							ApplyPercentage();
 						}
 					}
@@ -746,6 +752,7 @@ public sealed class UAD: TAD {
 				break;
 			}
 		}
+		if (row != null && row.C != A) row = null;
 		if (row != null) {
 			// Reports true when UD is not within 0.0001 of zero, whether positive or negative.
 			if (row.UD > -0.0001) {
@@ -764,6 +771,7 @@ public sealed class UAD: TAD {
 				break;
 			}
 		}
+		if (row != null && row.C != A) row = null;
 		double total = 0;
 		if (row != null) {
 			total = row.L + row.U + row.DB + row.MB + row.VB;
