@@ -504,7 +504,7 @@ namespace ZenleRex.TaxEngine
 					amount = IS(BID.B(1232), BID.B(2817));
 				}
 				string formCode = N.GF(BID.B(1632), 0)
-					.OO();
+					?.OO();
 				if (NS(IS(BID.B(1632), BID.B(38608))))
 				{
 					// Y is set only when that form field is empty, and then floored at zero.
