@@ -645,12 +645,11 @@ namespace A
                 row.L = row.J;
                 row.M = AP(row.K, row.L);
                 row.Q = row.O + row.P;
-                // When J.CD is false and O plus P exceed what remains, N, O and P are all zeroed
-                // instead of being partially allowed. Q is left at its old sum, so R is based on
-                // the amount from before the reset.
+                // When J.CD is false and O plus P exceed what remains, N, O, P and Q are all
+                // zeroed instead of being partially allowed, so R stays at M.
                 if (!J.CD && (row.Q > row.M))
                 {
-                    row.N = row.O = row.P = 0.0;
+                    row.N = row.O = row.P = row.Q = 0.0;
                 }
                 row.R = AP(row.M, row.Q);
             }
