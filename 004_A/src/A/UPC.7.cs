@@ -703,7 +703,7 @@ namespace A
             worksheet.HD = worksheet.FC;
             R.T = worksheet.FC;
             // The form is recalculated first, so the value read back from column 38608 is current.
-            this.N.GF(BID.B(1632), 0).OO();
+            this.N.GF(BID.B(1632), 0)?.OO();
             limit = this.IS(BID.B(1632), BID.B(38608));
             // When that value passes LS, the claim moves from HD to ID and is limited by R.M + EC
             // minus the other form's amount.
