@@ -1053,7 +1053,7 @@ namespace A
                 // The rate is written as hundredths of a percent padded to 4 digits. For example,
                 // 50 gives 5000 and 5.5 gives 0550. A value of 100 gives 10000, which is 5 digits
                 // and is skipped.
-                int l_prcnt = (int)(UM.Q * 100);
+                int l_prcnt = (int)Math.Round(UM.Q * 100);
                 string bm_ava_bg = Convert.ToString(l_prcnt);
 
                 while (bm_ava_bg.Length < 4)
@@ -1264,7 +1264,7 @@ namespace A
 
             if (LS(UM.Q) == true)
             {
-                l_prcnt = (int)(UM.Q * 100);
+                l_prcnt = (int)Math.Round(UM.Q * 100);
                 string l_prcnt_str = Convert.ToString(l_prcnt);
 
                 while (l_prcnt_str.Length < 4)
@@ -1417,7 +1417,7 @@ namespace A
                 {
                     if (PS(UM.Q, 100) != true)
                     {
-                        int percent = (int)(UM.Q * 100);
+                        int percent = (int)Math.Round(UM.Q * 100);
                         percentText = Convert.ToString(percent);
                         while (percentText.Length < 4)
                         {
