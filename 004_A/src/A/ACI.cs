@@ -1162,7 +1162,7 @@ namespace A
 				{
 					// A share is written as hundredths, padded to 4 digits, so 37.5 becomes 3750.
 					// A share of 100 is not written, and one that reaches 5 digits is dropped.
-					fyed = Convert.ToString((int) (mT1163P1.HL*100));
+					fyed = Convert.ToString((int) Math.Round(mT1163P1.HL*100));
 					while (fyed.Length < 4)
 						fyed = Convert.ToString(AAI.L(208)) + fyed;
 							
@@ -1567,7 +1567,7 @@ namespace A
 					if (ARA(mT1163P1.HL))
 						if (!NRA(mT1163P1.HL, 100))
 						{
-							fyed = Convert.ToString((int) (mT1163P1.HL*100));
+							fyed = Convert.ToString((int) Math.Round(mT1163P1.HL*100));
 							while (fyed.Length < 4)
 								fyed = Convert.ToString(AAI.L(208)) + fyed;
 								
