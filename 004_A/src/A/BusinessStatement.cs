@@ -1782,7 +1782,7 @@ namespace A
             {
                 // The percent is sent with two implied decimals in four digits. For example, 50
                 // becomes "5000". A value of 100 gives five digits and is not sent.
-                string percent = Convert.ToString((int)(identRow.FZ * 100));
+                string percent = Convert.ToString((int)Math.Round(identRow.FZ * 100));
 
                 while (percent.Length < 4) percent = YNM.K(264) + percent;
 
@@ -1994,7 +1994,7 @@ namespace A
 
             if (EGZ(identRow.FZ))
             {
-                string percent = Convert.ToString((int)(identRow.FZ * 100));
+                string percent = Convert.ToString((int)Math.Round(identRow.FZ * 100));
 
                 while (percent.Length < 4) percent = YNM.K(264) + percent;
 
@@ -2188,7 +2188,7 @@ namespace A
 
             if (EGZ(identRow.FZ))
             {
-                string percent = Convert.ToString((int)(identRow.FZ * 100));
+                string percent = Convert.ToString((int)Math.Round(identRow.FZ * 100));
 
                 while (percent.Length < 4) percent = YNM.K(264) + percent;
 
@@ -2454,7 +2454,7 @@ namespace A
 
             // Shares of 0 or of 100 and more keep the default text instead of being scaled.
             if (EGZ(identRow.FZ) && identRow.FZ < 100)
-                percent = Convert.ToString((int)(identRow.FZ * 100));
+                percent = Convert.ToString((int)Math.Round(identRow.FZ * 100));
 
             record += FNZ(percent, 4, '0');
             record += FNZ(SGZ((DataRow)identRow, YNM.K(16913)), 8, ' ');
