@@ -1055,7 +1055,7 @@ namespace A
                 // The percent is scaled by 100 and left-padded to four characters. For example,
                 // 45.5 becomes "4550" and 5 becomes "0500". Values of 100 or more give five digits
                 // and are not exported.
-                string ownershipText = Convert.ToString((int)(part1Row.QZ * 100.0));
+                string ownershipText = Convert.ToString((int)Math.Round(part1Row.QZ * 100.0));
                 while (ownershipText.Length < 4)
                 {
                     ownershipText = YNM.K(264) + ownershipText;
@@ -1280,7 +1280,7 @@ namespace A
             // 100. When it is used, it is scaled by 100 and padded with zeros to four characters.
             if (!part1Row.DU() && EGZ(part1Row.QZ) && part1Row.QZ < 100.0)
             {
-                fieldText = Convert.ToString((int)(part1Row.QZ * 100.0));
+                fieldText = Convert.ToString((int)Math.Round(part1Row.QZ * 100.0));
             }
             record += FNZ(fieldText, 4, '0');
             record += FNZ(SGZ(part1Row, YNM.K(17326)), 8, ' ');
