@@ -594,7 +594,7 @@ namespace A
             // fails the length check and is not written.
             if (AR(this.headerRow.Y))
             {
-                int percent = (int)(this.headerRow.Y * 100.0);
+                int percent = (int)Math.Round(this.headerRow.Y * 100.0);
                 string percentText = Convert.ToString(percent);
                 while (percentText.Length < 4)
                 {
