@@ -724,10 +724,10 @@ namespace A
             }
             if (this.EGZ(slipRow.AZ))
             {
-                // The percentage is scaled by 100, truncated and zero-padded to four digits. For
+                // The percentage is scaled by 100, rounded and zero-padded to four digits. For
                 // example, 12.5 becomes 1250 and 5 becomes 0500. A value of 100 gives 10000, which
                 // is five digits, so the field is left unset.
-                string percent = Convert.ToString((int)(slipRow.AZ * 100.0));
+                string percent = Convert.ToString((int)Math.Round(slipRow.AZ * 100.0));
                 while (percent.Length < 4)
                 {
                     percent = YNM.K(264) + percent;
@@ -821,7 +821,7 @@ namespace A
             }
             if (this.EGZ(slipRow.AZ))
             {
-                string percent = Convert.ToString((int)(slipRow.AZ * 100.0));
+                string percent = Convert.ToString((int)Math.Round(slipRow.AZ * 100.0));
                 while (percent.Length < 4)
                 {
                     percent = YNM.K(264) + percent;
@@ -918,7 +918,7 @@ namespace A
             }
             if (this.EGZ(slipRow.AZ))
             {
-                string percent = Convert.ToString((int)(slipRow.AZ * 100.0));
+                string percent = Convert.ToString((int)Math.Round(slipRow.AZ * 100.0));
                 while (percent.Length < 4)
                 {
                     percent = YNM.K(264) + percent;
@@ -995,7 +995,7 @@ namespace A
             }
             if (this.EGZ(slipRow.AZ))
             {
-                string percent = Convert.ToString((int)(slipRow.AZ * 100.0));
+                string percent = Convert.ToString((int)Math.Round(slipRow.AZ * 100.0));
                 while (percent.Length < 4)
                 {
                     percent = YNM.K(264) + percent;
@@ -1097,7 +1097,7 @@ namespace A
             }
             if (this.EGZ(slipRow.AZ))
             {
-                string percent = Convert.ToString((int)(slipRow.AZ * 100.0));
+                string percent = Convert.ToString((int)Math.Round(slipRow.AZ * 100.0));
                 while (percent.Length < 4)
                 {
                     percent = YNM.K(264) + percent;
@@ -1208,7 +1208,7 @@ namespace A
             {
                 if (this.EGZ(slipRow.AZ) && !this.AQZ(slipRow.AZ, 100.0))
                 {
-                    value = Convert.ToString((int)(slipRow.AZ * 100.0));
+                    value = Convert.ToString((int)Math.Round(slipRow.AZ * 100.0));
                     while (value.Length < 4)
                     {
                         value = YNM.K(264) + value;
