@@ -1210,7 +1210,7 @@ namespace A
                         // The percentage is sent as hundredths in 4 digits. For example, 45.5
                         // gives 4550 and 5 gives 0500. A value of 100, or one that produces more
                         // than 4 digits, is not written.
-                        string percent = Convert.ToString((int)(this.statementRow.XG * 100.0));
+                        string percent = Convert.ToString((int)Math.Round(this.statementRow.XG * 100.0));
                         while (percent.Length < 4)
                         {
                             percent = REN.W(208) + percent;
@@ -1604,7 +1604,7 @@ namespace A
                 {
                     if (!ZNS(this.statementRow.XG, 100.0))
                     {
-                        string percent = Convert.ToString((int)(this.statementRow.XG * 100.0));
+                        string percent = Convert.ToString((int)Math.Round(this.statementRow.XG * 100.0));
                         while (percent.Length < 4)
                         {
                             percent = REN.W(208) + percent;
