@@ -1254,7 +1254,7 @@ namespace A {
 					int percent;
 					// Two implied decimals are used. For example, 45.5 becomes 4550. A value whose
 					// text is longer than four characters is silently not written.
-					percent = (int)(identification.DD * 100d);   
+					percent = (int)Math.Round(identification.DD * 100d);   
 					string percentText=Convert.ToString(percent);
 					while (percentText.Length < 4) {
 						percentText = BID.B(1043447) + percentText;
@@ -1584,7 +1584,7 @@ namespace A {
 			string percentText;  
 			// Uses the same four-digit rule as the text file, so 45.5 becomes 4550.
 			if (!identification.SJ() && LS(identification.DD) && !PS(identification.DD, 100d)) {
-				percent = (int)(identification.DD * 100d);
+				percent = (int)Math.Round(identification.DD * 100d);
 				percentText = Convert.ToString(percent);
 				while (percentText.Length < 4) { percentText = BID.B(1043447) + percentText; }
 				if (percentText.Length == 4) {
