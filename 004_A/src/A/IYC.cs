@@ -1016,7 +1016,7 @@ namespace A
 			// digits and is skipped.
 			if (!identification.SJ() && AR(identification.DD) && !k(identification.DD, 100.0))
 			{
-				int num2 = (int)(identification.DD * 100.0);
+				int num2 = (int)Math.Round(identification.DD * 100.0);
 				string text4 = Convert.ToString(num2);
 				while (text4.Length < 4)
 				{
@@ -1389,7 +1389,7 @@ namespace A
 			}
 			if (!identification.SJ() && AR(identification.DD) && !k(identification.DD, 100.0))
 			{
-				int num = (int)(identification.DD * 100.0);
+				int num = (int)Math.Round(identification.DD * 100.0);
 				string text4 = Convert.ToString(num);
 				while (text4.Length < 4)
 				{
