@@ -630,7 +630,7 @@ if(OSI(part1.ZI)) {
 if(!JSI(part1.ZI,100)) {
 // The percentage is multiplied by 100 and left-padded to 4 digits. For example, 62.5 becomes 6250.
 // A value of 100 or 0 is not written.
-string percent=Convert.ToString((int)(part1.ZI*100));
+string percent=Convert.ToString((int)Math.Round(part1.ZI*100));
 for(;percent.Length<4;percent=OIS.N(208)+percent);
 if(percent.Length==4) {
 activity.BusinessOwnershipPercent=percent;
@@ -828,7 +828,7 @@ record+=BKI(HSI(part1,OIS.N(407660)),9,'0');
 string percent=OIS.N(276);
 // A blank or 100% ownership keeps the default string from OIS.N(276). A value below 100 is scaled
 // by 100.
-if(!part1.TM())if(OSI(part1.ZI))if(part1.ZI<100)percent=Convert.ToString((int)(part1.ZI*100));
+if(!part1.TM())if(OSI(part1.ZI))if(part1.ZI<100)percent=Convert.ToString((int)Math.Round(part1.ZI*100));
 record+=BKI(percent,4,'0');
 record+=BKI(HSI(part1,OIS.N(407683)),8,' ');
 if(YMI(part1,OIS.N(403832)))record+=OIS.N(489);
