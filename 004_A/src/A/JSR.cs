@@ -1885,7 +1885,7 @@ namespace A
             {
                 // The percentage is sent as hundredths padded to 4 digits. For example, 5.25
                 // becomes 0525. A value of 100, which becomes 10000, has 5 digits and is left out.
-                string ownershipPercent = System.Convert.ToString((int)(part1Row.KI * 100.0));
+                string ownershipPercent = System.Convert.ToString((int)System.Math.Round(part1Row.KI * 100.0));
                 while (ownershipPercent.Length < 4)
                 {
                     ownershipPercent = UUR.R(208) + ownershipPercent;
@@ -2093,7 +2093,7 @@ namespace A
             }
             if (this.UJI(part1Row.KI))
             {
-                string ownershipPercent = System.Convert.ToString((int)(part1Row.KI * 100.0));
+                string ownershipPercent = System.Convert.ToString((int)System.Math.Round(part1Row.KI * 100.0));
                 while (ownershipPercent.Length < 4)
                 {
                     ownershipPercent = UUR.R(208) + ownershipPercent;
@@ -2284,7 +2284,7 @@ namespace A
             }
             if (this.UJI(part1Row.KI))
             {
-                string ownershipPercent = System.Convert.ToString((int)(part1Row.KI * 100.0));
+                string ownershipPercent = System.Convert.ToString((int)System.Math.Round(part1Row.KI * 100.0));
                 while (ownershipPercent.Length < 4)
                 {
                     ownershipPercent = UUR.R(208) + ownershipPercent;
@@ -2556,7 +2556,7 @@ namespace A
             string ownershipPercent = UUR.R(276);
             if (this.UJI(part1Row.KI) && part1Row.KI < 100.0)
             {
-                ownershipPercent = System.Convert.ToString((int)(part1Row.KI * 100.0));
+                ownershipPercent = System.Convert.ToString((int)System.Math.Round(part1Row.KI * 100.0));
             }
             record += this.AGI(ownershipPercent, 4, '0');
             record += this.AGI(IJI(part1Row, UUR.R(421413)), 8, ' ');
