@@ -985,7 +985,7 @@ namespace A
 			// four characters, for example 50 becomes 5000. A longer result is dropped.
 			if (!part1Row.WA() && UJI(part1Row.GI) && !JJI(part1Row.GI, 100))
 			{
-				string percent = Convert.ToString((int)(part1Row.GI * 100));
+				string percent = Convert.ToString((int)Math.Round(part1Row.GI * 100));
 
 				while (percent.Length < 4)
 					percent = UUR.R(208) + percent;
@@ -1243,7 +1243,7 @@ namespace A
 			string percent = UUR.R(276);
 
 			if (!part1Row.WA() && UJI(part1Row.GI) && part1Row.GI < 100)
-				percent = Convert.ToString((int)(part1Row.GI * 100));
+				percent = Convert.ToString((int)Math.Round(part1Row.GI * 100));
 
 			record += AGI(percent, 4, '0');
 			record += AGI(IJI(part1Row, UUR.R(420358)), 8, ' ');
