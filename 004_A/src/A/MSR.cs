@@ -1058,7 +1058,7 @@ namespace A
                 // The percent is written as four digits in hundredths. For example, 12.5 becomes
                 // 1250 and 5 becomes 0500. A result that is not four digits (100 or more) is not
                 // written.
-                string percent = Convert.ToString((int)(QZ.UI * 100));
+                string percent = Convert.ToString((int)Math.Round(QZ.UI * 100));
                 while (percent.Length < 4) { percent = UUR.R(208) + percent; }
                 if (percent.Length == 4)
                 {
@@ -1176,7 +1176,7 @@ namespace A
                     // digits.
                     if (QZ.UI < 100)
                     {
-                        percent = Convert.ToString((int)(QZ.UI * 100));
+                        percent = Convert.ToString((int)Math.Round(QZ.UI * 100));
                         while (percent.Length < 4) { percent = UUR.R(208) + percent; }
                     }
                 }
