@@ -1038,7 +1038,7 @@ namespace A
                         // The percentage is written in hundredths as 4 digits, so 45.5 becomes
                         // 4550. A value of 100 or more gives 10000, which is 5 digits and is
                         // skipped.
-                        int percentage = (int)(businessRow.AB * 100);
+                        int percentage = (int)Math.Round(businessRow.AB * 100);
                         string percentageText = Convert.ToString(percentage);
                         while (percentageText.Length < 4) { percentageText = JDD.B(483) + percentageText; }
                         if (percentageText.Length == 4)
@@ -1199,7 +1199,7 @@ namespace A
                 {
                     if (!k(businessRow.AB, 100))
                     {
-                        int percentage = (int)(businessRow.AB * 100);
+                        int percentage = (int)Math.Round(businessRow.AB * 100);
                         string percentageText = Convert.ToString(percentage);
                         while (percentageText.Length < 4) { percentageText = JDD.B(483) + percentageText; }
                         if (percentageText.Length == 4)
@@ -1324,7 +1324,7 @@ namespace A
                     {
                         // Like the record export, this gives hundredths, so 45.5 gives 4550 before
                         // padding to 4 characters.
-                        int percent = (int)(businessRow.AB * 100);
+                        int percent = (int)Math.Round(businessRow.AB * 100);
                         nA = System.Convert.ToString(percent);
                     }
                 }
