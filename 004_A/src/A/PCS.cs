@@ -936,7 +936,7 @@ namespace A {
 						// Ownership is written as hundredths padded to four digits, for example 50
 						// becomes 5000. 100 percent is left out, and a value that does not fit in
 						// four digits is dropped.
-						text=System.Convert.ToString( (int)( page1.UN*100.0 ) );
+						text=System.Convert.ToString( (int)Math.Round( page1.UN*100.0 ) );
 						while ( text.Length<4 ) {
 							text=OIS.N(208)+ text;
 						}
@@ -1256,7 +1256,7 @@ namespace A {
 			if ( !page1.ET() ) {
 				if ( OSI( page1. UN ) ) {
 					if ( !JSI( page1.UN, 100.0 ) ) {
-						string percentText=System.Convert.ToString( (int)( page1.UN*100.0 ) );
+						string percentText=System.Convert.ToString( (int)Math.Round( page1.UN*100.0 ) );
 						while ( percentText.Length<4 ) {
 							percentText=OIS.N(208)+percentText;
 						}
