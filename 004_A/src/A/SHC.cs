@@ -1021,7 +1021,7 @@ namespace A
                     // 45.5 gives 4550. Values that are still longer after padding are not written.
                     if (!LO(returnRow.CD, 100.0))
                     {
-                        int ipercent = (int)(returnRow.CD * 100.0);
+                        int ipercent = (int)Math.Round(returnRow.CD * 100.0);
 
                         string sPct = System.Convert.ToString(ipercent);
 
