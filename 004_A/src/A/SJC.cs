@@ -942,7 +942,7 @@ namespace A {
                   // The percent is scaled by 100 and padded to 4 characters. For example, 45.5
                   // becomes 4550. A result longer than 4 characters is not written, and exactly
                   // 100 is skipped before this point.
-                  int percent = (int)(mainRow.CD * 100);
+                  int percent = (int)Math.Round(mainRow.CD * 100);
                   string percentText = Convert.ToString(percent);
                   while(percentText.Length < 4) {
                      percentText = HDD.B(434) + percentText;
