@@ -1484,7 +1484,7 @@ namespace A
 				// The percentage is written in hundredths and padded to 4 digits; for example, 50
 				// becomes 5000 and 12.5 becomes 1250. A value of 100 gives 10000, which is five
 				// digits, so that line is skipped.
-				int percent = (int)(this.statement.X * 100.0);
+				int percent = (int)Math.Round(this.statement.X * 100.0);
 				string percentText = System.Convert.ToString(percent);
 				while (percentText.Length < 4)
 				{
@@ -1637,7 +1637,7 @@ namespace A
 			}
 			if (this.AR(this.statement.X))
 			{
-				int percent = (int)(this.statement.X * 100.0);
+				int percent = (int)Math.Round(this.statement.X * 100.0);
 				string percentText = System.Convert.ToString(percent);
 				while (percentText.Length < 4)
 				{
@@ -1764,7 +1764,7 @@ namespace A
 			}
 			if (this.AR(this.statement.X))
 			{
-				int percent = (int)(this.statement.X * 100.0);
+				int percent = (int)Math.Round(this.statement.X * 100.0);
 				string percentText = System.Convert.ToString(percent);
 				while (percentText.Length < 4)
 				{
@@ -1873,7 +1873,7 @@ namespace A
 			}
 			if (this.AR(this.statement.X))
 			{
-				int percent = (int)(this.statement.X * 100.0);
+				int percent = (int)Math.Round(this.statement.X * 100.0);
 				string percentText = System.Convert.ToString(percent);
 				while (percentText.Length < 4)
 				{
@@ -2054,7 +2054,7 @@ namespace A
 			string percentText = JDD.B(9102);
 			if (this.AR(this.statement.X))
 			{
-				int percent = (int)(this.statement.X * 100.0);
+				int percent = (int)Math.Round(this.statement.X * 100.0);
 				percentText = System.Convert.ToString(percent);
 			}
 			// As in DO, the percentage is in hundredths padded to 4 characters.
