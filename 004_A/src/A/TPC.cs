@@ -361,11 +361,11 @@ namespace A
 				}
 				// The percentage is scaled by 100 and left-padded to 4 digits. For example, 12.5
 				// becomes 1250 and 0.5 becomes 50, padded to 0050. A value of 100 or more gives 5
-				// or more digits and the line is left out. The cast cuts off the fraction, so
-				// 12.345 gives 1234.
+				// or more digits and the line is left out. It is rounded to whole hundredths, so
+				// 12.34 gives 1234.
 				if (!row.YD() && this.LS(row.T))
 				{
-					int num4 = (int)(row.T * 100.0);
+					int num4 = (int)Math.Round(row.T * 100.0);
 					string text2 = Convert.ToString(num4);
 					while (text2.Length < 4)
 					{
@@ -486,7 +486,7 @@ namespace A
 				}
 				if (!row.YD() && this.LS(row.T))
 				{
-					int num = (int)(row.T * 100.0);
+					int num = (int)Math.Round(row.T * 100.0);
 					string text = Convert.ToString(num);
 					while (text.Length < 4)
 					{
@@ -548,7 +548,7 @@ namespace A
 				}
 				if (!row.YD() && this.LS(row.T))
 				{
-					int num = (int)(row.T * 100.0);
+					int num = (int)Math.Round(row.T * 100.0);
 					string text2 = Convert.ToString(num);
 					while (text2.Length < 4)
 					{
@@ -607,7 +607,7 @@ namespace A
 				}
 				if (!row.YD() && this.LS(row.T))
 				{
-					int num = (int)(row.T * 100.0);
+					int num = (int)Math.Round(row.T * 100.0);
 					string text2 = Convert.ToString(num);
 					while (text2.Length < 4)
 					{
@@ -666,7 +666,7 @@ namespace A
 				}
 				if (!row.YD() && this.LS(row.T))
 				{
-					int num = (int)(row.T * 100.0);
+					int num = (int)Math.Round(row.T * 100.0);
 					string text2 = Convert.ToString(num);
 					while (text2.Length < 4)
 					{
@@ -731,7 +731,7 @@ namespace A
 				}
 				if (!row.YD() && this.LS(row.T))
 				{
-					int num = (int)(row.T * 100.0);
+					int num = (int)Math.Round(row.T * 100.0);
 					string text2 = Convert.ToString(num);
 					while (text2.Length < 4)
 					{
@@ -805,7 +805,7 @@ namespace A
 				// value that comes out longer than 4 digits.
 				if (!dataRow.YD() && this.LS(dataRow.T) && !this.PS(dataRow.T, 100.0))
 				{
-					int num4 = (int)(dataRow.T * 100.0);
+					int num4 = (int)Math.Round(dataRow.T * 100.0);
 					text = Convert.ToString(num4);
 					while (text.Length < 4)
 					{
