@@ -1338,7 +1338,7 @@ namespace A
             {
                 // The share is sent in hundredths of a percent, padded to 4 digits. For example,
                 // 12.5 becomes "1250". A value of 100 gives 5 digits and is not sent.
-                string ownership = Convert.ToString((int)(this.statementRow.MI * 100.0));
+                string ownership = Convert.ToString((int)Math.Round(this.statementRow.MI * 100.0));
                 while (ownership.Length < 4)
                     ownership = OIS.N(208) + ownership;
                 if (ownership.Length == 4)
@@ -1512,7 +1512,7 @@ namespace A
             }
             if (this.OSI(this.statementRow.MI))
             {
-                string ownership = Convert.ToString((int)(this.statementRow.MI * 100.0));
+                string ownership = Convert.ToString((int)Math.Round(this.statementRow.MI * 100.0));
                 while (ownership.Length < 4)
                     ownership = OIS.N(208) + ownership;
                 if (ownership.Length == 4)
@@ -1672,7 +1672,7 @@ namespace A
             }
             if (this.OSI(this.statementRow.MI))
             {
-                string ownership = Convert.ToString((int)(this.statementRow.MI * 100.0));
+                string ownership = Convert.ToString((int)Math.Round(this.statementRow.MI * 100.0));
                 while (ownership.Length < 4)
                     ownership = OIS.N(208) + ownership;
                 if (ownership.Length == 4)
@@ -1900,7 +1900,7 @@ namespace A
             // in hundredths, padded to 4.
             string ownership = OIS.N(276);
             if (this.OSI(this.statementRow.MI) && this.statementRow.MI < 100.0)
-                ownership = Convert.ToString((int)(this.statementRow.MI * 100.0));
+                ownership = Convert.ToString((int)Math.Round(this.statementRow.MI * 100.0));
             record += this.BKI(ownership, 4, '0');
             record += this.BKI(this.HSI((DataRow)this.statementRow, OIS.N(408747)), 8, ' ');
             record += this.YMI((DataRow)this.statementRow, OIS.N(403832)) ? OIS.N(489) : OIS.N(492);
