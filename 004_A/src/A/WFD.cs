@@ -616,7 +616,7 @@ public sealed class WFD : VFD
 		{
 			// The percentage is written in hundredths and padded to four digits; for example, 37.5
 			// gives 3750. The value 100 gives 10000, which has five digits and is left out.
-			int percentValue = (int)(identRow.Y * 100.0);
+			int percentValue = (int)Math.Round(identRow.Y * 100.0);
 			string percent = Convert.ToString(percentValue);
 			while (percent.Length < 4)
 			{
