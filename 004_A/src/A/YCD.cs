@@ -878,7 +878,7 @@ namespace A
 				// The percentage is stored in hundredths and padded on the left to four
 				// characters. For example 5.5 becomes 550 before padding. A value needing more
 				// than four characters is not written.
-				int num = (int)(identificationRow.AB * 100.0);
+				int num = (int)Math.Round(identificationRow.AB * 100.0);
 				string text6 = Convert.ToString(num);
 				while (text6.Length < 4)
 				{
@@ -974,7 +974,7 @@ namespace A
 			string text2 = HDD.B(8880);
 			if (!identificationRow.JE() && LQ(identificationRow.AB) && !PQ(identificationRow.AB, 100.0))
 			{
-				int num = (int)(identificationRow.AB * 100.0);
+				int num = (int)Math.Round(identificationRow.AB * 100.0);
 				text2 = Convert.ToString(num);
 			}
 			text += AS(text2, 4, '0');
