@@ -722,7 +722,7 @@ writer.Write(JDD.B(13143) + newline);
 if(AR(SK.Q)) {
 // A percentage such as 50.5 is written as four digits, "5050". The value is skipped if it does not
 // fit in 4 digits, for example 100% gives "10000".
-int percentInt = (int)(SK.Q * 100.0);
+int percentInt = (int)Math.Round(SK.Q * 100.0);
 string percentText = Convert.ToString(percentInt);
 while(percentText.Length < 4) {
 percentText = JDD.B(483) + percentText;
@@ -850,7 +850,7 @@ HKD.B(rental, ZenleRex.TaxEngine.CRAXML.FinalBusinessYearIndicator.Item1);
 GKD.B(rental, true);
 }
 if(AR(SK.Q)) {
-int percentInt = (int)(SK.Q * 100.0);
+int percentInt = (int)Math.Round(SK.Q * 100.0);
 string percentText = Convert.ToString(percentInt);
 while(percentText.Length < 4) {
 percentText = JDD.B(483) + percentText;
@@ -964,7 +964,7 @@ record += YQ(SK, JDD.B(44064));
 record += PS(YQ(SK, JDD.B(72823)), 9, '0');
 string percentText = JDD.B(9102);
 if(!SK.AF() && AR(SK.Q) && !k(SK.Q, 100.0)) {
-int percentInt = (int)(SK.Q * 100.0);
+int percentInt = (int)Math.Round(SK.Q * 100.0);
 percentText = Convert.ToString(percentInt);
 while(percentText.Length < 4) {
 percentText = JDD.B(483) + percentText;
