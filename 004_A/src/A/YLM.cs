@@ -1231,10 +1231,10 @@ namespace A
             {
                 if (EGZ(page1.EA) && !(AQZ(page1.EA, 100)))
                 {
-                    // The share is EA times 100, truncated and padded on the left to 4 digits. For
+                    // The share is EA times 100, rounded and padded on the left to 4 digits. For
                     // example, 45.5 gives 4550 and 5 gives 0500. The line is written only when the
                     // share is non-zero and not 100, and a result longer than 4 digits is dropped.
-                    string ownership = Convert.ToString((int)(page1.EA * 100));
+                    string ownership = Convert.ToString((int)Math.Round(page1.EA * 100));
                     while (ownership.Length < 4)
                     {
                         ownership = YNM.K(264) + ownership;
@@ -1669,7 +1669,7 @@ namespace A
             {
                 if (EGZ(page1.EA) && !(AQZ(page1.EA, 100)))
                 {
-                    string ownership = Convert.ToString((int)(page1.EA * 100));
+                    string ownership = Convert.ToString((int)Math.Round(page1.EA * 100));
                     while (ownership.Length < 4)
                     {
                         ownership = YNM.K(264) + ownership;
