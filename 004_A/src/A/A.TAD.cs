@@ -524,7 +524,10 @@ namespace A
                 double l_row_code = IJB("ID", "ID3C" + rowNum);
 
                 // The first row that names a class fills in its depreciation, interest and rate.
+                // Both amounts are cleared first, so a blank, unlisted or repeated code keeps none.
                 // Rows without a valid code get a rate of 0.
+                HJB("ID", "ID42" + rowNum, 0);
+                HJB("ID", "ID71" + rowNum, 0);
                 if (LS(l_row_code))
                 {
                     for (int j = 0; j < TM.Length; j++)
