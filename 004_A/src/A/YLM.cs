@@ -286,9 +286,9 @@ namespace A
                 assets.UM = assets.FM = 0;
             }
 
-            // Marks each class as used after its first matching line. If a later line repeats the
-            // same class, it gets no additions, disposals or rate written here and keeps whatever
-            // those cells already held.
+            // Marks each class as used after its first matching line. Additions and disposals are
+            // cleared first, so a blank, unlisted or repeated class keeps none; its rate is not
+            // written here and keeps whatever that cell already held.
             bool[] used = new bool[classes.Length];
             for (int i = 0; i < classes.Length; i++)
             {
@@ -297,6 +297,8 @@ namespace A
             for (int line = 1; line < 7; line++)
             {
                 double assetClass = CGZ(YNM.K(33542), YNM.K(477123) + line.ToString());
+                cca[YNM.K(477092) + line.ToString()] = 0.0;
+                MLZ(YNM.K(33542), YNM.K(477097) + line.ToString(), 0.0);
                 if (EGZ(assetClass))
                 {
                     for (int j = 0; j < classes.Length; j++)
