@@ -395,6 +395,11 @@ namespace A
             for (int line = 1; line < 7; line++)
             {
                 double classNumber = JNS(REN.W(32178), REN.W(397212) + line.ToString());
+                // Additions and dispositions are cleared first, so a blank, unlisted or repeated
+                // class keeps none from an earlier calculation.
+                cca[REN.W(397197) + line.ToString()] = 0.0;
+                cca[REN.W(397202) + line.ToString() + REN.W(397207)] = 0.0;
+                WWS(REN.W(32178), REN.W(397202) + line.ToString(), 0.0);
                 if (WNS(classNumber))
                 {
                     for (int k = 0; k < classes.Length; k++)
