@@ -398,7 +398,6 @@ namespace A
             if (part1Row.TA() || part1Row.M.Length == 0)
             {
                 part1Row.A = AZ.Z;
-                part1Row.A = 0;
             }
             part1Row.M = AZ.K + YNM.K(280) + AZ.A;
             part2Row.JA = ULZ(part2Row.ZA, part2Row.XA);
