@@ -945,7 +945,6 @@ namespace A
             if (identRow.CU() || identRow.M.Length == 0)
             {
                 identRow.A = AZ.Z;
-                identRow.A = 0;
             }
 
             identRow.M = SGZ((DataRow)AZ, YNM.K(14922)) + YNM.K(280) + SGZ((DataRow)AZ, YNM.K(14941));
