@@ -1387,13 +1387,12 @@ namespace A {
 
     private void OnColumnChanged(object sender, DataColumnChangeEventArgs e) {
       // While updating or silent, edits are absorbed unless forceNotify is set. During a
-      // watched-table batch they only record that the watched table changed, so AU(string) can
+      // watched-table batch they also record that the watched table changed, so AU(string) can
       // send a single table notification at the end.
-      if ((this.updating || this.silent) && !this.forceNotify) {
-        if (this.updating && !string.IsNullOrEmpty(this.watchedTable) && this.watchedTable.Equals(e.Row.Table.TableName))
-          this.watchedTableChanged = true;
+      if (this.updating && !string.IsNullOrEmpty(this.watchedTable) && this.watchedTable.Equals(e.Row.Table.TableName))
+        this.watchedTableChanged = true;
+      if ((this.updating || this.silent) && !this.forceNotify)
         return;
-      }
       // A change only counts if it differs from the row's Original version, or from the type's
       // zero or empty value when there is no Original. Setting a fresh double to 0.0 therefore
       // raises nothing.
