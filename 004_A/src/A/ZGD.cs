@@ -1407,6 +1407,12 @@ namespace A{
                 }
                 else
                 {
+                    tq.WD(BID.B(1860));
+					if(tq.NC.Equals(BID.B(1043921)))
+					{
+						this.SB(FPZ.B(),wi.G,true);
+					}
+                    new RHD(this).B(tq);
                     GC = false;
                 }
             }
