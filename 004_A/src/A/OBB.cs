@@ -1145,6 +1145,11 @@ namespace A
 				{
 					// If the main-employer entry is missing, the return is loaded as a standalone
 					// return.
+					if (vagb.MC.Equals(JDD.B(443)))
+					{
+						this.SB(MHE.B(), entry.G, true);
+					}
+					new FYC(this).B(vagb);
 					this.GC = false;
 				}
 			}
