@@ -844,8 +844,14 @@ namespace A {
               spouse.XM();
             }
           }
-        } else
+        } else {
+          file.FU(YNM.K(1020));
+          file.FU(YNM.K(7238));
+          if (file.BA.Equals(YNM.K(1412)))
+            this.JK(new TaxQCDataRep(), entry.N, true);
+          new UE(this).Z(file);
           this.AA = false;
+        }
       }
       file.XM();
       System.GC.Collect();
