@@ -632,9 +632,9 @@ namespace ZenleRex.Inventory
         }
 
         /// <summary>
-        /// This writes every row as an insert. It skips the table named in the check and writes
-        /// that table last, after all others. A recorded file mismatch stops the write entirely and
-        /// returns false.
+        /// This writes every row as an insert, and each deleted row as a delete. It skips the table
+        /// named in the check and writes that table last, after all others. A recorded file
+        /// mismatch stops the write entirely and returns false.
         /// </summary>
         public bool HB(bool acceptChanges)
         {
@@ -660,7 +660,7 @@ namespace ZenleRex.Inventory
                         {
                             // The opened flag is reset for each table, so each storage target is
                             // opened once before its first row.
-                            opened = this.SaveRow(row, opened, target, direct, SaveAction.Insert);
+                            opened = this.SaveRow(row, opened, target, direct, row.RowState == DataRowState.Deleted ? SaveAction.Delete : SaveAction.Insert);
                         }
                     }
                 }
@@ -672,7 +672,7 @@ namespace ZenleRex.Inventory
                     {
                         // Failures on rows of the final table are ignored, so the save still
                         // completes and returns true.
-                        opened = this.SaveRow(row, opened, lastTable.TableName, true, SaveAction.Insert);
+                        opened = this.SaveRow(row, opened, lastTable.TableName, true, row.RowState == DataRowState.Deleted ? SaveAction.Delete : SaveAction.Insert);
                     }
                     catch (Exception)
                     {
@@ -699,9 +699,10 @@ namespace ZenleRex.Inventory
             DataTable table = row.Table;
             SaveAction action = requested;
             bool allEmpty = true;
+            DataRowVersion version = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default;
             for (int i = 0; i < table.Columns.Count; i++)
             {
-                if (!table.Columns[i].ColumnName.Equals(BID.B(2620)) && !this.IsEmpty(row[i], true))
+                if (!table.Columns[i].ColumnName.Equals(BID.B(2620)) && !this.IsEmpty(row[i, version], true))
                 {
                     allEmpty = false;
                     break;
@@ -870,7 +871,7 @@ namespace ZenleRex.Inventory
             DataTable changes = table.GetChanges(DataRowState.Deleted);
             if (changes != null)
             {
-                foreach (DataRow row in changes.Rows)
+                foreach (DataRow row in table.Select(null, null, DataViewRowState.Deleted))
                 {
                     if (row.RowState != DataRowState.Unchanged)
                     {
