@@ -677,8 +677,8 @@ namespace A
         }
 
         /// <summary>
-        /// Saves every row as Added, one table after another, with the name table last. It refuses
-        /// to save when an edit was made under another commit id.
+        /// Saves every row as Added (a deleted row as Deleted), one table after another, with the
+        /// name table last. It refuses to save when an edit was made under another commit id.
         /// </summary>
         public bool HB(bool accept)
         {
@@ -708,7 +708,7 @@ namespace A
                     foreach(System.Data.DataRow row in dtable.Rows)
                     {
 
-                        reload|=SaveRow(row,reload,tablename,ISFIXEDGROUP,RowChange.Added);
+                        reload|=SaveRow(row,reload,tablename,ISFIXEDGROUP,row.RowState==System.Data.DataRowState.Deleted?RowChange.Deleted:RowChange.Added);
                     }
                 }
             }
@@ -721,7 +721,7 @@ namespace A
             {
                 try
                 {
-                    reload|=SaveRow(row,reload,nametable.TableName,true,RowChange.Added);
+                    reload|=SaveRow(row,reload,nametable.TableName,true,row.RowState==System.Data.DataRowState.Deleted?RowChange.Deleted:RowChange.Added);
                 }
                 catch(Exception)
                 {
@@ -750,11 +750,12 @@ namespace A
             RowChange change=mode;
 
             bool isempty=true;
+            System.Data.DataRowVersion version=row.RowState==System.Data.DataRowState.Deleted?System.Data.DataRowVersion.Original:System.Data.DataRowVersion.Default;
             for(int column=0;column<dtable.Columns.Count;column++)
             {
                 if(!dtable.Columns[column].ColumnName.Equals(JDD.B(503)))
                 {
-                    if(!IsEmpty(row[column],true))
+                    if(!IsEmpty(row[column,version],true))
                     { 
                         isempty=false;
                         break;
@@ -952,12 +953,12 @@ namespace A
             {
                 tablename=(string)tableGroups[dtable.TableName];
             }
-            // Deleted rows are taken first from a copy of the changes, because their values can no
-            // longer be read from the live table. The live loop below only accepts Deleted rows.
+            // Deleted rows are taken first from the live table and their original values are
+            // written. The live loop below only accepts Deleted rows.
             System.Data.DataTable dTableDeleted=dtable.GetChanges(System.Data.DataRowState.Deleted);
             if(dTableDeleted!=null)
             {
-                foreach(System.Data.DataRow row in dTableDeleted.Rows)
+                foreach(System.Data.DataRow row in dtable.Select(null,null,System.Data.DataViewRowState.Deleted))
                 {
         
                     if(row.RowState!=System.Data.DataRowState.Unchanged){
