@@ -556,7 +556,7 @@ namespace Database.TaxEngine
                     else if (column.DataType.ToString().Equals(TB.B(2330)) || column.DataType.ToString().Equals(TB.B(2355)) || column.DataType.ToString().Equals(TB.B(2380)))
                     {
                         pp3.Value = AN.cTypeNumber;
-                        if ((int)a_DataRow[column.Ordinal] == 0) continue;
+                        if (Convert.ToInt64(a_DataRow[column.Ordinal]) == 0) continue;
                         pp4.Value = a_DataRow[column.Ordinal];
                         pp5.Value = DBNull.Value;
                         pp6.Value = DBNull.Value;
@@ -845,7 +845,7 @@ namespace Database.TaxEngine
                     else if (column.DataType.ToString().Equals(TB.B(2330)) || column.DataType.ToString().Equals(TB.B(2355)) || column.DataType.ToString().Equals(TB.B(2380)))
                     {
                         pp_DataType.Value = AN.cTypeNumber;
-                        if ((int)a_DataRow[column.Ordinal] == 0)
+                        if (Convert.ToInt64(a_DataRow[column.Ordinal]) == 0)
                         {
                             deleteCommand.Parameters.Clear();
                             command.Parameters.Clear();
