@@ -142,7 +142,10 @@ namespace src
                     SQLiteDataReader dataReader = DBCFactory.ExecuteSQLiteCommandReader(command);
 
                     if (dataReader == null || !dataReader.HasRows)
+                    {
+                        m_FBDBId = AUTOINCREMENTAL++;
                         return;
+                    }
 
                     if (dataReader.Read())
                     {
