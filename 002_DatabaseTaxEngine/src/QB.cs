@@ -224,9 +224,9 @@ namespace Database.TaxEngine
                     string sqlStatement = TB.B(926);
                     OracleCommand command = new OracleCommand(sqlStatement, connection);
                     OracleDataReader reader = command.ExecuteReader();
-                    // When the history query returns no rows, the method returns here. It does so
-                    // before an id code is assigned, so idCode stays 0.
-                    if (reader == null || reader.HasRows == false) return;
+                    // When the history query returns no rows, the method returns here, after an id
+                    // code is assigned.
+                    if (reader == null || reader.HasRows == false) { this.idCode = QB.nextIdCode++; return; }
                     if (reader.Read())
                     {
                         loginHistory = reader.GetString(0);
