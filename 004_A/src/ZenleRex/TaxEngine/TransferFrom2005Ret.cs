@@ -127,7 +127,7 @@ namespace ZenleRex.TaxEngine
             // The column list comes from the new cache, so columns that exist only in the old
             // cache are never copied.
             foreach (DataColumn col in this.taxEngine.DataCache.ProfileIncY1.Columns)
-                if (col.ColumnName != "sin" && col.ColumnName != "Section")
+                if (col.ColumnName != "sin" && col.ColumnName != "Section" && col.ColumnName != "YEAR")
                     this.taxEngine.SetData("TP1_Y1", col.ColumnName, 0, oldEngine.GetValue("SituationMat", col.ColumnName));
 
             foreach (DataColumn col in this.taxEngine.DataCache.ProfileNetIncY1.Columns)
@@ -255,10 +255,9 @@ namespace ZenleRex.TaxEngine
 
                     DataRow row = opening.Rows[0];
 
-                    // The (int) cast requires elect_sor_type_qc to be a boxed int. DBNull makes it
-                    // throw, the outer catch takes over, and the spouse SIN is then not copied
-                    // either.
-                    if ((opening.Columns["elect_sor_type_qc"] != null && (int)row["elect_sor_type_qc"] > 0)
+                    // The (int) cast requires a non-null elect_sor_type_qc to be a boxed int. A
+                    // null value counts as no Quebec election, so the old type text decides.
+                    if ((opening.Columns["elect_sor_type_qc"] != null && !row.IsNull("elect_sor_type_qc") && (int)row["elect_sor_type_qc"] > 0)
                         || oldEngine.GetString("SorJointElection", "will_sor_election_type").StartsWith("sor"))
                     {
                         Z("SorJointElection", "will_sor_election_type", "sor");
@@ -1515,7 +1514,7 @@ namespace ZenleRex.TaxEngine
                 // to row p + 1.
                 this.taxEngine.SetData("TP_D_Y1", "YEAR", 0, 2020);
                 foreach (DataColumn col in dataRep.TP_D_Y1.Columns)
-                    if (col.ColumnName != "sin" && col.ColumnName != "Section")
+                    if (col.ColumnName != "sin" && col.ColumnName != "Section" && col.ColumnName != "YEAR")
                         this.taxEngine.SetData("TP_D_Y1", col.ColumnName, 0, oldEngine.GetValue("TP_D", col.ColumnName));
 
                 for (int p = 0; p < oldEngine.RowCount("TP_D_Y1"); p++)
