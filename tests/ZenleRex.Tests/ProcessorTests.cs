@@ -53,6 +53,21 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void SfdBarcodeIsMadeForAReturnWithThreeT2091Rows()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("USERINFO", "SIN", "046454286");
+      for (int i = 0; i < 3; i++)
+        engine.SetData("T2091", "L9954", i, 1000.0);
+
+      string barcode = engine.GetProcessor("GST370", 0).GenBarCodeDataForSFD(true);
+
+      Assert.Equal(barcode.Length, int.Parse(barcode.Substring(0, 4)));
+      Assert.Contains("1000", barcode);
+    }
+
+    [Fact]
     public void ChangingTheSinOfASavedReturnMarksItForTheSaveCount()
     {
       var engine = new TaxEngineManager();
