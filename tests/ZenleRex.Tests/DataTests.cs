@@ -44,6 +44,26 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void LastYearsSorElectionWithoutAQuebecTypeIsCarriedWithTheSpouseSin()
+    {
+      var lastYear = new global::ZenleRex.TaxEngine2020.TaxEngineManager();
+      lastYear.NewReturn();
+      lastYear.SetData("Filer", "sin", 46454286);
+      lastYear.SetData("SorJointElection", "will_sor_election_type", "sor");
+      lastYear.SetData("SorJointElection", "elect_sor_type_qc", null);
+      lastYear.SetData("SorJointElection", "elect_sor_spouse_sin", 193456787);
+      string file = Path.GetTempFileName();
+      lastYear.Save(file);
+
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.InitFrom2005Return(file, "");
+
+      Assert.Equal("sor", engine.GetString("SorJointElection", "will_sor_election_type"));
+      Assert.Equal(193456787, engine.GetNumber("SorJointElection", "elect_sor_spouse_sin", 0));
+    }
+
+    [Fact]
     public void LastYearsCorporateTaxWithoutFedneftaxStillCarriesTheLaterFields()
     {
       var lastYear = new global::ZenleRex.TaxEngine2020.TaxEngineManager();
