@@ -909,10 +909,10 @@ namespace A{
                 int day;
                 string dateE = UE(BID.B(1881), BID.B(47226)).ToString();
 
-                // Expects an eight-character date whose month is at positions 4-5 and day at 6-7.
-                // The year is always the engine year B. For example, 0301 gives the last day of
-                // February of B; 0101 is kept as January 1 instead of moving into the previous
-                // year.
+                // Expects an eight-character yyyyMMdd date. For example, 20120301 gives the last
+                // day of February 2012; 0101 is kept as January 1 instead of moving into the
+                // previous year.
+                int year = Convert.ToInt32(dateE.Substring(0, 4));
                 month = Convert.ToInt32(dateE.Substring(4, 2));
                 day = Convert.ToInt32(dateE.Substring(6, 2));
 
@@ -925,7 +925,7 @@ namespace A{
                     if (month > 1)
                     {
                         month--;
-                        day = DateTime.DaysInMonth(B, month);
+                        day = DateTime.DaysInMonth(year, month);
                     }
                     else
                     {
@@ -934,7 +934,7 @@ namespace A{
                     }
                 }
 
-                DateTime retDate = new DateTime(B, month, day);
+                DateTime retDate = new DateTime(year, month, day);
 
                 return retDate;
             }
