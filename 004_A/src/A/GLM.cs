@@ -496,25 +496,25 @@ namespace A {
     }
 
     /// <summary>
-    /// Returns the day before the stored yyyyMMdd date, placed in year Z. For example 20220301
-    /// gives Feb 28. Day 01 of January stays Jan 1. The month and day come from the stored text
-    /// while the year is always Z.
+    /// Returns the day before the stored yyyyMMdd date. For example 20220301 gives Feb 28. Day
+    /// 01 of January stays Jan 1.
     /// </summary>
     public DateTime RK {
       get {
         string date = this.QF(YNM.K(1020), YNM.K(9977)).ToString();
+        int year = Convert.ToInt32(date.Substring(0, 4));
         int month = Convert.ToInt32(date.Substring(4, 2));
         int day = Convert.ToInt32(date.Substring(6, 2));
         if (day > 1)
           --day;
         else if (month > 1) {
           --month;
-          day = DateTime.DaysInMonth(Z, month);
+          day = DateTime.DaysInMonth(year, month);
         } else {
           month = 1;
           day = 1;
         }
-        return new DateTime(Z, month, day);
+        return new DateTime(year, month, day);
       }
     }
 
