@@ -673,10 +673,10 @@ namespace A
 			get
 			{
 				string text = this.UE("SkatteData", "SKATTEDATA_ANT_DAGE_AAR").ToString();
-				// The date is read as yyyymmdd, and the day before it is returned in year B. For
-				// example, "20110315" gives 14 Mar 2011, "20110301" gives 28 Feb 2011, and
-				// "20110101" stays 1 Jan 2011. The caller must first check the length with BC, or
-				// Substring throws. The year part of the text is ignored.
+				// The date is read as yyyymmdd, and the day before it is returned. For example,
+				// "20110315" gives 14 Mar 2011, "20110301" gives 28 Feb 2011, and "20110101" stays
+				// 1 Jan 2011. The caller must first check the length with BC, or Substring throws.
+				int year = Convert.ToInt32(text.Substring(0, 4));
 				int num = Convert.ToInt32(text.Substring(4, 2));
 				int num2 = Convert.ToInt32(text.Substring(6, 2));
 				if (num2 > 1)
@@ -686,14 +686,14 @@ namespace A
 				else if (num > 1)
 				{
 					num--;
-					num2 = DateTime.DaysInMonth(OBB.B, num);
+					num2 = DateTime.DaysInMonth(year, num);
 				}
 				else
 				{
 					num = 1;
 					num2 = 1;
 				}
-				return new DateTime(OBB.B, num, num2);
+				return new DateTime(year, num, num2);
 			}
 		}
 
