@@ -1,5 +1,6 @@
 namespace A
 {
+    using System.Globalization;
     using System.IO;
     using System.Text;
     using System.Xml;
@@ -17,12 +18,12 @@ namespace A
         /// </summary>
         public override void WriteValue(decimal value)
         {
-            base.WriteValue(string.Format(YNM.K(476971), value));
+            base.WriteValue(string.Format(CultureInfo.InvariantCulture, YNM.K(476971), value));
         }
 
         public override void WriteValue(double value)
         {
-            base.WriteValue(string.Format(YNM.K(476971), value));
+            base.WriteValue(string.Format(CultureInfo.InvariantCulture, YNM.K(476971), value));
         }
 
         public override void WriteValue(string value)
