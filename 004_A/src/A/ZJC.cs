@@ -917,6 +917,7 @@ namespace A
             get
             {
                 string value = this.TE(HDD.B(437), HDD.B(3619)).ToString();
+                int year = Convert.ToInt32(value.Substring(0, 4));
                 int month = Convert.ToInt32(value.Substring(4, 2));
                 int day = Convert.ToInt32(value.Substring(6, 2));
                 if (day > 1)
@@ -926,14 +927,14 @@ namespace A
                 else if (month > 1)
                 {
                     month--;
-                    day = DateTime.DaysInMonth(B, month);
+                    day = DateTime.DaysInMonth(year, month);
                 }
                 else
                 {
                     month = 1;
                     day = 1;
                 }
-                return new DateTime(B, month, day);
+                return new DateTime(year, month, day);
             }
         }
 
