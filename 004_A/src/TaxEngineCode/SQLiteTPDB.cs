@@ -615,7 +615,7 @@ namespace TaxEngineCode
                         || typeName.Equals(Strings.PlatformCompatibility.TextRetrieve("IntegralTypeName3")))
                     {
                         typeParm.Value = StoredValueType.Int;
-                        if ((int)row[dc.Ordinal] == 0)
+                        if (Convert.ToInt64(row[dc.Ordinal]) == 0)
                         {
                             continue;
                         }
@@ -1047,7 +1047,7 @@ namespace TaxEngineCode
                         || typeName.Equals(Strings.PlatformCompatibility.TextRetrieve("IntegralTypeName3")))
                     {
                         typeParm.Value = StoredValueType.Int;
-                        if ((int)row[dc.Ordinal] == 0)
+                        if (Convert.ToInt64(row[dc.Ordinal]) == 0)
                         {
                             delCmd.ExecuteNonQuery();
                             continue;
