@@ -230,6 +230,7 @@ namespace ZenleRex.TaxEngine
 
                     if (dr == null || !dr.HasRows)
                     {
+                        connectionnumber = COUNTER++;
                         return;
                     }
                     // Only the first log entry is read, which is the one written at creation. It
