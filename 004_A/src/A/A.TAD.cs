@@ -1135,7 +1135,7 @@ namespace A
 
                         // The share is scaled by 10000 and padded to 6 digits. For example, 25
                         // gives 250000 and 2.5 gives 025000. Any digits past six are dropped.
-                        int l_num = (int)(LT(UM[LPC.fGY + l_suff + LPC.eHY]) * 10000);
+                        int l_num = (int)Math.Round(LT(UM[LPC.fGY + l_suff + LPC.eHY]) * 10000);
                         if (l_num != 0)
                         {
                             string l_num_str = Convert.ToString(l_num);
@@ -1342,7 +1342,7 @@ namespace A
                             bm_PCDType.PartnerCoOwnerName.Item1.LastName = EU(JS("HD", LPC.fGY + l_suff1 + LPC.hGY), 30);
                         }
 
-                        int l_num = (int)(LT(UM[LPC.fGY + l_suff1 + LPC.eHY]) * 10000);
+                        int l_num = (int)Math.Round(LT(UM[LPC.fGY + l_suff1 + LPC.eHY]) * 10000);
                         if (l_num != 0)
                         {
                             bm_PCDType.OwnershipPrc = l_num;
@@ -1459,7 +1459,7 @@ namespace A
                 record += DU(JS("HD", LPC.fGY + suffix + LPC.iGY), 8, (char)48);
 
                 shareText = LPC.yaб;
-                bm_ln = (int)(LT(UM[LPC.fGY + suffix + LPC.eHY]) * 10000);
+                bm_ln = (int)Math.Round(LT(UM[LPC.fGY + suffix + LPC.eHY]) * 10000);
 
                 if (bm_ln != 0)
                 {

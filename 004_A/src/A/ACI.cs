@@ -1223,7 +1223,7 @@ namespace A
 						++whichField;
 	
 						// now percentage
-						int PIN = (int)(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
+						int PIN = (int)Math.Round(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
 						if (PIN != 0)
 						{
 							fyed = Convert.ToString(PIN);
@@ -1585,7 +1585,7 @@ namespace A
 				{
 					// verify that the percentage is valid
 					string x2 = Convert.ToString(x+1);
-					int PIN = (int)(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
+					int PIN = (int)Math.Round(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
 					// Only partners whose share scales to between 1 and 999999 are counted, and
 					// the same test on the second pass fills the array, so the count matches its
 					// size.
@@ -1636,7 +1636,7 @@ namespace A
 							}
 
 							// now percentage
-							int          PIN = (int)(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
+							int          PIN = (int)Math.Round(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
 							if ((PIN > 0) && (PIN < 1000000))
 							{
 								fyed = Convert.ToString(PIN);

@@ -1912,7 +1912,7 @@ namespace A
 
                     // Shares use four implied decimals padded to six digits. For example, 25
                     // becomes "250000".
-                    int share = (int)(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
+                    int share = (int)Math.Round(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
 
                     if (share != 0)
                     {
@@ -2119,7 +2119,7 @@ namespace A
                         coOwner.PartnerName.FamilyName.Value = XNZ(partnerRow[lastName].ToString(), 30);
                     }
 
-                    int share = (int)(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
+                    int share = (int)Math.Round(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
 
                     if (share != 0)
                     {
@@ -2269,7 +2269,7 @@ namespace A
             for (int partner = 1; partner <= 5; partner++)
             {
                 string p = Convert.ToString(partner);
-                int share = (int)(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
+                int share = (int)Math.Round(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
 
                 // Only partners with a share that fits in six digits are sent. The count and fill
                 // passes must use the same filter.
@@ -2294,7 +2294,7 @@ namespace A
                 for (int partner = 1; partner <= 5; partner++)
                 {
                     string p = Convert.ToString(partner);
-                    int share = (int)(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
+                    int share = (int)Math.Round(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
 
                     if (share > 0 && share < 999999.99)
                     {
@@ -2506,7 +2506,7 @@ namespace A
                 record += YNM.K(296);
 
                 string shareText = YNM.K(267);
-                int share = (int)(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
+                int share = (int)Math.Round(DLZ(partnerRow[YNM.K(462389) + p + YNM.K(482262)]) * 10000);
 
                 if (share != 0)
                 {

@@ -1180,7 +1180,7 @@ namespace A
                 // Ownership is scaled by 10,000 and padded to six characters. For example, 25
                 // becomes "250000". A share of 100 scales to 1,000,000 and is skipped by the limit
                 // test.
-                int ownership = (int)(DLZ(part4Row[YNM.K(462389) + partnerNumber + YNM.K(4490)]) * 10000.0);
+                int ownership = (int)Math.Round(DLZ(part4Row[YNM.K(462389) + partnerNumber + YNM.K(4490)]) * 10000.0);
                 if (ownership > 0 && !(ownership >= 999999.99))
                 {
                     // A partner with neither name is not counted. The same test in the fill loop
@@ -1199,7 +1199,7 @@ namespace A
                 for (int partner = 1; partner <= 3; partner++)
                 {
                     string partnerNumber = Convert.ToString(partner);
-                    int ownership = (int)(DLZ(part4Row[YNM.K(462389) + partnerNumber + YNM.K(4490)]) * 10000.0);
+                    int ownership = (int)Math.Round(DLZ(part4Row[YNM.K(462389) + partnerNumber + YNM.K(4490)]) * 10000.0);
                     if (ownership <= 0 || ownership >= 999999.99)
                     {
                         continue;

@@ -1280,7 +1280,7 @@ namespace A
                         // The share is sent in 6 digits with four implied decimals. For example,
                         // 25.5 gives 255000 and 5 gives 050000. A longer value keeps only its
                         // first 6 digits, and a zero share writes no record.
-                        int share = (int)(IWS(this.statementRow[REN.W(382581) + index + REN.W(397713)]) * 10000.0);
+                        int share = (int)Math.Round(IWS(this.statementRow[REN.W(382581) + index + REN.W(397713)]) * 10000.0);
                         if (share != 0)
                         {
                             string shareText = Convert.ToString(share);
@@ -1627,7 +1627,7 @@ namespace A
             for (int i = 0; i < 5; i++)
             {
                 string partner = Convert.ToString(i + 1);
-                int share = (int)(IWS(this.statementRow[REN.W(382581) + partner + REN.W(397713)]) * 10000.0);
+                int share = (int)Math.Round(IWS(this.statementRow[REN.W(382581) + partner + REN.W(397713)]) * 10000.0);
                 // Only partners with a share above 0 and below 100% are exported to XML. The array
                 // is sized from this count, so the second loop must apply the same test.
                 if (share > 0 && share < 1000000)
@@ -1683,7 +1683,7 @@ namespace A
                                 Value = name
                             };
                         }
-                        int share = (int)(IWS(this.statementRow[REN.W(382581) + partner + REN.W(397713)]) * 10000.0);
+                        int share = (int)Math.Round(IWS(this.statementRow[REN.W(382581) + partner + REN.W(397713)]) * 10000.0);
                         if (share > 0 && share < 1000000)
                         {
                             string shareText = Convert.ToString(share);

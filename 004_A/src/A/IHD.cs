@@ -1311,7 +1311,7 @@ namespace A {
 						int percent;  
 						// Four implied decimals are used. For example, 12.5 becomes 125000. The
 						// text is padded to six characters and cut to the first six.
-						percent = (int)(LT(identification[BID.B(1045326) + cycle+ BID.B(1133042)]) * 10000d);
+						percent = (int)Math.Round(LT(identification[BID.B(1045326) + cycle+ BID.B(1133042)]) * 10000d);
 						if (!percent.Equals(0)) {
 							string percentText;  
 							percentText=Convert.ToString(percent);  

@@ -1081,7 +1081,7 @@ namespace A
 					// A partner's percentage is written with four decimals as 6 digits. For
 					// example 12.5 becomes 125000. Values that need more than 6 digits keep only
 					// their first 6 digits.
-					int num4 = (int)(YR(identification[JDD.B(6309) + text6 + JDD.B(996960)]) * 10000.0);
+					int num4 = (int)Math.Round(YR(identification[JDD.B(6309) + text6 + JDD.B(996960)]) * 10000.0);
 					if (num4 != 0)
 					{
 						string text10 = Convert.ToString(num4);
@@ -1481,7 +1481,7 @@ namespace A
 							            pCoAgriStabilityAgriInvestProgFarmingDataType)),
 							text9);
 					}
-					var num4 = (int)(YR(identification[JDD.B(6309) + text6 + JDD.B(996960)]) * 10000.0);
+					var num4 = (int)Math.Round(YR(identification[JDD.B(6309) + text6 + JDD.B(996960)]) * 10000.0);
 					if (num4 != 0)
 					{
 						ILU.B(

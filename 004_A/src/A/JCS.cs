@@ -756,7 +756,7 @@ partnerIndex=Convert.ToString(i);
 string givenNameKey=OIS.N(389171)+partnerIndex+OIS.N(24209);
 string familyNameKey=OIS.N(389171)+partnerIndex+OIS.N(22675);
 // The share is scaled by 10,000 and padded to 6 digits. For example, 25.5% becomes 255000.
-int share=(int)(CKI(part4[OIS.N(389171)+partnerIndex+OIS.N(5892)])*10000);
+int share=(int)Math.Round(CKI(part4[OIS.N(389171)+partnerIndex+OIS.N(5892)])*10000);
 // A partner is counted only when the share is positive and some name is present. The second loop
 // below must repeat this test so that next stays within partnerCount.
 if(share>0&&!(share>=999999.99)) {
@@ -772,7 +772,7 @@ activity.PartnerCoOwnerData=new CRA.PartnerCoOwnerDataType[partnerCount];
 next=0;
 for(int i=1;i<=3;i++) {
 partnerIndex=Convert.ToString(i);
-int share=(int)(CKI(part4[OIS.N(389171)+partnerIndex+OIS.N(5892)])*10000);
+int share=(int)Math.Round(CKI(part4[OIS.N(389171)+partnerIndex+OIS.N(5892)])*10000);
 if(share>0&&!(share>=999999.99)) {
 string givenNameKey=OIS.N(389171)+partnerIndex+OIS.N(24209);
 string familyNameKey=OIS.N(389171)+partnerIndex+OIS.N(22675);

@@ -2016,7 +2016,7 @@ namespace A
                         }
                         // The partner percentage is scaled by 10,000 and padded to 6 digits. For
                         // example, 33.3333 becomes 333333 and 5 becomes 050000.
-                        int partnerPercent = (int)(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
+                        int partnerPercent = (int)System.Math.Round(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
                         if (partnerPercent != 0)
                         {
                             string partnerPercentText = System.Convert.ToString(partnerPercent);
@@ -2215,7 +2215,7 @@ namespace A
                             partner.PartnerName.FamilyName = new ZenleRex.TaxEngine.CRAXML.FamilyName1();
                             partner.PartnerName.FamilyName.Value = this.KGI(part2Row[lastNameKey].ToString(), 30);
                         }
-                        int partnerPercent = (int)(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
+                        int partnerPercent = (int)System.Math.Round(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
                         if (partnerPercent != 0)
                         {
                             string partnerPercentText = System.Convert.ToString(partnerPercent);
@@ -2371,7 +2371,7 @@ namespace A
             for (int i = 1; i <= 5; i++)
             {
                 string index = System.Convert.ToString(i);
-                int partnerPercent = (int)(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
+                int partnerPercent = (int)System.Math.Round(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
                 // Fishing sends only partners whose scaled percentage fits in 6 digits and is
                 // above 0. Partners with no percentage are left out, unlike the other two
                 // builders.
@@ -2392,7 +2392,7 @@ namespace A
                 for (int j = 1; j <= 5; j++)
                 {
                     string index = System.Convert.ToString(j);
-                    int partnerPercent = (int)(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
+                    int partnerPercent = (int)System.Math.Round(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
                     if (partnerPercent > 0 && partnerPercent <= 999999)
                     {
                         string firstNameKey = UUR.R(402021) + index + UUR.R(420423);
@@ -2619,7 +2619,7 @@ namespace A
                 }
                 record += UUR.R(240);
                 string partnerPercentText = UUR.R(211);
-                int partnerPercent = (int)(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
+                int partnerPercent = (int)System.Math.Round(this.QHI(part2Row[UUR.R(402021) + index + UUR.R(421422)]) * 10000.0);
                 if (partnerPercent != 0)
                 {
                     partnerPercentText = System.Convert.ToString(partnerPercent);

@@ -1137,7 +1137,7 @@ namespace A
 				string familyNameColumn = UUR.R(402021) + partnerText + UUR.R(21255);
 				// The share is scaled by 10000 and padded to six characters. For example, 25.5
 				// becomes 255000.
-				int share = (int)(QHI(part4Row[UUR.R(402021) + partnerText + UUR.R(4197)]) * 10000);
+				int share = (int)Math.Round(QHI(part4Row[UUR.R(402021) + partnerText + UUR.R(4197)]) * 10000);
 				if (share <= 0 || share >= 999999.99)
 					continue;
 
@@ -1161,7 +1161,7 @@ namespace A
 				for (int partner = 1; partner <= 3; partner++)
 				{
 					string partnerText = Convert.ToString(partner);
-					int share = (int)(QHI(part4Row[UUR.R(402021) + partnerText + UUR.R(4197)]) * 10000);
+					int share = (int)Math.Round(QHI(part4Row[UUR.R(402021) + partnerText + UUR.R(4197)]) * 10000);
 					if (share <= 0 || share >= 999999.99)
 						continue;
 

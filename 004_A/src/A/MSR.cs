@@ -1103,7 +1103,7 @@ namespace A
                             partnerData.PartnerName.FamilyName.Value = KGI(IJI(QZ, UUR.R(402021) + partnerNo + UUR.R(416830)), 30);
                         }
                         // 6 digit owner percent
-                        int share = (int)(QHI(QZ[UUR.R(402021) + partnerNo + UUR.R(4197)]) * 10000);
+                        int share = (int)Math.Round(QHI(QZ[UUR.R(402021) + partnerNo + UUR.R(4197)]) * 10000);
                         if (share > 0 && share < 1000000)
                         {
                             string shareText = Convert.ToString(share);
@@ -1209,7 +1209,7 @@ namespace A
                 text += AGI(IJI(QZ, UUR.R(402021) + partnerNo + UUR.R(416830)), 30);
                 text += AGI(IJI(QZ, UUR.R(402021) + partnerNo + UUR.R(407527)), 8, '0');
                 string share = UUR.R(211);
-                int hundredths = (int)(QHI(QZ[UUR.R(402021) + partnerNo + UUR.R(4197)]) * 10000);
+                int hundredths = (int)Math.Round(QHI(QZ[UUR.R(402021) + partnerNo + UUR.R(4197)]) * 10000);
                 if (hundredths != 0)
                 {
                     share = Convert.ToString(hundredths);

@@ -802,7 +802,7 @@ namespace A {
 						}
 						// The percentage is written in ten-thousandths, padded to six characters
 						// and then cut to six, e.g. 12.5 gives 125000.
-						int percent=(int)(this.JR(VD[HDD.B(6087) + number + HDD.B(353)])*10000);
+						int percent=(int)Math.Round(this.JR(VD[HDD.B(6087) + number + HDD.B(353)])*10000);
 						if (percent != 0) {
 							string percentText=Convert.ToString(percent);
 							while (percentText.Length<6) {
@@ -886,7 +886,7 @@ namespace A {
 				result += this.AS(this.CS(this.JQ(HDD.B(1633), HDD.B(6087) + number + HDD.B(827271))),30);
 				result += this.AS(this.JQ(HDD.B(1633), HDD.B(6087) + number + HDD.B(19537)),8,'0');
 				string percentText = HDD.B(8854);
-				int percent=(int)(this.JR(VD[HDD.B(6087) + number + HDD.B(353)])*10000);
+				int percent=(int)Math.Round(this.JR(VD[HDD.B(6087) + number + HDD.B(353)])*10000);
 				if (percent != 0) {
 					percentText=Convert.ToString(percent);
 					while (percentText.Length<6) {

@@ -1090,10 +1090,10 @@ namespace A
                         fs.Write(NIC.B(6495) + b + eol);
                         ++linecount;
 
-                        // The rate is scaled by 10000 and truncated. For example, 0.25 gives 2500.
+                        // The rate is scaled by 10000 and rounded. For example, 0.25 gives 2500.
                         // It is padded to 6 characters and cut to 6. A zero result writes no
                         // record.
-                        int st = (int)(EP(returnRow[NIC.B(5748) + strpm + NIC.B(733314)]) * 10000.0);
+                        int st = (int)Math.Round(EP(returnRow[NIC.B(5748) + strpm + NIC.B(733314)]) * 10000.0);
 
                         if (st != 0)
                         {

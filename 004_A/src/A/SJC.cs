@@ -998,7 +998,7 @@ namespace A {
                   // The share is scaled by 10000 and padded to 6 characters, then cut to its first
                   // 6 characters. For example, 25.5 becomes 255000. A share whose scaled value is
                   // 0 is left out.
-                  int scaled = (int)(JR(mainRow[HDD.B(6087) + shareNumber + HDD.B(1148079)]) * 10000);
+                  int scaled = (int)Math.Round(JR(mainRow[HDD.B(6087) + shareNumber + HDD.B(1148079)]) * 10000);
                   if(scaled != 0) {
                      String scaledText = Convert.ToString(scaled);
                      while(scaledText.Length < 6) {

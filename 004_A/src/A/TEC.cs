@@ -1529,7 +1529,7 @@ namespace A
 				lineCount++;
 				// A share is scaled by 10000 and padded to 6 digits; for example, 0.5 becomes
 				// 005000. Longer results are cut to the first 6 characters.
-				int share = (int)(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
+				int share = (int)Math.Round(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
 				if (share != 0)
 				{
 					string shareText = System.Convert.ToString(share);
@@ -1698,7 +1698,7 @@ namespace A
 						LLU.B(KLU.B(partner), YHD.B());
 						VGD.B(JLU.B(KLU.B(partner)), this.QS(this.income[numberKey].ToString(), 30));
 					}
-					int share = (int)(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
+					int share = (int)Math.Round(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
 					if (share != 0)
 					{
 						ILU.B(partner, (decimal)share);
@@ -1821,7 +1821,7 @@ namespace A
 						LLU.B(KLU.B(partner), YHD.B());
 						VGD.B(JLU.B(KLU.B(partner)), this.QS(this.income[numberKey].ToString(), 30));
 					}
-					int share = (int)(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
+					int share = (int)Math.Round(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
 					if (share != 0)
 					{
 						ILU.B(partner, (decimal)share);
@@ -1930,7 +1930,7 @@ namespace A
 						LLU.B(KLU.B(partner), YHD.B());
 						VGD.B(JLU.B(KLU.B(partner)), this.QS(this.income[numberKey].ToString(), 30));
 					}
-					int share = (int)(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
+					int share = (int)Math.Round(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
 					if (share != 0)
 					{
 						ILU.B(partner, (decimal)share);
@@ -2092,7 +2092,7 @@ namespace A
 				}
 				text += JDD.B(7289);
 				string shareText = JDD.B(9076);
-				int share = (int)(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
+				int share = (int)Math.Round(this.YR(this.income[JDD.B(6309) + index + JDD.B(809069)]) * 10000.0);
 				if (share != 0)
 				{
 					shareText = System.Convert.ToString(share);

@@ -1451,7 +1451,7 @@ namespace A
                     }
                     // The partner share is sent in ten-thousandths, padded to 6 digits. For
                     // example, 25 percent becomes "250000". A zero share leaves the field unset.
-                    int percent = (int)(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
+                    int percent = (int)Math.Round(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
                     if (percent != 0)
                     {
                         string percentText = Convert.ToString(percent);
@@ -1618,7 +1618,7 @@ namespace A
                         partnerData.PartnerName.FamilyName = new FamilyName1();
                         partnerData.PartnerName.FamilyName.Value = this.LKI(this.netIncomeRow[familyNameColumn].ToString(), 30);
                     }
-                    int percent = (int)(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
+                    int percent = (int)Math.Round(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
                     if (percent != 0)
                     {
                         string percentText = Convert.ToString(percent);
@@ -1743,7 +1743,7 @@ namespace A
             for (int partner = 1; partner <= 5; ++partner)
             {
                 string number = Convert.ToString(partner);
-                int percent = (int)(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
+                int percent = (int)Math.Round(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
                 // Fishing partners are counted and sent only with a share from 1 to 999999
                 // ten-thousandths and at least one name. Both passes apply the same test, so the
                 // array size matches.
@@ -1757,7 +1757,7 @@ namespace A
                 for (int partner = 1; partner <= 5; ++partner)
                 {
                     string number = Convert.ToString(partner);
-                    int percent = (int)(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
+                    int percent = (int)Math.Round(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
                     if (percent > 0 && percent <= 999999)
                     {
                         string givenNameColumn = OIS.N(389171) + number + OIS.N(407748);
@@ -1938,7 +1938,7 @@ namespace A
                     record += this.BKI(OIS.N(224), 30);
                 record += OIS.N(240);
                 string percentText = OIS.N(211);
-                int percent = (int)(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
+                int percent = (int)Math.Round(this.CKI(this.netIncomeRow[OIS.N(389171) + number + OIS.N(408756)]) * 10000.0);
                 if (percent != 0)
                 {
                     percentText = Convert.ToString(percent);

@@ -774,7 +774,7 @@ writer.Write(JDD.B(7056) + QS(YQ(JDD.B(1751), JDD.B(6309) + slot + JDD.B(977265)
 }
 // Owner shares are written as six digits with four decimals, so 25% becomes "250000". Values
 // longer than six digits are cut to their first six.
-int ownerPercent = (int)(YR(SK[JDD.B(6309) + slot + JDD.B(353)]) * 10000.0);
+int ownerPercent = (int)Math.Round(YR(SK[JDD.B(6309) + slot + JDD.B(353)]) * 10000.0);
 if(ownerPercent != 0) {
 string ownerShare = Convert.ToString(ownerPercent);
 while(ownerShare.Length < 6) {
@@ -898,7 +898,7 @@ MLU.B(owner, NLU.B());
 LLU.B(KLU.B(owner), YHD.B());
 VGD.B(JLU.B(KLU.B(owner)), QS(YQ(JDD.B(1751), JDD.B(6309) + slot + JDD.B(977265)), 30));
 }
-int ownerPercent = (int)(YR(SK[JDD.B(6309) + slot + JDD.B(353)]) * 10000.0);
+int ownerPercent = (int)Math.Round(YR(SK[JDD.B(6309) + slot + JDD.B(353)]) * 10000.0);
 if(ownerPercent != 0) {
 ILU.B(owner, (decimal)ownerPercent);
 }
@@ -986,7 +986,7 @@ record += PS(RS(YQ(JDD.B(1751), JDD.B(6309) + slot + JDD.B(977254))), 30);
 record += PS(RS(YQ(JDD.B(1751), JDD.B(6309) + slot + JDD.B(977265))), 30);
 record += PS(YQ(JDD.B(1751), JDD.B(6309) + slot + JDD.B(19633)), 8, '0');
 string ownerShare = JDD.B(9076);
-int shareInt = (int)(YR(SK[JDD.B(6309) + slot + JDD.B(353)]) * 10000.0);
+int shareInt = (int)Math.Round(YR(SK[JDD.B(6309) + slot + JDD.B(353)]) * 10000.0);
 if(shareInt != 0) {
 ownerShare = Convert.ToString(shareInt);
 while(ownerShare.Length < 6) {

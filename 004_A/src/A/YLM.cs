@@ -1296,10 +1296,10 @@ namespace A
                         writer.Write(YNM.K(477744) + lastName + separator);
                         lines++;
 
-                        // The partner share is the percent times 10,000, truncated, padded to 6
+                        // The partner share is the percent times 10,000, rounded, padded to 6
                         // digits and cut to the first 6. For example, 25.5 gives 255000 and 5
                         // gives 050000. A share of 100 gives 1000000 and is cut to 100000.
-                        int percent = (int)(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
+                        int percent = (int)Math.Round(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
                         if (percent != 0)
                         {
                             string percentText = Convert.ToString(percent);
@@ -1688,7 +1688,7 @@ namespace A
             for (int i = 0; i < 5; i++)
             {
                 string partnerNo = Convert.ToString(i + 1);
-                int percent = (int)(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
+                int percent = (int)Math.Round(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
                 // In the XML, a partner counts only when the share, scaled by 10,000, is above 0
                 // and below 1,000,000, which means strictly between 0% and 100%. The same test is
                 // applied again when the share is written.
@@ -1742,7 +1742,7 @@ namespace A
                             partner.PartnerName.FamilyName.Value = lastName;
                         }
 
-                        int percent = (int)(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
+                        int percent = (int)Math.Round(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
                         if (percent > 0 && percent < 1000000)
                         {
                             string percentText = Convert.ToString(percent);

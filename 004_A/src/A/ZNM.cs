@@ -1266,7 +1266,7 @@ namespace A
 				// The ownership percent goes out as four digits in hundredths. Example: 55.5
 				// becomes 5550, and 5 becomes 0500. Anything that ends up longer than four digits
 				// is dropped.
-				string ownpercent = Convert.ToString((int)(GS.AZ * 100));
+				string ownpercent = Convert.ToString((int)Math.Round(GS.AZ * 100));
 				for (; ownpercent.Length < 4; ownpercent = YNM.K(264) + ownpercent);
 
 				if (ownpercent.Length == 4)
@@ -1324,7 +1324,7 @@ namespace A
 						double dPer = DLZ(GS[YNM.K(462389) + pno + YNM.K(4490)]);
 						// Co-owner shares go out as six digits in ten-thousandths. Example: 12.5
 						// becomes 125000. Shares that are zero or 100 and above are left out.
-						int ipPer = (int)(dPer * 10000);
+						int ipPer = (int)Math.Round(dPer * 10000);
 
 						if (ipPer > 0 && ipPer < 1000000)
 						{
@@ -1418,7 +1418,7 @@ namespace A
 				{
 					if (GS.AZ < 100)
 					{
-						wp = Convert.ToString((int)(GS.AZ * 100));
+						wp = Convert.ToString((int)Math.Round(GS.AZ * 100));
 
 						for (; wp.Length < 4; wp = YNM.K(264) + wp);
 					}
@@ -1456,7 +1456,7 @@ namespace A
 				str += FNZ(SGZ(GS, YNM.K(462389) + partNum + YNM.K(467675)), 8, '0');
 				string per = YNM.K(267);
 				// A share of 100 or more gives seven digits; Substring keeps the first six.
-				int pInt = (int)(DLZ(GS[YNM.K(462389) + partNum + YNM.K(4490)]) * 10000);
+				int pInt = (int)Math.Round(DLZ(GS[YNM.K(462389) + partNum + YNM.K(4490)]) * 10000);
 				if (pInt != 0)
 				{
 					per = Convert.ToString(pInt);

@@ -1389,8 +1389,8 @@ namespace ZenleRex.TaxEngine
         loPartner.Identification.Address = new AddressStringType();
         loPartner.Identification.Address.Value = Truncate(mdrQCB[lsAddressColumn].ToString(), 30);
       }
-      // The percentage is scaled by 10,000 and truncated. A zero result leaves Percentage unset.
-      int lnPercent = (int)(ToDouble(mdrQCB[StringTable.Get(1045326) + psIndex + StringTable.Get(1125889)]) * 10000d);
+      // The percentage is scaled by 10,000 and rounded. A zero result leaves Percentage unset.
+      int lnPercent = (int)Math.Round(ToDouble(mdrQCB[StringTable.Get(1045326) + psIndex + StringTable.Get(1125889)]) * 10000d);
       if (lnPercent != 0)
       {
         loPartner.Percentage = (decimal)lnPercent;
@@ -1551,7 +1551,7 @@ namespace ZenleRex.TaxEngine
         pnLineCount++;
         poWriter.Write(StringTable.Get(1046060) + Truncate(lsAddress, 30) + lcEnd);
         pnLineCount++;
-        int lnPercent = (int)(ToDouble(mdrQCB[StringTable.Get(1045326) + lsIndex + StringTable.Get(1125889)]) * 10000d);
+        int lnPercent = (int)Math.Round(ToDouble(mdrQCB[StringTable.Get(1045326) + lsIndex + StringTable.Get(1125889)]) * 10000d);
         if (lnPercent != 0)
         {
           string lsPartnerPercent = Convert.ToString(lnPercent);
@@ -1886,7 +1886,7 @@ namespace ZenleRex.TaxEngine
         }
         lsData += StringTable.Get(1043808);
         string lsPartnerPercent = StringTable.Get(1047832);
-        int lnPercent = (int)(ToDouble(mdrQCB[StringTable.Get(1045326) + lsIndex + StringTable.Get(1125889)]) * 10000d);
+        int lnPercent = (int)Math.Round(ToDouble(mdrQCB[StringTable.Get(1045326) + lsIndex + StringTable.Get(1125889)]) * 10000d);
         if (lnPercent != 0)
         {
           lsPartnerPercent = Convert.ToString(lnPercent);
