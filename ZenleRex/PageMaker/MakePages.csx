@@ -1,17 +1,17 @@
-// Makes the layout files listed in pages.tsv (one page a line: its file under 003_A, its title as
+// Makes the layout files listed in pages.tsv (one page a line: its file under ZenleRex, its title as
 // "English|French" or one text for both, its fields as table.column separated by commas) with 001's
 // own classes, as the shipped pages were made: the title, then one amount line a field. The files
 // are committed; the program does not need this. Run from the repository root after a build:
-//   MONO_IOMAP=all xvfb-run -a csharp -r:003_A/bin/Debug/net48/ZenleRex.Graphics.dll \
-//     -r:003_A/bin/Debug/net48/ZenleRex.TaxEngine.dll -r:System.Windows.Forms -r:System.Drawing \
-//     003_A/PageMaker/MakePages.csx < /dev/null
+//   MONO_IOMAP=all xvfb-run -a csharp -r:ZenleRex/bin/Debug/net48/ZenleRex.Graphics.dll \
+//     -r:ZenleRex/bin/Debug/net48/ZenleRex.TaxEngine.dll -r:System.Windows.Forms -r:System.Drawing \
+//     ZenleRex/PageMaker/MakePages.csx < /dev/null
 using System.Drawing;
 using System.IO;
 using ZenleRex.Graphics;
 
 string work = Path.Combine(Path.GetTempPath(), "zenlerex-pages");
 var specimen = Directory.CreateDirectory(Path.Combine(work, "Specimen"));   // SaveToFile keeps an XML copy there
-foreach (string[] row in File.ReadAllLines("003_A/PageMaker/pages.tsv").Skip(1).Select(l => l.Split('\t')))
+foreach (string[] row in File.ReadAllLines("ZenleRex/PageMaker/pages.tsv").Skip(1).Select(l => l.Split('\t')))
 {
   var page = new TaxComponentCollection("", false, 850, 1100);
   string[] title = row[1].Split('|');
@@ -31,7 +31,7 @@ foreach (string[] row in File.ReadAllLines("003_A/PageMaker/pages.tsv").Skip(1).
     y += 40;
   }
   page.SaveToFile(work + "\\page");
-  string file = Path.Combine("003_A", row[0]);
+  string file = Path.Combine("ZenleRex", row[0]);
   Directory.CreateDirectory(Path.GetDirectoryName(file));
   File.Copy(Path.Combine(work, "page"), file, true);
 }

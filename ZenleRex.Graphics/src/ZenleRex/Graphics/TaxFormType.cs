@@ -18,5 +18,5 @@ namespace ZenleRex.Graphics
 
 	}
 
-	// TaxFormLanguage is declared with the engine (004_A), which keeps the chosen language.
+	// TaxFormLanguage is declared with the engine (ZenleRex.TaxEngine), which keeps the chosen language.
 }
