@@ -130,11 +130,11 @@ namespace Database.TaxEngine
                 using (DbCommand command = connection.CreateCommand())
                 {
                     command.CommandText = query;
-                    int success = command.ExecuteNonQuery();
+                    command.ExecuteNonQuery();
 
                     query = string.Format(TB.B(430), DateTime.Now.ToShortDateString(), TaxFormProcessor.CurrentVersion + TB.B(750) + Convert.ToString((int)TaxApplication.ProductType), SchemaVersion.MajorVersion, SchemaVersion.MinorVersion);
                     command.CommandText = query;
-                    success = command.ExecuteNonQuery();
+                    command.ExecuteNonQuery();
                 }
             }
             catch (OracleException ex)
@@ -362,12 +362,11 @@ namespace Database.TaxEngine
 
                         foreach (ZM entity in entityList)
                         {
-                            ZM entity2 = entity;
-                            if (entity2.G == clientEntityID)
+                            if (entity.G == clientEntityID)
                             {
-                                entity2.E = accpacID;
-                                entity2.F = accpacUsername;
-                                entity2.M = bogus;
+                                entity.E = accpacID;
+                                entity.F = accpacUsername;
+                                entity.M = bogus;
                             }
                         }
                     }
@@ -431,7 +430,7 @@ namespace Database.TaxEngine
                 using (DbCommand command = connection.CreateCommand())
                 {
                     command.CommandText = tableDefinition;
-                    int success = command.ExecuteNonQuery();
+                    command.ExecuteNonQuery();
 
                     // the table was created successfully in the database
                     // add it to our list of tables
@@ -459,7 +458,7 @@ namespace Database.TaxEngine
                 using (DbCommand command = connection.CreateCommand())
                 {
                     command.CommandText = tableDefinition;
-                    int success = command.ExecuteNonQuery();
+                    command.ExecuteNonQuery();
 
                     // the table was created successfully in the database
                     // add it to our list of tables
@@ -504,7 +503,7 @@ namespace Database.TaxEngine
                 command.Parameters.Add(pp_rowID);
 
                 OracleParameter pp_FieldName = new OracleParameter(TB.B(2246), OracleType.VarChar, 0);
-                OracleParameter pp = command.Parameters.Add(pp_FieldName);
+                command.Parameters.Add(pp_FieldName);
 
                 OracleParameter pp_OwnerRowID = new OracleParameter(TB.B(1405), OracleType.Int32, 0);
                 if (table.Columns.Contains(TB.B(1405)))
@@ -518,19 +517,19 @@ namespace Database.TaxEngine
                 {
                     pp_OwnerRowID.Value = 0;
                 }
-                OracleParameter pp2 = command.Parameters.Add(pp_OwnerRowID);
+                command.Parameters.Add(pp_OwnerRowID);
 
                 OracleParameter pp_DataType = new OracleParameter(TB.B(2255), OracleType.Int32, 0);
-                OracleParameter pp3 = command.Parameters.Add(pp_DataType);
+                command.Parameters.Add(pp_DataType);
 
                 OracleParameter pp_Number2 = new OracleParameter(TB.B(2264), OracleType.Int32, 0);
-                OracleParameter pp4 = command.Parameters.Add(pp_Number2);
+                command.Parameters.Add(pp_Number2);
 
                 OracleParameter pp_Double2 = new OracleParameter(TB.B(2277), OracleType.Double, 0);
-                OracleParameter pp5 = command.Parameters.Add(pp_Double2);
+                command.Parameters.Add(pp_Double2);
 
                 OracleParameter pp_Clob2 = new OracleParameter(TB.B(2290), OracleType.VarChar, 0);
-                OracleParameter pp6 = command.Parameters.Add(pp_Clob2);
+                command.Parameters.Add(pp_Clob2);
 
                 // One insert runs for each field. Null columns, the two key columns, and values
                 // equal to zero or empty are skipped, so they leave no record. Exactly one of the
@@ -541,33 +540,33 @@ namespace Database.TaxEngine
                     if (column.ColumnName.Equals(TB.B(1556))) continue;
                     if (column.ColumnName.Equals(TB.B(1405))) continue;
 
-                    pp.Value = column.ColumnName;
+                    pp_FieldName.Value = column.ColumnName;
 
                     if (column.DataType.ToString().Equals(TB.B(2303))) // .net type for double (c#)
                     {
-                        pp3.Value = AN.cTypeFloat;
+                        pp_DataType.Value = AN.cTypeFloat;
                         // The type parameter is already set at this point, but nothing runs for a
                         // near-zero value because the loop continues.
                         if (AreEqual((double)a_DataRow[column.Ordinal], 0)) continue;
-                        pp5.Value = a_DataRow[column.Ordinal];
-                        pp4.Value = DBNull.Value;
-                        pp6.Value = DBNull.Value;
+                        pp_Double2.Value = a_DataRow[column.Ordinal];
+                        pp_Number2.Value = DBNull.Value;
+                        pp_Clob2.Value = DBNull.Value;
                     }
                     else if (column.DataType.ToString().Equals(TB.B(2330)) || column.DataType.ToString().Equals(TB.B(2355)) || column.DataType.ToString().Equals(TB.B(2380)))
                     {
-                        pp3.Value = AN.cTypeNumber;
+                        pp_DataType.Value = AN.cTypeNumber;
                         if (Convert.ToInt64(a_DataRow[column.Ordinal]) == 0) continue;
-                        pp4.Value = a_DataRow[column.Ordinal];
-                        pp5.Value = DBNull.Value;
-                        pp6.Value = DBNull.Value;
+                        pp_Number2.Value = a_DataRow[column.Ordinal];
+                        pp_Double2.Value = DBNull.Value;
+                        pp_Clob2.Value = DBNull.Value;
                     }
                     else
                     {
-                        pp3.Value = AN.cTypeClob;
+                        pp_DataType.Value = AN.cTypeClob;
                         if (a_DataRow[column.Ordinal].ToString().Length == 0) continue;
-                        pp6.Value = a_DataRow[column.Ordinal];
-                        pp4.Value = DBNull.Value;
-                        pp5.Value = DBNull.Value;
+                        pp_Clob2.Value = a_DataRow[column.Ordinal];
+                        pp_Number2.Value = DBNull.Value;
+                        pp_Double2.Value = DBNull.Value;
                     }
 
                     int success = command.ExecuteNonQuery();
@@ -664,7 +663,7 @@ namespace Database.TaxEngine
                     else if (column.DataType.ToString().Equals(TB.B(2303))) oracleType = OracleType.Double;
                     OracleParameter param = new OracleParameter(columnName, oracleType, 0);
                     param.Value = a_DataRow[column.Ordinal];
-                    OracleParameter param2 = command.Parameters.Add(param);
+                    command.Parameters.Add(param);
                 }
 
                 int success = command.ExecuteNonQuery();
@@ -728,19 +727,19 @@ namespace Database.TaxEngine
                     OracleParameter param = new OracleParameter(columnName, oracleType, 0);
                     if (!a_DataRow.IsNull(column.Ordinal)) param.Value = a_DataRow[column.Ordinal];
                     else param.Value = DBNull.Value;
-                    OracleParameter param2 = command.Parameters.Add(param);
+                    command.Parameters.Add(param);
                 }
 
                 OracleParameter param3 = new OracleParameter(TB.B(1556), OracleType.Int32, 0);
                 param3.Value = a_DataRow[TB.B(1556)];
-                OracleParameter param4 = command.Parameters.Add(param3);
+                command.Parameters.Add(param3);
 
                 if (existsOwnerRowID)
                 {
                     OracleParameter param5 = new OracleParameter(TB.B(1405), OracleType.Int32, 0);
                     if (a_DataRow.IsNull(TB.B(1405))) param5.Value = 0;
                     else param5.Value = (int)a_DataRow[TB.B(1405)];
-                    OracleParameter param6 = command.Parameters.Add(param5);
+                    command.Parameters.Add(param5);
                 }
 
                 int success = command.ExecuteNonQuery();
@@ -815,11 +814,11 @@ namespace Database.TaxEngine
                         // them. That way no parameter is held by two commands at once.
                         deleteCommand.Parameters.Clear();
                         command.Parameters.Clear();
-                        OracleParameter xxxp1 = deleteCommand.Parameters.Add(pp_rowID);
-                        OracleParameter xxxp2 = deleteCommand.Parameters.Add(pp_FieldName);
-                        OracleParameter xxxp3 = deleteCommand.Parameters.Add(pp_OwnerRowID);
+                        deleteCommand.Parameters.Add(pp_rowID);
+                        deleteCommand.Parameters.Add(pp_FieldName);
+                        deleteCommand.Parameters.Add(pp_OwnerRowID);
 
-                        int dummySuccess = deleteCommand.ExecuteNonQuery();
+                        deleteCommand.ExecuteNonQuery();
                         continue;
                     }
 
@@ -830,11 +829,11 @@ namespace Database.TaxEngine
                         {
                             deleteCommand.Parameters.Clear();
                             command.Parameters.Clear();
-                            OracleParameter xxxp7 = deleteCommand.Parameters.Add(pp_rowID);
-                            OracleParameter xxxp8 = deleteCommand.Parameters.Add(pp_FieldName);
-                            OracleParameter xxxp9 = deleteCommand.Parameters.Add(pp_OwnerRowID);
+                            deleteCommand.Parameters.Add(pp_rowID);
+                            deleteCommand.Parameters.Add(pp_FieldName);
+                            deleteCommand.Parameters.Add(pp_OwnerRowID);
 
-                            int success2 = deleteCommand.ExecuteNonQuery();
+                            deleteCommand.ExecuteNonQuery();
                             continue;
                         }
 
@@ -849,11 +848,11 @@ namespace Database.TaxEngine
                         {
                             deleteCommand.Parameters.Clear();
                             command.Parameters.Clear();
-                            OracleParameter xxxp4 = deleteCommand.Parameters.Add(pp_rowID);
-                            OracleParameter xxxp5 = deleteCommand.Parameters.Add(pp_FieldName);
-                            OracleParameter xxxp6 = deleteCommand.Parameters.Add(pp_OwnerRowID);
+                            deleteCommand.Parameters.Add(pp_rowID);
+                            deleteCommand.Parameters.Add(pp_FieldName);
+                            deleteCommand.Parameters.Add(pp_OwnerRowID);
 
-                            int dummySuccess2 = deleteCommand.ExecuteNonQuery();
+                            deleteCommand.ExecuteNonQuery();
                             continue;
                         }
                         pp_Number2.Value = a_DataRow[column.Ordinal];
@@ -867,11 +866,11 @@ namespace Database.TaxEngine
                         {
                             deleteCommand.Parameters.Clear();
                             command.Parameters.Clear();
-                            OracleParameter xxxp10 = deleteCommand.Parameters.Add(pp_rowID);
-                            OracleParameter xxxp11 = deleteCommand.Parameters.Add(pp_FieldName);
-                            OracleParameter xxxp12 = deleteCommand.Parameters.Add(pp_OwnerRowID);
+                            deleteCommand.Parameters.Add(pp_rowID);
+                            deleteCommand.Parameters.Add(pp_FieldName);
+                            deleteCommand.Parameters.Add(pp_OwnerRowID);
 
-                            int dummySuccess3 = deleteCommand.ExecuteNonQuery();
+                            deleteCommand.ExecuteNonQuery();
                             continue;
                         }
                         pp_Clob2.Value = a_DataRow[column.Ordinal];
@@ -884,13 +883,13 @@ namespace Database.TaxEngine
                     command.CommandText = sqlStatement;
                     deleteCommand.Parameters.Clear();
                     command.Parameters.Clear();
-                    OracleParameter xxx1 = command.Parameters.Add(pp_DataType);
-                    OracleParameter xxx2 = command.Parameters.Add(pp_Number2);
-                    OracleParameter xxx3 = command.Parameters.Add(pp_Double2);
-                    OracleParameter xxx4 = command.Parameters.Add(pp_Clob2);
-                    OracleParameter xxx5 = command.Parameters.Add(pp_rowID);
-                    OracleParameter xxx6 = command.Parameters.Add(pp_FieldName);
-                    OracleParameter xxx7 = command.Parameters.Add(pp_OwnerRowID);
+                    command.Parameters.Add(pp_DataType);
+                    command.Parameters.Add(pp_Number2);
+                    command.Parameters.Add(pp_Double2);
+                    command.Parameters.Add(pp_Clob2);
+                    command.Parameters.Add(pp_rowID);
+                    command.Parameters.Add(pp_FieldName);
+                    command.Parameters.Add(pp_OwnerRowID);
 
                     int success = command.ExecuteNonQuery();
                     // Zero affected records means this field has no record yet, so one is inserted
@@ -902,13 +901,13 @@ namespace Database.TaxEngine
                         command.CommandText = TB.B(1999) + a_TableName + TB.B(2024);
                         command.Parameters.Clear();
                         deleteCommand.Parameters.Clear();
-                        OracleParameter xparam = command.Parameters.Add(pp_rowID);
-                        OracleParameter xparam2 = command.Parameters.Add(pp_FieldName);
-                        OracleParameter xparam3 = command.Parameters.Add(pp_OwnerRowID);
-                        OracleParameter xparam4 = command.Parameters.Add(pp_DataType);
-                        OracleParameter xparam5 = command.Parameters.Add(pp_Number2);
-                        OracleParameter xparam6 = command.Parameters.Add(pp_Double2);
-                        OracleParameter xparam7 = command.Parameters.Add(pp_Clob2);
+                        command.Parameters.Add(pp_rowID);
+                        command.Parameters.Add(pp_FieldName);
+                        command.Parameters.Add(pp_OwnerRowID);
+                        command.Parameters.Add(pp_DataType);
+                        command.Parameters.Add(pp_Number2);
+                        command.Parameters.Add(pp_Double2);
+                        command.Parameters.Add(pp_Clob2);
 
                         success = command.ExecuteNonQuery();
                         if (success != 1)
@@ -949,9 +948,9 @@ namespace Database.TaxEngine
             {
                 p_OwnerRowID.Value = 0;
             }
-            OracleParameter param = command.Parameters.Add(p_rowID);
-            OracleParameter param2 = command.Parameters.Add(p_FieldName);
-            OracleParameter param3 = command.Parameters.Add(p_OwnerRowID);
+            command.Parameters.Add(p_rowID);
+            command.Parameters.Add(p_FieldName);
+            command.Parameters.Add(p_OwnerRowID);
 
             foreach (DataColumn column in table.Columns)
             {
@@ -959,7 +958,7 @@ namespace Database.TaxEngine
                 if (column.ColumnName.Equals(TB.B(1405))) continue;
                 p_FieldName.Value = column.ColumnName;
 
-                int success = command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
             }
         }
 
@@ -981,7 +980,7 @@ namespace Database.TaxEngine
 
             OracleParameter param3 = new OracleParameter(TB.B(1556), OracleType.Int32, 0);
             param3.Value = (int)a_DataRow[TB.B(1556)];
-            OracleParameter param4 = command.Parameters.Add(param3);
+            command.Parameters.Add(param3);
 
             if (existsOwnerRowID)
             {
@@ -997,10 +996,10 @@ namespace Database.TaxEngine
                     param5.Value = 0;
                 }
 
-                OracleParameter param6 = command.Parameters.Add(param5);
+                command.Parameters.Add(param5);
             }
 
-            int success = command.ExecuteNonQuery();
+            command.ExecuteNonQuery();
         }
 
         /// <summary>
@@ -1013,12 +1012,12 @@ namespace Database.TaxEngine
             OracleCommand command = connection.CreateCommand();
             OracleParameter param3 = new OracleParameter(TB.B(1556), OracleType.Int32, 0);
             param3.Value = a_RowID;
-            OracleParameter param4 = command.Parameters.Add(param3);
+            command.Parameters.Add(param3);
             foreach (string tableName in this.tableNames)
             {
                 if (tableName.Equals(TB.B(813))) continue;
                 command.CommandText = TB.B(3254) + tableName + TB.B(3358);
-                int success = command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
             }
         }
 
