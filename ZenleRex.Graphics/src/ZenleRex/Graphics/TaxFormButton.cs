@@ -445,8 +445,8 @@ namespace ZenleRex.Graphics {
         public override void Print(System.Drawing.Graphics grph, System.Drawing.Pen pen, float xScale, float yScale, TaxFormLanguage drawLg) {
             Point ptNewStart = new Point((int)(origin.X * xScale), (int)(origin.Y * yScale));
             Point pt1BottomRight = new Point((int)((origin.X + size.Width) * xScale), (int)((origin.Y + size.Height) * yScale));
-            Point pt2TopRight = new Point((int)pt1BottomRight.X, ptNewStart.Y);
-            Point pt3BottomLeft = new Point((int)ptNewStart.X, (int)pt1BottomRight.Y);
+            Point pt2TopRight = new Point(pt1BottomRight.X, ptNewStart.Y);
+            Point pt3BottomLeft = new Point(ptNewStart.X, pt1BottomRight.Y);
             // The start point is repeated to close the outline explicitly.
             Point[] polyPoints = new Point[] 
             {

@@ -43,7 +43,7 @@ namespace ZenleRex.Graphics
 			origin = p1;
 			// Each cell gets 30 pixels of width, so the panel width always divides evenly by
 			// cellNumber at construction.
-			width = (int) cellNumber * 30;
+			width = cellNumber * 30;
 			height = heightDefaultInit;
 			this.cellNumber = cellNumber;
 			size = new Size(width, height);
@@ -79,11 +79,11 @@ namespace ZenleRex.Graphics
 			// Cell width is the panel width minus one x_off gap on each side of every cell, split
 			// evenly and rounded down. For example, a width of 270 with 9 cells and x_off 0 gives
 			// 30 per cell.
-			int cellWidth = (int) (width - (cellNumber + 1) * x_off) / cellNumber; 
+			int cellWidth = (width - (cellNumber + 1) * x_off) / cellNumber; 
 			for (int i = 0; i < cellNumber; i++)
 			{
 				fields[i] = new Label();
-				fields[i].Location = new Point((int)x_off + ((int)x_off + cellWidth), 0);
+				fields[i].Location = new Point(x_off + (x_off + cellWidth), 0);
 				fields[i].Name =  panelForm.Name + StaticNLS.CellSuffix + i;
 				fields[i].Size = new Size(cellWidth, height);
 				fields[i].Font = new Font(fontFamily, fontSizeDefaultInit, FontStyle.Regular, GraphicsUnit.Point);
@@ -114,14 +114,14 @@ namespace ZenleRex.Graphics
 		{
 			Pen penLine = new Pen(Color.Black, 1);
 			int cellHeight =  (int) (height * yScale);
-			int cellWidth = (int) (width - (cellNumber + 1) * x_off) / cellNumber; 
+			int cellWidth = (width - (cellNumber + 1) * x_off) / cellNumber; 
 			// Pitch between dividers in device units: one cell plus one gap, scaled. The dividers
 			// start a third of the way down the cell, so they draw as open ticks rather than full
 			// boxes.
 			int cellWidthScale = (int) ((cellWidth + x_off) * xScale);
 			int cellXOffsetScale = (int) (x_off * xScale/2);
 			SolidBrush brWhite = new SolidBrush (Color.White );
-			pg1.FillRectangle (brWhite, orig.X + cellXOffsetScale, orig.Y, (int) cellNumber * cellWidthScale, cellHeight);
+			pg1.FillRectangle (brWhite, orig.X + cellXOffsetScale, orig.Y, cellNumber * cellWidthScale, cellHeight);
 			// Draws only the cellNumber-1 inner dividers. The outer edge is left to the panel
 			// border or to the printed frame.
 			for (int i = 1; i < cellNumber; i++)
@@ -315,7 +315,7 @@ namespace ZenleRex.Graphics
 
 		public override TaxFormComponent Clone(Point pt1)
 		{
-			return  (TaxFormComponent) this;
+			return  this;
 		} //TaxFormComponent::Clone
 
 		public override void Draw(System.Drawing.Graphics  pg1, Pen p, float xScale, float yScale, TaxFormLanguage drawLg)
@@ -350,7 +350,7 @@ namespace ZenleRex.Graphics
 			{
 				// Each label is pushed right by a fifth of a cell, and on the next lines narrowed
 				// by a quarter of a cell, so the digit sits roughly centered between the dividers.
-				int cellXStart =  x_off + i * ((int) x_off + cellWidth) + (int) (cellWidth / 5.0);
+				int cellXStart =  x_off + i * (x_off + cellWidth) + (int) (cellWidth / 5.0);
 				fields[i].Location = new Point((int) (cellXStart * xScale), (int) (heightD * yScale / 4.0));
 				fields[i].Font = new Font(fontFamily, fontSizeDefaultInit * yScale, FontStyle.Regular, GraphicsUnit.Point);
 				
@@ -363,7 +363,7 @@ namespace ZenleRex.Graphics
 		{
 			this.xScale = xScale;
 			this.yScale = yScale;
-			int cellWidth = (int) (width - (cellNumber + 1) * x_off) / cellNumber; 
+			int cellWidth = (width - (cellNumber + 1) * x_off) / cellNumber; 
 			PointF genPoint = new PointF(origin.X * xScale, origin.Y * yScale);
 			SolidBrush drawBrush = new SolidBrush(GetColor(pen.Color));
 			Point p1, p2, p3, p4;
@@ -382,7 +382,7 @@ namespace ZenleRex.Graphics
 			Font drawFont = new Font(fontFamily, (float) (size.Height / 2)  * yScale, FontStyle.Bold, GraphicsUnit.Point);
 			for (int i = 0; i < cellNumber; i++)
 			{
-				int cellXStart =  x_off + i * ((int) x_off + cellWidth);
+				int cellXStart =  x_off + i * (x_off + cellWidth);
 				PointF drawpoint = new PointF((float) (cellXStart * xScale + p1.X + 1.5), p1.Y);
 				grph.DrawString(fields[i].Text, drawFont, drawBrush, drawpoint);
 			}
@@ -548,7 +548,7 @@ namespace ZenleRex.Graphics
 				panelForm.Controls.Clear();
 				tbCell = new TextBox();
 				tbCell.Location = new Point(0, shortCellWidth);
-				tbCell.MaxLength = (int)(cellNumber);
+				tbCell.MaxLength = cellNumber;
 				tbCell.Name = name;
 
 				tbCell.Size = new Size((int)((size.Width + shortCellWidth) * xScale), (int)((size.Height + shortCellWidth) * yScale));

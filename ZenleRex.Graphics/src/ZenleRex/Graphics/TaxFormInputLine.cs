@@ -579,7 +579,7 @@ namespace ZenleRex.Graphics
 			
 			// This is a reference comparison, so only the shared highlight pen object turns the
 			// background to the highlight color.
-			if (p == (Pen) TaxFormComponent.hightlightPen) 
+			if (p == TaxFormComponent.hightlightPen) 
 			{
 				pnl.BackColor = TaxFormComponent.hightlightPen.Color;
 			}
