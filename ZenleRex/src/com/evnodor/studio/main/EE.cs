@@ -343,7 +343,7 @@ namespace com.evnodor.studio.main
 				tt16.S = true;
 			}
 			tn316.Tag = tt16;
-			int n16 = tn.Nodes.Add(tn316);
+			tn.Nodes.Add(tn316);
 
 			TreeNode tn7 = new TreeNode("Partnerships (1065)", 2, 2);
 
@@ -357,12 +357,12 @@ namespace com.evnodor.studio.main
 				tt7.V = true;
 			}
 			tn7.Tag = tt7;
-			int n18 = tn.Nodes.Add(tn7);
+			tn.Nodes.Add(tn7);
 
 			TreeNode tn81 = new TreeNode("C-Corp (1120)", 2, 2);
 			ZC tt81 = new ZC();
 			tn81.Tag = tt81;
-			int n20 = tn.Nodes.Add(tn81);
+			tn.Nodes.Add(tn81);
 
 			TreeNode tn8 = new TreeNode("S-Corp (1120S)", 2, 2);
 			AD tt8 = new AD();
@@ -377,7 +377,7 @@ namespace com.evnodor.studio.main
 			}
 
 			tn8.Tag = tt8;
-			int n24 = tn.Nodes.Add(tn8);
+			tn.Nodes.Add(tn8);
 
 			TreeNode tn9 = treeView.Nodes[1];
 			// Hashtable enumeration order is not insertion order, so client nodes may not appear
@@ -389,7 +389,7 @@ namespace com.evnodor.studio.main
 				{
 					TreeNode tn5 = new TreeNode(cN.O, 3, 3);
 					tn5.Tag = cN;
-					int n28 = tn9.Nodes.Add(tn5);
+					tn9.Nodes.Add(tn5);
 				}
 			}
 
@@ -470,22 +470,21 @@ namespace com.evnodor.studio.main
 
 		private void AddClientNode(CN c)
 		{
-			CN cN = c;
-			if (cN == null)
+			if (c == null)
 			{
 				return;
 			}
 			else
 			{
 				// Hashtable.Add throws on a duplicate key.
-				if (!Clients.ContainsKey(cN.O))
+				if (!Clients.ContainsKey(c.O))
 				{
-					Clients.Add(cN.O, cN);
+					Clients.Add(c.O, c);
 				}
 				TreeNode tn = treeView.Nodes[1];
 
-				TreeNode tn1 = new TreeNode(cN.O, 3, 3);
-				tn1.Tag = cN;
+				TreeNode tn1 = new TreeNode(c.O, 3, 3);
+				tn1.Tag = c;
 				// All client icons are reset to 3 first, so only the new node shows 4.
 				foreach (TreeNode tn2 in tn.Nodes)
 				{
@@ -497,10 +496,10 @@ namespace com.evnodor.studio.main
 				tn.Nodes.Add(tn1);
 				// Assigned directly rather than through Client, so ClientChanged is not raised
 				// here.
-				currentClient = cN;
+				currentClient = c;
 				treeView.ExpandAll();
 
-				taxForms.Y = cN;
+				taxForms.Y = c;
 				selectAllButton.Enabled = true;
 				addSelectionButton.Enabled = true;
 			}
@@ -560,8 +559,7 @@ namespace com.evnodor.studio.main
 
 			foreach (ZM zM in this.taxForms.FB)
 			{
-				ZM zM1 = zM;
-				EF.LB(Client, zM1);
+				EF.LB(Client, zM);
 				flag = true;
 			}
 			if (flag)
