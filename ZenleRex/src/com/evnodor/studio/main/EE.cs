@@ -254,9 +254,9 @@ namespace com.evnodor.studio.main
 			{
 				// Compared before assigning, so setting the same client raises nothing. Setting
 				// null raises ClientChanged(null), which SelectClientNode ignores.
-				bool cH = (currentClient != value);
+				bool changed = (currentClient != value);
 				currentClient = value;
-				if (cH)
+				if (changed)
 				{
 					if (ClientChanged != null)
 					{
@@ -673,22 +673,22 @@ namespace com.evnodor.studio.main
 	}
 
 	/// <summary>
-	/// Dialog choosing a count. st is the form name used in its captions.
+	/// Dialog choosing a count. formName is the form name used in its captions.
 	/// </summary>
 	public sealed class GE : System.Windows.Forms.Form
 	{
 		#region Form fields
 
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.TrackBar TB;
-		private System.Windows.Forms.Panel P1;
-		private System.Windows.Forms.Panel P2;
-		private System.Windows.Forms.Button Button2;
-		private System.Windows.Forms.Button Button1;
+		private System.Windows.Forms.TrackBar countTrackBar;
+		private System.Windows.Forms.Panel trackBarPanel;
+		private System.Windows.Forms.Panel buttonPanel;
+		private System.Windows.Forms.Button cancelButton;
+		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Label infoLaber;
-		private System.Windows.Forms.Label SLabel;
-		private System.Windows.Forms.Label SLabel2;
-		string st;
+		private System.Windows.Forms.Label promptLabel;
+		private System.Windows.Forms.Label countLabel;
+		string formName;
 
 		#endregion Form fields
 
@@ -699,11 +699,11 @@ namespace com.evnodor.studio.main
 			InitializeComponent();
 			// Must be within 2..20. TrackBar.Value throws ArgumentOutOfRangeException outside
 			// Minimum..Maximum.
-			this.TB.Value = count;
+			this.countTrackBar.Value = count;
 			// Needed because the track bar starts at 2. With count 2 no ValueChanged fires, so the
 			// label would otherwise keep "###".
-			SLabel2.Text = System.Convert.ToString(count);
-			st = formName;
+			countLabel.Text = System.Convert.ToString(count);
+			this.formName = formName;
 		}
 
 		#endregion Constructors
@@ -724,77 +724,77 @@ namespace com.evnodor.studio.main
 
 		private void InitializeComponent()
 		{
-			this.TB = new System.Windows.Forms.TrackBar();
-			this.P1 = new System.Windows.Forms.Panel();
-			this.P2 = new System.Windows.Forms.Panel();
-			this.Button2 = new System.Windows.Forms.Button();
-			this.Button1 = new System.Windows.Forms.Button();
+			this.countTrackBar = new System.Windows.Forms.TrackBar();
+			this.trackBarPanel = new System.Windows.Forms.Panel();
+			this.buttonPanel = new System.Windows.Forms.Panel();
+			this.cancelButton = new System.Windows.Forms.Button();
+			this.okButton = new System.Windows.Forms.Button();
 			this.infoLaber = new System.Windows.Forms.Label();
-			this.SLabel = new System.Windows.Forms.Label();
-			this.SLabel2 = new System.Windows.Forms.Label();
+			this.promptLabel = new System.Windows.Forms.Label();
+			this.countLabel = new System.Windows.Forms.Label();
 
-			((System.ComponentModel.ISupportInitialize)(this.TB)).BeginInit();
-			this.P1.SuspendLayout();
-			this.P2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.countTrackBar)).BeginInit();
+			this.trackBarPanel.SuspendLayout();
+			this.buttonPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// TB
+			// countTrackBar
 			// 
-			this.TB.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
-			this.TB.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.TB.Location = new System.Drawing.Point(0, 0);
-			this.TB.Maximum = 20;
-			this.TB.Minimum = 2;
-			this.TB.Name = "TB";
-			this.TB.Size = new System.Drawing.Size(503, 46);
-			this.TB.TabIndex = 1;
-			this.TB.TickStyle = System.Windows.Forms.TickStyle.Both;
-			this.TB.Value = 2;
-			this.TB.ValueChanged += new System.EventHandler(OnValueChanged);
+			this.countTrackBar.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+			this.countTrackBar.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.countTrackBar.Location = new System.Drawing.Point(0, 0);
+			this.countTrackBar.Maximum = 20;
+			this.countTrackBar.Minimum = 2;
+			this.countTrackBar.Name = "TB";
+			this.countTrackBar.Size = new System.Drawing.Size(503, 46);
+			this.countTrackBar.TabIndex = 1;
+			this.countTrackBar.TickStyle = System.Windows.Forms.TickStyle.Both;
+			this.countTrackBar.Value = 2;
+			this.countTrackBar.ValueChanged += new System.EventHandler(OnValueChanged);
 			// 
-			// P1
+			// trackBarPanel
 			// 
-			this.P1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.P1.Controls.Add(this.TB);
-			this.P1.Location = new System.Drawing.Point(12, 63);
-			this.P1.Name = "P1";
-			this.P1.Size = new System.Drawing.Size(505, 48);
-			this.P1.TabIndex = 4;
+			this.trackBarPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.trackBarPanel.Controls.Add(this.countTrackBar);
+			this.trackBarPanel.Location = new System.Drawing.Point(12, 63);
+			this.trackBarPanel.Name = "P1";
+			this.trackBarPanel.Size = new System.Drawing.Size(505, 48);
+			this.trackBarPanel.TabIndex = 4;
 			// 
-			// P2
+			// buttonPanel
 			// 
-			this.P2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.P2.Controls.Add(this.Button2);
-			this.P2.Controls.Add(this.Button1);
-			this.P2.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.P2.Location = new System.Drawing.Point(0, 148);
-			this.P2.Name = "P2";
-			this.P2.Size = new System.Drawing.Size(529, 54);
-			this.P2.TabIndex = 5;
+			this.buttonPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.buttonPanel.Controls.Add(this.cancelButton);
+			this.buttonPanel.Controls.Add(this.okButton);
+			this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.buttonPanel.Location = new System.Drawing.Point(0, 148);
+			this.buttonPanel.Name = "P2";
+			this.buttonPanel.Size = new System.Drawing.Size(529, 54);
+			this.buttonPanel.TabIndex = 5;
 
-			this.P2.Paint += new System.Windows.Forms.PaintEventHandler(OnPBPaint);
+			this.buttonPanel.Paint += new System.Windows.Forms.PaintEventHandler(OnButtonPanelPaint);
 
 			// 
-			// Button2
+			// cancelButton
 			// 
-			this.Button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.Button2.Location = new System.Drawing.Point(423, 19);
-			this.Button2.Name = "Button2";
-			this.Button2.Size = new System.Drawing.Size(75, 23);
-			this.Button2.TabIndex = 1;
-			this.Button2.Text = "&Cancel";
-			this.Button2.UseVisualStyleBackColor = true;
-			this.Button2.Click += new System.EventHandler(BtCl);
+			this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.cancelButton.Location = new System.Drawing.Point(423, 19);
+			this.cancelButton.Name = "Button2";
+			this.cancelButton.Size = new System.Drawing.Size(75, 23);
+			this.cancelButton.TabIndex = 1;
+			this.cancelButton.Text = "&Cancel";
+			this.cancelButton.UseVisualStyleBackColor = true;
+			this.cancelButton.Click += new System.EventHandler(OnCancelClick);
 			// 
-			// Button1
+			// okButton
 			// 
-			this.Button1.Location = new System.Drawing.Point(28, 19);
-			this.Button1.Name = "Button1";
-			this.Button1.Size = new System.Drawing.Size(75, 23);
-			this.Button1.TabIndex = 0;
-			this.Button1.Text = "&Ok";
-			this.Button1.UseVisualStyleBackColor = true;
-			this.Button1.Click += new System.EventHandler(BtOk);
+			this.okButton.Location = new System.Drawing.Point(28, 19);
+			this.okButton.Name = "Button1";
+			this.okButton.Size = new System.Drawing.Size(75, 23);
+			this.okButton.TabIndex = 0;
+			this.okButton.Text = "&Ok";
+			this.okButton.UseVisualStyleBackColor = true;
+			this.okButton.Click += new System.EventHandler(OnOkClick);
 			// 
 			// infoLaber
 			// 
@@ -809,42 +809,42 @@ namespace com.evnodor.studio.main
 
 			this.infoLaber.Text = "Select below the number of worksheets to ";
 			// 
-			// SLabel
+			// promptLabel
 			// 
-			this.SLabel.AutoSize = true;
-			this.SLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.promptLabel.AutoSize = true;
+			this.promptLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 
-			this.SLabel.Location = new System.Drawing.Point(9, 114);
-			this.SLabel.Name = "SLabel";
-			this.SLabel.Size = new System.Drawing.Size(91, 16);
-			this.SLabel.TabIndex = 7;
+			this.promptLabel.Location = new System.Drawing.Point(9, 114);
+			this.promptLabel.Name = "SLabel";
+			this.promptLabel.Size = new System.Drawing.Size(91, 16);
+			this.promptLabel.TabIndex = 7;
 
-			this.SLabel.Text = "Select number:";
+			this.promptLabel.Text = "Select number:";
 			// 
-			// SLabel2
+			// countLabel
 			// 
-			this.SLabel2.AutoSize = true;
-			this.SLabel2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.countLabel.AutoSize = true;
+			this.countLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 
-			this.SLabel2.Location = new System.Drawing.Point(106, 114);
-			this.SLabel2.Name = "SLabel2";
-			this.SLabel2.Size = new System.Drawing.Size(20, 16);
-			this.SLabel2.TabIndex = 8;
+			this.countLabel.Location = new System.Drawing.Point(106, 114);
+			this.countLabel.Name = "SLabel2";
+			this.countLabel.Size = new System.Drawing.Size(20, 16);
+			this.countLabel.TabIndex = 8;
 
-			this.SLabel2.Text = "###";
+			this.countLabel.Text = "###";
 			// 
 			// PanelForm
 			// 
-			this.AcceptButton = this.Button1;
+			this.AcceptButton = this.okButton;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.CancelButton = this.Button2;
+			this.CancelButton = this.cancelButton;
 			this.ClientSize = new System.Drawing.Size(529, 202);
-			this.Controls.Add(this.SLabel2);
-			this.Controls.Add(this.SLabel);
+			this.Controls.Add(this.countLabel);
+			this.Controls.Add(this.promptLabel);
 			this.Controls.Add(this.infoLaber);
-			this.Controls.Add(this.P2);
-			this.Controls.Add(this.P1);
+			this.Controls.Add(this.buttonPanel);
+			this.Controls.Add(this.trackBarPanel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "PanelForm";
 			this.ShowIcon = false;
@@ -852,10 +852,10 @@ namespace com.evnodor.studio.main
 			this.Text = "Numbers of Worksheets";
 			this.TopMost = true;
 			this.Load += new System.EventHandler(PF_Load);
-			((System.ComponentModel.ISupportInitialize)(this.TB)).EndInit();
-			this.P1.ResumeLayout(false);
-			this.P1.PerformLayout();
-			this.P2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.countTrackBar)).EndInit();
+			this.trackBarPanel.ResumeLayout(false);
+			this.trackBarPanel.PerformLayout();
+			this.buttonPanel.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -871,25 +871,25 @@ namespace com.evnodor.studio.main
 		{
 			get
 			{
-				return TB.Value;
+				return countTrackBar.Value;
 			}
 		}
 
-		void OnPBPaint(object sender, PaintEventArgs pe)
+		void OnButtonPanelPaint(object sender, PaintEventArgs pe)
 		{
-			// Covers the whole of P2 in its own coordinates.
-			System.Drawing.Rectangle tR = new System.Drawing.Rectangle(0, 0, P2.Size.Width, P2.Size.Height);
+			// Covers the whole of buttonPanel in its own coordinates.
+			System.Drawing.Rectangle tR = new System.Drawing.Rectangle(0, 0, buttonPanel.Size.Width, buttonPanel.Size.Height);
 			A.IG.C(pe.Graphics, tR);
 		}
 
-		void BtOk(object sender, System.EventArgs e)
+		void OnOkClick(object sender, System.EventArgs e)
 		{
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			// On a modal dialog, setting DialogResult already ends ShowDialog.
 			this.Hide();
 		}
 
-		void BtCl(object sender, System.EventArgs e)
+		void OnCancelClick(object sender, System.EventArgs e)
 		{
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.Hide();
@@ -897,24 +897,24 @@ namespace com.evnodor.studio.main
 
 		void OnValueChanged(object sender, System.EventArgs e)
 		{
-			this.SLabel2.Text = System.Convert.ToString(TB.Value);
+			this.countLabel.Text = System.Convert.ToString(countTrackBar.Value);
 		}
 
 		void PF_Load(object sender, System.EventArgs e)
 		{
 			if (HH.A)
 			{
-				Button2.Text = "Ok (F5)";
-				infoLaber.Text = "This Form's Worksheet(s) will be printed with its " + st;
-				SLabel.Text = "Select the number of forms to print:";
-				this.Text = "Numbers of Forms: " + st;
+				cancelButton.Text = "Ok (F5)";
+				infoLaber.Text = "This Form's Worksheet(s) will be printed with its " + formName;
+				promptLabel.Text = "Select the number of forms to print:";
+				this.Text = "Numbers of Forms: " + formName;
 			}
 			else
 			{
-				Button2.Text = "&Cancel";
-				infoLaber.Text = "This W-2 Form's Worksheet(s) will be printed with its " + st + " worksheet.:";
-				SLabel.Text = "Select number:";
-				this.Text = "Numbers of Forms: " + st + ". None w/e Worksheets";
+				cancelButton.Text = "&Cancel";
+				infoLaber.Text = "This W-2 Form's Worksheet(s) will be printed with its " + formName + " worksheet.:";
+				promptLabel.Text = "Select number:";
+				this.Text = "Numbers of Forms: " + formName + ". None w/e Worksheets";
 			}
 		}
 
