@@ -249,19 +249,19 @@ namespace A
 				if (descriptionTextBox.Text.Length > 0)
 				{
 					fVal = IG.F(descriptionTextBox.Text);
-					this.taxReturn.VD(IK.B(70266),IK.B(69704),0,(object) fVal);
+					this.taxReturn.VD(IK.B(70266),IK.B(69704),0,fVal);
 				}
 				this.taxReturn.PD();
 				ended = true;
 				if (line1TextBox.Text.Length > 0)
 				{
 					fVal = IG.F(line1TextBox.Text);
-					this.taxReturn.VD(IK.B(70266),IK.B(298411),0,(object) fVal);	
+					this.taxReturn.VD(IK.B(70266),IK.B(298411),0,fVal);	
 				}
 				if (line2TextBox.Text.Length > 0)
 				{
 					fVal = IG.F(line2TextBox.Text);	
-					this.taxReturn.VD(IK.B(70266),IK.B(298426),0,(object) fVal);
+					this.taxReturn.VD(IK.B(70266),IK.B(298426),0,fVal);
 				}
 			}
 			catch(Exception ex)

@@ -117,12 +117,12 @@ namespace A
 		{
 			this.fadeEvent = new System.Threading.ManualResetEvent(false);
 			// Holds the splash for up to 500 ms before the fade starts.
-			bool signaled = fadeEvent.WaitOne(500,true);
+			fadeEvent.WaitOne(500,true);
 			// Takes 21 steps from opacity 1.0 down to 0 at 100 ms each, so the fade lasts about
 			// 2.1 s.
 			for (double iPassthrough = 100; iPassthrough >= 0; iPassthrough-=5)
 			{
-				this.Invoke((MethodInvoker)delegate { this.Opacity = ((double)iPassthrough/100); });
+				this.Invoke((MethodInvoker)delegate { this.Opacity = (iPassthrough/100); });
 				System.Threading.Thread.Sleep(100);
 			}
 

@@ -291,7 +291,7 @@ namespace A
 							}			
 						}
 						int nRel = Convert.ToInt32(this.buttons[i,5]);
-						this.taxReturn.VD(this.buttons[i,2],this.buttons[i,3],nRel,(object) fVal);	
+						this.taxReturn.VD(this.buttons[i,2],this.buttons[i,3],nRel,fVal);	
 					}
 				}
 				this.taxReturn.PD();
@@ -302,7 +302,7 @@ namespace A
 					{
 						fVal = IG.F(amountBoxes[numtxtbox].Text);	
 						int nRel = Convert.ToInt32(this.buttons[numtxtbox,5]);	
-						this.taxReturn.VD(this.buttons[numtxtbox,2],this.buttons[numtxtbox,3],nRel,(object) fVal);	
+						this.taxReturn.VD(this.buttons[numtxtbox,2],this.buttons[numtxtbox,3],nRel,fVal);	
 					}
 				}
 				this.taxReturn.SD(this.buttons[1,2]);
@@ -404,11 +404,11 @@ namespace A
 			int setot = Convert.ToInt32(this.buttons[boxi,5]);
 			if (rb.Checked)
 			{
-				this.taxReturn.VD(this.buttons[boxi, 2], this.buttons[boxi, 3], setot, (object)"X");
+				this.taxReturn.VD(this.buttons[boxi, 2], this.buttons[boxi, 3], setot, "X");
 			}
 			else
 			{
-				this.taxReturn.VD(this.buttons[boxi, 2], this.buttons[boxi, 3], setot, (object)IK.B(38424));
+				this.taxReturn.VD(this.buttons[boxi, 2], this.buttons[boxi, 3], setot, IK.B(38424));
 			}
 		}
 	}

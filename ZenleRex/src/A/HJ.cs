@@ -152,8 +152,7 @@ namespace A
 		{
 			get
 			{
-				StringCollection tabCollection = new StringCollection();
-				return tabCollection;
+				return new StringCollection();
 			}
 		}
 

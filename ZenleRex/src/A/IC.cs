@@ -35,7 +35,7 @@ namespace A
             // Setting Text here already fires OnAmountTextChanged, which writes the parsed amount
             // back to the store.
             this.amountTextBox.Text =
-                ((object)data.OE(IK.B(5414), IK.B(5444)))
+                (data.OE(IK.B(5414), IK.B(5444)))
 				.ToString();
 
             // If data.OB is false, the amount cannot be edited. Otherwise an unchecked option

@@ -47,10 +47,10 @@ namespace A
 			// This must run before OffsetX is converted, or pixels and hundredths get mixed.
 			this.PrintableRight = (int)((double)(this.OffsetX + this.PrintableRight) * 100.0 / (double)e.Graphics.DpiX);
 			this.PrintableBottom = (int)((double)(this.OffsetY + this.PrintableBottom) * 100.0 / (double)e.Graphics.DpiY);
-			this.OffsetX = (int)((double)(this.OffsetX * 100.0) / (double)e.Graphics.DpiX);
-			this.OffsetY = (int)((double)(this.OffsetY * 100.0) / (double)e.Graphics.DpiY);
-			this.PhysicalWidth = (int)((double)(this.PhysicalWidth * 100.0) / (double)e.Graphics.DpiX);
-			this.PhysicalHeight = (int)((double)(this.PhysicalHeight * 100.0) / (double)e.Graphics.DpiY);
+			this.OffsetX = (int)((this.OffsetX * 100.0) / (double)e.Graphics.DpiX);
+			this.OffsetY = (int)((this.OffsetY * 100.0) / (double)e.Graphics.DpiY);
+			this.PhysicalWidth = (int)((this.PhysicalWidth * 100.0) / (double)e.Graphics.DpiX);
+			this.PhysicalHeight = (int)((this.PhysicalHeight * 100.0) / (double)e.Graphics.DpiY);
 
 			// MarginBounds counts from the paper edge. Shifting it by the offset puts it in the
 			// printable-area origin.

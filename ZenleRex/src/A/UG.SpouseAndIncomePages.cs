@@ -466,17 +466,17 @@ namespace A
 		if (this.XK.Checked) {
 		    FO.VD(global::A.IK.B(29015),
 					global::A.IK.B(175099),
-					(object)global::A.IK.B(175114));
+					global::A.IK.B(175114));
 		}
 		else if (this.WK.Checked) {
 		    FO.VD(global::A.IK.B(29015),
 					global::A.IK.B(175099),
-					(object)global::A.IK.B(175127));
+					global::A.IK.B(175127));
 		}
 		else {
 		    FO.VD(global::A.IK.B(29015),
 					global::A.IK.B(175099),
-					(object)global::A.IK.B(175201));
+					global::A.IK.B(175201));
 		}
 	    }
 

@@ -1380,7 +1380,7 @@ namespace A
 							}
 
 							if (employees[itemIndex].P.Length != 0)
-								companyTypeCombo.SelectedIndex			= companyTypeCombo.Items.IndexOf( (string) employees[itemIndex].P);
+								companyTypeCombo.SelectedIndex			= companyTypeCombo.Items.IndexOf( employees[itemIndex].P);
 							else
 								companyTypeCombo.SelectedIndex			= -1;
 
@@ -2000,7 +2000,7 @@ namespace A
 	{
 		public void A(TF aTank)
 		{
-			int idx			= this.List.Add(aTank);
+			this.List.Add(aTank);
 		}
 
 		[System.Runtime.CompilerServices.IndexerName("B")]
@@ -2102,7 +2102,7 @@ namespace A
 	{
 		public void A(WF aTank)
 		{
-			int idx			= this.List.Add(aTank);
+			this.List.Add(aTank);
 		}
 
 		[System.Runtime.CompilerServices.IndexerName("B")]

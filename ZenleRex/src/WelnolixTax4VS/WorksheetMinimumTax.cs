@@ -43,7 +43,7 @@ namespace WelnolixTax4VS
 			{
 				StringCollection comboStrings = new StringCollection();
 				comboStrings.Add(IK.B(3439));
-				int itemIndex = comboStrings.Add(IK.B(3450));
+				comboStrings.Add(IK.B(3450));
 				if (N || (OD(IK.B(3461), IK.B(3468)) != 0) || (OD(IK.B(3461), IK.B(3479)) != 0))
 					comboStrings.Add(IK.B(3461));
 
