@@ -62,8 +62,8 @@ namespace com.evnodor.studio.main
 
 			// Position matters. Other methods reach these nodes as Nodes[0] (return types) and
 			// Nodes[1] (clients) by index, not by name.
-			TreeNode treeNode24 = new System.Windows.Forms.TreeNode("Analysis");
-			TreeNode treeNode25 = new System.Windows.Forms.TreeNode("Client Files", 1, 1);
+			TreeNode analysisNode = new System.Windows.Forms.TreeNode("Analysis");
+			TreeNode clientFilesNode = new System.Windows.Forms.TreeNode("Client Files", 1, 1);
 
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EE));
 
@@ -89,18 +89,18 @@ namespace com.evnodor.studio.main
 			this.treeView.Location = new System.Drawing.Point(0, 0);
 			this.treeView.Name = "treeView";
 
-			treeNode24.Name = "node0";
-			treeNode24.SelectedImageIndex = 0;
-			treeNode24.Text = "Analysis";
-			treeNode25.ImageIndex = 1;
-			treeNode25.Name = "clientFiles";
-			treeNode25.SelectedImageIndex = 1;
-			treeNode25.Text = "Client Files";
+			analysisNode.Name = "node0";
+			analysisNode.SelectedImageIndex = 0;
+			analysisNode.Text = "Analysis";
+			clientFilesNode.ImageIndex = 1;
+			clientFilesNode.Name = "clientFiles";
+			clientFilesNode.SelectedImageIndex = 1;
+			clientFilesNode.Text = "Client Files";
 
 			this.treeView.Nodes.AddRange(new TreeNode[]
 			{
-				treeNode24,
-				treeNode25
+				analysisNode,
+				clientFilesNode
 			});
 
 			this.treeView.SelectedImageIndex = 0;
@@ -315,71 +315,71 @@ namespace com.evnodor.studio.main
 			selectAllButton.Enabled = false;
 			addSelectionButton.Enabled = false;
 
-			TreeNode tn = treeView.Nodes[0];
-			TreeNode tn4 = new TreeNode("Individual (1040)", 2, 2);
+			TreeNode returnTypesNode = treeView.Nodes[0];
+			TreeNode node1040 = new TreeNode("Individual (1040)", 2, 2);
 
-			WC tt = new WC();
-
-			if (yD == YD.B)
-			{
-				tt.R = true;
-			}
-			else if (yD == YD.C)
-			{
-				tt.S = true;
-			}
-			tn4.Tag = tt;
-			tn.Nodes.Add(tn4);
-
-			TreeNode tn316 = new TreeNode("Individual (1041)", 2, 2);
-			AI tt16 = new AI();
+			WC page1040 = new WC();
 
 			if (yD == YD.B)
 			{
-				tt16.R = true;
+				page1040.R = true;
 			}
 			else if (yD == YD.C)
 			{
-				tt16.S = true;
+				page1040.S = true;
 			}
-			tn316.Tag = tt16;
-			tn.Nodes.Add(tn316);
+			node1040.Tag = page1040;
+			returnTypesNode.Nodes.Add(node1040);
 
-			TreeNode tn7 = new TreeNode("Partnerships (1065)", 2, 2);
-
-			CG tt7 = new CG();
-			if (yD == YD.B)
-			{
-				tt7.U = true;
-			}
-			else if (yD == YD.C)
-			{
-				tt7.V = true;
-			}
-			tn7.Tag = tt7;
-			tn.Nodes.Add(tn7);
-
-			TreeNode tn81 = new TreeNode("C-Corp (1120)", 2, 2);
-			ZC tt81 = new ZC();
-			tn81.Tag = tt81;
-			tn.Nodes.Add(tn81);
-
-			TreeNode tn8 = new TreeNode("S-Corp (1120S)", 2, 2);
-			AD tt8 = new AD();
+			TreeNode node1041 = new TreeNode("Individual (1041)", 2, 2);
+			AI page1041 = new AI();
 
 			if (yD == YD.B)
 			{
-				tt8.T = true;
+				page1041.R = true;
 			}
 			else if (yD == YD.C)
 			{
-				tt8.U = true;
+				page1041.S = true;
+			}
+			node1041.Tag = page1041;
+			returnTypesNode.Nodes.Add(node1041);
+
+			TreeNode node1065 = new TreeNode("Partnerships (1065)", 2, 2);
+
+			CG page1065 = new CG();
+			if (yD == YD.B)
+			{
+				page1065.U = true;
+			}
+			else if (yD == YD.C)
+			{
+				page1065.V = true;
+			}
+			node1065.Tag = page1065;
+			returnTypesNode.Nodes.Add(node1065);
+
+			TreeNode node1120 = new TreeNode("C-Corp (1120)", 2, 2);
+			ZC page1120 = new ZC();
+			node1120.Tag = page1120;
+			returnTypesNode.Nodes.Add(node1120);
+
+			TreeNode node1120S = new TreeNode("S-Corp (1120S)", 2, 2);
+			AD page1120S = new AD();
+
+			if (yD == YD.B)
+			{
+				page1120S.T = true;
+			}
+			else if (yD == YD.C)
+			{
+				page1120S.U = true;
 			}
 
-			tn8.Tag = tt8;
-			tn.Nodes.Add(tn8);
+			node1120S.Tag = page1120S;
+			returnTypesNode.Nodes.Add(node1120S);
 
-			TreeNode tn9 = treeView.Nodes[1];
+			TreeNode clientsNode = treeView.Nodes[1];
 			// Hashtable enumeration order is not insertion order, so client nodes may not appear
 			// in the order they were opened.
 			foreach (Object o in Clients.Values)
@@ -387,14 +387,14 @@ namespace com.evnodor.studio.main
 				CN cN = o as CN;
 				if (cN != null)
 				{
-					TreeNode tn5 = new TreeNode(cN.O, 3, 3);
-					tn5.Tag = cN;
-					tn9.Nodes.Add(tn5);
+					TreeNode clientNode = new TreeNode(cN.O, 3, 3);
+					clientNode.Tag = cN;
+					clientsNode.Nodes.Add(clientNode);
 				}
 			}
 
 			treeView.ExpandAll();
-			treeView.SelectedNode = tn4;
+			treeView.SelectedNode = node1040;
 
 			// Subscribed only after the tree is filled, so these handlers find the client nodes in
 			// place.
