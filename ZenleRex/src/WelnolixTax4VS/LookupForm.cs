@@ -233,8 +233,7 @@ namespace WelnolixTax4VS
 		private void pnlButtons_Paint( object sender, System.Windows.Forms.PaintEventArgs e )
 		{
 			Rectangle rBorder = new Rectangle( 0, 0, pnlButtons.Size.Width, pnlButtons.Size.Height );
-			Graphics gGraph = e.Graphics;
-			IG.C( gGraph, rBorder );
+			IG.C( e.Graphics, rBorder );
 		}
 	}
 }
