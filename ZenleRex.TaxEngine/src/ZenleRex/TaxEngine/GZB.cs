@@ -7,7 +7,7 @@ using ZenleRex.TaxEngine.CRAXML;
 
 namespace ZenleRex.TaxEngine
 {
-	// What F.GB-CYC.cs (the worksheet CYC) names and no shipped file holds: its base GZB, the
+	// What CYC.cs (the worksheet CYC) names and no shipped file holds: its base GZB, the
 	// form USA it works on, its row IPC with the table that makes such rows, and AAFM, which
 	// fills the CRA meal and lodging expense data. Nothing makes a CYC in this program.
 
