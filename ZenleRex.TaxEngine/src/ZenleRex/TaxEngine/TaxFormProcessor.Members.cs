@@ -27,9 +27,9 @@ namespace ZenleRex.TaxEngine
         private static int C = 0;
         private static string E = "ZenleRex ";
 
-        // Errors (U) and their count (P) of the last Validate run.
-        private static string U = "";
-        private static int P = 0;
+        // Errors and their count of the last Validate run.
+        private static string validationErrors = "";
+        private static int validationErrorCount = 0;
 
         // The CRA netfile schema; it was not shipped, so the set holds none and Validate checks nothing.
         private static XmlSchemaSet TED_XSD = new XmlSchemaSet();

@@ -26,8 +26,8 @@ namespace ZenleRex.TaxEngine
         #region XML Validation
         public static void ValidationHandler(object sender, System.Xml.Schema.ValidationEventArgs args)
         {
-            TaxFormProcessor.U = TaxFormProcessor.U + args.Message + Environment.NewLine;
-            TaxFormProcessor.P = TaxFormProcessor.P + 1;
+            TaxFormProcessor.validationErrors = TaxFormProcessor.validationErrors + args.Message + Environment.NewLine;
+            TaxFormProcessor.validationErrorCount = TaxFormProcessor.validationErrorCount + 1;
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace ZenleRex.TaxEngine
         {
 			// The error text and count are reset on each call, so a call reports only its own
 			// document's errors.
-			TaxFormProcessor.U = "";
-			TaxFormProcessor.P = 0;
+			TaxFormProcessor.validationErrors = "";
+			TaxFormProcessor.validationErrorCount = 0;
 
 			try
             {
@@ -50,9 +50,9 @@ namespace ZenleRex.TaxEngine
             catch (Exception)
             {
             }
-			if (TaxFormProcessor.P > 0)
+			if (TaxFormProcessor.validationErrorCount > 0)
 			{
-				throw new System.Exception(TaxFormProcessor.U);
+				throw new System.Exception(TaxFormProcessor.validationErrors);
 			}
         }
         #endregion
