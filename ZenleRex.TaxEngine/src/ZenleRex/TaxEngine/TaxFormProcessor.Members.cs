@@ -18,14 +18,15 @@ namespace ZenleRex.TaxEngine
     /// </summary>
     public abstract partial class TaxFormProcessor
     {
-        // Version parts of CurrentVersion and BuildNumber: major W, minor R, netfile build S,
-        // other build O and C (the 2012 engine's SPC.UR reads the same numbers, 8.6.3 and 8.8.0).
-        private static int W = 8;
-        private static int R = 6;
-        private static int S = 3;
-        private static int O = 8;
-        private static int C = 0;
-        private static string E = "ZenleRex ";
+        // Version parts of CurrentVersion and BuildNumber: major, minor, netfile build, and the
+        // other build's minor and build (the 2012 engine's SPC.UR reads the same numbers, 8.6.3
+        // and 8.8.0); productPrefix starts the mobile version names.
+        private static int majorVersion = 8;
+        private static int minorVersion = 6;
+        private static int netfileBuild = 3;
+        private static int otherMinorVersion = 8;
+        private static int otherBuild = 0;
+        private static string productPrefix = "ZenleRex ";
 
         // Errors and their count of the last Validate run.
         private static string validationErrors = "";

@@ -1096,13 +1096,13 @@ namespace ZenleRex.TaxEngine
                 {
                     case Platform.Windows:
                     case Platform.Mac:
-                        return String.Format("ZenleRex {0}.{1}{2}", W, R, TaxGlobalContants.Study);
+                        return String.Format("ZenleRex {0}.{1}{2}", majorVersion, minorVersion, TaxGlobalContants.Study);
                     case Platform.iOS:
-                        return E + "iOS";
+                        return productPrefix + "iOS";
                     case Platform.Android:
-                        return E + "ANDRD";
+                        return productPrefix + "ANDRD";
                     default:
-                        return String.Format("{0}.{1}{2}-Mac", W, O, TaxGlobalContants.Study);
+                        return String.Format("{0}.{1}{2}-Mac", majorVersion, otherMinorVersion, TaxGlobalContants.Study);
                 }
             } 
         } 
@@ -1113,11 +1113,11 @@ namespace ZenleRex.TaxEngine
             {
                 if (TaxApplication.IsProductVersionNetfile)
                 {
-                    return String.Format("{0}.{1}.{2}", W, R, S);
+                    return String.Format("{0}.{1}.{2}", majorVersion, minorVersion, netfileBuild);
                 }
                 else
                 {
-                    return String.Format("{0}.{1}", W, O, C);
+                    return String.Format("{0}.{1}", majorVersion, otherMinorVersion, otherBuild);
                 }
             }
         }
