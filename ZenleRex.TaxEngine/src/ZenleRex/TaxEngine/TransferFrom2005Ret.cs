@@ -6,8 +6,8 @@ namespace ZenleRex.TaxEngine
 {
     /// <summary>
     /// Copies last year's return, read through the 2020 engine, into the engine given to the
-    /// constructor. Most single values go through Z, which swallows failures, so a value that
-    /// cannot be copied is skipped rather than ending the run.
+    /// constructor. Most single values go through TrySetData, which swallows failures, so a
+    /// value that cannot be copied is skipped rather than ending the run.
     /// </summary>
     public class TransferFrom2005Ret
     {
@@ -37,40 +37,40 @@ namespace ZenleRex.TaxEngine
             if (filerTable.Columns["sin"] != null)
             {
                 // Convert.ToInt32 throws on DBNull or on text that is not a number. This write is
-                // not wrapped by Z, so that failure propagates out of Transfer.
+                // not wrapped by TrySetData, so that failure propagates out of Transfer.
                 taxEngine.SIN = Convert.ToInt32(fil["sin"]);
-                Z("Filer", "sin", 0, fil["sin"]);
+                TrySetData("Filer", "sin", 0, fil["sin"]);
             }
-            if (filerTable.Columns["birthdate"] != null) { Z("Filer", "birthdate", 0, fil["birthdate"]); }
-            if (filerTable.Columns["divorce_spouse_sin"] != null) { Z("Filer", "divorce_spouse_sin", 0, fil["divorce_spouse_sin"]); }
-            if (filerTable.Columns["divorce_spouse_birthdate"] != null) { Z("Filer", "divorce_spouse_birthdate", 0, fil["divorce_spouse_birthdate"]); }
-            if (filerTable.Columns["divorce_spouse_firstname"] != null) { Z("Filer", "divorce_spouse_firstname", 0, fil["divorce_spouse_firstname"]); }
-            if (filerTable.Columns["divorce_spouse_lastname"] != null) { Z("Filer", "divorce_spouse_lastname", 0, fil["divorce_spouse_lastname"]); }
-            if (filerTable.Columns["divorce_spouse_initial"] != null) { Z("Filer", "divorce_spouse_initial", 0, fil["divorce_spouse_initial"]); }
+            if (filerTable.Columns["birthdate"] != null) { TrySetData("Filer", "birthdate", 0, fil["birthdate"]); }
+            if (filerTable.Columns["divorce_spouse_sin"] != null) { TrySetData("Filer", "divorce_spouse_sin", 0, fil["divorce_spouse_sin"]); }
+            if (filerTable.Columns["divorce_spouse_birthdate"] != null) { TrySetData("Filer", "divorce_spouse_birthdate", 0, fil["divorce_spouse_birthdate"]); }
+            if (filerTable.Columns["divorce_spouse_firstname"] != null) { TrySetData("Filer", "divorce_spouse_firstname", 0, fil["divorce_spouse_firstname"]); }
+            if (filerTable.Columns["divorce_spouse_lastname"] != null) { TrySetData("Filer", "divorce_spouse_lastname", 0, fil["divorce_spouse_lastname"]); }
+            if (filerTable.Columns["divorce_spouse_initial"] != null) { TrySetData("Filer", "divorce_spouse_initial", 0, fil["divorce_spouse_initial"]); }
             // Columns tested with IsNull keep the new default when last year's value is null. The
             // unguarded columns pass DBNull to SetData.
-            if (filerTable.Columns["language"] != null) { if (!fil.IsNull("language")) { Z("Filer", "language", 0, fil["language"]); } }
-            if (filerTable.Columns["addr_line_1"] != null) { if (!fil.IsNull("addr_line_1")) { Z("Filer", "addr_line_1", 0, fil["addr_line_1"]); } }
-            if (filerTable.Columns["addr_line_2"] != null) { if (!fil.IsNull("addr_line_2")) { Z("Filer", "addr_line_2", 0, fil["addr_line_2"]); } }
-            if (filerTable.Columns["addr_line_3"] != null) { if (!fil.IsNull("addr_line_3")) { Z("Filer", "addr_line_3", 0, fil["addr_line_3"]); } }
-            if (filerTable.Columns["contac_name"] != null) { if (!fil.IsNull("contac_name")) { Z("Filer", "contac_name", 0, fil["contac_name"]); } }
-            if (filerTable.Columns["contac_phone"] != null) { if (!fil.IsNull("contac_phone")) { Z("Filer", "contac_phone", 0, fil["contac_phone"]); } }
-            if (filerTable.Columns["status"] != null) { if (!fil.IsNull("status")) { Z("Filer", "status", 0, fil["status"]); } }
-            if (filerTable.Columns["disabled_bool"] != null) { Z("Filer", "disabled_bool", 0, fil["disabled_bool"]); }
-            if (filerTable.Columns["disability_tax_credit"] != null) { Z("Filer", "disability_tax_credit", 0, fil["disability_tax_credit"]); }
-            if (filerTable.Columns["eligible"] != null) { Z("Filer", "eligible", 0, fil["eligible"]); }
-            if (filerTable.Columns["return_type"] != null) { Z("Filer", "return_type", 0, fil["return_type"]); }
-            if (filerTable.Columns["Notice_of_reass"] != null) { Z("Filer", "Notice_of_reass", 0, fil["Notice_of_reass"]); }
-            if (filerTable.Columns["send_to_canada"] != null) { Z("Filer", "send_to_canada", 0, fil["send_to_canada"]); }
-            if (filerTable.Columns["over_65_bool"] != null) { Z("Filer", "over_65_bool", 0, fil["over_65_bool"]); }
-            if (filerTable.Columns["fed_elections_bool"] != null) { Z("Filer", "fed_elections_bool", 0, fil["fed_elections_bool"]); }
-            if (filerTable.Columns["identical_contact_bool"] != null) { Z("Filer", "identical_contact_bool", 0, fil["identical_contact_bool"]); }
-            if (filerTable.Columns["billing_addr_line_1"] != null) { if (!fil.IsNull("billing_addr_line_1")) { Z("Filer", "billing_addr_line_1", 0, fil["billing_addr_line_1"]); } }
-            if (filerTable.Columns["billing_addr_line_2"] != null) { Z("Filer", "billing_addr_line_2", 0, fil["billing_addr_line_2"]); }
-            if (filerTable.Columns["billing_addr_line_3"] != null) { Z("Filer", "billing_addr_line_3", 0, fil["billing_addr_line_3"]); }
-            if (filerTable.Columns["initial"] != null) { Z("Filer", "initial", 0, fil["initial"]); }
-            if (filerTable.Columns["immigration_date"] != null) { Z("Filer", "immigration_date", 0, fil["immigration_date"]); }
-            if (filerTable.Columns["emigration_date"] != null) { Z("Filer", "emigration_date", 0, fil["emigration_date"]); }
+            if (filerTable.Columns["language"] != null) { if (!fil.IsNull("language")) { TrySetData("Filer", "language", 0, fil["language"]); } }
+            if (filerTable.Columns["addr_line_1"] != null) { if (!fil.IsNull("addr_line_1")) { TrySetData("Filer", "addr_line_1", 0, fil["addr_line_1"]); } }
+            if (filerTable.Columns["addr_line_2"] != null) { if (!fil.IsNull("addr_line_2")) { TrySetData("Filer", "addr_line_2", 0, fil["addr_line_2"]); } }
+            if (filerTable.Columns["addr_line_3"] != null) { if (!fil.IsNull("addr_line_3")) { TrySetData("Filer", "addr_line_3", 0, fil["addr_line_3"]); } }
+            if (filerTable.Columns["contac_name"] != null) { if (!fil.IsNull("contac_name")) { TrySetData("Filer", "contac_name", 0, fil["contac_name"]); } }
+            if (filerTable.Columns["contac_phone"] != null) { if (!fil.IsNull("contac_phone")) { TrySetData("Filer", "contac_phone", 0, fil["contac_phone"]); } }
+            if (filerTable.Columns["status"] != null) { if (!fil.IsNull("status")) { TrySetData("Filer", "status", 0, fil["status"]); } }
+            if (filerTable.Columns["disabled_bool"] != null) { TrySetData("Filer", "disabled_bool", 0, fil["disabled_bool"]); }
+            if (filerTable.Columns["disability_tax_credit"] != null) { TrySetData("Filer", "disability_tax_credit", 0, fil["disability_tax_credit"]); }
+            if (filerTable.Columns["eligible"] != null) { TrySetData("Filer", "eligible", 0, fil["eligible"]); }
+            if (filerTable.Columns["return_type"] != null) { TrySetData("Filer", "return_type", 0, fil["return_type"]); }
+            if (filerTable.Columns["Notice_of_reass"] != null) { TrySetData("Filer", "Notice_of_reass", 0, fil["Notice_of_reass"]); }
+            if (filerTable.Columns["send_to_canada"] != null) { TrySetData("Filer", "send_to_canada", 0, fil["send_to_canada"]); }
+            if (filerTable.Columns["over_65_bool"] != null) { TrySetData("Filer", "over_65_bool", 0, fil["over_65_bool"]); }
+            if (filerTable.Columns["fed_elections_bool"] != null) { TrySetData("Filer", "fed_elections_bool", 0, fil["fed_elections_bool"]); }
+            if (filerTable.Columns["identical_contact_bool"] != null) { TrySetData("Filer", "identical_contact_bool", 0, fil["identical_contact_bool"]); }
+            if (filerTable.Columns["billing_addr_line_1"] != null) { if (!fil.IsNull("billing_addr_line_1")) { TrySetData("Filer", "billing_addr_line_1", 0, fil["billing_addr_line_1"]); } }
+            if (filerTable.Columns["billing_addr_line_2"] != null) { TrySetData("Filer", "billing_addr_line_2", 0, fil["billing_addr_line_2"]); }
+            if (filerTable.Columns["billing_addr_line_3"] != null) { TrySetData("Filer", "billing_addr_line_3", 0, fil["billing_addr_line_3"]); }
+            if (filerTable.Columns["initial"] != null) { TrySetData("Filer", "initial", 0, fil["initial"]); }
+            if (filerTable.Columns["immigration_date"] != null) { TrySetData("Filer", "immigration_date", 0, fil["immigration_date"]); }
+            if (filerTable.Columns["emigration_date"] != null) { TrySetData("Filer", "emigration_date", 0, fil["emigration_date"]); }
 
             // Reads last year's Fed value of PartisPolitiqu and writes it to field 1006.
             this.taxEngine.SetData("PartisPolitiqu", "1006", oldEngine.GetValue("PartisPolitiqu", "Fed"));
@@ -212,7 +212,7 @@ namespace ZenleRex.TaxEngine
         /// Every SetData error is swallowed. The argument expressions run before this call, so a
         /// missing source column throws in the caller and is not caught here.
         /// </summary>
-        private void Z(string dataTable, string column, int section, object value)
+        private void TrySetData(string dataTable, string column, int section, object value)
         {
             try
             {
@@ -226,7 +226,7 @@ namespace ZenleRex.TaxEngine
         /// <summary>
         /// Same as the overload above, but without a section index.
         /// </summary>
-        private void Z(string dataTable, string column, object value)
+        private void TrySetData(string dataTable, string column, object value)
         {
             try
             {
@@ -260,11 +260,11 @@ namespace ZenleRex.TaxEngine
                     if ((opening.Columns["elect_sor_type_qc"] != null && !row.IsNull("elect_sor_type_qc") && (int)row["elect_sor_type_qc"] > 0)
                         || oldEngine.GetString("SorJointElection", "will_sor_election_type").StartsWith("sor"))
                     {
-                        Z("SorJointElection", "will_sor_election_type", "sor");
+                        TrySetData("SorJointElection", "will_sor_election_type", "sor");
                     }
 
                     if (opening.Columns["elect_sor_spouse_sin"] != null)
-                        Z("SorJointElection", "elect_sor_spouse_sin", row["elect_sor_spouse_sin"]);
+                        TrySetData("SorJointElection", "elect_sor_spouse_sin", row["elect_sor_spouse_sin"]);
                 }
             }
             catch (Exception)
@@ -288,25 +288,25 @@ namespace ZenleRex.TaxEngine
                 DataRow row = rAndSTable.Rows[0];
 
                 if (rAndSTable.Columns["corp_group_id"] != null)
-                    Z("R_S_CorporateTax", "corp_group_id", row["corp_group_id"]);
+                    TrySetData("R_S_CorporateTax", "corp_group_id", row["corp_group_id"]);
 
                 if (rAndSTable.Columns["Fed"] != null)
-                    Z("R_S_CorporateTax", "Fed", row["Fed"]);
+                    TrySetData("R_S_CorporateTax", "Fed", row["Fed"]);
 
                 if (rAndSTable.Columns["allied_dep_ok_bool"] != null)
-                    Z("R_S_CorporateTax", "allied_dep_ok_bool", row["allied_dep_ok_bool"]);
+                    TrySetData("R_S_CorporateTax", "allied_dep_ok_bool", row["allied_dep_ok_bool"]);
 
                 if (rAndSTable.Columns["totl_assets_end_cycle"] != null)
-                    Z("R_S_CorporateTax", "totl_assets_end_cycle", row["totl_assets_end_cycle"]);
+                    TrySetData("R_S_CorporateTax", "totl_assets_end_cycle", row["totl_assets_end_cycle"]);
 
                 if (rAndSTable.Columns["total_revenue"] != null)
-                    Z("R_S_CorporateTax", "total_revenue", row["total_revenue"]);
+                    TrySetData("R_S_CorporateTax", "total_revenue", row["total_revenue"]);
 
                 if (rAndSTable.Columns["corp_surtax_ontaux"] != null)
-                    Z("R_S_CorporateTax", "corp_surtax_ontaux", row["corp_surtax_ontaux"]);
+                    TrySetData("R_S_CorporateTax", "corp_surtax_ontaux", row["corp_surtax_ontaux"]);
 
                 if (rAndSTable.Columns["inco_calcu_adju_special_im"] != null)
-                    Z("R_S_CorporateTax", "inco_calcu_adju_special_im", row["inco_calcu_adju_special_im"]);
+                    TrySetData("R_S_CorporateTax", "inco_calcu_adju_special_im", row["inco_calcu_adju_special_im"]);
 
                 // Only fedneftax goes into taxes_payable, even though the test is on totrev211. A
                 // missing or empty fedneftax adds nothing.
@@ -316,11 +316,11 @@ namespace ZenleRex.TaxEngine
                     if (rAndSTable.Columns["fedneftax"] != null && !row.IsNull("fedneftax"))
                         taxesPayables += Convert.ToDouble(row["fedneftax"]);
 
-                    Z("R_S_CorporateTax", "taxes_payable", taxesPayables);
+                    TrySetData("R_S_CorporateTax", "taxes_payable", taxesPayables);
                 }
 
                 if (rAndSTable.Columns["fed_large_incorp_ta"] != null)
-                    Z("R_S_CorporateTax", "fed_large_incorp_ta", row["fed_large_incorp_ta"]);
+                    TrySetData("R_S_CorporateTax", "fed_large_incorp_ta", row["fed_large_incorp_ta"]);
 
                 // interest_received becomes diff_act_from_last_year plus last year's interest. For
                 // example, 100 + 50 = 150. It is written even when both are absent, which gives 0.
@@ -339,7 +339,7 @@ namespace ZenleRex.TaxEngine
                 if (rAndSTable.Columns["interest_received"] != null)
                     diff += Convert.ToDouble(row["interest_received"]);
 
-                Z("R_S_CorporateTax", "interest_received", diff);
+                TrySetData("R_S_CorporateTax", "interest_received", diff);
 
                 double federalTax = 0.0;
                 double resourceAlloc = 0.0;
@@ -368,7 +368,7 @@ namespace ZenleRex.TaxEngine
                     taxesPayables = Convert.ToDouble(row["ncriii2v"]);
 
                 taxesPayables += federalTax;
-                Z("R_S_CorporateTax", "ncriii2v", taxesPayables);
+                TrySetData("R_S_CorporateTax", "ncriii2v", taxesPayables);
 
                 DataTable rndTable = oldEngine.FindTable("RnD_te");
 
@@ -385,7 +385,7 @@ namespace ZenleRex.TaxEngine
 
                             if (rndTable.Columns["rndres" + istr] != null)
                             {
-                                Z("RnD_te", "rndres" + istr, row["rndres" + istr]);
+                                TrySetData("RnD_te", "rndres" + istr, row["rndres" + istr]);
                             }
 
                         }
@@ -399,7 +399,7 @@ namespace ZenleRex.TaxEngine
                 }
                 // Written as resource_alloc plus diff_res_from_last_year, or 0 when neither is
                 // found.
-                Z("RnD_te", "diff_res_from_last_year", resourceAlloc);
+                TrySetData("RnD_te", "diff_res_from_last_year", resourceAlloc);
 
                 double total = 0.0;
 
@@ -428,22 +428,22 @@ namespace ZenleRex.TaxEngine
                         if (i == 8)
                         {
                             if (rndTable.Columns["rndonlypercent"] != null)
-                                Z("RnD_te", "rndonlypercent",
+                                TrySetData("RnD_te", "rndonlypercent",
                                 row["rndonlypercent"]);
 
                             if (rndTable.Columns["rndonlyamount"] != null)
-                                Z("RnD_te", "rndonlyamount",
+                                TrySetData("RnD_te", "rndonlyamount",
                                 row["rndonlyamount"]);
 
                         }
                         else if (i == 9)
                         {
                             if (rndTable.Columns["claimgainlosspercent"] != null)
-                                Z("RnD_te", "claimgainlosspercent",
+                                TrySetData("RnD_te", "claimgainlosspercent",
                                 row["claimgainlosspercent"]);
 
                             if (rndTable.Columns["claimgainlossamount"] != null)
-                                Z("RnD_te", "claimgainlossamount",
+                                TrySetData("RnD_te", "claimgainlossamount",
                                 row["claimgainlossamount"]);
                         }
                         else
@@ -451,7 +451,7 @@ namespace ZenleRex.TaxEngine
                             string istr = Convert.ToString(i);
 
                             if (rndTable.Columns["column" + istr] != null)
-                                Z("RnD_te", "column" + istr,
+                                TrySetData("RnD_te", "column" + istr,
                                 row["column" + istr]);
                         }
                     }
@@ -462,7 +462,7 @@ namespace ZenleRex.TaxEngine
                         total += Convert.ToDouble(row["totclaimintamount"]);
                 }
 
-                Z("RnD_te", "totclaimintamount", total);
+                TrySetData("RnD_te", "totclaimintamount", total);
 
                 // Reset again, so that diff_tax_from_last_year does not include ncriii2v.
                 taxesPayables = 0.0;
@@ -473,30 +473,30 @@ namespace ZenleRex.TaxEngine
                     row = rndTable.Rows[0];
 
                     if (rndTable.Columns["min_tax"] != null)
-                        Z("RnD_te", "min_tax", row["min_tax"]);
+                        TrySetData("RnD_te", "min_tax", row["min_tax"]);
 
                     if (rndTable.Columns["tax_on_taxable_inc"] != null)
-                        Z("RnD_te", "tax_on_taxable_inc",
+                        TrySetData("RnD_te", "tax_on_taxable_inc",
                             row["tax_on_taxable_inc"]);
 
                     if (rndTable.Columns["int_div_tax"] != null)
-                        Z("RnD_te", "int_div_tax",
+                        TrySetData("RnD_te", "int_div_tax",
                             row["int_div_tax"]);
 
                     if (rndTable.Columns["total_tax"] != null)
-                        Z("RnD_te", "total_tax",
+                        TrySetData("RnD_te", "total_tax",
                             row["total_tax"]);
 
                     if (rndTable.Columns["refunsth_payable"] != null)
-                        Z("RnD_te", "refunsth_payable",
+                        TrySetData("RnD_te", "refunsth_payable",
                             row["refunsth_payable"]);
 
                     if (rndTable.Columns["part1ptax"] != null)
-                        Z("RnD_te", "part1ptax",
+                        TrySetData("RnD_te", "part1ptax",
                             row["part1ptax"]);
 
                     if (rndTable.Columns["part1ptax"] != null)
-                        Z("RnD_te", "part1ptax",
+                        TrySetData("RnD_te", "part1ptax",
                             row["part1ptax"]);
 
                     if (rndTable.Columns["diff_tax_from_last_year"] != null)
@@ -505,7 +505,7 @@ namespace ZenleRex.TaxEngine
 
                 // federal_tax is added a second time here. It was also added to ncriii2v above.
                 taxesPayables += federalTax;
-                Z("RnD_te", "diff_tax_from_last_year", taxesPayables);
+                TrySetData("RnD_te", "diff_tax_from_last_year", taxesPayables);
             }
             catch (Exception)
             {
@@ -520,7 +520,7 @@ namespace ZenleRex.TaxEngine
         {
             try
             {
-                Z("CarryForward", "prior_year_amount", oldEngine.GetValue("CarryForward", "current_year_amount"));
+                TrySetData("CarryForward", "prior_year_amount", oldEngine.GetValue("CarryForward", "current_year_amount"));
             }
             catch (Exception)
             {
@@ -555,8 +555,8 @@ namespace ZenleRex.TaxEngine
                             && double.TryParse(row["total_revenue"].ToString(), out proceeds)
                             && proceeds + 1.0 < cost)
                         {
-                            Z("CapitalGains", "loss_type", section, "carryforward");
-                            Z("CapitalGains", "loss_amount", section, cost - proceeds);
+                            TrySetData("CapitalGains", "loss_type", section, "carryforward");
+                            TrySetData("CapitalGains", "loss_amount", section, cost - proceeds);
                             isLoss = true;
                         }
                     }
@@ -574,7 +574,7 @@ namespace ZenleRex.TaxEngine
                                     && col.ColumnName != "sin"
                                     && col.ColumnName != "Section"
                                     && !col.ColumnName.StartsWith("calc_"))
-                                    Z("CapitalGains", col.ColumnName, section, row[col.ColumnName]);
+                                    TrySetData("CapitalGains", col.ColumnName, section, row[col.ColumnName]);
                             }
                         }
                         catch (Exception)
@@ -611,11 +611,11 @@ namespace ZenleRex.TaxEngine
                     {
                         row = idtable.Rows[0];
                         if (idtable.Columns["interest_received"] != null)
-                            Z("InterestDivid", "9455g", row["interest_received"]);
+                            TrySetData("InterestDivid", "9455g", row["interest_received"]);
                         // Not guarded by a column check. If interest_received is missing, the
                         // indexer throws and the outer catch skips the rest.
                         if (taxEngine.ProvSymbol.Equals("QC"))
-                            Z("ClaimBenAMT"
+                            TrySetData("ClaimBenAMT"
                                 , "9455g", row["interest_received"]);
                     }
                 }
@@ -629,7 +629,7 @@ namespace ZenleRex.TaxEngine
                         {
                             row = idtable.Rows[0];
                             if (idtable.Columns["inco_calcu_adju_special_im"] != null)
-                                Z("ClaimBenAMT", "9455g", row["inco_calcu_adju_special_im"]);
+                                TrySetData("ClaimBenAMT", "9455g", row["inco_calcu_adju_special_im"]);
                         }
                     }
                 }
@@ -659,13 +659,13 @@ namespace ZenleRex.TaxEngine
                     {
                         row = idtable.Rows[0];
                         if (idtable.Columns["spouseage"] != null)
-                            Z("ClaimBenefi", "3738", row["spouseage"]);
+                            TrySetData("ClaimBenefi", "3738", row["spouseage"]);
 
                         if (idtable.Columns["employment_related"] != null)
-                            Z("ClaimBenefi", "796", row["employment_related"]);
+                            TrySetData("ClaimBenefi", "796", row["employment_related"]);
 
                         if (idtable.Columns["employee_child_supp"] != null)
-                            Z("ClaimBenefi", "858", row["employee_child_supp"]);
+                            TrySetData("ClaimBenefi", "858", row["employee_child_supp"]);
                     }
                 }
 
@@ -697,7 +697,7 @@ namespace ZenleRex.TaxEngine
                     {
                         row = idtable.Rows[0];
                         if (idtable.Columns["SharesAndLoans"] != null)
-                            Z("Loan", "1025a", row["SharesAndLoans"]);
+                            TrySetData("Loan", "1025a", row["SharesAndLoans"]);
                     }
                 }
 
@@ -727,7 +727,7 @@ namespace ZenleRex.TaxEngine
                     {
                         row = idtable.Rows[0];
                         if (!row.IsNull("Line"))
-                            Z("TP5002_Summary", "line", row["Line"]);
+                            TrySetData("TP5002_Summary", "line", row["Line"]);
                     }
                 }
             }
@@ -759,9 +759,9 @@ namespace ZenleRex.TaxEngine
                         // The CorpAl Fed value goes to corp_group_id, and total_revenue goes to
                         // totl_assets_end_cycle.
                         if (idtable.Columns["Fed"] != null)
-                            Z("CorpAl", "corp_group_id", row["Fed"]);
+                            TrySetData("CorpAl", "corp_group_id", row["Fed"]);
                         if (idtable.Columns["total_revenue"] != null)
-                            Z("CorpAl", "totl_assets_end_cycle", row["total_revenue"]);
+                            TrySetData("CorpAl", "totl_assets_end_cycle", row["total_revenue"]);
                     }
                 }
 
@@ -799,36 +799,36 @@ namespace ZenleRex.TaxEngine
                     {
                         row = idtable.Rows[0];
                         if (idtable.Columns["SoldeReporte"] != null)
-                            Z("RetSummary", "SoldeReporte", row["SoldeReporte"]);
+                            TrySetData("RetSummary", "SoldeReporte", row["SoldeReporte"]);
                         if (idtable.Columns["Solde"] != null)
-                            Z("RetSummary", "Solde", row["Solde"]);
+                            TrySetData("RetSummary", "Solde", row["Solde"]);
                         if (idtable.Columns["Rembours"] != null)
-                            Z("RetSummary", "Rembours", row["Rembours"]);
+                            TrySetData("RetSummary", "Rembours", row["Rembours"]);
                         if (idtable.Columns["modpmtdeno"] != null)
-                            Z("RetSummary", "modpmtdeno", row["modpmtdeno"]);
+                            TrySetData("RetSummary", "modpmtdeno", row["modpmtdeno"]);
                         if (idtable.Columns["banknumber"] != null)
-                            Z("RetSummary", "banknumber", row["banknumber"]);
+                            TrySetData("RetSummary", "banknumber", row["banknumber"]);
                         if (idtable.Columns["branknumber"] != null)
-                            Z("RetSummary", "branknumber", row["branknumber"]);
+                            TrySetData("RetSummary", "branknumber", row["branknumber"]);
                         if (idtable.Columns["federal_balance"] != null)
                             federalBalance = Convert.ToDouble(row["federal_balance"]);
                         if (idtable.Columns["accnumber"] != null)
-                            Z("RetSummary", "accnumber", row["accnumber"]);
+                            TrySetData("RetSummary", "accnumber", row["accnumber"]);
                         if (idtable.Columns["aut_prel_a_jour"] != null)
-                            Z("RetSummary", "aut_prel_a_jour", row["aut_prel_a_jour"]);
+                            TrySetData("RetSummary", "aut_prel_a_jour", row["aut_prel_a_jour"]);
                         if (idtable.Columns["AuthReleaseLine"] != null)
-                            Z("RetSummary", "AuthReleaseLine", row["AuthReleaseLine"]);
+                            TrySetData("RetSummary", "AuthReleaseLine", row["AuthReleaseLine"]);
                         if (idtable.Columns["pmt_method"] != null)
-                            Z("RetSummary", "pmt_method", row["pmt_method"]);
+                            TrySetData("RetSummary", "pmt_method", row["pmt_method"]);
                         if (idtable.Columns["credits_balance"] != null)
                             creditsBalance = Convert.ToDouble(row["credits_balance"]);
                     }
                 }
 
                 federalBalance += federalTax;
-                Z("RetSummary", "federal_balance", federalBalance);
+                TrySetData("RetSummary", "federal_balance", federalBalance);
                 creditsBalance += credits;
-                Z("RetSummary", "credits_balance", creditsBalance);
+                TrySetData("RetSummary", "credits_balance", creditsBalance);
             }
             catch (Exception)
             {
@@ -856,7 +856,7 @@ namespace ZenleRex.TaxEngine
                         row = idtable.Rows[0];
 
                         if (idtable.Columns["ExempTeacher"] != null)
-                            Z("TaxExmod", "9455g", row["ExempTeacher"]);
+                            TrySetData("TaxExmod", "9455g", row["ExempTeacher"]);
                     }
                 }
             }
@@ -886,31 +886,31 @@ namespace ZenleRex.TaxEngine
 
                     if (idtable.Columns["last_name"] != null)
                         if (!row.IsNull(idtable.Columns["last_name"]))
-                            Z("ExpenRep", "last_name", i, row["last_name"]);
+                            TrySetData("ExpenRep", "last_name", i, row["last_name"]);
                     if (idtable.Columns["first_name"] != null)
                         if (!row.IsNull(idtable.Columns["first_name"]))
-                            Z("ExpenRep", "first_name", i, row["first_name"]);
+                            TrySetData("ExpenRep", "first_name", i, row["first_name"]);
                     if (idtable.Columns["child_dep_num"] != null)
                         if (!row.IsNull(idtable.Columns["child_dep_num"]))
-                            Z("ExpenRep", "child_dep_num", i, row["child_dep_num"]);
+                            TrySetData("ExpenRep", "child_dep_num", i, row["child_dep_num"]);
                     if (idtable.Columns["care_disability"] != null)
                         if (!row.IsNull(idtable.Columns["care_disability"]))
-                            Z("ExpenRep", "care_disability", i, row["care_disability"]);
+                            TrySetData("ExpenRep", "care_disability", i, row["care_disability"]);
                     if (idtable.Columns["childcare_infirm_dep"] != null)
                         if (!row.IsNull(idtable.Columns["childcare_infirm_dep"]))
-                            Z("ExpenRep", "childcare_infirm_dep", i, row["childcare_infirm_dep"]);
+                            TrySetData("ExpenRep", "childcare_infirm_dep", i, row["childcare_infirm_dep"]);
                     if (idtable.Columns["dep_initial"] != null)
                         if (!row.IsNull(idtable.Columns["dep_initial"]))
-                            Z("ExpenRep", "dep_initial", i, row["dep_initial"]);
+                            TrySetData("ExpenRep", "dep_initial", i, row["dep_initial"]);
                     if (idtable.Columns["dep_birthdate"] != null)
                         if (!row.IsNull(idtable.Columns["dep_birthdate"]))
-                            Z("ExpenRep", "dep_birthdate", i, row["dep_birthdate"]);
+                            TrySetData("ExpenRep", "dep_birthdate", i, row["dep_birthdate"]);
                     if (idtable.Columns["dep_sin"] != null)
                         if (!row.IsNull(idtable.Columns["dep_sin"]))
-                            Z("ExpenRep", "dep_sin", i, row["dep_sin"]);
+                            TrySetData("ExpenRep", "dep_sin", i, row["dep_sin"]);
                     if (idtable.Columns["relationship"] != null)
                         if (!row.IsNull(idtable.Columns["relationship"]))
-                            Z("ExpenRep", "relationship", i, row["relationship"]);
+                            TrySetData("ExpenRep", "relationship", i, row["relationship"]);
                     i++;
                 }
             }
@@ -1022,7 +1022,7 @@ namespace ZenleRex.TaxEngine
                     foreach (string s in columns)
                     {
                         if (!oldEngineRow.IsNull(s))
-                            Z("T182_te_T2", s, oldEngineRowIndex, oldEngineRow[s]);
+                            TrySetData("T182_te_T2", s, oldEngineRowIndex, oldEngineRow[s]);
                     }
                 }
 
@@ -1044,7 +1044,7 @@ namespace ZenleRex.TaxEngine
                         {
                             string source = sourceColumns[k];
                             if (!row.IsNull(source))
-                                Z("TP182ResAA", targetColumns[k], oldEngineRowIndex, row[source]);
+                                TrySetData("TP182ResAA", targetColumns[k], oldEngineRowIndex, row[source]);
                         }
                     }
                 }
@@ -1164,7 +1164,7 @@ namespace ZenleRex.TaxEngine
                         foreach (string s in columns)
                         {
                             if (!oldEngineRow.IsNull(s))
-                                Z("BusinessInc", s, oldEngineRowIndex, oldEngineRow[s]);
+                                TrySetData("BusinessInc", s, oldEngineRowIndex, oldEngineRow[s]);
                         }
                     }
                     catch (Exception)
@@ -1186,7 +1186,7 @@ namespace ZenleRex.TaxEngine
                         {
                             string source = sourceColumns[k];
                             if (!row.IsNull(source))
-                                Z("BusinessIncCCA", targetColumns[k], oldEngineRowIndex, row[source]);
+                                TrySetData("BusinessIncCCA", targetColumns[k], oldEngineRowIndex, row[source]);
                         }
                     }
                 }
@@ -1206,11 +1206,11 @@ namespace ZenleRex.TaxEngine
                             foreach (string s in assetColumns)
                             {
                                 if (!row.IsNull(s))
-                                    Z("BusinessIncAssets", s, oldEngineRowIndex, row[s]);
+                                    TrySetData("BusinessIncAssets", s, oldEngineRowIndex, row[s]);
                             }
                             // Last year's closing UCC becomes this year's opening UCC.
                             if (!row.IsNull("closing_ucc"))
-                                Z("BusinessIncAssets", "opening_ucc", oldEngineRowIndex, row["closing_ucc"]);
+                                TrySetData("BusinessIncAssets", "opening_ucc", oldEngineRowIndex, row["closing_ucc"]);
                         }
                         catch (Exception)
                         {
@@ -1305,7 +1305,7 @@ namespace ZenleRex.TaxEngine
                     foreach (string s in columns)
                     {
                         if (!oldEngineRow.IsNull(s))
-                            Z("T2200S45Table", s, oldEngineRowIndex, oldEngineRow[s]);
+                            TrySetData("T2200S45Table", s, oldEngineRowIndex, oldEngineRow[s]);
                     }
                 }
 
@@ -1322,7 +1322,7 @@ namespace ZenleRex.TaxEngine
                         // The ending UCC is carried into opening_ucc. No other Detail column is
                         // copied.
                         if (!row.IsNull("ucc_end"))
-                            Z("T2200S45Detail", "opening_ucc", oldEngineRowIndex, row["ucc_end"]);
+                            TrySetData("T2200S45Detail", "opening_ucc", oldEngineRowIndex, row["ucc_end"]);
                     }
                 }
 
@@ -1343,7 +1343,7 @@ namespace ZenleRex.TaxEngine
                             {
                                 string source = sourceColumns[k];
                                 if (!row.IsNull(source))
-                                    Z("TP2200S45ResAA", targetColumns[k], oldEngineRowIndex, row[source]);
+                                    TrySetData("TP2200S45ResAA", targetColumns[k], oldEngineRowIndex, row[source]);
                             }
                         }
                     }
@@ -1371,7 +1371,7 @@ namespace ZenleRex.TaxEngine
                 {
                     row = idtable.Rows[0];
                     if (idtable.Columns["Fed"] != null)
-                        Z("AB428", "9455g", row["Fed"]);
+                        TrySetData("AB428", "9455g", row["Fed"]);
                 }
 
                 idtable = oldEngine.FindTable("AB479");
@@ -1379,7 +1379,7 @@ namespace ZenleRex.TaxEngine
                 {
                     row = idtable.Rows[0];
                     if (idtable.Columns["ExempTeacher"] != null)
-                        Z("AB479", "9455g", row["ExempTeacher"]);
+                        TrySetData("AB479", "9455g", row["ExempTeacher"]);
                 }
             }
             catch (Exception)
@@ -1396,7 +1396,7 @@ namespace ZenleRex.TaxEngine
                 {
                     DataRow row = idtable.Rows[0];
                     if (idtable.Columns["allied_dep_ok_bool"] != null)
-                        Z("NL428", "NL_credit", row["allied_dep_ok_bool"]);
+                        TrySetData("NL428", "NL_credit", row["allied_dep_ok_bool"]);
                 }
             }
             catch (Exception)
@@ -1413,7 +1413,7 @@ namespace ZenleRex.TaxEngine
                 {
                     DataRow row = idtable.Rows[0];
                     if (idtable.Columns["MB_line"] != null)
-                        Z("MB428", "Line1", row["MB_line"]);
+                        TrySetData("MB428", "Line1", row["MB_line"]);
                 }
             }
             catch (Exception)
@@ -1430,7 +1430,7 @@ namespace ZenleRex.TaxEngine
                 {
                     DataRow row = idtable.Rows[0];
                     if (idtable.Columns["ExempTeacher"] != null)
-                        Z("S428", "Line1", row["ExempTeacher"]);
+                        TrySetData("S428", "Line1", row["ExempTeacher"]);
                 }
             }
             catch (Exception)
@@ -1449,7 +1449,7 @@ namespace ZenleRex.TaxEngine
                 {
                     row = idtable.Rows[0];
                     if (idtable.Columns["corp_group_id"] != null)
-                        Z("NS428", "Line1", row["corp_group_id"]);
+                        TrySetData("NS428", "Line1", row["corp_group_id"]);
                 }
 
                 idtable = oldEngine.FindTable("NS479");
@@ -1457,7 +1457,7 @@ namespace ZenleRex.TaxEngine
                 {
                     row = idtable.Rows[0];
                     if (idtable.Columns["NS_line"] != null)
-                        Z("NS479", "Line1", row["NS_line"]);
+                        TrySetData("NS479", "Line1", row["NS_line"]);
                 }
 
                 idtable = oldEngine.FindTable("NS_AFC");
@@ -1465,7 +1465,7 @@ namespace ZenleRex.TaxEngine
                 {
                     row = idtable.Rows[0];
                     if (idtable.Columns["NS_line"] != null)
-                        Z("NS_AFC", "Line1", row["NS_line"]);
+                        TrySetData("NS_AFC", "Line1", row["NS_line"]);
                 }
             }
             catch (Exception)
@@ -1624,7 +1624,7 @@ namespace ZenleRex.TaxEngine
                         foreach (string s in columns)
                         {
                             if (!oldEngineRow.IsNull(s))
-                                Z("TP80", s, oldEngineRowIndex, oldEngineRow[s]);
+                                TrySetData("TP80", s, oldEngineRowIndex, oldEngineRow[s]);
                         }
                     }
                     catch (Exception)
@@ -1647,16 +1647,16 @@ namespace ZenleRex.TaxEngine
                             foreach (string s in ccaColumns)
                             {
                                 if (!row.IsNull(s))
-                                    Z("TP80_CCA", s, oldEngineRowIndex, row[s]);
+                                    TrySetData("TP80_CCA", s, oldEngineRowIndex, row[s]);
                             }
                             // Last year's closing UCC becomes this year's opening UCC.
                             if (!row.IsNull("tp_closing_ucc"))
-                                Z("TP80_CCA", "tp_opening_ucc", oldEngineRowIndex, row["tp_closing_ucc"]);
+                                TrySetData("TP80_CCA", "tp_opening_ucc", oldEngineRowIndex, row["tp_closing_ucc"]);
                             for (int k = 0; k < sourceColumns.Length; k++)
                             {
                                 string source = sourceColumns[k];
                                 if (!row.IsNull(source))
-                                    Z("BusinessIncCCA", targetColumns[k], oldEngineRowIndex, row[source]);
+                                    TrySetData("BusinessIncCCA", targetColumns[k], oldEngineRowIndex, row[source]);
                             }
                         }
                         catch (Exception)
@@ -1694,7 +1694,7 @@ namespace ZenleRex.TaxEngine
                     foreach (string s in columns)
                     {
                         if (!row.IsNull(s))
-                            Z("TP80_Summary", s, oldEngineRowIndex, row[s]);
+                            TrySetData("TP80_Summary", s, oldEngineRowIndex, row[s]);
                     }
                 }
             }
