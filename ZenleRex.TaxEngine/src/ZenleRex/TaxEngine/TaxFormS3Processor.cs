@@ -5,11 +5,11 @@ namespace ZenleRex.TaxEngine
 {
 	public class TaxFormS3Processor : TaxFormProcessor
 	{
-		private TaxDataRep.UserCapitalGainRow SQ;
+		private TaxDataRep.UserCapitalGainRow capitalGainRow;
 
 		public TaxFormS3Processor(TaxEngineManager currentEngineMgr) : base (currentEngineMgr)
 		{
-			SQ = engMgr.DataCache.UserCapitalGain.Rows[rowId] as TaxDataRep.UserCapitalGainRow;
+			capitalGainRow = engMgr.DataCache.UserCapitalGain.Rows[rowId] as TaxDataRep.UserCapitalGainRow;
 		}
 
 		/// <summary>
@@ -26,8 +26,8 @@ namespace ZenleRex.TaxEngine
 
 			if (engMgr.DataCache.T5008 == null || engMgr.DataCache.T5008.Rows == null || engMgr.DataCache.T5008.Rows.Count == 0)
 			{
-				SQ.Line131_8 = summary131;
-				SQ.Line132_8 = summary132;
+				capitalGainRow.Line131_8 = summary131;
+				capitalGainRow.Line132_8 = summary132;
 				return;
 			}
 
@@ -71,17 +71,17 @@ namespace ZenleRex.TaxEngine
 				{}
 			}
 
-			SQ.AC_8 = summaryAC;
-			SQ.OE_8 = summaryOE;
-			SQ.Line131_8 = summary131;
-			SQ.Line132_8 = summary132;
+			capitalGainRow.AC_8 = summaryAC;
+			capitalGainRow.OE_8 = summaryOE;
+			capitalGainRow.Line131_8 = summary131;
+			capitalGainRow.Line132_8 = summary132;
 		}
 		 
 		/// <summary>
 		/// Fills the _9 columns from attachments and the _8 columns from slips, then the Line222
 		/// and Line224 totals. The return value is the Line224 total.
 		/// </summary>
-		private double SEY()
+		private double CalcCapitalGains()
 		{
 			TaxDataRep.UserCapitalGainRow tRow = engMgr.DataCache.UserCapitalGain.Rows[rowId] as TaxDataRep.UserCapitalGainRow;
 			if (tRow == null)
@@ -154,10 +154,10 @@ namespace ZenleRex.TaxEngine
 				}
 			}
 
-			SQ.Line131_9 = dolval131;
-			SQ.Line132_9 = dolval132;
-			SQ.AC_9 = dolvalAC;
-			SQ.OE_9 = dolvalOE;
+			capitalGainRow.Line131_9 = dolval131;
+			capitalGainRow.Line132_9 = dolval132;
+			capitalGainRow.AC_9 = dolvalAC;
+			capitalGainRow.OE_9 = dolvalOE;
 			GetT5008Amounts ();
 			// Only entries 1 to 8 are derived here. Entries 9 and 10 are summed below as stored.
 			for (int cnt = 1; cnt <= 8; cnt++)
@@ -190,7 +190,7 @@ namespace ZenleRex.TaxEngine
 			return dolval;
 		}
  
-		private void OEY()
+		private void CalcSchedule3Lines()
 		{
 			TaxDataRep.UserSchedule3Row tRow3 = engMgr.DataCache.UserSchedule3.Rows [rowId] as TaxDataRep.UserSchedule3Row;
 			if (tRow3 == null)
@@ -239,8 +239,8 @@ namespace ZenleRex.TaxEngine
 			tRow3.Line159 = tRow3.Line159_1 - tRow3.Line159_2;
 			if (tRow3.Line159 < 0)
 				tRow3.Line159 = 0;
-			// SQ.Line132 is read as stored, because this method does not set it.
-			tRow3.LineB = tRow3.Line107 + tRow3.Line110 + tRow3.Line124 + SQ.Line132 + tRow3.Line138 + tRow3.Line153 + tRow3.Line155 + tRow3.Line158 + tRow3.Line159;
+			// capitalGainRow.Line132 is read as stored, because this method does not set it.
+			tRow3.LineB = tRow3.Line107 + tRow3.Line110 + tRow3.Line124 + capitalGainRow.Line132 + tRow3.Line138 + tRow3.Line153 + tRow3.Line155 + tRow3.Line158 + tRow3.Line159;
 		}
 
 		public override String ProcessForm ()
@@ -254,16 +254,17 @@ namespace ZenleRex.TaxEngine
 			if (tRow3 == null)
 				return "OK";
             
-			// A partial run skips SEY and OEY, so LineB comes from an earlier full run.
+			// A partial run skips CalcCapitalGains and CalcSchedule3Lines, so LineB comes from an
+			// earlier full run.
 			if (partial == false)
 			{
-				double summary = SEY ();
+				double summary = CalcCapitalGains ();
 
-				OEY ();
+				CalcSchedule3Lines ();
 			}
 			else
 			{
-				double summary = SQ.Line132;
+				double summary = capitalGainRow.Line132;
 			}
 
 			tRow3.LineD = tRow3.LineB - tRow3.Line161;
