@@ -156,7 +156,7 @@ namespace ZenleRex.TaxEngine
         /// <summary>
         /// Whether a line is netfiled even at an amount of 2 cents or less.
         /// </summary>
-        protected virtual bool SZ(string lineNumber)
+        protected virtual bool NetfilesSmallAmount(string lineNumber)
         {
             return false;
         }

@@ -93,10 +93,11 @@ namespace ZenleRex.TaxEngine
                         else
                             d100 = GetValue(drow["src_fld_name"].ToString(), drow["line_number"].ToString());
                         d100 = Math.Round(d100, 2);
-                        // Skips values within 0.001 of zero, and values up to 0.02 unless SZ
-                        // accepts the line. Negative amounts are also at or below 0.02, so they
-                        // too need SZ. The amount is written in cents, so 12.34 goes out as 1234.
-                        if (!Nzero(d100) || ((d100 <= 0.02) && !SZ(drow["line_number"].ToString())) ||
+                        // Skips values within 0.001 of zero, and values up to 0.02 unless
+                        // NetfilesSmallAmount accepts the line. Negative amounts are also at or
+                        // below 0.02, so they too need NetfilesSmallAmount. The amount is written
+                        // in cents, so 12.34 goes out as 1234.
+                        if (!Nzero(d100) || ((d100 <= 0.02) && !NetfilesSmallAmount(drow["line_number"].ToString())) ||
                             !GenIfSupportField(int.Parse(drow["line_number"].ToString())))
                             continue;
                         int rtlnrt = FormatLines.Add(RTLine100(drow["line_number"].ToString(), d100*100,
@@ -476,9 +477,9 @@ namespace ZenleRex.TaxEngine
                             dval = GetValue(dr["src_fld_name"].ToString(), dr["line_number"].ToString());
                         // This value is not rounded first, unlike on the write path. So 0.024
                         // counts as above 0.02 here, yet it rounds to 0.02 and is not written
-                        // unless SZ accepts the line.
+                        // unless NetfilesSmallAmount accepts the line.
                         if (this.Nzero(dval) && ((dval > 0.02)
-                            || SZ(dr["line_number"].ToString())))
+                            || NetfilesSmallAmount(dr["line_number"].ToString())))
                             ProcessUnique(int.Parse(dr["line_number"].ToString()));
                         break;
                     case "102":
