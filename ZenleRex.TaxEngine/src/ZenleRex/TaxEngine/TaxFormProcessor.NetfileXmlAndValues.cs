@@ -581,19 +581,19 @@ namespace ZenleRex.TaxEngine
         /// <returns>user age</returns>
         public int UserAge()
         {
-            // Age is 2023 minus the year in the first four characters of DateOfBirth, with no
-            // month or day check, so "19800515" gives 43. A missing or unreadable date, or a year
-            // after 2023, gives 0.
+            // Age is TAX_YEAR (2023) minus the year in the first four characters of DateOfBirth,
+            // with no month or day check, so "19800515" gives 43. A missing or unreadable date, or
+            // a year after TAX_YEAR, gives 0.
             try
             {
                 if (userInfo.IsDateOfBirthNull())
                     return 0;
                 string strBirthday = userInfo.DateOfBirth;
 
-                if ((2023 - System.Convert.ToInt32(strBirthday.Substring(0, 4))) < 0)
+                if ((TaxEngineManager.TAX_YEAR - System.Convert.ToInt32(strBirthday.Substring(0, 4))) < 0)
                     return 0;
                 else
-                    return 2023 - System.Convert.ToInt32(strBirthday.Substring(0, 4));
+                    return TaxEngineManager.TAX_YEAR - System.Convert.ToInt32(strBirthday.Substring(0, 4));
             }
             catch (Exception)
             {
@@ -612,7 +612,7 @@ namespace ZenleRex.TaxEngine
             {
                 if ((userInfo.IsSpouseDOBNull()) || (userInfo.SpouseDOB.Length != 8))
                     return 0;
-                int sage = 2023 - System.Convert.ToInt32(userInfo.SpouseDOB.Substring(0, 4));
+                int sage = TaxEngineManager.TAX_YEAR - System.Convert.ToInt32(userInfo.SpouseDOB.Substring(0, 4));
                 if (sage < 0)
                     return 0;
                 else

@@ -75,7 +75,7 @@ namespace ZenleRex.TaxEngine
             userInfo = (TaxDataRep.UserInfoRow)(engMgr.DataCache.UserInfo.Rows[rowId]);
             // Building any processor overwrites the tax year and the language setting as a side
             // effect.
-            userInfo.TaxYear = 2023;
+            userInfo.TaxYear = TaxEngineManager.TAX_YEAR;
             engMgr.SetData("t1personal", "Language", "1");
 
             foreignAddress = (TaxDataRep.ForeignAddressRow)(engMgr.DataCache.ForeignAddress.Rows[rowId]);
