@@ -630,7 +630,7 @@ namespace ZenleRex.TaxEngine
         protected double GetAdoptionExpenses()
         {
             double adp = 0;
-            foreach(TaxDataRep.DependantRow dr in ((DataTable)engMgr.DataCache.Dependant).Rows)
+            foreach(TaxDataRep.DependantRow dr in engMgr.DataCache.Dependant.Rows)
             {
                 if (!dr.IsAdpNull())
                 {
