@@ -20,7 +20,7 @@ namespace ZenleRex.TaxEngine
 			TaxDataRep.HST370_13Row tsrow13 = engMgr.DataCache.HST370_13.Rows[rowId] as TaxDataRep.HST370_13Row;
 			TaxDataRep.HST370_14Row tsrow14 = engMgr.DataCache.HST370_14.Rows[rowId] as TaxDataRep.HST370_14Row;
 
-			tsrow.Fname   = userInfo.FirstName + " " + GetString ((DataRow)userInfo, Browse.UserInfo.COL_LAST_NAME);
+			tsrow.Fname   = userInfo.FirstName + " " + GetString (userInfo, Browse.UserInfo.COL_LAST_NAME);
 			tsrow.year = "2018";
 			String colNameNbr;
 			double gstval, hstval;
