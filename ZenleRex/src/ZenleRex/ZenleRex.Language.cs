@@ -27,9 +27,9 @@ namespace ZenleRex
 				if (m_ca != null)
 					m_ca.Contents[0].FullTitle = "Projet d'taxes";
 
-				c66c5faeb1c481f00d6579349290578a8.Checked = true;
-				cedb28ddeb9c90999831f12e10bcd2e7d.Checked = false;
-				c2f98030477d53f4c17aa71cbab74dfd4.Text = "Anglais";
+				m_mcFrench.Checked = true;
+				m_mcEnglish.Checked = false;
+				m_languageButton.Text = "Anglais";
 				// Static flag on TaxEngineNLS, not tied to this window instance.
 				TaxEngineNLS.IsFrensh = true;
 
@@ -75,7 +75,7 @@ namespace ZenleRex
 				m_NewSlipButton[9].Text = "Opérations";
 				m_NewSlipButton[9].ToolTipText = "Utilitaire d'opérations fictives";
 				m_NewSlipButton[10].ToolTipText = "Gestionnaire du fichier TaxTables";
-				c2f98030477d53f4c17aa71cbab74dfd4.ToolTipText = "Changer la langue de l'application";
+				m_languageButton.ToolTipText = "Changer la langue de l'application";
 
 				tabPageFedPrint.Title = "Site Web";
 				tabPage2.Title = "Fichiers des impôts";
@@ -100,9 +100,9 @@ namespace ZenleRex
 				if (m_ca != null)
 					m_ca.Contents[0].FullTitle = "Performa";
 
-				c66c5faeb1c481f00d6579349290578a8.Checked = false;
-				cedb28ddeb9c90999831f12e10bcd2e7d.Checked = true;
-				c2f98030477d53f4c17aa71cbab74dfd4.Text = "Français";
+				m_mcFrench.Checked = false;
+				m_mcEnglish.Checked = true;
+				m_languageButton.Text = "Français";
 				TaxEngineNLS.IsFrensh = false;
 
 
@@ -148,7 +148,7 @@ namespace ZenleRex
 				m_NewSlipButton[8].ToolTipText = "Income Supplement";
 				m_NewSlipButton[9].ToolTipText = "Outlay Calculation";
 				m_NewSlipButton[10].ToolTipText = "TaxTables Management";			
-				c2f98030477d53f4c17aa71cbab74dfd4.ToolTipText = "Change language";
+				m_languageButton.ToolTipText = "Change language";
 								
 				tabPageFedPrint.Title = "Web";
 				tabPage2.Title = "Tax Documents";
@@ -194,7 +194,7 @@ namespace ZenleRex
 			// toggles between the two languages.
 			if(oMC != null)
 			{
-				if(oMC == c66c5faeb1c481f00d6579349290578a8)
+				if(oMC == m_mcFrench)
 					taxFormLanguage = TaxFormLanguage.French;
 				else
 					taxFormLanguage = TaxFormLanguage.English;
@@ -230,15 +230,15 @@ namespace ZenleRex
 
 			// Restores the previously highlighted button, if any, so at most one slip button looks
 			// selected.
-			if(c2950128c3ec76b4a96762901926f4b82 != null)
+			if(m_selectedSlipButton != null)
 			{
-				c2950128c3ec76b4a96762901926f4b82.ImageList = null;
-				c2950128c3ec76b4a96762901926f4b82.BackColor = Color.DarkBlue;
-				c2950128c3ec76b4a96762901926f4b82.OuterBorderColor = Color.Transparent;
-				c2950128c3ec76b4a96762901926f4b82.InnerBorderColor = Color.Transparent;
+				m_selectedSlipButton.ImageList = null;
+				m_selectedSlipButton.BackColor = Color.DarkBlue;
+				m_selectedSlipButton.OuterBorderColor = Color.Transparent;
+				m_selectedSlipButton.InnerBorderColor = Color.Transparent;
 			}
 
-			c2950128c3ec76b4a96762901926f4b82 = oGB;
+			m_selectedSlipButton = oGB;
 			oGB.ImageList = imageList;
 			oGB.ImageIndex = 9;
 			oGB.ImageAlign = ContentAlignment.TopLeft;
@@ -318,8 +318,8 @@ namespace ZenleRex
 			iManagerReturnId = taxProcessor.Activate(curItem);
 
 			// The entry is enabled only when the activated return has linked returns.
-			if(cac8ab9bf18a2fe83598fc9670d249f74 != null)
-				cac8ab9bf18a2fe83598fc9670d249f74.Enabled = taxProcessor.IsLinkedReturns;
+			if(m_mcUnlinkReturns != null)
+				m_mcUnlinkReturns.Enabled = taxProcessor.IsLinkedReturns;
 
 			CreateInitialPages();
 
@@ -336,8 +336,8 @@ namespace ZenleRex
 
 			ProcessHtmlControl(true);
 
-			if (c2950128c3ec76b4a96762901926f4b82 != null)
-				OnButtonClicked(c2950128c3ec76b4a96762901926f4b82, null);
+			if (m_selectedSlipButton != null)
+				OnButtonClicked(m_selectedSlipButton, null);
 		}
 		void OnSelectTaxProcNew(object sender)
 		{

@@ -65,8 +65,8 @@ namespace ZenleRex
 			menuCommand2.ImageIndex = 10;
 			// Unlike its siblings, this item is stored in a field, so it stays reachable after the
 			// menu is built.
-			this.cac8ab9bf18a2fe83598fc9670d249f74 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), new System.EventHandler(this.OnReturnsUnlink));
-			this.cac8ab9bf18a2fe83598fc9670d249f74.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216005));
+			this.m_mcUnlinkReturns = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), new System.EventHandler(this.OnReturnsUnlink));
+			this.m_mcUnlinkReturns.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(215976), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216005));
 			Crownwood.Magic.Menus.MenuCommand menuCommand3 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216056), new System.EventHandler(this.formToolNovell_Click));
 			menuCommand3.Tag = new LanguageString(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216056), A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216087));
 			menuCommand3.ImageList = this.utilityCtrl.MenuImgList;
@@ -78,7 +78,7 @@ namespace ZenleRex
 				separator,
 				menuCommand2,
 				separator,
-				this.cac8ab9bf18a2fe83598fc9670d249f74,
+				this.m_mcUnlinkReturns,
 				separator,
 				menuCommand3
 			});
@@ -115,16 +115,16 @@ namespace ZenleRex
 			menuCommand7.Tag = A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216231);
 			Crownwood.Magic.Menus.MenuCommand menuCommand8 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216238), new System.EventHandler(this.OnZoom));
 			menuCommand8.Tag = A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(216247);
-			this.c66c5faeb1c481f00d6579349290578a8 = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50602), new System.EventHandler(this.OnLanguageChanged));
-			this.cedb28ddeb9c90999831f12e10bcd2e7d = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50676), new System.EventHandler(this.OnLanguageChanged));
+			this.m_mcFrench = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50602), new System.EventHandler(this.OnLanguageChanged));
+			this.m_mcEnglish = new Crownwood.Magic.Menus.MenuCommand(A.cd1513f1cf64ea6130e36d6f37e4ff492.c63b63ed8e67b13918f611d6b38bb55c1(50676), new System.EventHandler(this.OnLanguageChanged));
 			// Of the two items that share OnLanguageChanged, this one starts
 			// checked.
-			this.cedb28ddeb9c90999831f12e10bcd2e7d.Checked = true;
+			this.m_mcEnglish.Checked = true;
 			// Child order is display order, so the checked default is listed first.
 			menuCommand2.MenuCommands.AddRange(new Crownwood.Magic.Menus.MenuCommand[]
 			{
-				this.cedb28ddeb9c90999831f12e10bcd2e7d,
-				this.c66c5faeb1c481f00d6579349290578a8
+				this.m_mcEnglish,
+				this.m_mcFrench
 			});
 			menuCommand.MenuCommands.AddRange(new Crownwood.Magic.Menus.MenuCommand[]
 			{

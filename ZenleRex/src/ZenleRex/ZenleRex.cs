@@ -87,14 +87,14 @@ using System.Diagnostics;
 		/// </summary>
 		private int											m_formWidth			= 1000;
 		private MenuCommand									m_ZoomCommand;
-		private MenuCommand									cac8ab9bf18a2fe83598fc9670d249f74;
-		private MenuCommand									c66c5faeb1c481f00d6579349290578a8;
-		private MenuCommand									cedb28ddeb9c90999831f12e10bcd2e7d;
-		private GlassButton									c2950128c3ec76b4a96762901926f4b82;
+		private MenuCommand									m_mcUnlinkReturns;
+		private MenuCommand									m_mcFrench;
+		private MenuCommand									m_mcEnglish;
+		private GlassButton									m_selectedSlipButton;
 		/// <summary>
 		/// The language button that UpdateLanguage relabels; no toolbar of these files shows it.
 		/// </summary>
-		private GlassButton									c2f98030477d53f4c17aa71cbab74dfd4	= new GlassButton();
+		private GlassButton									m_languageButton	= new GlassButton();
 		private GlassButton									m_aliasButton;
 		private bool										m_suspendChecking;
 		private float										priorScaleFactor;
@@ -277,7 +277,7 @@ using System.Diagnostics;
 		/// </summary>
 		private void ProcessRefreshLinkedReturns(object sender)
 		{
-			cac8ab9bf18a2fe83598fc9670d249f74.Enabled = taxProcessor.IsLinkedReturns;
+			m_mcUnlinkReturns.Enabled = taxProcessor.IsLinkedReturns;
 		}
 
 		/// <summary>
