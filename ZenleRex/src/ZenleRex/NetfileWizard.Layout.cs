@@ -21,11 +21,11 @@ namespace ZenleRex
 			wizardPage8, wizardPage11, c8a1c389011dc9c609d353d742a058c3a;
 		private System.Windows.Forms.Label label5, label6, label7, label11, label12, label16, label17, label19, label22, label38,
 			label39, label40, label42, label43, label44, label45, label46, label47,
-			c7ae5f7c77e9b9e08b731223be47116cc, cbb2368e313c8cd90b826febd86d84d73, ca5868ff701f2469ba18b1402828b3f46, c1e66e777948cbd9fe15292607af10bdb;
+			lblSsnCode, lblPhonePart1, lblPhonePart2, lblPhonePart3;
 		private System.Windows.Forms.LinkLabel linkLabel3;
 		private System.Windows.Forms.ListBox listBox3, listValidations, listWarnings, lstHelpMessages;
 		private System.Windows.Forms.RadioButton wizardLicense, wizardNotLicense;
-		private System.Windows.Forms.Panel cd114ad16d8f2b5a0ddfcce755aeddea0;
+		private System.Windows.Forms.Panel panelPrompts;
 		private System.Windows.Forms.TextBox txtUserName;
 		private System.Windows.Forms.Button printButton, saveButton;
 
@@ -55,13 +55,13 @@ namespace ZenleRex
 				label33 = new Label(), label34 = new Label(), label35 = new Label(), label36 = new Label(), label37 = new Label(),
 				label38 = new Label(), label39 = new Label(), label40 = new Label(), label41 = new Label(), label42 = new Label(),
 				label43 = new Label(), label44 = new Label(), label45 = new Label(), label46 = new Label(), label47 = new Label(),
-				pleasewait = new Label(), c7ae5f7c77e9b9e08b731223be47116cc = new Label(), cbb2368e313c8cd90b826febd86d84d73 = new Label(),
-				ca5868ff701f2469ba18b1402828b3f46 = new Label(), c1e66e777948cbd9fe15292607af10bdb = new Label() })
+				pleasewait = new Label(), lblSsnCode = new Label(), lblPhonePart1 = new Label(),
+				lblPhonePart2 = new Label(), lblPhonePart3 = new Label() })
 				l.AutoSize = true;
 			linkLabel3 = new LinkLabel();
 			listBox3 = new ListBox(); listValidations = new ListBox(); listWarnings = new ListBox(); lstHelpMessages = new ListBox();
 			wizardLicense = new RadioButton(); wizardNotLicense = new RadioButton();
-			cd114ad16d8f2b5a0ddfcce755aeddea0 = new Panel();
+			panelPrompts = new Panel();
 			SaveDestPanel = new Panel();
 			txtEFileDestinationFileName = new TextBox(); txtOutFileName = new TextBox(); txtUserName = new TextBox();
 			btnEFileBrowseDest = new Button(); printButton = new Button(); saveButton = new Button();
@@ -84,8 +84,8 @@ namespace ZenleRex
 			wizardPage4.Controls.AddRange(new Control[] { lstHelpMessages, wizardLicense, wizardNotLicense });
 			listBox3.Dock = DockStyle.Fill; wizardPageError.Controls.Add(listBox3);
 			listValidations.Dock = DockStyle.Fill; wizardPageValidate.Controls.Add(listValidations);
-			cd114ad16d8f2b5a0ddfcce755aeddea0.Dock = DockStyle.Fill; cd114ad16d8f2b5a0ddfcce755aeddea0.AutoScroll = true;
-			wizardPagePrompts.Controls.Add(cd114ad16d8f2b5a0ddfcce755aeddea0);
+			panelPrompts.Dock = DockStyle.Fill; panelPrompts.AutoScroll = true;
+			wizardPagePrompts.Controls.Add(panelPrompts);
 			listWarnings.Dock = DockStyle.Fill; wizardPage3.Controls.Add(listWarnings);
 			label10.Text = "Your return is ready to be netfiled."; wizardCancel.Controls.Add(label10);
 			label8.Text = "Linked returns: each return is netfiled on its own."; label8.Location = new Point(0, 24);
@@ -100,14 +100,14 @@ namespace ZenleRex
 			pleasewait.Location = new Point(8, 8); progressBar1.SetBounds(8, 40, 400, 20);
 			wizardPageTransmit.Controls.AddRange(new Control[] { pleasewait, progressBar1 });
 			label13.Text = "Netfile:"; label13.Location = new Point(8, 12); txtOutFileName.SetBounds(72, 8, 360, 20); txtOutFileName.ReadOnly = true;
-			c7ae5f7c77e9b9e08b731223be47116cc.Location = new Point(8, 40);
-			cbb2368e313c8cd90b826febd86d84d73.Location = new Point(8, 64); ca5868ff701f2469ba18b1402828b3f46.Location = new Point(72, 64);
-			c1e66e777948cbd9fe15292607af10bdb.Location = new Point(112, 64);
+			lblSsnCode.Location = new Point(8, 40);
+			lblPhonePart1.Location = new Point(8, 64); lblPhonePart2.Location = new Point(72, 64);
+			lblPhonePart3.Location = new Point(112, 64);
 			label18.Text = "Name (consent form T183):"; label18.Location = new Point(8, 100); txtUserName.SetBounds(180, 96, 250, 20);
 			printButton.Text = "Print"; printButton.SetBounds(180, 124, 80, 24); printButton.Click += new EventHandler(printButton_Click);
 			saveButton.Text = "Save"; saveButton.SetBounds(268, 124, 80, 24); saveButton.Click += new EventHandler(saveButton_Click);
-			wizardPage10.Controls.AddRange(new Control[] { label13, txtOutFileName, c7ae5f7c77e9b9e08b731223be47116cc,
-				cbb2368e313c8cd90b826febd86d84d73, ca5868ff701f2469ba18b1402828b3f46, c1e66e777948cbd9fe15292607af10bdb,
+			wizardPage10.Controls.AddRange(new Control[] { label13, txtOutFileName, lblSsnCode,
+				lblPhonePart1, lblPhonePart2, lblPhonePart3,
 				label18, txtUserName, printButton, saveButton });
 			label12.Text = "The netfile could not be created."; wizardProblem.Controls.Add(label12);
 			printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(pd_PrintPage);

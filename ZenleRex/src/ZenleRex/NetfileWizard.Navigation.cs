@@ -67,12 +67,12 @@ namespace ZenleRex
 			else
 				pleasewait.Text = TaxEngineNLS.Message(MSGID.NetfileDone1Ol);
 
-			c7ae5f7c77e9b9e08b731223be47116cc.Text = m_Engine.GetData("NF_State","SSN_Cod").ToString();
+			lblSsnCode.Text = m_Engine.GetData("NF_State","SSN_Cod").ToString();
 			string phoneNum = m_Engine.GetData("NF_State","Phone_Num").ToString().PadRight(8);
 			// Phone_Num is split 4+2+2; a return without one (nothing here writes NF_State) shows blanks.
-			cbb2368e313c8cd90b826febd86d84d73.Text = phoneNum.Substring(0,4);
-			ca5868ff701f2469ba18b1402828b3f46.Text = phoneNum.Substring(4,2);
-			c1e66e777948cbd9fe15292607af10bdb.Text = phoneNum.Substring(6,2);
+			lblPhonePart1.Text = phoneNum.Substring(0,4);
+			lblPhonePart2.Text = phoneNum.Substring(4,2);
+			lblPhonePart3.Text = phoneNum.Substring(6,2);
 		}
 
 		private void esBeforePage2(object sender, EventArgs e)
@@ -245,7 +245,7 @@ namespace ZenleRex
 		/// </summary>
 		private void EnableFinish()
 		{
-			foreach(Control ctrl in cd114ad16d8f2b5a0ddfcce755aeddea0.Controls)
+			foreach(Control ctrl in panelPrompts.Controls)
 			{
 				NetfilePromptInt p = ctrl as NetfilePromptInt;
 				if(p != null)
@@ -274,7 +274,7 @@ namespace ZenleRex
 			}
 			// The panel is cleared before rebuilding so that re-entering this page does not stack
 			// duplicate prompts.
-			cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Clear();
+			panelPrompts.Controls.Clear();
 			this.EFiler_Page_Container.NextButton.Enabled = false;
 
 			NetfilePromptCtrl.ProcessCheckedEventHandler eh = new NetfilePromptCtrl.ProcessCheckedEventHandler(ProcessCheckedChanged);
@@ -300,7 +300,7 @@ namespace ZenleRex
 						ctrl.LabelText = np.Prompt;
 						ctrl.Location = new Point(offSetX,nextY);
 						ctrl.ProcessMB40Set += new NetfileMB40PromptCtrl.ProcessMB40SetEventHandler(ProcessCheckedChanged);
-						cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Add(ctrl);
+						panelPrompts.Controls.Add(ctrl);
 						nextY += ctrl.Height;
 						break;
 					}
@@ -310,7 +310,7 @@ namespace ZenleRex
 						ctrl.LabelText = np.Prompt;
 						ctrl.Location = new Point(offSetX,nextY);
 						ctrl.ProcessChecked += eh;
-						cd114ad16d8f2b5a0ddfcce755aeddea0.Controls.Add(ctrl);
+						panelPrompts.Controls.Add(ctrl);
 						nextY += ctrl.Height;
 						break;
 					}
