@@ -42,13 +42,13 @@ namespace ZenleRex {
                 id = taxEngineManager.SpouseReturnId;
             }
             
-            if (c96f33f224bd2d23ed24e5262e7e27024.Text.Length != 0) {
+            if (nameTextBox.Text.Length != 0) {
                 // An invalid name is only reported as a message and is still stored below.
-                if(!IsValidName(c96f33f224bd2d23ed24e5262e7e27024.Text))
-                    taxEngineManager.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, c96f33f224bd2d23ed24e5262e7e27024.Text);
+                if(!IsValidName(nameTextBox.Text))
+                    taxEngineManager.ReportError1(TaxEngineSeverity.Message, MSGID.InvalidName, nameTextBox.Text);
             }
-            taxEngineManager.SetData("TaxPayer", "SpouseNewName", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
-            taxEngineManager.SetData(id, "TaxPayer", "RNAME", 0, c96f33f224bd2d23ed24e5262e7e27024.Text);
+            taxEngineManager.SetData("TaxPayer", "SpouseNewName", 0, nameTextBox.Text);
+            taxEngineManager.SetData(id, "TaxPayer", "RNAME", 0, nameTextBox.Text);
 
             if (cf6e0b96eb60a3afdab4a69266f1f8faa.Text.Length != 0) {
                 if(!IsValidName(cf6e0b96eb60a3afdab4a69266f1f8faa.Text))
@@ -56,23 +56,23 @@ namespace ZenleRex {
             }
             taxEngineManager.SetData("TaxPayer", "Init", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
             taxEngineManager.SetData(id, "TaxPayer", "RINIT", 0, cf6e0b96eb60a3afdab4a69266f1f8faa.Text);
-            if (c2873a74518ec040fcb7ee23012786836.Text.Length != 0 ||
-                c7d92a326a81d5bb7c6ee964f0f60d442.Text.Length != 0 ||
-                c63bf498de6b7f9df19e2cc5672e70edd.Text.Length != 0) {
-                String str = c2873a74518ec040fcb7ee23012786836.Text +
-                    c7d92a326a81d5bb7c6ee964f0f60d442.Text +
-                    c63bf498de6b7f9df19e2cc5672e70edd.Text;
+            if (sinTextBox1.Text.Length != 0 ||
+                sinTextBox2.Text.Length != 0 ||
+                sinTextBox3.Text.Length != 0) {
+                String str = sinTextBox1.Text +
+                    sinTextBox2.Text +
+                    sinTextBox3.Text;
                 int sin = Convert.ToInt32(str);
                 int tsin = Convert.ToInt32(taxEngineManager.GetData("TaxPayer", "SpouseSIN"));
                 // A SIN equal to the one already saved for the spouse skips the existence check,
                 // so re-entering the same number is not reported as a duplicate.
                 if (tsin != sin && taxEngineManager.SinExists(sin)) {
                     taxEngineManager.ReportError(TaxEngineSeverity.Message, MSGID.SinExists);
-                    c2873a74518ec040fcb7ee23012786836.Text = c7d92a326a81d5bb7c6ee964f0f60d442.Text = c63bf498de6b7f9df19e2cc5672e70edd.Text = "";
-                    c2873a74518ec040fcb7ee23012786836.Focus();
+                    sinTextBox1.Text = sinTextBox2.Text = sinTextBox3.Text = "";
+                    sinTextBox1.Focus();
                 } else if (str.Length != 9) {
                     taxEngineManager.ReportError(TaxEngineSeverity.Message, MSGID.InvldSIN);                    
-                    c2873a74518ec040fcb7ee23012786836.Focus();
+                    sinTextBox1.Focus();
                 } else {
                     taxEngineManager.SetData("TaxPayer", "SpouseSIN", 0,sin);
                     taxEngineManager.SetData(id, "TaxPayer", "spouseSIN", 0, sin);
@@ -87,14 +87,14 @@ namespace ZenleRex {
             // month and day come from 0-based combo indexes, so 1 is added and values under 10 get
             // a leading zero. For example, year "1970", month index 2 and day index 8 give
             // "19700309".
-            if (cdb32f76a73538c7b92726136c6b45c38.Text.Length == 4 &&
-                cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex != -1 &&
-                c20a7012df227260db9dc2968021a7182.SelectedIndex != -1) {
-                String t = cdb32f76a73538c7b92726136c6b45c38.Text +
-                    (cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex < 9 ? "0" : "") +
-                    Convert.ToString(cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex + 1) +
-                    (c20a7012df227260db9dc2968021a7182.SelectedIndex < 9 ? "0" : "") +
-                    Convert.ToString(c20a7012df227260db9dc2968021a7182.SelectedIndex + 1);
+            if (birthYearTextBox.Text.Length == 4 &&
+                birthMonthComboBox.SelectedIndex != -1 &&
+                birthDayComboBox.SelectedIndex != -1) {
+                String t = birthYearTextBox.Text +
+                    (birthMonthComboBox.SelectedIndex < 9 ? "0" : "") +
+                    Convert.ToString(birthMonthComboBox.SelectedIndex + 1) +
+                    (birthDayComboBox.SelectedIndex < 9 ? "0" : "") +
+                    Convert.ToString(birthDayComboBox.SelectedIndex + 1);
                 // The date is written and SpouseInfo and DepInfo are refreshed only when it
                 // differs from the stored value, and only then is
                 // flag1 set.
@@ -217,9 +217,9 @@ namespace ZenleRex {
         /// "Spouse" otherwise.
         /// </summary>
         private void OnExtraInfo(object sender, EventArgs e) {
-            c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Clear();
-            c6dcee0474eb1e0ec6231ddb9fda6604b.Controls.Add(new FedExtraInfo(taxEngineManager));
-            c7243e7b8ab5e610eb469fa06c5e14457.Tag = "Spouse";
+            extraInfoPage.Controls.Clear();
+            extraInfoPage.Controls.Add(new FedExtraInfo(taxEngineManager));
+            spouseExtraInfoPage.Tag = "Spouse";
             switch (taxEngineManager.ProvSymbol) {
                 case "ON":
                 case "NB":
@@ -227,7 +227,7 @@ namespace ZenleRex {
                 case "NS":
                 case "PE":
                 case "MB":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Tag = "Partner";
+                    spouseExtraInfoPage.Tag = "Partner";
                     break;
                 default:
                     break;
@@ -238,26 +238,26 @@ namespace ZenleRex {
         }
 
         private void OnSpouseExtraInfo(object sender, EventArgs e) {
-            c7243e7b8ab5e610eb469fa06c5e14457.Controls.Clear();
+            spouseExtraInfoPage.Controls.Clear();
             // For provinces not listed, the page is left empty.
             switch (taxEngineManager.ProvSymbol) {
                 case "ON":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new OnExtraInfo(taxEngineManager));
+                    spouseExtraInfoPage.Controls.Add(new OnExtraInfo(taxEngineManager));
                     break;
                 case "NB":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NBExtraInfo(taxEngineManager));
+                    spouseExtraInfoPage.Controls.Add(new NBExtraInfo(taxEngineManager));
                     break;
                 case "NL":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NLExtraInfo(taxEngineManager));
+                    spouseExtraInfoPage.Controls.Add(new NLExtraInfo(taxEngineManager));
                     break;
                 case "NS":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new NSExtraInfo(taxEngineManager));
+                    spouseExtraInfoPage.Controls.Add(new NSExtraInfo(taxEngineManager));
                     break;
                 case "PE":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new PEExtraInfo(taxEngineManager));
+                    spouseExtraInfoPage.Controls.Add(new PEExtraInfo(taxEngineManager));
                     break;
                 case "MB":
-                    c7243e7b8ab5e610eb469fa06c5e14457.Controls.Add(new MBExtraInfo(taxEngineManager));
+                    spouseExtraInfoPage.Controls.Add(new MBExtraInfo(taxEngineManager));
                     break;
                 default:
                     break;
@@ -265,12 +265,12 @@ namespace ZenleRex {
         }
 
         private void OnMedicalExpenses(object sender, EventArgs e) {
-            cd6648915a7c2a453c141fd308601d897.Controls.Clear();
+            medicalExpensesPage.Controls.Clear();
             // A new control replaces the old one on each visit. It is kept in a field so that
             // OnLeaveDependants commits the current one.
             medicalExpensesCtl1 = new MedicalExpensesCtl(taxEngineManager);
             medicalExpensesCtl1.Location = new Point(0,0);
-            cd6648915a7c2a453c141fd308601d897.Controls.Add(medicalExpensesCtl1);
+            medicalExpensesPage.Controls.Add(medicalExpensesCtl1);
         }
 
         private void OnLeaveDependants(object sender, EventArgs e) {

@@ -76,7 +76,7 @@ namespace ZenleRex {
             data = taxEngineManager.GetData(PGID.PG_B, ID.F_USTLA5).ToString();
             // Unlike the box above, this one is checked only by an exact "1".
             ce51fa70ae8b2f07d41c7d9f20eb0cab1.Checked = ((data.Length != 0) && data.Equals("1"));
-            c96f33f224bd2d23ed24e5262e7e27024.Text = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA1).ToString();
+            nameTextBox.Text = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA1).ToString();
             cf6e0b96eb60a3afdab4a69266f1f8faa.Text = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA2).ToString();
             string ssn = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA3).ToString();
             // An eight-digit ID is treated as having lost its leading zero, so "12345678" becomes
@@ -86,17 +86,17 @@ namespace ZenleRex {
             }
             // Any other length leaves the three ID boxes as they were.
             if (ssn.Length == 9) {
-                this.c2873a74518ec040fcb7ee23012786836.Text = ssn.Substring(0, 3);
-                this.c7d92a326a81d5bb7c6ee964f0f60d442.Text = ssn.Substring(3, 3);
-                this.c63bf498de6b7f9df19e2cc5672e70edd.Text = ssn.Substring(6, 3);
+                this.sinTextBox1.Text = ssn.Substring(0, 3);
+                this.sinTextBox2.Text = ssn.Substring(3, 3);
+                this.sinTextBox3.Text = ssn.Substring(6, 3);
             }
             string ddmmyyyy = taxEngineManager.GetData(PGID.PG_A, ID.F_USTLA6).ToString();
             // The code reads the value as year, month, day: "19850307" gives year "1985", month
             // index 2 and day index 6. Non-digit characters make Convert.ToInt32 throw.
             if (ddmmyyyy.Length == 8) {
-                cdb32f76a73538c7b92726136c6b45c38.Text = ddmmyyyy.Substring(0, 4);
-                cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(4, 2)) - 1);
-                c20a7012df227260db9dc2968021a7182.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(6, 2)) - 1);
+                birthYearTextBox.Text = ddmmyyyy.Substring(0, 4);
+                birthMonthComboBox.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(4, 2)) - 1);
+                birthDayComboBox.SelectedIndex = (Convert.ToInt32(ddmmyyyy.Substring(6, 2)) - 1);
             }
             // Next is reset first, then re-evaluated by checkFields.
             wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
@@ -109,25 +109,25 @@ namespace ZenleRex {
         /// </summary>
         private void checkFields() {
             this.wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-            if ((this.c96f33f224bd2d23ed24e5262e7e27024.Text.Length != 0)) {
+            if ((this.nameTextBox.Text.Length != 0)) {
                 if ((this.cf6e0b96eb60a3afdab4a69266f1f8faa.Text.Length != 0)) {
-                    if ((this.c2873a74518ec040fcb7ee23012786836.Text.Length == 3)) {
-                        if ((this.c7d92a326a81d5bb7c6ee964f0f60d442.Text.Length == 3)) {
-                            if ((this.c63bf498de6b7f9df19e2cc5672e70edd.Text.Length == 3)) {
-                                if ((this.cdb32f76a73538c7b92726136c6b45c38.Text.Length == 4)) {
-                                    if ((this.cdc513c9945aeb49df95c7fb1fdb63ddb.SelectedIndex != -1)) {
-                                        if ((this.c20a7012df227260db9dc2968021a7182.SelectedIndex != -1)) {
+                    if ((this.sinTextBox1.Text.Length == 3)) {
+                        if ((this.sinTextBox2.Text.Length == 3)) {
+                            if ((this.sinTextBox3.Text.Length == 3)) {
+                                if ((this.birthYearTextBox.Text.Length == 4)) {
+                                    if ((this.birthMonthComboBox.SelectedIndex != -1)) {
+                                        if ((this.birthDayComboBox.SelectedIndex != -1)) {
                                             // Nine digits at most 999999999, which fits in an int.
                                             int information;
-                                            if ((int.TryParse(((this.c2873a74518ec040fcb7ee23012786836.Text + this.c7d92a326a81d5bb7c6ee964f0f60d442.Text) 
-                                                            + this.c63bf498de6b7f9df19e2cc5672e70edd.Text), out information) == false)
+                                            if ((int.TryParse(((this.sinTextBox1.Text + this.sinTextBox2.Text) 
+                                                            + this.sinTextBox3.Text), out information) == false)
                                                         || (global::ZenleRex.Graphics.TaxFormText.CheckMod10(information) == false)) {
                                                 // A non-numeric ID or a failed check digit clears all
                                                 // three ID boxes, reports the error and returns focus
                                                 // to the first box, leaving Next disabled.
-                                                this.c2873a74518ec040fcb7ee23012786836.Text = (this.c7d92a326a81d5bb7c6ee964f0f60d442.Text = (this.c63bf498de6b7f9df19e2cc5672e70edd.Text = ""));
+                                                this.sinTextBox1.Text = (this.sinTextBox2.Text = (this.sinTextBox3.Text = ""));
                                                 this.taxEngineManager.ReportError(global::ZenleRex.TaxEngine.TaxEngineSeverity.general, global::ZenleRex.TaxEngine.MSGID.INVALIDSSN);
-                                                this.c2873a74518ec040fcb7ee23012786836.Focus();
+                                                this.sinTextBox1.Focus();
                                                 return;
                                             }
                                             this.wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
@@ -170,24 +170,24 @@ namespace ZenleRex {
             }
             // KeyPress fires before the key is added to the text, so a length of 2 means this
             // keystroke fills the third character and focus can move on.
-            if (sender.Equals(c2873a74518ec040fcb7ee23012786836)) {
-                if ((c2873a74518ec040fcb7ee23012786836.Text.Length == 2)) {
-                    c7d92a326a81d5bb7c6ee964f0f60d442.Focus();
+            if (sender.Equals(sinTextBox1)) {
+                if ((sinTextBox1.Text.Length == 2)) {
+                    sinTextBox2.Focus();
                 }
             }
             else {
-                if (sender.Equals(c7d92a326a81d5bb7c6ee964f0f60d442)) {
-                    if ((c7d92a326a81d5bb7c6ee964f0f60d442.Text.Length == 2)) {
-                        c63bf498de6b7f9df19e2cc5672e70edd.Focus();
+                if (sender.Equals(sinTextBox2)) {
+                    if ((sinTextBox2.Text.Length == 2)) {
+                        sinTextBox3.Focus();
                     }
                 }
                 else {
-                    if (sender.Equals(c63bf498de6b7f9df19e2cc5672e70edd)) {
-                        if ((c63bf498de6b7f9df19e2cc5672e70edd.Text.Length == 2)) {
+                    if (sender.Equals(sinTextBox3)) {
+                        if ((sinTextBox3.Text.Length == 2)) {
                             // From the last ID box, focus jumps to the year only if the year is
                             // not yet complete.
-                            if ((cdb32f76a73538c7b92726136c6b45c38.Text.Length != 4)) {
-                                cdb32f76a73538c7b92726136c6b45c38.Focus();
+                            if ((birthYearTextBox.Text.Length != 4)) {
+                                birthYearTextBox.Focus();
                             }
                         }
                     }
