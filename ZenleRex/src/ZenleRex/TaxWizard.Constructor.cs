@@ -19,9 +19,9 @@ namespace ZenleRex
 			InitializeComponent();
 
 			wizardControl1.TabControl.BackColor = SystemColors.Control;
-			this.flag1 = false;
+			this.requiresRefresh = false;
 			this.flag2 = false;
-			this.flag3 = newRet;
+			this.newReturn = newRet;
 			// These two fields are checked on every text change, so a value that is pasted in is
 			// checked as well as one that is typed.
 			textBox4.TextChanged += new EventHandler(textBox_TextChanged);
@@ -29,15 +29,15 @@ namespace ZenleRex
 			// SaveData is attached to Closing, so it runs on every close path, including the
 			// window's close box.
 			this.Closing += new System.ComponentModel.CancelEventHandler(SaveData);
-			// The three number boxes share one keyPress_Event handler instance; the last two also
+			// The three number boxes share one SinBox_KeyPress handler instance; the last two also
 			// get textBox_TextChanged above.
-			System.Windows.Forms.KeyPressEventHandler nonNumericEntryHandler = new System.Windows.Forms.KeyPressEventHandler(keyPress_Event);
-			textBox3.KeyPress += nonNumericEntryHandler;
-			textBox4.KeyPress += nonNumericEntryHandler;
-			textBox5.KeyPress += nonNumericEntryHandler;
-			System.Windows.Forms.KeyPressEventHandler numericEntryHandler = new System.Windows.Forms.KeyPressEventHandler(key_pressEvent);
-			textBox1.KeyPress += numericEntryHandler;
-			textBox2.KeyPress += numericEntryHandler;
+			System.Windows.Forms.KeyPressEventHandler sinKeyPressHandler = new System.Windows.Forms.KeyPressEventHandler(SinBox_KeyPress);
+			textBox3.KeyPress += sinKeyPressHandler;
+			textBox4.KeyPress += sinKeyPressHandler;
+			textBox5.KeyPress += sinKeyPressHandler;
+			System.Windows.Forms.KeyPressEventHandler nameKeyPressHandler = new System.Windows.Forms.KeyPressEventHandler(NameBox_KeyPress);
+			textBox1.KeyPress += nameKeyPressHandler;
+			textBox2.KeyPress += nameKeyPressHandler;
 
 			// The engine must be stored before the RRSP and child-care pages are built from it and
 			// before IsLinkedReturns is read below.
@@ -53,7 +53,7 @@ namespace ZenleRex
 
 			// Finish starts disabled whether the return is new or reopened.
 			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
-			this.flag4 = false;
+			this.cancelPressed = false;
 
 			// A reopened return locks one field; a linked return also locks two more, so those
 			// stay editable only on a new or unlinked return.
@@ -78,14 +78,14 @@ namespace ZenleRex
 		{
 			get
 			{
-				return flag1;
+				return requiresRefresh;
 			}
 		}
         public bool CancelPressed
 		{
 			get
 			{
-				return flag4;
+				return cancelPressed;
 			}
 		}
 		#endregion

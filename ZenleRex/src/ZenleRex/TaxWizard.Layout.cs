@@ -10,7 +10,7 @@ namespace ZenleRex
 	/// The wizard's layout and saving, which no shipped file holds: the personal page (names,
 	/// SIN, birth date, residency, marital status, province), the two spouse pages, the RRSP and
 	/// child-care pages the constructor fills, and the closing page. SaveData writes the answers
-	/// to the return where SkipButtonClicked reads them back.
+	/// to the return where LoadAnswers reads them back.
 	/// </summary>
 	public partial class TaxWizard
 	{
@@ -110,10 +110,10 @@ namespace ZenleRex
 
 			this.wizardControl1.Dock = DockStyle.Fill;
 			this.wizardControl1.WizardPages.AddRange(new WizardPage[] { wizardPage1, wizardPage2, wizardPage3, wizardPage4, wizardPage5, wizardPage6 });
-			this.wizardControl1.NextClick += new CancelEventHandler(this.TaxWizard_HelpButtonClick);
-			this.wizardControl1.BackClick += new CancelEventHandler(this.TaxWizard_HelpButtonClickedButNoEvent);
+			this.wizardControl1.NextClick += new CancelEventHandler(this.OnNextClick);
+			this.wizardControl1.BackClick += new CancelEventHandler(this.OnBackClick);
 			this.wizardControl1.FinishClick += new EventHandler(this.OnFinish);
-			this.wizardControl1.CancelClick += new EventHandler(this.OkComplete);
+			this.wizardControl1.CancelClick += new EventHandler(this.OnCancelClick);
 			this.wizardControl1.WizardPageEnter += new WizardControl.WizardPageHandler(this.OnPageEnter);
 
 			foreach (Control c in new Control[] { textBox1, textBox2, textBox3, textBox6 })
@@ -122,7 +122,7 @@ namespace ZenleRex
 				c.SelectedIndexChanged += new EventHandler(this.textBox_TextChanged);
 			this.radioButton1.CheckedChanged += new EventHandler(this.textBox_TextChanged);
 			this.radioButton2.CheckedChanged += new EventHandler(this.textBox_TextChanged);
-			this.Load += new EventHandler(this.SkipButtonClicked);
+			this.Load += new EventHandler(this.LoadAnswers);
 
 			this.ClientSize = new Size(640, 480);
 			this.Controls.Add(this.wizardControl1);

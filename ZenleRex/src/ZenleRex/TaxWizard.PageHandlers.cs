@@ -82,7 +82,7 @@ namespace ZenleRex
 			}		
 		}
 		
-		private void keyPress_Event(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void SinBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Only digits and control keys such as Backspace reach the box.
 			if(Char.IsDigit(e.KeyChar) || Char.IsControl(e.KeyChar)) e.Handled = false;
@@ -116,7 +116,7 @@ namespace ZenleRex
 			TextValuesChanged();
 		}
 
-		private void key_pressEvent(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void NameBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			TextValuesChanged();
 		}
@@ -127,7 +127,7 @@ namespace ZenleRex
 		}
 
 
-		private void TaxWizard_HelpButtonClick(object sender, System.ComponentModel.CancelEventArgs e)
+		private void OnNextClick(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			try{
 				int index = wizardControl1.SelectedIndex;
@@ -154,7 +154,7 @@ namespace ZenleRex
 			catch(System.Exception){}
 		}
 
-		private void TaxWizard_HelpButtonClickedButNoEvent(object sender, System.ComponentModel.CancelEventArgs e)
+		private void OnBackClick(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			try{
 				int index = wizardControl1.SelectedIndex;
@@ -175,11 +175,11 @@ namespace ZenleRex
 			catch(System.Exception){}
 		}
 
-		private void OkComplete(object sender, System.EventArgs e)
+		private void OnCancelClick(object sender, System.EventArgs e)
 		{
-			// This is set only here, so it tells finishing apart from Cancel and OK, which only
-			// hide.
-			flag4  = true;
+			// This is set only here, on Cancel, so it tells Cancel apart from Finish and OK, which
+			// only hide.
+			cancelPressed  = true;
 			this.Hide();
 		}
 
@@ -191,7 +191,7 @@ namespace ZenleRex
 		{
 		}
 
-		private void SkipButtonClicked(object sender, System.EventArgs e)
+		private void LoadAnswers(object sender, System.EventArgs e)
 		{
 			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
 			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
@@ -258,9 +258,9 @@ namespace ZenleRex
 				wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;
 			else wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.Yes;
 			// This records the name and number as loaded.
-			stringValue1 = textBox1.Text;
-			stringValue2 = textBox2.Text;
-			intValue1 = id;
+			loadedLastName = textBox1.Text;
+			loadedFirstName = textBox2.Text;
+			loadedSin = id;
 
 			string exp = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"MaritalStatus").ToString();
 			//Check if there is a spouse 
@@ -279,7 +279,7 @@ namespace ZenleRex
 					checkBox2.Enabled = false;
 					return;
 				}
-				if(flag3)
+				if(newReturn)
 				{
 					checkBox1.Enabled = true;
 					checkBox2.Enabled = true;
@@ -293,7 +293,7 @@ namespace ZenleRex
 				s = taxEngineManager.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO,"SPOUSE").ToString();
 				// SPOUSE "2", or no flag and no linked returns, forces the box off. "1" forces it
 				// on, and any other value keeps its current state.
-				if(s.Equals("2") || (flag3 == false && taxEngineManager.IsLinkedReturns == false))
+				if(s.Equals("2") || (newReturn == false && taxEngineManager.IsLinkedReturns == false))
 					checkBox1.Checked = false;
 				else if(s.Equals("1")) 
 					checkBox1.Checked=true;

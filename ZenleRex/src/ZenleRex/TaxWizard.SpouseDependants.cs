@@ -97,9 +97,9 @@ namespace ZenleRex {
                     Convert.ToString(birthDayComboBox.SelectedIndex + 1);
                 // The date is written and SpouseInfo and DepInfo are refreshed only when it
                 // differs from the stored value, and only then is
-                // flag1 set.
+                // requiresRefresh set.
                 if (!t.Equals(taxEngineManager.GetData("TaxPayer", "SpouseBirthDate").ToString())) {
-                    flag1 = true;
+                    requiresRefresh = true;
                     taxEngineManager.SetData("TaxPayer", "SpouseBirthDate", 0, t);
                     taxEngineManager.SetData(id, "TaxPayer", "FDN", 0, t);
                     taxEngineManager.RefreshTable("SpouseInfo");
@@ -123,10 +123,10 @@ namespace ZenleRex {
 
         /// <summary>
         /// Next is enabled again, and the spouse return activated, only while
-        /// flag3 is set.
+        /// newReturn is set.
         /// </summary>
         private void BtSpouseChecked(object sender, System.EventArgs e) {
-            if (flag3) {
+            if (newReturn) {
                 wizardControl1.EnableNextButton = WizardControl.Status.Yes;
                 taxEngineManager.ActivateSpouseReturn();
             }
@@ -146,12 +146,12 @@ namespace ZenleRex {
         /// are read.
         /// </summary>
         private void OnDependants(object sender, EventArgs e) {
-            if (flag3) {
+            if (newReturn) {
                 taxEngineManager.ActivateSpouseReturn();
                 PopulateRelInfo(taxEngineManager.GetString("TaxPayer", "RNAME"),
                     taxEngineManager.GetString("TaxPayer", "RINIT"));
                 flag2 = true;
-                flag3 = false;
+                newReturn = false;
                 comboBox1.Enabled = false;
                 comboBox6.Enabled = false;
             }

@@ -51,13 +51,13 @@ namespace ZenleRex {
         /// Until assigned, these fields hold their language defaults: null for the two strings, 0
         /// for the int and false for each flag. Code that reads them must expect those values.
         /// </summary>
-        private string stringValue1;
-        private string stringValue2;
-        private int intValue1;
-        private bool flag1;
+        private string loadedLastName;
+        private string loadedFirstName;
+        private int loadedSin;
+        private bool requiresRefresh;
         private bool flag2;
-        private bool flag3;
-        private bool flag4;
+        private bool newReturn;
+        private bool cancelPressed;
         private MedicalExpensesCtl medicalExpensesCtl1;
         private WizardPage wizardPage7;
         private GroupBox groupBox4;
