@@ -1259,7 +1259,7 @@ namespace ZenleRex
 				tmp[0] = this.childInfos[selChildInfoCollectionIndex].Expenses[i].Exp != 0.0 ? string.Format("{0:F2}", this.childInfos[selChildInfoCollectionIndex].Expenses[i].Exp) : "";
 				tmp[1] = this.childInfos[selChildInfoCollectionIndex].Expenses[i].Org;
 				tmp[2] = this.childInfos[selChildInfoCollectionIndex].Expenses[i].Board != 0 ? Convert.ToString(this.childInfos[selChildInfoCollectionIndex].Expenses[i].Board) : "";
-				ListViewItem lvi = this.careExpListView.Items.Add(new ListViewItem(tmp));
+				this.careExpListView.Items.Add(new ListViewItem(tmp));
 			}
 			// Modify and delete stay disabled until a row is selected.
 			this.delExpButton.Enabled = false;
@@ -1691,7 +1691,7 @@ namespace ZenleRex
 				return;
 			}
 			DependantExpense de = new DependantExpense();
-			DialogResult result = de.ShowDialog();
+			de.ShowDialog();
 			// The new expense is kept only on OK and is shown at the end of the list.
 			if (de.DialogResult == DialogResult.OK){
 				this.childInfos[selIndexTmp].Expenses.Add(new ChildCareExp(de.Org, de.Board, de.Expense));
@@ -1993,7 +1993,7 @@ namespace ZenleRex
 
 			public virtual void Add(ChildCareExp exp) 
 			{
-				int index = this.List.Add(exp);
+				this.List.Add(exp);
 			}
 
 			public virtual ChildCareExp this[int Index] 
@@ -2094,7 +2094,7 @@ namespace ZenleRex
 
 			public virtual void Add(ChildInfo info) 
 			{
-				int index = this.List.Add(info);
+				this.List.Add(info);
 			}
 
 			public virtual ChildInfo this[int Index] 

@@ -149,7 +149,7 @@ namespace ZenleRex
                 if (row.child.Length == 0)
                     continue;
 
-                int i = dependants.Items.Add(row.child);
+                dependants.Items.Add(row.child);
             }
         }
 

@@ -112,13 +112,13 @@ namespace ZenleRex
                 newNode.Tag = form;
                 formsTree.Nodes[0].Nodes[2].Nodes.Add(newNode);
             }
-            int j = formsTree.Nodes[0].Nodes[2].Nodes.Add(tn);
+            formsTree.Nodes[0].Nodes[2].Nodes.Add(tn);
             string[] pefs = new string[] { "IN CO" };
             foreach(string form in pefs)
             {
                 TreeNode newNode = new TreeNode(form);
                 newNode.Tag = form;
-                int k = tn.Nodes.Add(newNode);
+                tn.Nodes.Add(newNode);
             }
             tn.Collapse();
 

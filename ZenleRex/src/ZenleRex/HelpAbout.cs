@@ -204,7 +204,7 @@ namespace ZenleRex
 				// Process.Start would look for an executable named by the URL and fail.
 				p.StartInfo.UseShellExecute = true;
 				p.StartInfo.RedirectStandardOutput = false;
-				bool blRet = p.Start ();
+				p.Start ();
 			}
 			catch (Exception exc)
 			{

@@ -400,7 +400,7 @@ namespace ZenleRex
                 gstWarn = "Due to Prohibition of living overseas, you must submit the notice.";
 
             }
-            DialogResult dr = MessageBox.Show(gstWarn, gstTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(gstWarn, gstTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
         }
 

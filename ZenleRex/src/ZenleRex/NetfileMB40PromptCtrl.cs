@@ -139,7 +139,7 @@ namespace ZenleRex {
 
 		private void cmdyes_Click(object sender, System.EventArgs e) {
 			MBL6130Info mfpinfo = new MBL6130Info(taxEng);
-			DialogResult rc = mfpinfo.ShowDialog();
+			mfpinfo.ShowDialog();
 			// Subscribers are notified after the dialog closes, whatever result it returned.
 			ProcessMB40Set(this);
 		}

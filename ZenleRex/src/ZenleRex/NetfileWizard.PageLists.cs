@@ -171,7 +171,7 @@ namespace ZenleRex {
             }
 
             if (!wizardLicense.Checked) {
-                int x = errors.Add(@"Terms of Uses have not been accepted");
+                errors.Add(@"Terms of Uses have not been accepted");
             }
             else {
                 errors = m_Processor.EligibleForNetfile();

@@ -1884,7 +1884,7 @@ namespace ZenleRex
 					dlg.Height = (r.Height<1000? r.Height : 1000);
 					dlg.Width = (r.Width<800? r.Width : 800);
 					dlg.Top=0;
-					DialogResult result = dlg.ShowDialog();
+					dlg.ShowDialog();
 				}
 				catch (Exception ex)
 				{

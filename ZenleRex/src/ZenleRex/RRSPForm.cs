@@ -476,7 +476,7 @@ namespace ZenleRex
 
 		    try
 			{
-				double d = Convert.ToDouble(text);
+				Convert.ToDouble(text);
 			}
 			catch(Exception )
 			{

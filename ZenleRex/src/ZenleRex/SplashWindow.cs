@@ -115,7 +115,7 @@ namespace ZenleRex {
       exitEvent = new System.Threading.ManualResetEvent(false);
       // Pauses up to 500 ms before fading. A Set on exitEvent during this wait would end the pause
       // early.
-      bool signalled = exitEvent.WaitOne(500, true);
+      exitEvent.WaitOne(500, true);
 
       // 21 steps (100, 95, ... 0) of 100 ms each, so the fade takes about 2.1 s and ends fully
       // transparent before Close.

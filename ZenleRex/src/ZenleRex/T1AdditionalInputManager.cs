@@ -754,7 +754,7 @@ namespace ZenleRex
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, T778EarnedIncome);
 			// Modal. The method returns only when the user closes the dialog, and the result is
 			// not examined.
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show Line232
@@ -784,7 +784,7 @@ namespace ZenleRex
         public static void Show_Line129(TaxEngineManager taxEngine)
 		{
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, Line129);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show S9Line1
@@ -804,7 +804,7 @@ namespace ZenleRex
 
                 // Four rows: the heading, then three input rows.
                 T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, S9Line1);
-                DialogResult result = additionalForm.ShowDialog();
+                additionalForm.ShowDialog();
             }
 		}
         #endregion
@@ -828,7 +828,7 @@ namespace ZenleRex
         public static void Show_LoggingInc(TaxEngineManager taxEngine)
 		{
             T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, LoggingInc);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show SpouceInc
@@ -839,7 +839,7 @@ namespace ZenleRex
         public static void Show_SpouceInc(TaxEngineManager taxEngine)
 		{
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, SpouceInc);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show Line212
@@ -892,7 +892,7 @@ namespace ZenleRex
 			// Built only after the copy above, so the dialog is created against data that already
 			// holds the copied value.
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, FishInc);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show BusInc
@@ -915,7 +915,7 @@ namespace ZenleRex
 
 			// Modal. This returns only when the dialog closes, and the result is not examined, so
 			// OK and Cancel end the same way here.
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 						
 		}
         #endregion
@@ -923,14 +923,14 @@ namespace ZenleRex
         public static void Show_FS10Line1(TaxEngineManager taxEngine)
 		{
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, FS10Line1);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show FS10Line3
         public static void Show_FS10Line3(TaxEngineManager taxEngine)
 		{
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, FS10Line3);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 						
 		}
         #endregion
@@ -938,7 +938,7 @@ namespace ZenleRex
         public static void Show_FS10Line9(TaxEngineManager taxEngine)
 		{
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, FS10Line9);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		}
         #endregion
         #region Show FS10Line379
@@ -963,7 +963,7 @@ namespace ZenleRex
         public static void Show_Netfile5347(TaxEngineManager taxEngine)
 		{
 			T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, Netfile5347);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 
 		}
         #endregion
@@ -971,7 +971,7 @@ namespace ZenleRex
         public static void Show_Line364(TaxEngineManager taxEngine)
 		{
             T1AdditionalInput additionalForm = new T1AdditionalInput(taxEngine, Line364);
-			DialogResult result = additionalForm.ShowDialog();
+			additionalForm.ShowDialog();
 		} 
         #endregion
     }

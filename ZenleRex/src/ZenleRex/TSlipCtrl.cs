@@ -847,7 +847,7 @@ namespace ZenleRex
         {
             // new T4 Emply/Emplr
             T4EmplProv provDlg = new T4EmplProv(_taxEngine, pageNumber, ISFRENCH);
-            DialogResult ret = provDlg.ShowDialog(this);
+            provDlg.ShowDialog(this);
 
             TslipGridButton btn = sender as TslipGridButton;
 
@@ -886,7 +886,7 @@ namespace ZenleRex
             {
                 TSlipMoreInfo dlg = new TSlipMoreInfo(_taxEngine, pageNumber, ISFRENCH, tslipdef);
 
-                DialogResult ret = dlg.ShowDialog(this);
+                dlg.ShowDialog(this);
 
                 TslipGridButton sourceButton = sender as TslipGridButton;
 

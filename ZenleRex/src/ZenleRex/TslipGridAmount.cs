@@ -395,7 +395,7 @@ namespace ZenleRex
             }
             catch (Exception) { }
             this.panel1.Controls.Add(AmntEdit);
-            bool V = AmntEdit.Focus();
+            AmntEdit.Focus();
             // Selecting all makes the first keystroke replace the value and take the
             // whole-selection branch of the key check.
             AmntEdit.SelectAll();

@@ -291,7 +291,7 @@ namespace ZenleRex
 						{
 							m_stringCollection = new StringCollection();
 						}
-						int iQ = m_stringCollection.Add(m_currentFile);
+						m_stringCollection.Add(m_currentFile);
 
 						// Remembers the folder so PathTax proposes it next time.
 						ApplicationStorage.TaxFileSaveDir = m_currentFile.Substring(0,m_currentFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar));

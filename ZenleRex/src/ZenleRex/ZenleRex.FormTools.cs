@@ -12,7 +12,7 @@ namespace ZenleRex
         private void formToolPrint_Click(object sender, System.EventArgs e)
         {
             PrintWizard wiz = new PrintWizard(taxProcessor, processor, fedForms, provForms, isLite);
-            DialogResult result = wiz.ShowDialog();
+            wiz.ShowDialog();
         }
 
         private void formToolNetfile_Click(object sender, System.EventArgs e)
@@ -126,7 +126,7 @@ namespace ZenleRex
 			bool currentMarried = taxProcessor.IsMaried;
 
 			TaxWizard wiz = new TaxWizard(taxProcessor, false);
-			DialogResult resulta = wiz.ShowDialog(this);
+			wiz.ShowDialog(this);
 
             int sSinNum = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
 
@@ -194,7 +194,7 @@ namespace ZenleRex
                         double orignumber = taxProcessor.GetValue("T1", "1");
                         // Uses the number read after the wizard, so a renumbered return is
                         // reactivated under its new number.
-                        int ireturn = taxProcessor.Activate(sSinNum);
+                        taxProcessor.Activate(sSinNum);
                         taxProcessor.SetData("T1", "S20", orignumber);
                     }
                     UpdateCurrentReturnData();      // force reload of data
@@ -228,7 +228,7 @@ namespace ZenleRex
 	    private void formClearPassword_Click(object sender, System.EventArgs e)
 	    {
 	        GetNewPassword dlg = new GetNewPassword();
-	        DialogResult result = dlg.ShowDialog(this);
+	        dlg.ShowDialog(this);
 
 	        // Clearing takes precedence over any entered text. An empty password without clearing
 	        // leaves the current password in place.

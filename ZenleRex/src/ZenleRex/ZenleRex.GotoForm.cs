@@ -131,11 +131,11 @@ namespace ZenleRex
 					break;
 				case TaxEngine.Constants.FORM_LINE130:
 					T1Line130 line130 = new T1Line130(taxProcessor);
-					DialogResult dr130 = line130.ShowDialog(this);
+					line130.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE115:
 					T1Line115 line115 = new T1Line115(taxProcessor);
-					DialogResult dr115 = line115.ShowDialog(this);
+					line115.ShowDialog(this);
 					break;
 
 				case TaxEngine.Constants.FORM_LINE121:
@@ -149,18 +149,18 @@ namespace ZenleRex
 						if (taxProcessor.IsLinkedReturns)
 						{
 							FormHelp fServ = new FormHelp(TaxEngine.Constants.TABLE_EMPLOYMENTINC, TaxEngine.Constants.FORM_LINE121);
-							DialogResult result2 = fServ.ShowDialog(this);
+							fServ.ShowDialog(this);
 						}
 						else GoToForm(TaxEngine.Constants.FORM_ADULTBENEFITS);
 					}
 					break;
 				case TaxEngine.Constants.FORM_LINE207:
 					T1Line207 line207 = new T1Line207(taxProcessor);
-					DialogResult dr207 = line207.ShowDialog(this);
+					line207.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE256:
 					T1Line256 line256 = new T1Line256(taxProcessor);
-					DialogResult dr256 = line256.ShowDialog(this);
+					line256.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE330:
 					MedicalExpenses medic = new MedicalExpenses(taxProcessor);
@@ -171,7 +171,7 @@ namespace ZenleRex
 					break;
 				case TaxEngine.Constants.FORM_LINE380:
 					DependantsInfo deps = new DependantsInfo(taxProcessor);
-					DialogResult r = deps.ShowDialog(this);
+					deps.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_LINE229:
 					T1Line229 line229 = new T1Line229(taxProcessor);
@@ -435,7 +435,7 @@ namespace ZenleRex
                     break;
 				case TaxEngine.Constants.FORM_DONATIONS:
 					CharitableDonations donation = new CharitableDonations(taxProcessor);
-					DialogResult dn = donation.ShowDialog();
+					donation.ShowDialog();
 					break;
 				case TaxEngine.Constants.FORM_FOREIGNINC:
 					T1AdditionalInputManager.Show_ForeignInc(taxProcessor);
@@ -473,7 +473,7 @@ namespace ZenleRex
 					break;
 				case TaxEngine.Constants.FORM_NLINS:
 					NlInsert nlI = new NlInsert(taxProcessor);
-					DialogResult nlD = nlI.ShowDialog(this);
+					nlI.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_PAYINFO:
 					// isRSA is false when the adult-benefits answer is still the select
@@ -496,7 +496,7 @@ namespace ZenleRex
 							// again, so there is no other way out of the loop.
 							while (Convert.ToBoolean(taxProcessor.GetValue(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEHASINSACCOUNT)) && !taxProcessor.GetData(TaxEngine.Constants.TABLE_ADULTBENEFIT, TaxEngine.Constants.COLUMN_SPOUSEEXTRACONTRIBUTIONS).ToString().Equals(TaxEngine.Constants.PAYMENTS_NO))
 							{
-								DialogResult r1 = MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MBID_SPOUSETF70), TaxEngine.Constants.MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+								MessageBox.Show(this, TaxEngineNLS.ErrorMessage(MSGID.MBID_SPOUSETF70), TaxEngine.Constants.MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 								T1AdditionalInputManager.Show_SpouceInc(taxProcessor);
 							}
 						}
@@ -520,7 +520,7 @@ namespace ZenleRex
 					break;
 				case TaxEngine.Constants.FORM_MBL6130INFO:
 					MBL6130Info mbL6130 = new MBL6130Info(taxProcessor);
-					DialogResult mbl = mbL6130.ShowDialog(this);
+					mbL6130.ShowDialog(this);
 					break;
 				case TaxEngine.Constants.FORM_NETFILE5347:
 					T1AdditionalInputManager.Show_Netfile5347(taxProcessor);

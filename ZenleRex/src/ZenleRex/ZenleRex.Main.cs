@@ -338,7 +338,7 @@ namespace ZenleRex
                 UnhandledExceptionDiaog dlg = new UnhandledExceptionDiaog(
                     "Un-Handled Exception Found!\r\n" + e.Message + "\r\n\r\n\r\n" + e.Source + "\r\n\r\n\r\n" + e.StackTrace);
 
-                DialogResult dresult = dlg.ShowDialog();
+                dlg.ShowDialog();
             }
         }
 

@@ -128,13 +128,13 @@ namespace ZenleRex
             _taxYear = taxProcessor.NewReturn();
 
             var oTaxWizard = new TaxWizard(taxProcessor, true);
-            var dr = oTaxWizard.ShowDialog(this);
+            oTaxWizard.ShowDialog(this);
             if(oTaxWizard.CancelPressed)
             {
                 taxProcessor.Close(); // remove just created tax year
                 if((registrationPreExisting != 0) && (taxYearPreExisting != -1))
                 {
-                    var nothing = taxProcessor.Activate(registrationPreExisting);
+                    taxProcessor.Activate(registrationPreExisting);
                     _taxYear = taxYearPreExisting;
                     if(taxProcessor.NumberOfReturns() != 0)
                     {
@@ -166,7 +166,7 @@ namespace ZenleRex
                     RRSPRegistration = taxProcessor.SpouseReturnId;
                     RRSPRegistrationNumber = taxProcessor.GetData(RRSPRegistration, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME) + " " + taxProcessor.GetData(RRSPRegistration, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_LNAME);
                     TaxYear = Convert.ToInt32(taxProcessor.GetData(RRSPRegistration, TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
-                    var RRSPTaxYear = taxProcessor.Activate(TaxYear);
+                    taxProcessor.Activate(TaxYear);
                     var nNormal = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.TAXRETURN_KEY_PRIMARY_ID));
                     // The spouse's normal ID is filled with this return's number only when it is
                     // still zero.

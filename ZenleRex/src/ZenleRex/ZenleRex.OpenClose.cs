@@ -67,7 +67,7 @@ namespace ZenleRex
             {
                 try
                 {
-                    int previousReturnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
+                    Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
                     // Call the engine-level open.
                     if (processor != null)
                     {
@@ -200,7 +200,7 @@ namespace ZenleRex
                 this.ProcessHtmlControl(true);
             }
             // Adds fileToOpen to opened files if it doesn't exist in the collection already
-            int addingInt = m_stringCollection.Add(fileToOpen);
+            m_stringCollection.Add(fileToOpen);
             this.Cursor = Cursors.Default;
         }
 
@@ -235,7 +235,7 @@ namespace ZenleRex
         /// <param name="e">Event arguments.</param>
         protected void OnTaxFileClose(object sender, System.EventArgs e)
         {
-            bool fileCloseCheck = OnFileClose();
+            OnFileClose();
         }
 
 

@@ -95,7 +95,7 @@ namespace ZenleRex {
     get{
       StringCollection sc = new StringCollection();
       // The income statement is always added first, whatever the schedules hold.
-      int ndx = sc.Add("ISAB");
+      sc.Add("ISAB");
       if (PrintAll || GetValue(S2AB, "p1BAName")!=0 || GetValue(S2AB, "p1BusDesc")!=0)
         sc.Add(S2AB);
 
