@@ -83,7 +83,7 @@ namespace ZenleRex
             System.Drawing.Graphics g = this.CreateGraphics();
             // The page is a letter sheet at screen resolution. At 96 DPI it is 816 by 1056 pixels,
             // and the preview then gets 272 by 586 (1056 / 1.8, truncated).
-            int nWidth =  (int)((double)8.5 * g.DpiX);
+            int nWidth =  (int)(8.5 * g.DpiX);
             int nHeight = (int)((double)11 * g.DpiY);
 
             string sTestPrintFilename = ApplicationStorage.InstallDir + "\\Samples\\Summer\\summer.txt";

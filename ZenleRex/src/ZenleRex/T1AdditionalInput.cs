@@ -468,10 +468,10 @@ namespace ZenleRex
 
 			if (host.Checked)
 				m_taxEngine.SetData(m_infoList[nTag, 2], m_infoList[nTag, 3],
-					tagindex, (object)"T");
+					tagindex, "T");
 			else
 				m_taxEngine.SetData(m_infoList[nTag, 2], m_infoList[nTag, 3],
-					tagindex, (object)"F");
+					tagindex, "F");
 		}
 
 		private void pnlStatusBar_Paint(object sender, PaintEventArgs e)

@@ -303,11 +303,11 @@ namespace ZenleRex
 				if(checkBox1.Checked)
 				{
 					wizardPage2.Tag = "NOT_TODO";
-					wizardPage3.Tag = (string)null;
+					wizardPage3.Tag = null;
 				}
 				else
 				{
-					wizardPage2.Tag = (string)null;
+					wizardPage2.Tag = null;
 					wizardPage3.Tag = "NOT_TODO";
 				}
 			}
