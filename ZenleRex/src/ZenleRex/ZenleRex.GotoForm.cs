@@ -23,7 +23,7 @@ namespace ZenleRex
 		{
 			// The "as" cast gives null if the first item in the root sequence is not a
 			// TabGroupLeaf. Only the first four cases below use it.
-			TabGroupLeaf first = this.tabbedGroups1.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf first = this.fedTabGroups.RootSequence[0] as TabGroupLeaf;
 
 			switch (toForm)
 			{

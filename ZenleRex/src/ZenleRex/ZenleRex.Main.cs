@@ -30,11 +30,11 @@ namespace ZenleRex
             this.tabControl = new Crownwood.Magic.Controls.TabControl();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.tabPage1 = new Crownwood.Magic.Controls.TabPage();
-            this.tabbedGroups1 = new Crownwood.Magic.Controls.TabbedGroups();
+            this.fedTabGroups = new Crownwood.Magic.Controls.TabbedGroups();
             this.tabPage2 = new Crownwood.Magic.Controls.TabPage();
-            this.tabbedGroups2 = new Crownwood.Magic.Controls.TabbedGroups();
+            this.fedSchedulesTabGroups = new Crownwood.Magic.Controls.TabbedGroups();
             this.tabPage3 = new Crownwood.Magic.Controls.TabPage();
-            this.tabbedGroups3 = new Crownwood.Magic.Controls.TabbedGroups();
+            this.provTabGroups = new Crownwood.Magic.Controls.TabbedGroups();
             this.tabPageStartPage = new Crownwood.Magic.Controls.TabPage();
             this.groupBox_HotBar = new System.Windows.Forms.GroupBox();
             this.tabPageFedPrint = new Crownwood.Magic.Controls.TabPage();
@@ -48,11 +48,11 @@ namespace ZenleRex
             this.groupBox_PageSelection = new System.Windows.Forms.GroupBox();
             this.tabControl.SuspendLayout();
             this.tabPage1.SuspendLayout();
-            this.tabbedGroups1.BeginInit();
+            this.fedTabGroups.BeginInit();
             this.tabPage2.SuspendLayout();
-            this.tabbedGroups2.BeginInit();
+            this.fedSchedulesTabGroups.BeginInit();
             this.tabPage3.SuspendLayout();
-            this.tabbedGroups3.BeginInit();
+            this.provTabGroups.BeginInit();
             this.tabPageStartPage.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -111,7 +111,7 @@ namespace ZenleRex
             // tabPage1
             // 
             this.tabPage1.AutoScroll=true;
-            this.tabPage1.Controls.Add(this.tabbedGroups1);
+            this.tabPage1.Controls.Add(this.fedTabGroups);
             this.tabPage1.ImageIndex = 4;
             this.tabPage1.Location = new System.Drawing.Point(0, 0);
             this.tabPage1.Name = "mainTabPage";
@@ -119,22 +119,22 @@ namespace ZenleRex
             this.tabPage1.TabIndex = 0;
             this.tabPage1.Title = "Main Tab Page";
             // 
-            // tabbedGroups1
+            // fedTabGroups
             // 
-            this.tabbedGroups1.AllowDrop = true;
-            this.tabbedGroups1.AtLeastOneLeaf = true;
-            this.tabbedGroups1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabbedGroups1.Location = new System.Drawing.Point(0, 0);
-            this.tabbedGroups1.Name = "mainTabGroup";
-            this.tabbedGroups1.ProminentLeaf = null;
-            this.tabbedGroups1.ResizeBarColor = System.Drawing.SystemColors.Control;
-            this.tabbedGroups1.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.tabbedGroups1.TabIndex = 0;
+            this.fedTabGroups.AllowDrop = true;
+            this.fedTabGroups.AtLeastOneLeaf = true;
+            this.fedTabGroups.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fedTabGroups.Location = new System.Drawing.Point(0, 0);
+            this.fedTabGroups.Name = "mainTabGroup";
+            this.fedTabGroups.ProminentLeaf = null;
+            this.fedTabGroups.ResizeBarColor = System.Drawing.SystemColors.Control;
+            this.fedTabGroups.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.fedTabGroups.TabIndex = 0;
             // 
             // tabPage2
             // 
             this.tabPage2.AutoScroll = true;
-            this.tabPage2.Controls.Add(this.tabbedGroups2);
+            this.tabPage2.Controls.Add(this.fedSchedulesTabGroups);
             this.tabPage2.ImageIndex = 4;
             this.tabPage2.Location = new System.Drawing.Point(0, 0);
             this.tabPage2.Name = "forms1040Tab";
@@ -143,22 +143,22 @@ namespace ZenleRex
             this.tabPage2.TabIndex = 1;
             this.tabPage2.Title = "1040";
             // 
-            // tabbedGroups2
+            // fedSchedulesTabGroups
             // 
-            this.tabbedGroups2.AllowDrop = true;
-            this.tabbedGroups2.AtLeastOneLeaf = true;
-            this.tabbedGroups2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabbedGroups2.Location = new System.Drawing.Point(0, 0);
-            this.tabbedGroups2.Name = "forms1040TabGroups";
-            this.tabbedGroups2.ProminentLeaf = null;
-            this.tabbedGroups2.ResizeBarColor = System.Drawing.SystemColors.Control;
-            this.tabbedGroups2.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.tabbedGroups2.TabIndex = 0;
+            this.fedSchedulesTabGroups.AllowDrop = true;
+            this.fedSchedulesTabGroups.AtLeastOneLeaf = true;
+            this.fedSchedulesTabGroups.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fedSchedulesTabGroups.Location = new System.Drawing.Point(0, 0);
+            this.fedSchedulesTabGroups.Name = "forms1040TabGroups";
+            this.fedSchedulesTabGroups.ProminentLeaf = null;
+            this.fedSchedulesTabGroups.ResizeBarColor = System.Drawing.SystemColors.Control;
+            this.fedSchedulesTabGroups.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.fedSchedulesTabGroups.TabIndex = 0;
             // 
             // tabPage3
             // 
             this.tabPage3.AutoScroll = true;
-            this.tabPage3.Controls.Add(this.tabbedGroups3);
+            this.tabPage3.Controls.Add(this.provTabGroups);
             this.tabPage3.ImageIndex = 5;
             this.tabPage3.Location = new System.Drawing.Point(0, 0);
             this.tabPage3.Name = "forms1041Tab";
@@ -167,17 +167,17 @@ namespace ZenleRex
             this.tabPage3.TabIndex = 2;
             this.tabPage3.Title = "1041";
             // 
-            // tabbedGroups3
+            // provTabGroups
             // 
-            this.tabbedGroups3.AllowDrop = true;
-            this.tabbedGroups3.AtLeastOneLeaf = true;
-            this.tabbedGroups3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabbedGroups3.Location = new System.Drawing.Point(0, 0);
-            this.tabbedGroups3.Name = "forms1041TabGroups";
-            this.tabbedGroups3.ProminentLeaf = null;
-            this.tabbedGroups3.ResizeBarColor = System.Drawing.SystemColors.Control;
-            this.tabbedGroups3.Size = new System.Drawing.Size(m_formWidth, 814);
-            this.tabbedGroups3.TabIndex = 0;
+            this.provTabGroups.AllowDrop = true;
+            this.provTabGroups.AtLeastOneLeaf = true;
+            this.provTabGroups.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.provTabGroups.Location = new System.Drawing.Point(0, 0);
+            this.provTabGroups.Name = "forms1041TabGroups";
+            this.provTabGroups.ProminentLeaf = null;
+            this.provTabGroups.ResizeBarColor = System.Drawing.SystemColors.Control;
+            this.provTabGroups.Size = new System.Drawing.Size(m_formWidth, 814);
+            this.provTabGroups.TabIndex = 0;
             // 
             // tabPageStartPage
             // 
@@ -258,7 +258,7 @@ namespace ZenleRex
             this.groupBox_PageSelection.Size = new System.Drawing.Size(112, 300);
             this.groupBox_PageSelection.TabIndex = 1;
             this.groupBox_PageSelection.TabStop = false;
-            this.groupBox_PageSelection.Paint += new PaintEventHandler(groupBox1_Paint);
+            this.groupBox_PageSelection.Paint += new PaintEventHandler(groupBox_PageSelection_Paint);
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(m_formWidth, 925);
@@ -273,11 +273,11 @@ namespace ZenleRex
             this.Load += new System.EventHandler(this.ZenleRex_Load);
             this.tabControl.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
-            this.tabbedGroups1.EndInit();
+            this.fedTabGroups.EndInit();
             this.tabPage2.ResumeLayout(false);
-            this.tabbedGroups2.EndInit();
+            this.fedSchedulesTabGroups.EndInit();
             this.tabPage3.ResumeLayout(false);
-            this.tabbedGroups3.EndInit();
+            this.provTabGroups.EndInit();
             this.tabPageStartPage.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -346,7 +346,7 @@ namespace ZenleRex
         {
         }
         #endregion
-        private void groupBox1_Paint(object sender, PaintEventArgs e)
+        private void groupBox_PageSelection_Paint(object sender, PaintEventArgs e)
         {
             System.Drawing.Graphics g = e.Graphics;
             Rectangle gradientRectangle = new Rectangle(0, 0,

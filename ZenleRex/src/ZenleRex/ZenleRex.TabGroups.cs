@@ -19,13 +19,13 @@ namespace ZenleRex
         {
             TabGroupLeaf leafGroup;
 
-            leafGroup = this.tabbedGroups1.RootSequence[0] as TabGroupLeaf;
+            leafGroup = this.fedTabGroups.RootSequence[0] as TabGroupLeaf;
             tabControl.BackColor = SystemColors.Window;
 
             // The layout is locked before pages are added, so the user cannot rearrange the group
             // while it is being filled.
-            this.tabbedGroups1.LayoutLock = true;
-            this.tabbedGroups1.BackColor = System.Drawing.SystemColors.Window;	// cosmetic
+            this.fedTabGroups.LayoutLock = true;
+            this.fedTabGroups.BackColor = System.Drawing.SystemColors.Window;	// cosmetic
 
             // Both provForms and fedForms must be set before this runs. Page files come from
             // provForms, while tab names and AllForms slots come from fedForms.
@@ -107,8 +107,8 @@ namespace ZenleRex
         {
             TabGroupLeaf leafGroup;
 
-            leafGroup = this.tabbedGroups2.RootSequence[0] as TabGroupLeaf;
-            this.tabbedGroups2.LayoutLock = true;
+            leafGroup = this.fedSchedulesTabGroups.RootSequence[0] as TabGroupLeaf;
+            this.fedSchedulesTabGroups.LayoutLock = true;
 
             this.fedForms = new ZenleRexFedForms(this.taxProcessor, leafGroup, this.width, this.height);
             this.fedForms.InitForms();
@@ -136,8 +136,8 @@ namespace ZenleRex
 
             TabGroupLeaf leafGroup;
 
-            leafGroup = this.tabbedGroups3.RootSequence[0] as TabGroupLeaf;
-            this.tabbedGroups3.LayoutLock = true;
+            leafGroup = this.provTabGroups.RootSequence[0] as TabGroupLeaf;
+            this.provTabGroups.LayoutLock = true;
 
             switch (province)
             {
@@ -224,22 +224,22 @@ namespace ZenleRex
             // Any tab index other than FEDERAL or 1 is handled as the provincial workspace.
             if (this.tabControl.SelectedIndex == (int)pageTabs.FEDERAL)
             {
-                if (this.tabbedGroups1.ActiveLeaf != null)
+                if (this.fedTabGroups.ActiveLeaf != null)
                     tabControl =
-                          ((TabGroupBase)this.tabbedGroups1.ActiveLeaf).GroupControl as TabControl;
+                          ((TabGroupBase)this.fedTabGroups.ActiveLeaf).GroupControl as TabControl;
             }
             else if (this.tabControl.SelectedIndex == 1)
             { // Flex
 
-                if (this.tabbedGroups2.ActiveLeaf != null)
+                if (this.fedSchedulesTabGroups.ActiveLeaf != null)
                     tabControl =
-                        ((TabGroupBase)this.tabbedGroups2.ActiveLeaf).GroupControl as TabControl;
+                        ((TabGroupBase)this.fedSchedulesTabGroups.ActiveLeaf).GroupControl as TabControl;
             }
             else
             {
-                if (this.tabbedGroups3.ActiveLeaf != null)
+                if (this.provTabGroups.ActiveLeaf != null)
                     tabControl =
-                        ((TabGroupBase)this.tabbedGroups3.ActiveLeaf).GroupControl as TabControl;
+                        ((TabGroupBase)this.provTabGroups.ActiveLeaf).GroupControl as TabControl;
             }
 
 

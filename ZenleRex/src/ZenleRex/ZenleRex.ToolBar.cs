@@ -459,7 +459,7 @@ namespace ZenleRex
 		protected void CreateInitialPages() 
 		{
 			// Need to check for the T1 Page
-			TabGroupLeaf tgl = tabbedGroups1.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf tgl = fedTabGroups.RootSequence[0] as TabGroupLeaf;
 			// The first entry of RootSequence must be a TabGroupLeaf. Otherwise tgl is null and
 			// this line throws NullReferenceException.
 			TabPageCollection tpc = tgl.TabPages;
@@ -505,7 +505,7 @@ namespace ZenleRex
 		protected void ClearFedTabGroup() 
 		{
 			// Get the tab pages
-			TabGroupLeaf tgl = tabbedGroups1.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf tgl = fedTabGroups.RootSequence[0] as TabGroupLeaf;
 			TabPageCollection tpc = tgl.TabPages;
 
 			// Clear
@@ -518,8 +518,8 @@ namespace ZenleRex
 		protected void ClearFedSchedulesTabGroup() 
 		{
 			// Get the tab pages
-			TabGroupLeaf tgl = tabbedGroups2.RootSequence[0] as TabGroupLeaf;
-			// tabbedGroups2 holds the schedules tabs, and its first root entry must be a
+			TabGroupLeaf tgl = fedSchedulesTabGroups.RootSequence[0] as TabGroupLeaf;
+			// fedSchedulesTabGroups holds the schedules tabs, and its first root entry must be a
 			// TabGroupLeaf, the same as the federal group.
 			TabPageCollection tpc = tgl.TabPages;
 
@@ -533,7 +533,7 @@ namespace ZenleRex
 		protected void ClearProvTabGroup() 
 		{
 			// Get the tab pages
-			TabGroupLeaf tgl = tabbedGroups3.RootSequence[0] as TabGroupLeaf;
+			TabGroupLeaf tgl = provTabGroups.RootSequence[0] as TabGroupLeaf;
 			// The provincial group has the same requirement: the first root entry must be a
 			// TabGroupLeaf, or this throws.
 			TabPageCollection tpc = tgl.TabPages;
