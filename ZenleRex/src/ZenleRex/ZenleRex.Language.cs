@@ -328,7 +328,7 @@ namespace ZenleRex
 			string bn = taxProcessor.GetData("MainTable", "BN").ToString();
 			string cn = taxProcessor.ReturnName;
 			m_currentFile = taxProcessor.FileName(cn);
-			Text = "ZenleRex - " + year + " - " + bn + " - " + m_currentFile;
+			Text = FRM_TITLE + year + " - " + bn + " - " + m_currentFile;
 
 			Cursor = Cursors.Default;
 

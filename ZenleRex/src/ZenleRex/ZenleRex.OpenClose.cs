@@ -143,7 +143,7 @@ namespace ZenleRex
                 CreatePageHistory();
 
                 string returnName = taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_FNAME) + " (" + taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN);
-                this.Text = FRM_TITLE.ToString() + returnName + " - " + this.m_currentFile;
+                this.Text = FRM_TITLE + returnName + " - " + this.m_currentFile;
 
                 // returnID applies to the primary return in the case of a linked (primary and spouse) file
                 int returnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
@@ -285,7 +285,7 @@ namespace ZenleRex
             {
                 // reset the forms to grey out
                 ClearPageFromUI();
-                this.Text = FRM_TITLE.ToString();
+                this.Text = FRM_TITLE;
                 // Blank out project file related data
                 m_currentFile = string.Empty;
                 fedForms = null;
