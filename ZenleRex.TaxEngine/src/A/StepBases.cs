@@ -186,7 +186,7 @@ namespace A
 
 	/// <summary>
 	/// A step of its owner, made with its base value and flag; each kind (SMB, in
-	/// ZY.revenue-by-source-5.cs) does its own LT.
+	/// SMB.cs) does its own LT.
 	/// </summary>
 	public abstract class f
 	{
