@@ -8,7 +8,7 @@ namespace A
 	{
 		public abstract string O { get; }
 
-		// Added for com.evnodor.studio.main.EE and its return list GF (issue 11).
+		// Added for com.evnodor.studio.main.EE and its return list GF.
 		/// <summary>
 		/// Closes the client file when it stops being the current one. The build's reader of client
 		/// files was not shipped, so nothing is held open to close.

@@ -267,7 +267,7 @@ public DataTableCollection HD {
 get { return this.data.Tables; }
 }
 
-// Added for HH and LookupForm (issue 11): BC converts a status name to the name shown, through
+// Added for HH and LookupForm: BC converts a status name to the name shown, through
 // the build's list of such pairs, which was not shipped, so every name comes back as it is.
 private static string[,] statusNames = new string[0, 2];
 public string BC(string A) {
