@@ -18,7 +18,7 @@ namespace ZenleRex
 	{
 		private Crownwood.Magic.Controls.WizardPage wizardControlPage1, wizardPage4, wizardPageError, wizardPageValidate,
 			wizardPagePrompts, wizardPage3, wizardCancel, wizardSavePage, wizardPageTransmit, wizardPage10, wizardProblem,
-			wizardPage8, wizardPage11, c8a1c389011dc9c609d353d742a058c3a;
+			wizardPage8, wizardPage11, cautionPage;
 		private System.Windows.Forms.Label label5, label6, label7, label11, label12, label16, label17, label19, label22, label38,
 			label39, label40, label42, label43, label44, label45, label46, label47,
 			lblSsnCode, lblPhonePart1, lblPhonePart2, lblPhonePart3;
@@ -32,7 +32,7 @@ namespace ZenleRex
 		private StringCollection errors = new StringCollection(), validations = new StringCollection(), warnings = new StringCollection();
 		private ArrayList prompts = new ArrayList();
 		private int cautionPageIndex = -1, returnPageIndex = -1;
-		private bool formChecked, forms, cbf57c7f46ff959515c83bed913eeb020;
+		private bool formChecked, forms, forcedReturn;
 		// The terms page's help text was not shipped.
 		private static string[] helpEN = new string[0], helpFR = new string[0];
 
@@ -45,7 +45,7 @@ namespace ZenleRex
 				wizardPageError = new WizardPage(), wizardPageValidate = new WizardPage(), wizardPagePrompts = new WizardPage(),
 				wizardPage3 = new WizardPage(), wizardCancel = new WizardPage(), wizardSavePage = new WizardPage(),
 				wizardPageTransmit = new WizardPage(), wizardPage10 = new WizardPage(), wizardProblem = new WizardPage() };
-			wizardPage8 = new WizardPage(); wizardPage11 = new WizardPage(); c8a1c389011dc9c609d353d742a058c3a = new WizardPage();
+			wizardPage8 = new WizardPage(); wizardPage11 = new WizardPage(); cautionPage = new WizardPage();
 			foreach (Label l in new Label[] { label1 = new Label(), label2 = new Label(), label3 = new Label(), label4 = new Label(),
 				label5 = new Label(), label6 = new Label(), label7 = new Label(), label8 = new Label(), label9 = new Label(), label10 = new Label(),
 				label11 = new Label(), label12 = new Label(), label13 = new Label(), label14 = new Label(), label15 = new Label(),

@@ -82,7 +82,7 @@ namespace ZenleRex
 
 		private void esAfterPage3(object sender, EventArgs e)
 		{
-			cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(c8a1c389011dc9c609d353d742a058c3a);
+			cautionPageIndex = EFiler_Page_Container.WizardPages.IndexOf(cautionPage);
 			formChecked = true;
 		}
 
@@ -109,7 +109,7 @@ namespace ZenleRex
 				e.Cancel = true;
 			}
 			formChecked = false;
-			cbf57c7f46ff959515c83bed913eeb020 = false;
+			forcedReturn = false;
 			// Arriving on page wizardPagePrompts re-checks the prompts, because
 			// Next may have been left disabled.
 			if (EFiler_Page_Container.SelectedIndex == EFiler_Page_Container.WizardPages.IndexOf(wizardPagePrompts))
@@ -158,12 +158,12 @@ namespace ZenleRex
 			}
 			// A pending forced return overrides the back target chosen above. Both flags are reset
 			// at the end, so neither carries into the next navigation.
-			if (cbf57c7f46ff959515c83bed913eeb020)
+			if (forcedReturn)
 			{
 				EFiler_Page_Container.SelectedIndex = cautionPageIndex;
 				e.Cancel = true;
 			}
-			cbf57c7f46ff959515c83bed913eeb020 = false;
+			forcedReturn = false;
 			formChecked = false;
 		}
 

@@ -20,7 +20,7 @@ namespace ZenleRex
 
 			wizardControl1.TabControl.BackColor = SystemColors.Control;
 			this.requiresRefresh = false;
-			this.flag2 = false;
+			this.spouseReturnActivated = false;
 			this.newReturn = newRet;
 			// These two fields are checked on every text change, so a value that is pasted in is
 			// checked as well as one that is typed.

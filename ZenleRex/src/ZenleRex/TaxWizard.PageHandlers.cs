@@ -45,7 +45,7 @@ namespace ZenleRex
 					// A number other than the primary one that is already on file is rejected,
 					// unless the flag is set and it equals the spouse return's number. That case
 					// goes on to the checksum.
-					if(taxEngineManager.SinExists(id) && !(flag2 && Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,TaxEngine.Constants.TABLE_T1GENERALINFO,"SIN")) == id))
+					if(taxEngineManager.SinExists(id) && !(spouseReturnActivated && Convert.ToInt32(taxEngineManager.GetData(taxEngineManager.SpouseReturnId,TaxEngine.Constants.TABLE_T1GENERALINFO,"SIN")) == id))
 					{
 						taxEngineManager.ReportError(TaxEngine.TaxEngineSeverity.ERROR,TaxEngine.MSGID.RT10);
 						// The chained assignment clears all three boxes before focus goes back to
@@ -196,7 +196,7 @@ namespace ZenleRex
 			wizardControl1.EnableFinishButton = Crownwood.Magic.Controls.WizardControl.Status.No;
 			wizardControl1.EnableNextButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
 			// When the flag is set, Back is also disabled.
-			if(flag2)
+			if(spouseReturnActivated)
 					wizardControl1.EnableBackButton = Crownwood.Magic.Controls.WizardControl.Status.No;			
 	
 			string s;

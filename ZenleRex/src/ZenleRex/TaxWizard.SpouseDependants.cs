@@ -29,9 +29,9 @@ namespace ZenleRex {
                 return;
             }
             int id = taxEngineManager.SpouseReturnId;
-            // Once flag2 is set in OnDependants, no spouse return is
+            // Once spouseReturnActivated is set in OnDependants, no spouse return is
             // created here, so id stays whatever SpouseReturnId holds, even -1.
-            if (!flag2) {
+            if (!spouseReturnActivated) {
                 if (id == -1) {
                     id = taxEngineManager.NewSpouseReturn();
                     graySpouseTable( id);
@@ -141,7 +141,7 @@ namespace ZenleRex {
 
         /// <summary>
         /// This runs once: it clears the flag that gates it, and sets
-        /// flag2 so later changes reuse the existing spouse return.
+        /// spouseReturnActivated so later changes reuse the existing spouse return.
         /// RNAME and RINIT are written to the spouse return by id, so it is activated before they
         /// are read.
         /// </summary>
@@ -150,7 +150,7 @@ namespace ZenleRex {
                 taxEngineManager.ActivateSpouseReturn();
                 PopulateRelInfo(taxEngineManager.GetString("TaxPayer", "RNAME"),
                     taxEngineManager.GetString("TaxPayer", "RINIT"));
-                flag2 = true;
+                spouseReturnActivated = true;
                 newReturn = false;
                 comboBox1.Enabled = false;
                 comboBox6.Enabled = false;

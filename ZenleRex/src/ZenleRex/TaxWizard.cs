@@ -55,7 +55,7 @@ namespace ZenleRex {
         private string loadedFirstName;
         private int loadedSin;
         private bool requiresRefresh;
-        private bool flag2;
+        private bool spouseReturnActivated;
         private bool newReturn;
         private bool cancelPressed;
         private MedicalExpensesCtl medicalExpensesCtl1;
