@@ -380,8 +380,6 @@ public partial class ENZ : RGM {
                         if (this.EGZ(row.R)) {
                             amountCount = (amountCount + 1);
                         }
-                        // VZ and KZ are both counted, but only VZ is written further down. When KZ
-                        // qualifies, the array keeps a trailing null element.
                         if (this.EGZ(row.VZ)) {
                             amountCount = (amountCount + 1);
                         }
@@ -436,6 +434,12 @@ public partial class ENZ : RGM {
                             amount50.ligne = YNM.K(25880);
                             amount50.Value = string.Format(YNM.K(6381), ((decimal)(row.VZ)));
                             person.Montant_autre_personne_charge[amountCount++] = amount50;
+                        }
+                        if (this.EGZ(row.KZ)) {
+                            TP1DDeclarationFormulaire_TP1DTP1D_Autres_personnes_chargeA52 amount52 = new TP1DDeclarationFormulaire_TP1DTP1D_Autres_personnes_chargeA52();
+                            amount52.ligne = YNM.K(25880);
+                            amount52.Value = string.Format(YNM.K(6381), ((decimal)(row.KZ)));
+                            person.Montant_autre_personne_charge[amountCount++] = amount52;
                         }
                         if (this.EGZ(row.AZ)) {
                             TP1DDeclarationFormulaire_TP1DTP1D_Autres_personnes_chargeA54 amount54 = new TP1DDeclarationFormulaire_TP1DTP1D_Autres_personnes_chargeA54();
