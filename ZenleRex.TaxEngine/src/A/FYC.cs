@@ -233,11 +233,11 @@ namespace A
             }
             foreach (DataColumn col3 in this.target.KD.State1.Columns)
             {
-                this.target.AE("State1", col3.ColumnName, year, source.NE("TPAC0_F1_ESt", col3.ColumnName));
+                this.target.AE("State1", col3.ColumnName, year, source.NE("State1_Cur", col3.ColumnName));
             }
             foreach (DataColumn col4 in this.target.KD.OnLine94Table.Columns)
             {
-                this.target.AE("OnLine94Table", col4.ColumnName, year, source.NE("TPAC0_F_Intrest_Capital", col4.ColumnName));
+                this.target.AE("OnLine94Table", col4.ColumnName, year, source.NE("OnLine94Table_Cur", col4.ColumnName));
             }
             foreach (DataColumn col5 in this.target.KD.SE.Columns)
             {
