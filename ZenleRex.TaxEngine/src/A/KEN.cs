@@ -116,7 +116,7 @@ namespace A
             // Column-level transfers for the separate input tables follow. Each helper catches its
             // own errors, so a failure in one table leaves the others unaffected.
             BridgeDForm(source);
-            double profileValue = source.XW("ProfileIncY1", REN.W(412730));
+            string profileValue = source.DW("ProfileIncY1", REN.W(412730));
             // The profile flag becomes "Y" only on an exact match with the compared value. Any
             // other value, including zero, writes an empty string, which clears the flag.
             this.engine.OW("ProfileIncY1", REN.W(412711), profileValue.Equals(REN.W(1005)) ? "Y" : "");
