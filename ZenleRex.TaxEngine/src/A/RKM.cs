@@ -235,7 +235,7 @@ namespace A
             {
                 part2.YX = 412088.0;
                 part2.VX = part3.ZM;
-                part2.JX = this.MUX(part2.YX, deduction);
+                part2.JX = this.MUX(part2.YX, part2.VX);
                 part2.NX = t2017Row.W;
                 part2.CX = t2017Row.XX;
                 part2.DX = part2.NX + part2.CX;
