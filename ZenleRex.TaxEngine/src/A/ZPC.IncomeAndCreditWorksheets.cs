@@ -50,15 +50,14 @@ namespace A
                 TaxQCDataRep.GVC details = row as TaxQCDataRep.GVC;
                 DataRow row2 = VVY.B(this.FF).Rows[0];
                 TaxQCDataRep.FVC income = row2 as TaxQCDataRep.FVC;
-                // The total is taken before D, E, F, G and L are overwritten below. The amount
-                // returned therefore comes from the values stored on the previous pass, not the
-                // ones written here.
-                total = (((((((details.D + details.E) + details.F) + details.G) + details.H) + details.I) + details.J) + details.K) + details.L;
                 details.D = this.BT(MGZ.B(this.FF), BID.B(19356));
                 details.E = income.F;
                 details.F = income.I;
                 details.G = income.GB;
                 details.L = this.IS(WVY.B(this.FF), BID.B(13700));
+                // The total is taken after D, E, F, G and L are written, so it sums this pass's
+                // values.
+                total = (((((((details.D + details.E) + details.F) + details.G) + details.H) + details.I) + details.J) + details.K) + details.L;
                 // The code is set by the first non-zero line in the order D, E, F, G, H, I, J, K,
                 // L, which gives 1 through 9. If any later line in that order is also non-zero,
                 // the code becomes 28. For example, only F set gives 3, and F and J both set give
