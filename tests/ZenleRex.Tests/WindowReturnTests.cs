@@ -12,11 +12,11 @@ namespace ZenleRex.Tests
   // beforehand. Modal dialogs are answered by a timer; message boxes are closed and kept.
   public class WindowReturnTests
   {
-    internal static string SavedReturn(bool withSpouse = false, string province = "ON")
+    internal static string SavedReturn(bool withSpouse = false, string province = "ON", string sin = "046454286")
     {
       var engine = new TaxEngineManager();
       engine.NewReturn();
-      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|046454286", "Province|" + province, "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
+      foreach (var f in new[] { "FirstName|Marie", "LastName|Tremblay", "SIN|" + sin, "Province|" + province, "RESCD|1", "MaritalStatus|06", "BIRTH|19800309" })
         engine.SetData("USERINFO", f.Split('|')[0], f.Split('|')[1]);
       if (withSpouse)
       {
@@ -133,6 +133,28 @@ namespace ZenleRex.Tests
       var reloaded = new TaxEngineManager();
       reloaded.Load(file, "");
       Assert.Equal("Anne", reloaded.GetString("USERINFO", "FirstName"));
+    }
+
+    [Fact]
+    public void ReturnWhoseSinIsOpenAlreadyIsRefusedAndTheActiveReturnStays()
+    {
+      string first = SavedReturn(), second = SavedReturn(sin: "193456787"), copyOfFirst = SavedReturn();
+      foreach (string file in new[] { first, second, copyOfFirst })
+        Start(file).Dispose();   // now among the recent returns
+      using (var window = Start(first))
+      {
+        Answer<Form>(() => {
+          var engine = Engine(window);
+          Menu(window, 0)[4].PerformClick();   // File > Save
+          Menu(window, 0)[11].MenuCommands.First(c => (string)c.Tag == second).PerformClick();   // File > Recent Returns
+          Menu(window, 0)[4].PerformClick();
+          var secondsProcessor = Field<TaxProcessor>(window, "processor");
+          Menu(window, 0)[11].MenuCommands.First(c => (string)c.Tag == copyOfFirst).PerformClick();   // the first return's SIN again
+          Assert.Equal(2, engine.NumberOfReturns());
+          Assert.Equal(193456787, engine.SIN);   // the return shown before the refused file
+          Assert.Same(secondsProcessor, Field<TaxProcessor>(window, "processor"));
+        }, f => { });
+      }
     }
 
     [Fact]

@@ -67,7 +67,7 @@ namespace ZenleRex
             {
                 try
                 {
-                    Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
+                    int previousReturnID = Convert.ToInt32(taxProcessor.GetData(TaxEngine.Constants.TABLE_T1GENERALINFO, TaxEngine.Constants.COLUMN_SIN));
                     // Call the engine-level open.
                     if (processor != null)
                     {
@@ -85,8 +85,8 @@ namespace ZenleRex
                     if (m_explorer != null)
                     {
                         // A duplicate SIN closes the file that was just loaded and reports the
-                        // error. OnListChanged then gets the loaded return's id, and the method
-                        // returns before the file is recorded as opened.
+                        // error. OnListChanged then gets the previously open return's id, and the
+                        // method returns before the file is recorded as opened.
                         if (m_explorer.SinExists(loadedReturnID))
                         {
                             Cursor = Cursors.Default;
@@ -96,7 +96,7 @@ namespace ZenleRex
                             {
                                 processor.IsActive = true;
                             }
-                            this.OnListChanged(this, loadedReturnID, processor);
+                            this.OnListChanged(this, previousReturnID, processor);
                             return;
                         }
                     }
