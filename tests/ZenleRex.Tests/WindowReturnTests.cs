@@ -311,6 +311,17 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void YukonReturnOpensWithItsTerritorysCalculatorAndForms()
+    {
+      // The wizard and the engine name Yukon YT; the window's older code named it YU.
+      using (var window = Start(SavedReturn(province: "YT")))
+      {
+        Assert.IsType<YukonTaxProcessor>(Field<TaxProcessor>(window, "processor"));
+        Assert.IsType<ZenleRexYTForms>(Field<ZenleRexProvForms>(window, "provForms"));
+      }
+    }
+
+    [Fact]
     public void ChildCarePageKeepsTheIncomeAndAdoptionAmountsOfAChildWithoutABirthDate()
     {
       var engine = new TaxEngineManager();

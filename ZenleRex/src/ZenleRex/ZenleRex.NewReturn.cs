@@ -8,11 +8,11 @@ namespace ZenleRex
     {
         // Province symbols, as CreateProvTabGroup names them; the second symbol of a province is
         // the other one that CreateProvTabGroup takes for the same forms, or its own key.
-        private const string PROVINCEONTARIO = "ON", PROVINCEALBERTA = "AB", PROVINCEBC = "BC", PROVINCEBCALT = "YT";
+        private const string PROVINCEONTARIO = "ON", PROVINCEALBERTA = "AB", PROVINCEBC = "BC", PROVINCEBCALT = "PROVINCEBCALT";
         private const string PROVINCENEWFOUNDLAND = "NL", PROVINCENEWFOUNDLANDALT = "PROVINCENEWFOUNDLANDALT";
         private const string PROVINCEPEI = "PE", PROVINCEPEIALT = "IT", PROVINCENOVASCOTIA = "NS", PROVINCENOVASCOTIAALT = "PROVINCENOVASCOTIAALT";
         private const string PROVINCENEWBRUNSWICK = "NB", PROVINCENEWBRUNSWICKALT = "NX", PROVINCEQUEBEC = "QC", PROVINCEMANITOBA = "MB";
-        private const string PROVINCESASKATCHEWAN = "SK", PROVINCENWT = "NT", PROVINCENWTALT = "NW", PROVINCEYUKON = "YU", PROVINCENUNAVUT = "NU";
+        private const string PROVINCESASKATCHEWAN = "SK", PROVINCENWT = "NT", PROVINCENWTALT = "NW", PROVINCEYUKON = "YT", PROVINCEYUKONALT = "YU", PROVINCENUNAVUT = "NU";
         private const string PROVINCEERRORTEXT1 = "The province ", PROVINCEERRORTEXT2 = " has no tax calculator.";
         private const string PROVINCEERRORTEXT3 = "La province ", PROVINCEERRORTEXT4 = " n'a pas de calcul d'impôt.";
         private const string YEARLIMITTEXT1 = "This program prepares returns up to the tax year ", YEARLIMITTEXT2 = ".";
@@ -83,6 +83,7 @@ namespace ZenleRex
                     processor = new NWTTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCEYUKON:
+                case PROVINCEYUKONALT:
                     processor = new YukonTaxProcessor(taxProcessor, returnId);
                     break;
                 case PROVINCENUNAVUT:
