@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 using ZenleRex.Graphics;
 using ZenleRex.TaxEngine;
@@ -40,6 +41,21 @@ namespace ZenleRex.Tests
       line.SetValue(1234.29);
       var cents = typeof(TaxFormInputLine).GetField("centsTxt", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
       Assert.Equal("29", cents.GetValue(line));
+    }
+
+    [Fact]
+    public void SinCellsTakeTheDigitsOfASin()
+    {
+      var cells = new TaxFormCells(new Point(0, 0), new Point(270, 30), "sin", 9) { FunctionName = "CHECK_SIN", ComponentFieldType = FieldType.OutputOnly };
+      var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+      typeof(Control).GetMethod("OnMouseDown", flags).Invoke(cells.WinForm, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+      var edit = (TextBox)cells.WinForm.Controls[0];
+      var key = new KeyPressEventArgs('4');   // a SIN may start with 4; a date may not
+      typeof(Control).GetMethod("OnKeyPress", flags).Invoke(edit, new object[] { key });
+      Assert.False(key.Handled);
+      key = new KeyPressEventArgs('a');
+      typeof(Control).GetMethod("OnKeyPress", flags).Invoke(edit, new object[] { key });
+      Assert.True(key.Handled);
     }
   }
 }

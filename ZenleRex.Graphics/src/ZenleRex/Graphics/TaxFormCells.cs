@@ -607,7 +607,7 @@ namespace ZenleRex.Graphics
 		} //TaxFormCells::checkDataInputBasisOnTempForm
 		private bool checkDataFlexibility(char key)
 		{
-			if (FunctionName == "CHECK_SIN")
+			if (FunctionName == "CHECK_DATE")
 			{
 				if (!checkDataInputBasisOnTempForm(key))
 				{
