@@ -62,15 +62,17 @@ namespace ZenleRex {
                 String str = sinTextBox1.Text +
                     sinTextBox2.Text +
                     sinTextBox3.Text;
-                int sin = Convert.ToInt32(str);
+                int sin;
+                // Only digits make a number here; anything else is reported as an invalid SIN below.
+                bool isNumber = int.TryParse(str, System.Globalization.NumberStyles.None, null, out sin);
                 int tsin = Convert.ToInt32(taxEngineManager.GetData("TaxPayer", "SpouseSIN"));
                 // A SIN equal to the one already saved for the spouse skips the existence check,
                 // so re-entering the same number is not reported as a duplicate.
-                if (tsin != sin && taxEngineManager.SinExists(sin)) {
+                if (isNumber && tsin != sin && taxEngineManager.SinExists(sin)) {
                     taxEngineManager.ReportError(TaxEngineSeverity.Message, MSGID.SinExists);
                     sinTextBox1.Text = sinTextBox2.Text = sinTextBox3.Text = "";
                     sinTextBox1.Focus();
-                } else if (str.Length != 9) {
+                } else if (str.Length != 9 || !isNumber) {
                     taxEngineManager.ReportError(TaxEngineSeverity.Message, MSGID.InvldSIN);                    
                     sinTextBox1.Focus();
                 } else {
