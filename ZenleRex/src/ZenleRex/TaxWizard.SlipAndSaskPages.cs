@@ -14,8 +14,7 @@ namespace ZenleRex
 	{
 		private void button21_Click(object sender, System.EventArgs e)
 		{
-			// hasLoadedT4APage is shared by every slip button below. After any one of them opens
-			// its slip screen, none of the others opens anything again.
+			// Each slip button has its own flag, so each slip screen is filled once.
 			if (!this.hasLoadedT4APage) 
 			{
 				this.hasLoadedT4APage = true;
@@ -29,9 +28,9 @@ namespace ZenleRex
 
 		private void button26_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4EPage) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4EPage = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -42,9 +41,9 @@ namespace ZenleRex
 
 		private void button25_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4RSPPage) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4RSPPage = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -55,9 +54,9 @@ namespace ZenleRex
 
 		private void button28_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4RIFPage) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4RIFPage = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -68,9 +67,9 @@ namespace ZenleRex
 
 		private void button27_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4PSPage) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4PSPage = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -81,9 +80,9 @@ namespace ZenleRex
 
 		private void button29_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4AOASPage) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4AOASPage = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -94,9 +93,9 @@ namespace ZenleRex
 
 		private void button22_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4APPage) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4APPage = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -107,9 +106,9 @@ namespace ZenleRex
 
 		private void button14_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT5Page) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT5Page = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -120,9 +119,9 @@ namespace ZenleRex
 
 		private void button15_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT3Page) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT3Page = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -133,9 +132,9 @@ namespace ZenleRex
 
 		private void button23_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedT4Page) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedT4Page = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
@@ -146,9 +145,9 @@ namespace ZenleRex
 
 		private void button30_Click(object sender, System.EventArgs e)
 		{
-			if (!this.hasLoadedT4APage) 
+			if (!this.hasLoadedRC62Page) 
 			{
-				this.hasLoadedT4APage = true;
+				this.hasLoadedRC62Page = true;
 
 				this.wizardControl1.EnableNextButton = WizardControl.Status.Yes;
 
