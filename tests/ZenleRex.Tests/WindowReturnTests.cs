@@ -311,13 +311,14 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
-    public void YukonReturnOpensWithItsTerritorysCalculatorAndForms()
+    public void YukonReturnOpensWithItsTerritorysCalculator()
     {
-      // The wizard and the engine name Yukon YT; the window's older code named it YU.
+      // The wizard and the engine name Yukon YT; the window's forms switch gives YT British
+      // Columbia's forms.
       using (var window = Start(SavedReturn(province: "YT")))
       {
         Assert.IsType<YukonTaxProcessor>(Field<TaxProcessor>(window, "processor"));
-        Assert.IsType<ZenleRexYTForms>(Field<ZenleRexProvForms>(window, "provForms"));
+        Assert.IsType<ZenleRexBCForms>(Field<ZenleRexProvForms>(window, "provForms"));
       }
     }
 

@@ -6,8 +6,9 @@ namespace ZenleRex
 {
     public partial class ZenleRex : Form
     {
-        // Province symbols, as CreateProvTabGroup names them; the second symbol of a province is
-        // the other one that CreateProvTabGroup takes for the same forms, or its own key.
+        // Province symbols, as the calculators name them (TaxProcessor.ProvSymbol); the second
+        // symbol of a province is the other one that CreateProvTabGroup takes for the same forms,
+        // or its own key.
         private const string PROVINCEONTARIO = "ON", PROVINCEALBERTA = "AB", PROVINCEBC = "BC", PROVINCEBCALT = "PROVINCEBCALT";
         private const string PROVINCENEWFOUNDLAND = "NL", PROVINCENEWFOUNDLANDALT = "PROVINCENEWFOUNDLANDALT";
         private const string PROVINCEPEI = "PE", PROVINCEPEIALT = "IT", PROVINCENOVASCOTIA = "NS", PROVINCENOVASCOTIAALT = "PROVINCENOVASCOTIAALT";

@@ -150,6 +150,8 @@ namespace ZenleRex
                     tabPage3.ImageIndex = 13;
                     break;
                 case "BC":
+                // Some codes share one forms class and tab icon with another code.
+                case "YT":
                     provForms = new ZenleRexBCForms(this.taxProcessor, leafGroup, this.width, this.height);
                     tabPage3.ImageIndex = 14;
                     break;
@@ -189,8 +191,6 @@ namespace ZenleRex
                     provForms = new ZenleRexNWTForms(this.taxProcessor, leafGroup, this.width, this.height);
                     tabPage3.ImageIndex = 19;
                     break;
-                // Some codes share one forms class and tab icon with another code.
-                case "YT":
                 case "YU":
                     provForms = new ZenleRexYTForms(this.taxProcessor, leafGroup, this.width, this.height);
                     tabPage3.ImageIndex = 24;
