@@ -283,6 +283,37 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void PersonalWizardReportsASpouseNumberThatIsNotANumberAsItsPageIsLeft()
+        {
+            ZUB data = new ZUB(false);
+            data.VD("IK29015", "IK70766", "1");
+            data.VD("IK29015", "IK59057", 0);
+            TUB.RB = data;
+            var reported = new System.Collections.Generic.List<UM>();
+            TUB.LUB report = (sender, message, severity) => reported.Add(severity);
+            TUB.P += report;
+            try
+            {
+                using (UG wizard = new UG(false))
+                {
+                    Crownwood.Magic.Controls.WizardControl pages = Find<Crownwood.Magic.Controls.WizardControl>(wizard);
+                    wizard.Show();
+                    pages.SelectedIndex = 4;
+                    TextBox spouseNumber = (TextBox)typeof(UG).GetField("GD", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(wizard);
+                    spouseNumber.Text = "12a";
+                    pages.SelectedIndex = 5;
+                }
+                Assert.Equal(UM.ERROR, Assert.Single(reported));
+                Assert.Equal(0.0, data.LE("IK29015", "IK59057"));
+            }
+            finally
+            {
+                TUB.P -= report;
+                TUB.RB = null;
+            }
+        }
+
+        [Fact]
         public void FilingInfoPageWorksOutTheAllowedAmountOfTheActiveReturnAndSavesIt()
         {
             ZUB data = new ZUB(false);

@@ -980,12 +980,13 @@ namespace A
 										{
 											// Nine digits fit in an int, because 999999999 is less
 											// than int.MaxValue.
-											int number = Convert.ToInt32(this.HJ.Text + this.FJ.Text + this.EJ.Text);
-											// A number of zero, or one that EOR.JH returns false
+											int number;
+											// Text that is not a number (pasted into a group), a
+											// number of zero, or one that EOR.JH returns false
 											// for, clears all three parts. FO.VE is then called
 											// and focus goes back to the first group, so the filer
 											// re-enters the whole number.
-											if (number == 0 || !EOR.JH(number))
+											if (!int.TryParse(this.HJ.Text + this.FJ.Text + this.EJ.Text, out number) || number == 0 || !EOR.JH(number))
 											{
 												this.HJ.Text = (this.FJ.Text = (this.EJ.Text = ""));
 												FO.VE(global::A.UM.C, global::A.VM.D);

@@ -78,10 +78,11 @@ namespace A
                 return;
             }
             int storedSsn = System.Convert.ToInt32(FO.OE(global::A.IK.B(29015), global::A.IK.B(17836)));
-            int enteredSsn = System.Convert.ToInt32(this.LB.Text + this.NB.Text + this.OB.Text);
-            // The uniqueness check runs only when the entered SSN differs from the stored one.
-            // Re-entering the same number is never reported as a duplicate.
-            if (storedSsn != enteredSsn)
+            int enteredSsn;
+            bool isNumber = System.Int32.TryParse(this.LB.Text + this.NB.Text + this.OB.Text, out enteredSsn);
+            // The uniqueness check runs only when the entered SSN is a number that differs from
+            // the stored one. Re-entering the same number is never reported as a duplicate.
+            if (isNumber && storedSsn != enteredSsn)
             {
                 if (this.FO.ED(enteredSsn))
                 {
@@ -107,8 +108,9 @@ namespace A
                     }
                 }
             }
-            // Zero and values rejected by EOR.JH are refused. The three groups are cleared.
-            if (enteredSsn == 0 || !EOR.JH(enteredSsn))
+            // Text that is not a number (pasted into a group), zero and values rejected by EOR.JH
+            // are refused. The three groups are cleared.
+            if (!isNumber || enteredSsn == 0 || !EOR.JH(enteredSsn))
             {
                 FO.VE(global::A.UM.Error, global::A.VM.InvalidSSN);
                 this.LB.Text = (this.NB.Text = (this.OB.Text = ""));
@@ -475,15 +477,15 @@ namespace A
             }
             this.Cursor = global::System.Windows.Forms.Cursors.WaitCursor;
             this.UpdateTitle(this.W.Text, this.X.Text);
-            // The SSN is handled only if at least one group has text. This also keeps
-            // Convert.ToInt32 from seeing an empty string.
+            // The SSN is handled only if at least one group has text, so empty groups are not
+            // reported.
             if (this.LB.Text.Length != 0 || this.NB.Text.Length != 0 || this.OB.Text.Length != 0)
             {
                 string ssnText = this.LB.Text + this.NB.Text + this.OB.Text;
-                int ssn = System.Convert.ToInt32(ssnText);
+                int ssn;
                 // Partial groups are refused by length before the value is used. Example: "12" +
-                // "345" + "678" is 8 characters.
-                if (ssnText.Length != 9 || ssn == 0 || !EOR.JH(ssn))
+                // "345" + "678" is 8 characters. Text that is not a number is refused the same way.
+                if (ssnText.Length != 9 || !System.Int32.TryParse(ssnText, out ssn) || ssn == 0 || !EOR.JH(ssn))
                 {
                     this.FO.VE(global::A.UM.Error, global::A.VM.InvalidSSN);
                 }
@@ -838,8 +840,8 @@ namespace A
                     {
                         if (this.ED.Text.Length == 3)
                         {
-                            int spouseSsn = System.Convert.ToInt32(this.GD.Text + this.FD.Text + this.ED.Text);
-                            if (spouseSsn == 0 || !EOR.JH(spouseSsn))
+                            int spouseSsn;
+                            if (!System.Int32.TryParse(this.GD.Text + this.FD.Text + this.ED.Text, out spouseSsn) || spouseSsn == 0 || !EOR.JH(spouseSsn))
                             {
                                 this.FO.VE(global::A.UM.Error, global::A.VM.InvalidSSN);
                                 this.GD.Text = (this.FD.Text = (this.ED.Text = ""));

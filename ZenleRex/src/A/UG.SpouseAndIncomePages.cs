@@ -56,12 +56,10 @@ namespace A
 		      		 this.FD.Text +
 		      		 this.ED.Text;
 
-				number = Convert.ToInt32(text);
-
 				// The three boxes are joined before the length check. For example "123" + "45" +
-				// "6789" gives "123456789", nine characters. Any other total length is reported
-				// and focus returns to GD.
-				if (text.Length != 9) {
+				// "6789" gives "123456789", nine characters. Any other total length, or text that
+				// is not a number (pasted into a box), is reported and focus returns to GD.
+				if (text.Length != 9 || !Int32.TryParse(text, out number)) {
 				    FO.VE(global::A.UM.ERROR, global::A.VM.INVALID_LENGTH);
 				    this.GD.Focus();
 				} else if (!Convert.ToString(number).
