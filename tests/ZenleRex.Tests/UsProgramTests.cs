@@ -314,6 +314,38 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void EmployeesPageCopiesEachSuperOverrideAsItIsIntoTheLinkedReturn()
+        {
+            ZUB linked = TUB.QB(false);
+            ZUB data = new ZUB(false);
+            data.VB = true;
+            data.WB = linked.AB;
+            data.VD("IK70436", "IK70455", 0, "Ann");
+            data.VD("IK70436", "IK70471", 0, "Lee");
+            data.VD("IK70436", "IK126001", 0, "IK38417");
+            data.VD("IK70436", "IK70685", 0, 12.5);
+            data.VD("IK70436", "IK70455", 1, "Bob");
+            data.VD("IK70436", "IK70471", 1, "Ray");
+            data.VD("IK70436", "IK126001", 1, "IK38424");
+            TUB.RB = data;
+            try
+            {
+                using (YF page = new YF())
+                {
+                    page.OC();
+                    page.MC();
+                }
+                Assert.Equal("IK38417", linked.ME("IK70436", "IK126001", 0));
+                Assert.Equal(12.5, linked.LE("IK70436", "IK70685", 0));
+                Assert.Equal("IK38424", linked.ME("IK70436", "IK126001", 1));
+            }
+            finally
+            {
+                TUB.RB = null;
+            }
+        }
+
+        [Fact]
         public void FilingInfoPageWorksOutTheAllowedAmountOfTheActiveReturnAndSavesIt()
         {
             ZUB data = new ZUB(false);

@@ -894,29 +894,30 @@ namespace A
           SetData(IK.B(70436), IK.B(125966), iStepNo, employees[i].Q);
           SetData(IK.B(70436), IK.B(125975), iStepNo, employees[i].R);
           SetData(IK.B(70436), IK.B(125990), iStepNo, employees[i].P);
-          // The six super fields go through Mtb.VD directly, so unlike SetData they are never
-          // mirrored into the savedDataIndex slot.
+          // The marker is mirrored into the savedDataIndex slot as written here, and so are the
+          // six super fields of an override. Without one, the zeros go through Mtb.VD directly
+          // and are not mirrored; OC reads them only with the marker.
           if (employees[i].S.A)
           {
            Mtb.VD(IK.B(70436), IK.B(126001), iStepNo, IK.B(38417));	// Indicates an override of default Super.
              if (Mtb.VB)
                 {
-                  Mtb.VD(savedDataIndex, IK.B(70436), IK.B(126001), iStepNo, IK.B(38424));
+                  Mtb.VD(savedDataIndex, IK.B(70436), IK.B(126001), iStepNo, IK.B(38417));
                 }
 
-            Mtb.VD(IK.B(70436), IK.B(70685), iStepNo, employees[i].S.B);
-            Mtb.VD(IK.B(70436), IK.B(70715), iStepNo, employees[i].S.C);
-            Mtb.VD(IK.B(70436), IK.B(70745), iStepNo, employees[i].S.D);
-            Mtb.VD(IK.B(70436), IK.B(70549), iStepNo, employees[i].S.E);
-            Mtb.VD(IK.B(70436), IK.B(70581), iStepNo, employees[i].S.F);
-            Mtb.VD(IK.B(70436), IK.B(70613), iStepNo, employees[i].S.G);
+            SetData(IK.B(70436), IK.B(70685), iStepNo, employees[i].S.B);
+            SetData(IK.B(70436), IK.B(70715), iStepNo, employees[i].S.C);
+            SetData(IK.B(70436), IK.B(70745), iStepNo, employees[i].S.D);
+            SetData(IK.B(70436), IK.B(70549), iStepNo, employees[i].S.E);
+            SetData(IK.B(70436), IK.B(70581), iStepNo, employees[i].S.F);
+            SetData(IK.B(70436), IK.B(70613), iStepNo, employees[i].S.G);
           }
           else
           {
            Mtb.VD(IK.B(70436), IK.B(126001), iStepNo, IK.B(38424));
               if (Mtb.VB)
                 {
-                  Mtb.VD(savedDataIndex, IK.B(70436), IK.B(126001), iStepNo, IK.B(38417));
+                  Mtb.VD(savedDataIndex, IK.B(70436), IK.B(126001), iStepNo, IK.B(38424));
                 }
 
             // With no override, all six super values are stored as zero. OC reads them back only
