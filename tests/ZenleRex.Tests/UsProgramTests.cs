@@ -137,6 +137,19 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void PasswordDialogForgetsTheTypedPasswordWhenCancelled()
+        {
+            using (DK dialog = new DK())
+            {
+                dialog.Show();
+                Find<TextBox>(dialog).Text = "secret";
+                ((Button)dialog.Controls.Find("btnCancel", true)[0]).PerformClick();
+                Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+                Assert.Equal("", dialog.I);
+            }
+        }
+
+        [Fact]
         public void AmountsDialogTotalsItsRowsAndStoresThem()
         {
             ZUB data = new ZUB(false);

@@ -109,6 +109,7 @@ namespace A
 			this.buttonPanel.TabIndex = 1;
 			
 				this.buttonPanel.L += new System.EventHandler(this.OnOk);
+				this.buttonPanel.M += new System.EventHandler(this.OnCancel);
 			AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(543, 164);
 			this.Controls.AddRange(new System.Windows.Forms.Control[]
