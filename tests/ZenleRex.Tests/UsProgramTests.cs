@@ -207,6 +207,27 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void ScheduleGridCountDialogInTheSecondLanguageReturnsTheChoiceFromItsOkButton()
+        {
+            HH.A = true;
+            try
+            {
+                using (var dialog = new com.evnodor.studio.main.GE(2, "W-2"))
+                {
+                    dialog.Show();
+                    var buttons = new System.Collections.Generic.List<Button>();
+                    Collect(dialog, buttons);
+                    buttons.Find(b => b.Text == "Ok (F5)").PerformClick();
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+            }
+            finally
+            {
+                HH.A = false;
+            }
+        }
+
+        [Fact]
         public void ScheduleGridBuildsWithARowThatHasNoKind()
         {
             ZUB data = new ZUB(false);

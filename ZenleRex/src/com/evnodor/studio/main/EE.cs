@@ -904,7 +904,7 @@ namespace com.evnodor.studio.main
 		{
 			if (HH.A)
 			{
-				cancelButton.Text = "Ok (F5)";
+				okButton.Text = "Ok (F5)";
 				infoLaber.Text = "This Form's Worksheet(s) will be printed with its " + formName;
 				promptLabel.Text = "Select the number of forms to print:";
 				this.Text = "Numbers of Forms: " + formName;
