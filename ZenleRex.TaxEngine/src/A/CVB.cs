@@ -745,10 +745,10 @@ int position = 0;
 foreach ( string column in sourceColumns )
 {
 if (!( row.IsNull( column ))) {
-// Position only advances when a value is written, so after a null cell the later source columns
-// shift onto earlier target names.
-this.SetValue( HDD.B(26393), targetColumns[ position++ ], record, row[ column ]);
+this.SetValue( HDD.B(26393), targetColumns[ position ], record, row[ column ]);
 }
+// Position advances past a null cell too, so each source column keeps its own target name.
+position++;
 }
 }
 }
@@ -815,8 +815,9 @@ int position = 0;
 foreach ( string column in sourceColumns )
 {
 if (!( row.IsNull( column ))) {
-this.SetValue( HDD.B(26352), targetColumns[ position++ ], record, row[ column ]);
+this.SetValue( HDD.B(26352), targetColumns[ position ], record, row[ column ]);
 }
+position++;
 }
 }
 }
@@ -898,8 +899,9 @@ int position = 0;
 foreach ( string column in sourceColumns )
 {
 if (!( row.IsNull( column ))) {
-this.SetValue( HDD.B(26337), targetColumns[ position++ ], record, row[ column ]);
+this.SetValue( HDD.B(26337), targetColumns[ position ], record, row[ column ]);
 }
+position++;
 }
 }
 }
