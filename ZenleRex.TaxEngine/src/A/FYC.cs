@@ -1102,16 +1102,15 @@ namespace A
                         }
                         int num4 = Convert.ToInt32(row["TPAC0_F025966"]);
                         // Source names in strArray2 map to target names in strArray3 by position.
-                        // num5 only advances on non-null values, so after a null cell, later
-                        // values shift into earlier target names. Example: if the first column is
-                        // null, the value of TPAC0_F017271 is written to TPAC0_F017264.
+                        // num5 advances past null cells too, so each value keeps its own target name.
                         int num5 = 0;
                         foreach (string str2 in strArray2)
                         {
                             if (!row.IsNull(str2))
                             {
-                                SetValue("PAPAC0_F4A", strArray3[num5++], num4, row[str2]);
+                                SetValue("PAPAC0_F4A", strArray3[num5], num4, row[str2]);
                             }
+                            num5++;
                         }
                     }
                 }
@@ -1193,15 +1192,15 @@ namespace A
                             continue;
                         }
                         int num4 = Convert.ToInt32(row["TPAC0_F025966"]);
-                        // The same positional and null-shifting mapping applies here as in
-                        // CopyPAPAC0F4.
+                        // The same positional mapping applies here as in CopyPAPAC0F4.
                         int num5 = 0;
                         for (int m = 0; m < strArray2.Length; m++)
                         {
                             if (!row.IsNull(strArray2[m]))
                             {
-                                SetValue("PAPAC0_F3A", strArray3[num5++], num4, row[strArray2[m]]);
+                                SetValue("PAPAC0_F3A", strArray3[num5], num4, row[strArray2[m]]);
                             }
+                            num5++;
                         }
                     }
                 }
@@ -1301,15 +1300,16 @@ namespace A
                         }
                         int num4 = Convert.ToInt32(row["TPAC0_F025966"]);
                         // strArray2 and strArray3 share their first six names. Only the last six
-                        // are renamed, and values shift after a null the same way as in the other
+                        // are renamed, and each value keeps its own target name as in the other
                         // slip copies.
                         int num5 = 0;
                         foreach (string str2 in strArray2)
                         {
                             if (!row.IsNull(str2))
                             {
-                                SetValue("PAPAC0_F1_LH", strArray3[num5++], num4, row[str2]);
+                                SetValue("PAPAC0_F1_LH", strArray3[num5], num4, row[str2]);
                             }
+                            num5++;
                         }
                     }
                 }
