@@ -274,7 +274,7 @@ namespace A
                 if (table != null && table.Rows.Count != 0)
                 {
                     DataRow row = table.Rows[0];
-                    if (table.Columns["AA"] != null && (int)row[REN.W(4184)] > 0)
+                    if (table.Columns["AA"] != null && table.Columns[REN.W(4184)] != null && (int)row[REN.W(4184)] > 0)
                         SafeWrite("KEN_D", "AA", "KEN_D.AA");
 
                     // When the count column read above is positive, AA is sent as the literal text
@@ -286,7 +286,7 @@ namespace A
                     else
                     {
                         if (table.Columns["AA"] != null)
-                            SafeWrite("KEN_D", "AA", table.Columns["AA"]);
+                            SafeWrite("KEN_D", "AA", row["AA"]);
                     }
                     // SE is copied whatever branch ran above.
                     if (table.Columns["SE"] != null)
