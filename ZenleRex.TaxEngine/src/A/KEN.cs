@@ -23,10 +23,10 @@ namespace A
 
             if (table.Columns["FS"] != null)
             {
-                // FS is the only client field also stored on the engine property HS, and it is
-                // converted directly. A null FS cell throws here rather than being skipped, and
-                // the throw is not caught.
-                this.engine.HS = Convert.ToInt32(row["FS"]);
+                // FS is the only client field also stored on the engine property HS. A null FS
+                // cell leaves HS as it is, since converting it would throw out of N.
+                if (!row.IsNull("FS"))
+                    this.engine.HS = Convert.ToInt32(row["FS"]);
                 // SafeWrite swallows every engine error, so one rejected field never stops the
                 // fields after it.
                 SafeWrite("Client", "FS", 0, row["FS"]);
