@@ -350,8 +350,8 @@ namespace A
                 part2b.XX = part2b.KX;
                 deduction = part2b.XX;
             }
-            // These part 2b blocks have no else branch. When one is skipped, the next block reads
-            // fields that this call has not set.
+            // These part 2b blocks have no else branch. When one is skipped, the next block carries
+            // on the running deduction, not fields that this call has not set.
             if (part1.CO() || !part1.XP.StartsWith(MXM.Z(5195)))
             {
                 part2b.PX = 424126.0;
@@ -386,7 +386,7 @@ namespace A
                 {
                     part2b.AX = part2b.LX;
                 }
-                part2b.YX = part2b.FX;
+                part2b.YX = deduction;
                 part2b.VX = part2b.AX + part2b.YX;
                 part2b.JX = part2b.LX;
                 if (part2b.JX > part2b.VX)
