@@ -425,7 +425,7 @@ namespace A
                 {
                     part2b.FP = part2b.UP;
                 }
-                part2b.QP = part2b.MP;
+                part2b.QP = deduction;
                 part2b.WP = part2b.FP + part2b.QP;
                 part2b.IP = part2b.UP;
                 if (part2b.IP > part2b.WP)
