@@ -1115,16 +1115,15 @@ namespace A
 							int rowNumber = Convert.ToInt32(row[BID.B(3114)]);
 
 							target = 0;
-							// The target index advances only when a source value is non-null, so
-							// non-null values are packed into the leading target columns; e.g. if
-							// only the 2nd and 5th source columns have values they land in the 1st
-							// and 2nd target columns.
+							// The target index advances for every source column, so each value keeps
+							// its own target column.
 							foreach (string column in sourceColumns)
 							{
 								if (!row.IsNull(column))
 								{
-									C(BID.B(1654), targetColumns[target++], rowNumber, row[column]);
+									C(BID.B(1654), targetColumns[target], rowNumber, row[column]);
 								}
+								target++;
 							}
 						}
 					}
@@ -1242,14 +1241,14 @@ namespace A
 						{
 							int rowNumber = Convert.ToInt32(row[BID.B(3114)]);
 							target = 0;
-							// Same packing as elsewhere: a null source column does not use up a
-							// target column.
+							// As elsewhere, a null source column still uses up its target column.
 							foreach (string column in sourceColumns)
 							{
 								if (!row.IsNull(column))
 								{
-									C(BID.B(1459), targetColumns[target++], rowNumber, row[column]);
+									C(BID.B(1459), targetColumns[target], rowNumber, row[column]);
 								}
+								target++;
 							}
 						}
 					}
@@ -1385,14 +1384,14 @@ namespace A
 							int rowNumber = Convert.ToInt32(row[BID.B(3114)]);
 
 							target = 0;
-							// The source and target arrays match position by position, but packing
-							// means a null source shifts later values into earlier target columns.
+							// The source and target arrays match position by position.
 							foreach (string column in sourceColumns)
 							{
 								if (!row.IsNull(column))
 								{
-									C(BID.B(1399), targetColumns[target++], rowNumber, row[column]);
+									C(BID.B(1399), targetColumns[target], rowNumber, row[column]);
 								}
+								target++;
 							}
 						}
 					}
