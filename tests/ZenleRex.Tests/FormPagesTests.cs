@@ -68,6 +68,23 @@ namespace ZenleRex.Tests
     }
 
     [Fact]
+    public void EmptiedContributionOnTheWizardsRrspPageCountsAsZeroForTheSpouseAmount()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      using (var page = new RRSPForm(engine))
+      {
+        page.Init();   // the box "based on" is ticked
+        TextBox Box(string name) => (TextBox)page.Controls.Find(name, true).Single();
+        Box("txtMaxRRSP").Text = "5000";
+        Box("txtContributions1to60DaysAfter").Text = "4000";
+        Assert.Equal("4000", Box("txtContribSpouseCurrentYear").Text);
+        Box("txtContributions1to60DaysAfter").Text = "";
+        Assert.Equal("0", Box("txtContribSpouseCurrentYear").Text);
+      }
+    }
+
+    [Fact]
     public void AFormChosenInTheExplorerShowsTheTabThatHoldsItsPage()
     {
       using (var window = WindowReturnTests.Start(WindowReturnTests.SavedReturn()))

@@ -462,7 +462,9 @@ namespace ZenleRex
 			// cleared.
 			TextBox textBox = sender as TextBox;
 		    if (textBox == null) return;
-            if (textBox.Text.Length == 0) return;
+            // While the check box is ticked, an emptied box goes on to the recalculation below,
+            // which counts it as 0.
+            if (textBox.Text.Length == 0 && !ckbContribBased.Checked) return;
 		    string text = textBox.Text;
 		    int decimalPos = text.IndexOf(".");
 		    if (decimalPos == 0) //.xx was entered => become 0.xx
