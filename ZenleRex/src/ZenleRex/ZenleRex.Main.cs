@@ -310,7 +310,7 @@ namespace ZenleRex
                 culture.NumberFormat = info;
                 
                 // assign the CurrentCulture to the new culture
-                Application.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentCulture = culture;
 
                 // This must run before any control is created, or controls keep the unstyled look.
                 Application.EnableVisualStyles();
