@@ -380,6 +380,22 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void EmployeeCopyTakesTheMultiplierCompanyTypeCommentsAndGroupOfTheOther()
+        {
+            YF.WF source = new YF.WF("Ann", "Lee");
+            source.E = 2.5;
+            source.P = "type";
+            source.Q = "comments";
+            source.R = "group";
+            YF.WF copy = new YF.WF("", "");
+            copy.U(source);
+            Assert.Equal(2.5, copy.E);
+            Assert.Equal("type", copy.P);
+            Assert.Equal("comments", copy.Q);
+            Assert.Equal("group", copy.R);
+        }
+
+        [Fact]
         public void FilingInfoPageWorksOutTheAllowedAmountOfTheActiveReturnAndSavesIt()
         {
             ZUB data = new ZUB(false);

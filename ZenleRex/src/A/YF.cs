@@ -2076,6 +2076,7 @@ namespace A
 			C						= xWF.C;
 			I						= xWF.I;
 			D						= xWF.D;
+			E						= xWF.E;
 			J						= xWF.J;
 			K						= xWF.K;
 			L						= xWF.L;
@@ -2085,7 +2086,9 @@ namespace A
 			S						= xWF.S.H();
 			G						= xWF.G;
 			H						= xWF.H;
-			P						= xWF.R;
+			P						= xWF.P;
+			Q						= xWF.Q;
+			R						= xWF.R;
 			F.Clear					();
 			for (int i=0; i < xWF.T.Count; i++)
 				F.A			(new TF(xWF.T[i].B, xWF.T[i].C, xWF.T[i].A));
