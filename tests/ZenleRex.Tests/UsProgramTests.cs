@@ -396,6 +396,22 @@ namespace ZenleRex.Tests
         }
 
         [Fact]
+        public void CertificatePageOffersNewAndOpenForAFullPathOnly()
+        {
+            using (CG page = new CG())
+            {
+                page.Controls.Find("gbLICENSE", true)[0].Enabled = true;
+                Control path = page.Controls.Find("INPT_PATH", true)[0];
+                path.Text = "certificates/client.tdm";
+                Assert.False(page.Controls.Find("new", true)[0].Enabled);
+                Assert.False(page.Controls.Find("open", true)[0].Enabled);
+                path.Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "client.tdm");
+                Assert.True(page.Controls.Find("new", true)[0].Enabled);
+                Assert.True(page.Controls.Find("open", true)[0].Enabled);
+            }
+        }
+
+        [Fact]
         public void FilingInfoPageWorksOutTheAllowedAmountOfTheActiveReturnAndSavesIt()
         {
             ZUB data = new ZUB(false);

@@ -654,9 +654,9 @@ namespace A {
             com.evnodor.studio.main.EE.ActivateClient(this.certificate);
         }
         private void PathTextBox_TextChanged(object sender, System.EventArgs e) {
-            // Blank paths return before GetFullPath is called. This handler only enables the
-            // buttons; Clear is what disables them.
-            if (string.IsNullOrWhiteSpace(this.pathTextBox.Text) || !System.IO.Path.IsPathRooted(System.IO.Path.GetFullPath(this.pathTextBox.Text))) {
+            // Blank paths, and paths with characters that IsPathRooted refuses, return before it is
+            // called. This handler only enables the buttons; Clear is what disables them.
+            if (string.IsNullOrWhiteSpace(this.pathTextBox.Text) || this.pathTextBox.Text.IndexOfAny(System.IO.Path.GetInvalidPathChars()) != -1 || !System.IO.Path.IsPathRooted(this.pathTextBox.Text)) {
                 return;
             }
             this.newButton.Enabled = true;
