@@ -80,5 +80,33 @@ namespace ZenleRex.Tests
 
       Assert.Equal(250.0, engine.GetValue("R_S_CorporateTax", "fed_large_incorp_ta"));
     }
+
+    [Fact]
+    public void ReturnDataLoaderTakesAnEmptyCarriedOrTransferredAmountAsNothingAndFillsTheRest()
+    {
+      var source = new System.Data.DataSet();
+      AmountTable(source, A.PWB.B(104534), A.PWB.B(104551), 42.0);
+      AmountTable(source, A.PWB.B(113526), A.PWB.B(587847), null);
+      AmountTable(source, A.PWB.B(105578), A.PWB.B(140803), null);
+      AmountTable(source, A.PWB.B(116001), A.PWB.B(114418), 25.0, A.PWB.B(105964), 30.0);
+      AmountTable(source, A.PWB.B(116945), A.PWB.B(123041), 80.0);
+      var target = new A.ZUB(false);
+      new A.ReturnDataLoader(target).Load(source);
+      Assert.Equal(25.0, target.LE(A.PWB.B(116001), A.PWB.B(114418)));
+      Assert.Equal(30.0, target.LE(A.PWB.B(116001), A.PWB.B(105964)));
+      Assert.Equal(80.0, target.LE(A.PWB.B(116945), A.PWB.B(123041)));
+    }
+
+    private static void AmountTable(System.Data.DataSet data, string name, params object[] columnsAndValues)
+    {
+      var table = data.Tables.Add(name);
+      var row = table.NewRow();
+      for (int i = 0; i < columnsAndValues.Length; i += 2)
+      {
+        table.Columns.Add((string)columnsAndValues[i], typeof(double));
+        row[(string)columnsAndValues[i]] = columnsAndValues[i + 1] ?? System.DBNull.Value;
+      }
+      table.Rows.Add(row);
+    }
   }
 }

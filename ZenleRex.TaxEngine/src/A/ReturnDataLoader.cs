@@ -255,18 +255,18 @@ namespace A
 				}
 				// Starts from the carried figure in table 113526 and adds this table's own value.
 				// For example, 100 + 25 writes 125. The field is written even when both are
-				// absent, and then it is 0.
+				// absent or empty, and then it is 0.
 				double carriedTotal = 0.0;
 				System.Data.DataTable dataTable2 = data.Tables[PWB.B(113526)];
 				if (dataTable2 != null && dataTable2.Rows.Count != 0)
 				{
 					System.Data.DataRow dataRow2 = dataTable2.Rows[0];
-					if (dataTable2.Columns[PWB.B(587847)] != null)
+					if (dataTable2.Columns[PWB.B(587847)] != null && !dataRow2.IsNull(PWB.B(587847)))
 					{
 						carriedTotal = System.Convert.ToDouble(dataRow2[PWB.B(587847)]);
 					}
 				}
-				if (dataTable.Columns[PWB.B(114418)] != null)
+				if (dataTable.Columns[PWB.B(114418)] != null && !dataRow.IsNull(PWB.B(114418)))
 				{
 					carriedTotal += System.Convert.ToDouble(dataRow[PWB.B(114418)]);
 				}
@@ -282,16 +282,16 @@ namespace A
 				if (dataTable2 != null && dataTable2.Rows.Count != 0)
 				{
 					System.Data.DataRow dataRow3 = dataTable2.Rows[0];
-					if (dataTable2.Columns[PWB.B(140803)] != null)
+					if (dataTable2.Columns[PWB.B(140803)] != null && !dataRow3.IsNull(PWB.B(140803)))
 					{
 						transferredAmount = System.Convert.ToDouble(dataRow3[PWB.B(140803)]);
 					}
-					if (dataTable2.Columns[PWB.B(150956)] != null)
+					if (dataTable2.Columns[PWB.B(150956)] != null && !dataRow3.IsNull(PWB.B(150956)))
 					{
 						extraTotal = System.Convert.ToDouble(dataRow3[PWB.B(150956)]);
 					}
 				}
-				if (dataTable.Columns[PWB.B(105964)] != null)
+				if (dataTable.Columns[PWB.B(105964)] != null && !dataRow.IsNull(PWB.B(105964)))
 				{
 					amount = System.Convert.ToDouble(dataRow[PWB.B(105964)]);
 				}
@@ -312,7 +312,7 @@ namespace A
 							this.SetValue(PWB.B(122112), PWB.B(117611) + suffix, dataRow[PWB.B(117611) + suffix]);
 						}
 					}
-					if (dataTable2.Columns[PWB.B(137123)] != null)
+					if (dataTable2.Columns[PWB.B(137123)] != null && !dataRow.IsNull(PWB.B(137123)))
 					{
 						extraTotal += System.Convert.ToDouble(dataRow[PWB.B(137123)]);
 					}
@@ -327,7 +327,7 @@ namespace A
 				if (dataTable2 != null && dataTable2.Rows.Count != 0)
 				{
 					System.Data.DataRow dataRow4 = dataTable2.Rows[0];
-					if (dataTable2.Columns[PWB.B(104607)] != null)
+					if (dataTable2.Columns[PWB.B(104607)] != null && !dataRow4.IsNull(PWB.B(104607)))
 					{
 						adjustmentTotal = System.Convert.ToDouble(dataRow4[PWB.B(104607)]);
 					}
@@ -376,7 +376,7 @@ namespace A
 								}
 							}
 						}
-						if (dataTable2.Columns[PWB.B(137303)] != null)
+						if (dataTable2.Columns[PWB.B(137303)] != null && !dataRow.IsNull(PWB.B(137303)))
 						{
 							adjustmentTotal += System.Convert.ToDouble(dataRow[PWB.B(137303)]);
 						}
@@ -419,7 +419,7 @@ namespace A
 						{
 							this.SetValue(PWB.B(122112), PWB.B(137378), dataRow[PWB.B(137378)]);
 						}
-						if (dataTable2.Columns[PWB.B(137383)] != null)
+						if (dataTable2.Columns[PWB.B(137383)] != null && !dataRow.IsNull(PWB.B(137383)))
 						{
 							amount = System.Convert.ToDouble(dataRow[PWB.B(137383)]);
 						}
@@ -469,7 +469,7 @@ namespace A
 				if (dataTable2 != null && dataTable2.Rows.Count != 0)
 				{
 					System.Data.DataRow dataRow2 = dataTable2.Rows[0];
-					if (dataTable2.Columns[PWB.B(140803)] != null)
+					if (dataTable2.Columns[PWB.B(140803)] != null && !dataRow2.IsNull(PWB.B(140803)))
 					{
 						transferredAmount = System.Convert.ToDouble(dataRow2[PWB.B(140803)]);
 					}
@@ -478,7 +478,7 @@ namespace A
 				if (dataTable2 != null && dataTable2.Rows.Count != 0)
 				{
 					System.Data.DataRow dataRow3 = dataTable2.Rows[0];
-					if (dataTable2.Columns[PWB.B(116129)] != null)
+					if (dataTable2.Columns[PWB.B(116129)] != null && !dataRow3.IsNull(PWB.B(116129)))
 					{
 						addedAmount = System.Convert.ToDouble(dataRow3[PWB.B(116129)]);
 					}
@@ -511,7 +511,7 @@ namespace A
 					{
 						this.SetValue(PWB.B(116945), PWB.B(123032), dataRow4[PWB.B(123032)]);
 					}
-					if (dataTable.Columns[PWB.B(123041)] != null)
+					if (dataTable.Columns[PWB.B(123041)] != null && !dataRow4.IsNull(PWB.B(123041)))
 					{
 						adjustedAmount = System.Convert.ToDouble(dataRow4[PWB.B(123041)]);
 					}
@@ -531,7 +531,7 @@ namespace A
 					{
 						this.SetValue(PWB.B(116945), PWB.B(104833), dataRow4[PWB.B(104833)]);
 					}
-					if (dataTable.Columns[PWB.B(123067)] != null)
+					if (dataTable.Columns[PWB.B(123067)] != null && !dataRow4.IsNull(PWB.B(123067)))
 					{
 						otherAmount = System.Convert.ToDouble(dataRow4[PWB.B(123067)]);
 					}
