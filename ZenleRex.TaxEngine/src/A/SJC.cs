@@ -997,9 +997,10 @@ namespace A {
                   B++;
                   // The share is scaled by 10000 and padded to 6 characters, then cut to its first
                   // 6 characters. For example, 25.5 becomes 255000. A share whose scaled value is
-                  // 0 is left out.
+                  // 0, or 100 percent and more, which does not fit in 6 digits, is left out, like
+                  // the corporation's own percent of 100 above.
                   int scaled = (int)Math.Round(JR(mainRow[HDD.B(6087) + shareNumber + HDD.B(1148079)]) * 10000);
-                  if(scaled != 0) {
+                  if(scaled != 0 && scaled < 1000000) {
                      String scaledText = Convert.ToString(scaled);
                      while(scaledText.Length < 6) {
                         scaledText = HDD.B(434) + scaledText;
