@@ -985,10 +985,10 @@ namespace A {
 						C.Write( OIS.N(404468)+ familyName+ lineEnd );
 						E++;
 						// The share is written as ten-thousandths padded to six digits, for
-						// example 12.5 becomes 125000. Substring keeps only six characters, so 100
-						// percent (1000000) is cut to 100000.
+						// example 12.5 becomes 125000. 100 percent (1000000) does not fit in six
+						// digits and is left out, as in the XML writer.
 						int share=(int)( CKI( page1[ OIS.N(389171)+ index+ OIS.N(404151) ] )* 10000 );
-						if ( share!=0 ) {
+						if ( share!=0 && share<1000000 ) {
 							string shareText=System.Convert.ToString( share );
 							while ( shareText.Length<6 ) {
 								shareText=OIS.N(208) + shareText;
