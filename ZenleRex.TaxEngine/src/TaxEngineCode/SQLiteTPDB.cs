@@ -402,9 +402,11 @@ namespace TaxEngineCode
                     cmd.Dispose();
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
-
+                throw new System.Exception(e.Message.Replace(
+                    Strings.PlatformCompatibility.TextRetrieve("SQLError3"),
+                    Strings.PlatformCompatibility.TextRetrieve("SQLError4")));
             }
 
             return retVal;
