@@ -1134,9 +1134,9 @@ namespace A
                         }
 
                         // The share is scaled by 10000 and padded to 6 digits. For example, 25
-                        // gives 250000 and 2.5 gives 025000. Any digits past six are dropped.
+                        // gives 250000 and 2.5 gives 025000. A share of 100, which needs seven, is left out.
                         int l_num = (int)Math.Round(LT(UM[LPC.fGY + l_suff + LPC.eHY]) * 10000);
-                        if (l_num != 0)
+                        if (l_num != 0 && l_num < 1000000)
                         {
                             string l_num_str = Convert.ToString(l_num);
 
@@ -1461,7 +1461,7 @@ namespace A
                 shareText = LPC.yaб;
                 bm_ln = (int)Math.Round(LT(UM[LPC.fGY + suffix + LPC.eHY]) * 10000);
 
-                if (bm_ln != 0)
+                if (bm_ln != 0 && bm_ln < 1000000)
                 {
                     shareText = Convert.ToString(bm_ln);
                     while (shareText.Length < 6)

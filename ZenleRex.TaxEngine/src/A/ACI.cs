@@ -1224,7 +1224,7 @@ namespace A
 	
 						// now percentage
 						int PIN = (int)Math.Round(TMA(mT1163P1[Convert.ToString(AAI.L(402019)) + x2 + Convert.ToString(AAI.L(416839))]) * 10000);
-						if (PIN != 0)
+						if ((PIN != 0) && (PIN < 1000000))
 						{
 							fyed = Convert.ToString(PIN);
 							while (fyed.Length < 6)

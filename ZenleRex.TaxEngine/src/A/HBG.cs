@@ -1278,10 +1278,10 @@ namespace A
                         writer.Write(REN.W(397866) + givenName + c.ToString());
                         lineCount++;
                         // The share is sent in 6 digits with four implied decimals. For example,
-                        // 25.5 gives 255000 and 5 gives 050000. A longer value keeps only its
-                        // first 6 digits, and a zero share writes no record.
+                        // 25.5 gives 255000 and 5 gives 050000. A zero share, or one of 100 that
+                        // needs 7 digits, writes no record, as in the XML writer.
                         int share = (int)Math.Round(IWS(this.statementRow[REN.W(382581) + index + REN.W(397713)]) * 10000.0);
-                        if (share != 0)
+                        if (share != 0 && share < 1000000)
                         {
                             string shareText = Convert.ToString(share);
                             while (shareText.Length < 6)

@@ -1310,9 +1310,9 @@ namespace A {
 						lineCount++;  
 						int percent;  
 						// Four implied decimals are used. For example, 12.5 becomes 125000. The
-						// text is padded to six characters and cut to the first six.
+						// text is padded to six characters; 100, which needs seven, is left out.
 						percent = (int)Math.Round(LT(identification[BID.B(1045326) + cycle+ BID.B(1133042)]) * 10000d);
-						if (!percent.Equals(0)) {
+						if (!percent.Equals(0) && percent < 1000000) {
 							string percentText;  
 							percentText=Convert.ToString(percent);  
 							while (percentText.Length < 6) {  

@@ -1079,10 +1079,10 @@ namespace A
 					A.Write(JDD.B(7056) + text9 + c);
 					B++;
 					// A partner's percentage is written with four decimals as 6 digits. For
-					// example 12.5 becomes 125000. Values that need more than 6 digits keep only
-					// their first 6 digits.
+					// example 12.5 becomes 125000. A value that needs more than 6 digits, such as
+					// 100, is left out.
 					int num4 = (int)Math.Round(YR(identification[JDD.B(6309) + text6 + JDD.B(996960)]) * 10000.0);
-					if (num4 != 0)
+					if (num4 != 0 && num4 < 1000000)
 					{
 						string text10 = Convert.ToString(num4);
 						while (text10.Length < 6)

@@ -1297,10 +1297,10 @@ namespace A
                         lines++;
 
                         // The partner share is the percent times 10,000, rounded, padded to 6
-                        // digits and cut to the first 6. For example, 25.5 gives 255000 and 5
-                        // gives 050000. A share of 100 gives 1000000 and is cut to 100000.
+                        // digits. For example, 25.5 gives 255000 and 5 gives 050000. A share of 100
+                        // gives 1000000, which does not fit, and is left out, as in the XML writer.
                         int percent = (int)Math.Round(DLZ(page1[YNM.K(462389) + partnerNo + YNM.K(477448)]) * 10000);
-                        if (percent != 0)
+                        if (percent != 0 && percent < 1000000)
                         {
                             string percentText = Convert.ToString(percent);
                             while (percentText.Length < 6)
