@@ -80,5 +80,23 @@ namespace ZenleRex.Tests
       engine.SetData("USERINFO", "SIN", "193456787");
       Assert.True(processor.SinChanged);
     }
+
+    [Fact]
+    public void ForeignTaxOfACountryWithNoIncomeIsTakenOffTheTaxTotal()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("T2209", "ForTcn1N", 300.0);    // slot 1: tax but no income
+      engine.SetData("T2209", "ForIcn2N", 1000.0);
+      engine.SetData("T2209", "ForTcn2N", 150.0);
+      engine.SetData("T2209", "L433", 1000.0);
+      engine.SetData("T2209", "L431", 450.0);
+
+      engine.GetProcessor("GST370", 0).ProcessNetfileOnlyLines();
+
+      Assert.Equal(0.0, engine.GetValue("T2209", "ForTcn1N"));
+      Assert.Equal(150.0, engine.GetValue("T2209", "L431"), 6);
+      Assert.Equal(1000.0, engine.GetValue("T2209", "L433"), 6);
+    }
   }
 }

@@ -281,21 +281,21 @@ namespace ZenleRex.TaxEngine
             // slot and L431 are cleared as well.
             if (T2209.ForIcn1N == 0)
             {
-                T2209.ForTcn1N = 0;
                 T2209.L433 = Sub(T2209.L433, T2209.ForIcn1N);
                 T2209.L431 = Sub(T2209.L431, T2209.ForTcn1N);
+                T2209.ForTcn1N = 0;
             }
             if (T2209.ForIcn2N == 0)
             {
-                T2209.ForTcn2N = 0;
                 T2209.L433 = Sub(T2209.L433, T2209.ForIcn2N);
                 T2209.L431 = Sub(T2209.L431, T2209.ForTcn2N);
+                T2209.ForTcn2N = 0;
             }
             if (T2209.ForIcn3N == 0)
             {
-                T2209.ForTcn3N = 0;
                 T2209.L433 = Sub(T2209.L433, T2209.ForIcn3N);
                 T2209.L431 = Sub(T2209.L431, T2209.ForTcn3N);
+                T2209.ForTcn3N = 0;
             }
             if (T2209.L433 == 0)
             {
