@@ -98,5 +98,19 @@ namespace ZenleRex.Tests
       Assert.Equal(150.0, engine.GetValue("T2209", "L431"), 6);
       Assert.Equal(1000.0, engine.GetValue("T2209", "L433"), 6);
     }
+
+    [Fact]
+    public void T5008SlipWithAnEmptyCostStillCountsItsProceeds()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      engine.SetData("T5008", "Line21", 0, 1000.0);
+      engine.SetData("T5008", "Line20", 0, null);      // the cost left empty
+
+      engine.GetProcessor("S3", 0).ProcessForm();
+
+      Assert.Equal(1000.0, engine.GetValue("UserCapitalGain", "Line131_8"), 6);
+      Assert.Equal(1000.0, engine.GetValue("UserCapitalGain", "Line132_8"), 6);
+    }
   }
 }

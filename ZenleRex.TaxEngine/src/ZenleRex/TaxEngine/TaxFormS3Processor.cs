@@ -56,9 +56,10 @@ namespace ZenleRex.TaxEngine
 						// ExRate 1.3 and Perc 50 gives 650.
 						excost1 *= perc;
 
-						double pd = DolMultiply (tRow.Line21, excost1);
-						double exAmt = DolMultiply (tRow.Line20, excost1);
-						double otEx = DolMultiply (tRow.Line21_1, excost1);
+						// An empty amount counts as 0, as on the T3 slips below.
+						double pd = tRow.IsNull ("Line21") ? 0 : DolMultiply (tRow.Line21, excost1);
+						double exAmt = tRow.IsNull ("Line20") ? 0 : DolMultiply (tRow.Line20, excost1);
+						double otEx = tRow.IsNull ("Line21_1") ? 0 : DolMultiply (tRow.Line21_1, excost1);
 					// The sums change only after all three products succeed, so a slip that throws
 					// adds nothing.
 					summary131 += pd;
