@@ -93,7 +93,7 @@ public sealed class UAD: TAD {
 			N.AE( sourceVariable, variable, RN, N.UE(formulaName, box, RN));
 		}
 		N.AE("TP1" + "SchA", "A19", RN, IS(N.KD.NBD, "700", RN) + IS(N.KD.NBD, "712", RN) + IS(N.KD.NBD, "722", RN));
-		N.AE("TP1" + "SchA", "A29", RN, IS(N.KD.NBD, "454", RN) + IS(N.KD.NBD, "454", RN) + IS(N.KD.NBD, "464", RN));
+		N.AE("TP1" + "SchA", "A29", RN, IS(N.KD.NBD, "454", RN) + IS(N.KD.NBD, "464", RN));
 		string value = JS(N.KD.NBD, "444", RN);
 		N.AE(taxData.KWC, "C6", RN, ZS(value));
 		// When the description already contains the name text, the name is stripped out so RO and
@@ -206,7 +206,7 @@ public sealed class UAD: TAD {
 		string[] s3 = a29Boxes;
 		foreach (string s4 in s3) {
 			if (s4.Equals(B)) {
-				N.AE("TP1" + "SchA", "A29", RN, IS(N.KD.NBD, "454", RN) + IS(N.KD.NBD, "454", RN) + IS(N.KD.NBD, "464", RN));
+				N.AE("TP1" + "SchA", "A29", RN, IS(N.KD.NBD, "454", RN) + IS(N.KD.NBD, "464", RN));
 				break;
 			}
 		}
