@@ -57,5 +57,22 @@ namespace ZenleRex.Tests
       typeof(Control).GetMethod("OnKeyPress", flags).Invoke(edit, new object[] { key });
       Assert.True(key.Handled);
     }
+
+    [Fact]
+    public void LabelLineWithNoLabelsSavesAndLoadsBackBeforeTheNextPart()
+    {
+      var layout = new TaxComponentCollection("", true, 850, 1100);
+      layout.Add(new TaxFormLabelLine(new TaxFormLabel[0]));
+      layout.Add(new TaxFormRectangle(new Point(10, 20), new Point(60, 80)));
+      string dir = Path.Combine(Path.GetTempPath(), "zr-layout-" + System.Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(Path.Combine(dir, "Specimen"));
+      string file = dir + "\\form.xml";
+      layout.SaveToFile(file);
+
+      var back = TaxComponentCollection.LoadList(file, null, null, 0);
+      Assert.Equal(2, back.Count);
+      Assert.Empty(Assert.IsType<TaxFormLabelLine>(back[0]).Labels);
+      Assert.IsType<TaxFormRectangle>(back[1]);
+    }
   }
 }
