@@ -74,5 +74,22 @@ namespace ZenleRex.Tests
       Assert.Empty(Assert.IsType<TaxFormLabelLine>(back[0]).Labels);
       Assert.IsType<TaxFormRectangle>(back[1]);
     }
+
+    [Fact]
+    public void BoldLeftTextFieldLoadsBackLeftAligned()
+    {
+      var engine = new TaxEngineManager();
+      engine.NewReturn();
+      var layout = new TaxComponentCollection("", true, 850, 1100);
+      layout.Add(new TaxFormText(new Point(100, 100), new Point(200, 114), "name") { IsBold = true, Justification = TaxFormText.LEFT_JUSTIFIED });
+      string dir = Path.Combine(Path.GetTempPath(), "zr-layout-" + System.Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(Path.Combine(dir, "Specimen"));
+      string file = dir + "\\form.xml";
+      layout.SaveToFile(file);
+
+      var text = Assert.IsType<TaxFormText>(TaxComponentCollection.LoadList(file, null, engine, 0)[0]);
+      Assert.True(text.IsBold);
+      Assert.Equal(HorizontalAlignment.Left, ((TextBox)text.WinForm).TextAlign);
+    }
   }
 }

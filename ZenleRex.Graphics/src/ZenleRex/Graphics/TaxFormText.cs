@@ -201,7 +201,9 @@ public override void Write(TaxFormWriterReader outFile)
     if (isBold)
         tmpJustify |= 1;
 
-    tmpJustify |= justification;
+    // Left and no alignment both show left, and left (2) with the bold bit would read back as
+    // centred (3), so a bold left field is stored as bold with no alignment.
+    tmpJustify |= (isBold && justification == LEFT_JUSTIFIED) ? noAlign : justification;
     if (isItalic)
     {
         tmpIsBold &= noAlign;
