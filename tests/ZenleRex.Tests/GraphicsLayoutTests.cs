@@ -19,13 +19,7 @@ namespace ZenleRex.Tests
       var layout = new TaxComponentCollection("", true, 850, 1100);
       layout.Add(new TaxFormRectangle(new Point(10, 20), new Point(60, 80)));
       layout.Add(new TaxFormText(new Point(100, 100), new Point(200, 114), "name") { TableName = "USERINFO", ColumnName = "FirstName" });
-      // SaveToFile puts an XML copy in a Specimen folder beside the file, found by a backslash.
-      string dir = Path.Combine(Path.GetTempPath(), "zr-layout-" + System.Guid.NewGuid().ToString("N"));
-      Directory.CreateDirectory(Path.Combine(dir, "Specimen"));
-      string file = dir + "\\form.xml";
-      layout.SaveToFile(file);
-
-      var back = TaxComponentCollection.LoadList(file, null, engine, 0);
+      var back = SaveAndLoad(layout, engine);
       Assert.Equal(2, back.Count);
       Assert.Equal(850, back.WorldWidth);
       Assert.True(back.IsFed);
@@ -64,12 +58,7 @@ namespace ZenleRex.Tests
       var layout = new TaxComponentCollection("", true, 850, 1100);
       layout.Add(new TaxFormLabelLine(new TaxFormLabel[0]));
       layout.Add(new TaxFormRectangle(new Point(10, 20), new Point(60, 80)));
-      string dir = Path.Combine(Path.GetTempPath(), "zr-layout-" + System.Guid.NewGuid().ToString("N"));
-      Directory.CreateDirectory(Path.Combine(dir, "Specimen"));
-      string file = dir + "\\form.xml";
-      layout.SaveToFile(file);
-
-      var back = TaxComponentCollection.LoadList(file, null, null, 0);
+      var back = SaveAndLoad(layout, null);
       Assert.Equal(2, back.Count);
       Assert.Empty(Assert.IsType<TaxFormLabelLine>(back[0]).Labels);
       Assert.IsType<TaxFormRectangle>(back[1]);
@@ -82,14 +71,19 @@ namespace ZenleRex.Tests
       engine.NewReturn();
       var layout = new TaxComponentCollection("", true, 850, 1100);
       layout.Add(new TaxFormText(new Point(100, 100), new Point(200, 114), "name") { IsBold = true, Justification = TaxFormText.LEFT_JUSTIFIED });
+      var text = Assert.IsType<TaxFormText>(SaveAndLoad(layout, engine)[0]);
+      Assert.True(text.IsBold);
+      Assert.Equal(HorizontalAlignment.Left, ((TextBox)text.WinForm).TextAlign);
+    }
+
+    private static TaxComponentCollection SaveAndLoad(TaxComponentCollection layout, TaxEngineManager engine)
+    {
+      // SaveToFile puts an XML copy in a Specimen folder beside the file, found by a backslash.
       string dir = Path.Combine(Path.GetTempPath(), "zr-layout-" + System.Guid.NewGuid().ToString("N"));
       Directory.CreateDirectory(Path.Combine(dir, "Specimen"));
       string file = dir + "\\form.xml";
       layout.SaveToFile(file);
-
-      var text = Assert.IsType<TaxFormText>(TaxComponentCollection.LoadList(file, null, engine, 0)[0]);
-      Assert.True(text.IsBold);
-      Assert.Equal(HorizontalAlignment.Left, ((TextBox)text.WinForm).TextAlign);
+      return TaxComponentCollection.LoadList(file, null, engine, 0);
     }
   }
 }
