@@ -400,7 +400,6 @@ namespace ZenleRex.Tests
         {
             using (CG page = new CG())
             {
-                page.Controls.Find("gbLICENSE", true)[0].Enabled = true;
                 Control path = page.Controls.Find("INPT_PATH", true)[0];
                 path.Text = "certificates/client.tdm";
                 Assert.False(page.Controls.Find("new", true)[0].Enabled);

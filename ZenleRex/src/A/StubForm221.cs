@@ -474,7 +474,7 @@ namespace A {
             this.certificateGroup.Controls.Add(this.detailsGroup);
             this.certificateGroup.Controls.Add(this.newButton);
             this.certificateGroup.Controls.Add(this.openButton);
-            this.certificateGroup.Enabled = false;
+            this.certificateGroup.Enabled = true;
             this.certificateGroup.ForeColor = System.Drawing.Color.Blue;
             this.certificateGroup.Location = new System.Drawing.Point(15, 12);
             this.certificateGroup.Name = "gbLICENSE";
