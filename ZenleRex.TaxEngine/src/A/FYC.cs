@@ -444,7 +444,7 @@ namespace A
                         }
                     }
                 }
-                if (dt.Columns["TPAC0_F1303"] != null)
+                if (dt.Columns["TPAC0_F1303"] != null && !row.IsNull("TPAC0_F1303"))
                 {
                     num2 += Convert.ToDouble(row["TPAC0_F1303"]);
                 }
@@ -470,7 +470,7 @@ namespace A
                         }
                     }
                 }
-                if (dt.Columns["TPAC0_F2320"] != null)
+                if (dt.Columns["TPAC0_F2320"] != null && !row.IsNull("TPAC0_F2320"))
                 {
                     num = Convert.ToDouble(row["TPAC0_F2320"]);
                 }
