@@ -339,12 +339,12 @@ namespace A
                 if (tableValue1 != null && tableValue1.Rows.Count != 0)
                 {
                     DataRow valueRow = tableValue1.Rows[0];
-                    if (tableValue1.Columns["LA"] != null)
+                    if (tableValue1.Columns["LA"] != null && !valueRow.IsNull("LA"))
                         num1 = Convert.ToDouble(valueRow["LA"]);
                 }
                 // CY combines the net-income profile's LA with this form's own CY. For example, LA
                 // 1200 and CY 300 write 1500. It is written even when both are missing, as 0.
-                if (table.Columns["CY"] != null)
+                if (table.Columns["CY"] != null && !row.IsNull("CY"))
                     num1 += Convert.ToDouble(row["CY"]);
                 SafeWrite("D3429", "CY", num1);
                 double num2 = 0.0;
@@ -355,12 +355,12 @@ namespace A
                 if (tableValue2 != null && tableValue2.Rows.Count != 0)
                 {
                     DataRow valueRow = tableValue2.Rows[0];
-                    if (tableValue2.Columns["ND"] != null)
+                    if (tableValue2.Columns["ND"] != null && !valueRow.IsNull("ND"))
                         num2 = Convert.ToDouble(valueRow["ND"]);
-                    if (tableValue2.Columns["NP"] != null)
+                    if (tableValue2.Columns["NP"] != null && !valueRow.IsNull("NP"))
                         num3 = Convert.ToDouble(valueRow["NP"]);
                 }
-                if (table.Columns["ND2Boxck"] != null)
+                if (table.Columns["ND2Boxck"] != null && !row.IsNull("ND2Boxck"))
                     num = Convert.ToDouble(row["ND2Boxck"]);
                 // ND2Boxck combines the form's ND2Boxck with ND from the taxable-income profile.
                 // For example, 2 + 5000 writes 5002.
@@ -378,7 +378,7 @@ namespace A
                         if (tableValue3.Columns["EA" + str] != null)
                             SafeWrite("DeclareColumns", "EA" + str, row["EA" + str]);
                     }
-                    if (tableValue3.Columns["NQ"] != null)
+                    if (tableValue3.Columns["NQ"] != null && !row.IsNull("NQ"))
                         num3 += Convert.ToDouble(row["NQ"]);
                 }
                 // NQ combines NP from the taxable-income profile with NQ from DeclareColumns. It
@@ -389,7 +389,7 @@ namespace A
                 if (tableValue4 != null && tableValue4.Rows.Count != 0)
                 {
                     DataRow valueRow = tableValue4.Rows[0];
-                    if (tableValue4.Columns["B1Boxck"] != null)
+                    if (tableValue4.Columns["B1Boxck"] != null && !valueRow.IsNull("B1Boxck"))
                         num4 = Convert.ToDouble(valueRow["B1Boxck"]);
                 }
                 DataTable dataTable = source.MN("DeclareColumns");
@@ -423,7 +423,7 @@ namespace A
                                     SafeWrite("DeclareColumns", "IAUN" + str, row["IAUN" + str]);
                             }
                         }
-                        if (dataTable.Columns["IANI"] != null)
+                        if (dataTable.Columns["IANI"] != null && !row.IsNull("IANI"))
                             num4 += Convert.ToDouble(row["IANI"]);
                     }
                 }
@@ -450,7 +450,7 @@ namespace A
                             SafeWrite("DeclareColumns", "FTO1", row["FTO1"]);
                         if (dataTable.Columns["FTO1"] != null)
                             SafeWrite("DeclareColumns", "FTO1", row["FTO1"]);
-                        if (dataTable.Columns["IAATI"] != null)
+                        if (dataTable.Columns["IAATI"] != null && !row.IsNull("IAATI"))
                             num5 = Convert.ToDouble(row["IAATI"]);
                     }
                 }
